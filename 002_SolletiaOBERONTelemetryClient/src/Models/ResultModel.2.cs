@@ -1,0 +1,20 @@
+using Solletia.Basic.Exceptions;
+
+namespace Solletia.OBERON.TelemetryClient.Models
+{
+    /// <summary>
+    /// Systémový výsledok s datovou časťou.
+    /// </summary>
+    public class ResultModel<T>
+    {
+        /// <summary>
+        /// ZalvonoException.
+        /// </summary>
+        public ZalvonoException ZalvonoException { get; set; }
+
+        /// <summary>
+        /// Data modelu.
+        /// </summary>
+        public T data { get; set; }
+    }
+}

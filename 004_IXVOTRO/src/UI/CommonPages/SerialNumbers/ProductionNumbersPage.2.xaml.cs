@@ -1,0 +1,14 @@
+using System;
+
+using IXVOTRO.UI.CommonViewModels.SerialNumbers;
+
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace IXVOTRO.UI.CommonPages.SerialNumbers;
+
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class ProductionNumbersPage : ContentPage, IDisposable
+{
+}

@@ -1,0 +1,34 @@
+using System;
+using IXVOTRO.Configurations.Events.OrderReceived.OrderReceivedPage;
+using IXVOTRO.UI.OrderReceivedViewModels;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace IXVOTRO.UI.OrderReceivedPages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class OrderReceivedPage : ContentPage, IDisposable
+    {
+        public OrderReceivedPage()
+        {
+            InitializeComponent();
+            this.BackgroundImageSource = NavigationService.BackgroundImage;
+            // The view model is created only here. Its navigation is bound to this page's
+            // Navigation.
+            this.BindingContext = new OrderReceivedViewModel(Navigation);
+        }
+
+        protected override void OnDisappearing()
+        {
+            // Disposes the view model and clears the context every time the page leaves view.
+            // Re-showing this same instance leaves the bindings with no context, because nothing
+            // reassigns it.
+            if (this.BindingContext is IPageBindingContext pageBindingContext)
+            {
+                pageBindingContext.ManualDispose();
+                this.BindingContext = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using IXVOTRO.UI.OrderReceivedViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace IXVOTRO.UI.OrderReceivedPages
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class OrderReceivedPage : ContentPage, IDisposable
+	{
+		public OrderReceivedPage(OrderReceivedViewModel viewModel)
+		{
+			InitializeComponent();
+			// Item template taps bind to this context via the page reference, so it must expose
+			// OrderReceivedItemClickedCommand.
+			BindingContext = viewModel;
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using IXVOTRO.UI.ReceiveNoteViewModels;
+using Xamarin.Forms;
+
+namespace IXVOTRO.UI.ReceiveNotePages
+{
+    public partial class ReceiveNotePage
+    {
+        /// <summary>
+        /// Call only after BindingContext holds a ReceiveNoteViewModel, since each binding casts it
+        /// and a different type throws InvalidCastException. Each source is fixed at call time, so
+        /// a later BindingContext change does not retarget these bindings.
+        /// </summary>
+        private void InitializeStockInPopupBindings()
+        {
+            // OneTime reads the titles once, here, so later changes to these view model properties
+            // do not reach the popup.
+            this.SetBinding(StockInPopupTitleLabelTextProperty, new Binding("StockInPopupTitle", BindingMode.OneTime, source: (ReceiveNoteViewModel)BindingContext));
+            this.SetBinding(AmountTitleLabelTextProperty, new Binding("AmountTitle", BindingMode.OneTime, source: (ReceiveNoteViewModel)BindingContext));
+            // TwoWay writes the user's quantity edits back to the view model, which the stock-in
+            // commands can then read.
+            this.SetBinding(StockInPopupNumericUpDownValueProperty, new Binding("StockInPopupNumericUpDownValue", BindingMode.TwoWay, source: (ReceiveNoteViewModel)BindingContext));
+            this.SetBinding(StockInPopupWarningLabelTextProperty, new Binding("StockInPopupWarning", BindingMode.OneWay, source: (ReceiveNoteViewModel)BindingContext));
+            this.SetBinding(StockInPopupWarningProperty, new Binding("IsWarningOnStockInVisible", BindingMode.OneWay, source: (ReceiveNoteViewModel)BindingContext));
+            this.SetBinding(StockInPopupAmountLabelPlainLabelTextProperty, new Binding("StockInPopupAmountLabel", BindingMode.OneWay, source: (ReceiveNoteViewModel)BindingContext));
+            this.SetBinding(StockInPopupWarningProperty, new Binding("IsWarningOnStockInVisible", BindingMode.OneWay, source: (ReceiveNoteViewModel)BindingContext));
+            this.SetBinding(StockInPopupAmountLabelPlainProperty, new Binding("IsWarningOnStockInVisible", BindingMode.OneWay, source: (ReceiveNoteViewModel)BindingContext));
+            this.SetBinding(StockInAndUpdateNoteButtonPressedPopupCommandCommandProperty, new Binding("StockInAndUpdateNoteButtonPressedPopupCommand", BindingMode.OneWay, source: (ReceiveNoteViewModel)BindingContext));
+            this.SetBinding(StockInButtonPressedPopupCommandCommandProperty, new Binding("StockInButtonPressedPopupCommand", BindingMode.OneWay, source: (ReceiveNoteViewModel)BindingContext));
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using IXVOTRO.UI.ReceiveNoteViewModels;
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace IXVOTRO.UI.ReceiveNotePages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ReceiveNotesPage : ContentPage, IDisposable
+    {
+    }
+}

@@ -1,0 +1,191 @@
+using IXVOTRO.Interfaces;
+using IXVOTRO.Interfaces.Services.Providers;
+using IXVOTRO.UI.ReleaseNoteViewModels;
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace IXVOTRO.UI.ReleaseNotePages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ReleaseNoteItemPage : ContentPage, IDisposable
+    {
+        public ReleaseNoteItemPage()
+        {
+            InitializeComponent();
+            BindingContext = DependencyService.Get<IReleaseNoteItemProvider>().ViewModel();
+            ViewModel.PageView = this;
+            ViewModel.PageIsActive = true;
+        }
+
+        private void InitializeComponent()
+        {
+            ReleaseNoteItem = this;
+
+            // Header
+            Button backButton = new Button { Text = "<" };
+            backButton.SetBinding(Button.CommandProperty, "BackCommand");
+
+            Button saveButton = new Button { Text = "Save" };
+            saveButton.SetBinding(Button.CommandProperty, "SaveItemCommand");
+
+            Label demoLabel = new Label { Text = "DEMO", VerticalTextAlignment = TextAlignment.Center };
+            demoLabel.SetBinding(IsVisibleProperty, "IsDemo");
+
+            Grid header = new Grid
+            {
+                ColumnDefinitions =
+                {
+                    new ColumnDefinition { Width = GridLength.Auto },
+                    new ColumnDefinition { Width = GridLength.Star },
+                    new ColumnDefinition { Width = GridLength.Auto }
+                }
+            };
+            header.Children.Add(backButton, 0, 0);
+            header.Children.Add(demoLabel, 1, 0);
+            header.Children.Add(saveButton, 2, 0);
+
+            // Item image
+            Image itemImage = new Image { HeightRequest = 150, Aspect = Aspect.AspectFit };
+            itemImage.SetBinding(IsVisibleProperty, "ReleaseNoteItemModel.HasImage");
+            itemImage.SetBinding(Image.SourceProperty, "ItemImage");
+
+            BoxView noImage = new BoxView { HeightRequest = 150, Color = Color.LightGray };
+            noImage.SetBinding(IsVisibleProperty, "ReleaseNoteItemModel.HasNotImage");
+
+            Button stockCardButton = new Button { Text = "Stock card" };
+            stockCardButton.SetBinding(Button.CommandProperty, "OpenStockCardDetailCommand");
+
+            // Item name
+            Label itemName = new Label { FontAttributes = FontAttributes.Bold };
+            itemName.SetBinding(Label.TextProperty, "ReleaseNoteItemModel.Showable_NumberWithName");
+
+            // Barcode
+            Label barcodeCaption = new Label { Text = "Barcode" };
+            barcodeCaption.SetBinding(IsVisibleProperty, "IsBarcodeVisible");
+
+            Entry barcodeEntry = new Entry();
+            barcodeEntry.SetBinding(Entry.TextProperty, "ReleaseNoteItemModel.BarCode", BindingMode.TwoWay);
+            barcodeEntry.SetBinding(IsVisibleProperty, "IsBarcodeVisible");
+
+            // Variant
+            Button variantButton = new Button { Text = "Variant" };
+            variantButton.SetBinding(IsVisibleProperty, "IsVariantVisible");
+            variantButton.SetBinding(Button.CommandProperty, "VariantSelectedCommand");
+
+            Entry variantEntry = new Entry { IsReadOnly = true };
+            variantEntry.SetBinding(Entry.TextProperty, "ReleaseNoteItemModel.VariantName", BindingMode.TwoWay);
+            variantEntry.SetBinding(IsVisibleProperty, "IsVariantVisible");
+
+            // Quantity and unit
+            fro_NumericUpDown_PhysicalAmount = new Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown();
+            fro_NumericUpDown_PhysicalAmount.SetBinding(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.ValueProperty, "Amount", BindingMode.TwoWay);
+            fro_NumericUpDown_PhysicalAmount.SetBinding(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.MaximumDecimalDigitsProperty, "SelectQuantityDecimalDigits");
+
+            fro_combobox_Units = new Syncfusion.XForms.ComboBox.SfComboBox();
+            fro_combobox_Units.SetBinding(BindingContextProperty, ".");
+            fro_combobox_Units.SetBinding(Syncfusion.XForms.ComboBox.SfComboBox.DataSourceProperty, "ReleaseNoteItemModel.AvailableUnits_StringList");
+            fro_combobox_Units.SetBinding(Syncfusion.XForms.ComboBox.SfComboBox.SelectedItemProperty, "Unit", BindingMode.TwoWay);
+
+            // Price
+            Syncfusion.XForms.ComboBox.SfComboBox priceTypeComboBox = new Syncfusion.XForms.ComboBox.SfComboBox();
+            priceTypeComboBox.SetBinding(Syncfusion.XForms.ComboBox.SfComboBox.SelectedItemProperty, "PriceType", BindingMode.TwoWay);
+            priceTypeComboBox.SetBinding(Syncfusion.XForms.ComboBox.SfComboBox.DataSourceProperty, "PriceTypes");
+
+            Label priceLabel = new Label();
+            priceLabel.SetBinding(Label.TextProperty, "PriceFormatted");
+
+            Button priceButton = new Button { Text = "Price" };
+            priceButton.SetBinding(Button.CommandProperty, "PriceSelectedCommand");
+
+            // VAT
+            fro_combobox_Taxable = new Syncfusion.XForms.ComboBox.SfComboBox();
+
+            fro_Segment_DPHRate = new Syncfusion.XForms.Buttons.SfSegmentedControl();
+            fro_Segment_DPHRate.SetBinding(IsEnabledProperty, "IsVATSelectionEnabled", BindingMode.TwoWay);
+            fro_Segment_DPHRate.SetBinding(Syncfusion.XForms.Buttons.SfSegmentedControl.ItemsSourceProperty, "VATRates");
+            fro_Segment_DPHRate.SetBinding(Syncfusion.XForms.Buttons.SfSegmentedControl.SelectedIndexProperty, "VATRate_Index", BindingMode.TwoWay);
+            fro_Segment_DPHRate.SetBinding(BindingContextProperty, ".");
+
+            Label vatRateLabel = new Label();
+            vatRateLabel.SetBinding(Label.TextProperty, "VATRate_Selected", BindingMode.TwoWay);
+            vatRateLabel.SetBinding(IsVisibleProperty, "IsVATRateDisplayed");
+
+            Button vatEnableButton = new Button { Text = "VAT" };
+            vatEnableButton.SetBinding(Button.CommandProperty, "VATSelectionEnableCommand");
+
+            // Locations
+            Button locationsButton = new Button { Text = "Locations" };
+            locationsButton.SetBinding(Button.CommandProperty, "OpenLocationEditCommand");
+
+            Content = new StackLayout
+            {
+                Children =
+                {
+                    header,
+                    new ScrollView
+                    {
+                        Content = new StackLayout
+                        {
+                            Padding = new Thickness(10),
+                            Children =
+                            {
+                                itemImage,
+                                noImage,
+                                stockCardButton,
+                                itemName,
+                                barcodeCaption,
+                                barcodeEntry,
+                                variantButton,
+                                variantEntry,
+                                fro_NumericUpDown_PhysicalAmount,
+                                fro_combobox_Units,
+                                priceTypeComboBox,
+                                priceLabel,
+                                priceButton,
+                                fro_combobox_Taxable,
+                                fro_Segment_DPHRate,
+                                vatRateLabel,
+                                vatEnableButton,
+                                locationsButton
+                            }
+                        }
+                    }
+                }
+            };
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            // Returning false here leaves the back press to the platform's default handling, even
+            // though the keypad was just hidden.
+            if (App.IsKeyboardActive)
+            {
+                ((App)Xamarin.Forms.Application.Current).ForceKeypadHidding(this.GetDependencyService<IKeyboardHelperService>());
+                return false;
+            }
+            else
+            {
+                // Returning true marks the back press as handled, so leaving the page is left to
+                // the view model's back action.
+                ViewModel.MS_DoBackActionEXE((Xamarin.Forms.Application.Current as App).GetWebRequestManager);
+                return true;
+            }
+        }
+
+        protected override void OnAppearing()
+        {
+            // This is set again on each appearance because OnDisappearing clears it whenever
+            // another page covers this one.
+            ViewModel.PageIsActive = true;
+            base.OnAppearing();
+        }
+
+        protected override void OnDisappearing()
+        {
+            ViewModel.PageIsActive = false;
+            base.OnDisappearing();
+        }
+    }
+
+}

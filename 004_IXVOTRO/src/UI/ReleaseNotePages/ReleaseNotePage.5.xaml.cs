@@ -1,0 +1,11 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace IXVOTRO.UI.ReleaseNotePages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ReleaseNotePage : ContentPage, IDisposable
+    {
+    }
+}

@@ -1,0 +1,24 @@
+namespace OBERONServiceGen2_CopyCat {
+    using System.Diagnostics;
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BankStatementDeleteArg", Namespace="http://schemas.datacontract.org/2004/07/Zalvono.OBERON.ServicesGen2.Accounting.B" +
+        "ankStatements")]
+    public class BankStatementDeleteArg {
+        
+        private string RecordGuidField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string RecordGuid {
+            get {
+                return this.RecordGuidField;
+            }
+            set {
+                this.RecordGuidField = value;
+            }
+        }
+    }
+}
