@@ -1,6 +1,5 @@
 using Solletia.Basic.Exceptions;
-using Solletia.Basic.General;
-using Solletia.Basic.Numerics;
+using Solletia.Basic;
 using Solletia.OBERON.ApplicationEnvironment;
 using Solletia.OBERON.Basic.Common.VAT;
 using Solletia.OBERON.Devices.IO.Printers.POS;
@@ -381,7 +380,7 @@ namespace Solletia.OBERON.Stock.StockCards
                 // Calculation
                 if (u_UnitCalculationCoefficient != decimal.Zero & u_UnitCalculationCoefficient != decimal.One)
                 {
-                    tmp = Convert.ToDecimal(Numerics.Round(tmp * u_UnitCalculationCoefficient, 3, Numerics.enm_RoundType.Commercial));
+                    tmp = Convert.ToDecimal(Numerics.Round(tmp * u_UnitCalculationCoefficient, 3, Numerics.enm_RoundType.Matematical_1));
                 }
                 // Calculation
 

@@ -65,7 +65,7 @@ namespace IXVOTRO.AppEngine.AppConfiguration
                 {
                     // Builds the picker choices from the Description attributes. It returns null
                     // on failure, so callers must handle a null list.
-                    return Solletia.Basic.CodeDom.Enum.EnumGetItems<string, enm_FindMethod>(Solletia.Basic.CodeDom.Enum.EnumItemTypes.Description, true);
+                    return Solletia.Basic.CodeDom.Enum.EnumGetItems<string, enm_FindMethod>(Solletia.Basic.CodeDom.Enum.EnumItemTypes.AttributeDescription, true);
                 }
                 catch (Exception exception)
                 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using Solletia.CrashAnalytics;
-using Solletia.Basic.Extensions;
 using Solletia.Basic.CodeDom;
 using Newtonsoft.Json;
 using Solletia.OBERON.Shared.Report;
@@ -351,7 +350,7 @@ namespace IXVOTRO.AppEngine.AppConfiguration
             {
                 try
                 {
-                    return Solletia.Basic.CodeDom.Enum.EnumGetItems<string, enm_PriceCheckPreferredPrice>(Solletia.Basic.CodeDom.Enum.EnumItemTypes.Description, true);
+                    return Solletia.Basic.CodeDom.Enum.EnumGetItems<string, enm_PriceCheckPreferredPrice>(Solletia.Basic.CodeDom.Enum.EnumItemTypes.AttributeDescription, true);
                 }
                 catch (Exception Err)
                 {

@@ -28,7 +28,7 @@ namespace Solletia.OBERON.Shared.Common.Currency
                     return 0;
                 }
 
-                return Numerics.Round((u_Value / u_ExchangeRate) * u_Amount, Convert.ToByte(u_Round_Places), Numerics.enm_RoundType.Mathematical);
+                return Numerics.Round((u_Value / u_ExchangeRate) * u_Amount, Convert.ToByte(u_Round_Places), Numerics.enm_RoundType.Matematical_1);
             }
             catch (Exception ex)
             {
@@ -63,7 +63,7 @@ namespace Solletia.OBERON.Shared.Common.Currency
                     return 0;
                 }
 
-                return Convert.ToDecimal(Numerics.Round((u_Value * u_ExchangeRate) / u_Amount, Convert.ToByte(u_Round_Places), Numerics.enm_RoundType.Mathematical));
+                return Convert.ToDecimal(Numerics.Round((u_Value * u_ExchangeRate) / u_Amount, Convert.ToByte(u_Round_Places), Numerics.enm_RoundType.Matematical_1));
             }
             catch (Exception ex)
             {

@@ -4,7 +4,6 @@ using IXVOTRO.Resources.Language;
 using Solletia.Basic;
 using Solletia.Basic.CodeDom;
 using Solletia.Basic.Exceptions;
-using Solletia.Basic.Extensions;
 using Solletia.OBERON.Basic.Common.Info;
 using Solletia.OBERON.Shared.BusinessPartners;
 using Solletia.OBERON.Shared.Common.Document;

@@ -33,7 +33,7 @@ namespace IXVOTRO.Models.Common.DocumentItemPricePickerPage
             // The getter rounds on every read with the configured unit-price-with-VAT decimal
             // places, so the stored value keeps full precision and only the exposed value is
             // rounded.
-            get => Solletia.Basic.Numerics.Round(price, (byte)_AppEngine.AppConfigurationIXVOTRO._AppConfiguration.Common.Document_DecimalPlace_Price_WithVAT_Unit, Solletia.Basic.Numerics.enm_RoundType.ToLowerMiddle);
+            get => Solletia.Basic.Numerics.Round(price, (byte)_AppEngine.AppConfigurationIXVOTRO._AppConfiguration.Common.Document_DecimalPlace_Price_WithVAT_Unit, Solletia.Basic.Numerics.enm_RoundType.Matematical_1);
             set
             {
                 // Equality is checked against the unrounded field, so setting a value that rounds

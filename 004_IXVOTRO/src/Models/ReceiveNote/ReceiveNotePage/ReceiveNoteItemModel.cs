@@ -489,7 +489,7 @@ namespace IXVOTRO.Models.ReceiveNote.ReceiveNotePage
                     // The stocked-in amount is kept in the base unit and converted here, e.g. 12
                     // with coefficient 6 gives 2, rounded to four decimals; a zero coefficient
                     // throws and is caught below, leaving the stock-in amounts unset.
-                    AmountStockIn = Numerics.Round(u_ReceiveNote_Item.AmountStockIn / u_ReceiveNote_Item.ItemValues.UnitOther.Coeficient, 4, Numerics.enm_RoundType.Mathematic);
+                    AmountStockIn = Numerics.Round(u_ReceiveNote_Item.AmountStockIn / u_ReceiveNote_Item.ItemValues.UnitOther.Coeficient, 4, Numerics.enm_RoundType.Matematical_1);
                     // The entered amount starts equal to what is already stocked in, so the
                     // required amount is what remains.
                     AmountStockIn_UserEntered = AmountStockIn;
