@@ -341,6 +341,18 @@ namespace IXVOTRO.Resources.Language {
             }
         }
         
+        public static string lbl_DocumentFilterView_AllBranches {
+            get {
+                return ResourceManager.GetString("lbl_DocumentFilterView_AllBranches", resourceCulture);
+            }
+        }
+        
+        public static string lbl_ReceiveNoteMovementTypePicker {
+            get {
+                return ResourceManager.GetString("lbl_ReceiveNoteMovementTypePicker", resourceCulture);
+            }
+        }
+        
         public static string lbl_AboutApp {
             get {
                 return ResourceManager.GetString("lbl_AboutApp", resourceCulture);
