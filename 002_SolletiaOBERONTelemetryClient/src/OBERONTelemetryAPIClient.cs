@@ -23,6 +23,13 @@ namespace Solletia.OBERON.TelemetryClient
 
         public const string CONST_HTTP_CLIENT_NAME = "TelemetryHttpClient";
 
+        /// <summary>
+        /// Adresa telemetry API pre klienta bez factory. Predvolená je CONST_OBERONTelemetry_API_DOMAIN;
+        /// nastavenie programu (premenná prostredia OBERON_TELEMETRY_API_DOMAIN alebo priradenie pred
+        /// vytvorením klienta) ju presmeruje, napr. na stand-in server na 127.0.0.1.
+        /// </summary>
+        public static string API_Domain { get; set; } = Environment.GetEnvironmentVariable("OBERON_TELEMETRY_API_DOMAIN") ?? CONST_OBERONTelemetry_API_DOMAIN;
+
         public HttpClient lc_HttpClient;
 
         private API prp_API;
@@ -45,7 +52,7 @@ namespace Solletia.OBERON.TelemetryClient
 
                     lc_HttpClient = new HttpClient(handler);
 
-                    lc_HttpClient.BaseAddress = new Uri(CONST_OBERONTelemetry_API_DOMAIN);
+                    lc_HttpClient.BaseAddress = new Uri(API_Domain);
                 }
                 else
                 {

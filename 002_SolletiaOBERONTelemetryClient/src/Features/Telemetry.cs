@@ -1,5 +1,4 @@
 using Solletia.Basic.Exceptions;
-using Solletia.Basic.Extensions;
 using Solletia.OBERON.TelemetryClient.APIModels;
 using Solletia.OBERON.TelemetryClient.APIModels.Telemetry;
 using Solletia.OBERON.TelemetryClient.Models;

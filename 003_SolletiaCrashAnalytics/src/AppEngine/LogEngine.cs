@@ -255,7 +255,7 @@ namespace Solletia.CrashAnalytics.AppEngine
         {
             try
             {
-                ResultModel<string> tmp_ResultModel = await TelemetryClient.API.Info.GetVersion();
+                Solletia.OBERON.TelemetryClient.APIModels.ResultAPIModel<string> tmp_ResultModel = await TelemetryClient.API.Info.GetVersion();
                 if (!tmp_ResultModel.result)
                 {
                     return false;

@@ -18,6 +18,12 @@ namespace Solletia.CrashAnalytics.Database
         private const string CONST_DATABASE_NAME = "crashanalytics.db";
 
         /// <summary>
+        /// Cesta k súboru databázy. Predvolená je crashanalytics.db v LocalApplicationData; program
+        /// alebo test ju môže zmeniť pred vytvorením Connector-a.
+        /// </summary>
+        public static string DatabasePath { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), CONST_DATABASE_NAME);
+
+        /// <summary>
         /// Objekt pripojenia na databázu.
         /// </summary>
         private readonly SQLiteConnection lc_databaseConnection;
@@ -44,7 +50,7 @@ namespace Solletia.CrashAnalytics.Database
                 // The file sits under the local application data folder and is created when
                 // missing. FullMutex serializes access when several threads use this one
                 // connection.
-                var SQLString = new SQLiteConnectionString(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), CONST_DATABASE_NAME), SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.FullMutex);
+                var SQLString = new SQLiteConnectionString(DatabasePath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.FullMutex, true);
                 lc_databaseConnection = new SQLiteConnection(SQLString);
                 // The table must exist before the controller runs queries against it, so this
                 // order is required.
@@ -77,7 +83,7 @@ namespace Solletia.CrashAnalytics.Database
             {
                 // A failure here is only logged, so the constructor still completes and later
                 // queries fail inside the controller instead.
-                _AppEngine.LogAnalytics(ex, string.Format("{0} - Tables_Initialize: CrashAnalytics.", ex.Message));
+                _AppEngine.LogAnalytics(ex, string.Format("{0} - Tables_Initialize: CrashAnalytics.", ex.Message), LogEngine.enm_LogTraceEventNumber.Application);
             }
         }
 
@@ -94,7 +100,7 @@ namespace Solletia.CrashAnalytics.Database
             {
                 // If this fails, CrashAnalyticsController stays null and callers must check it
                 // before use.
-                _AppEngine.LogAnalytics(ex, string.Format("{0} - Controllers_Initialize: CrashAnalyticsController.", ex.Message));
+                _AppEngine.LogAnalytics(ex, string.Format("{0} - Controllers_Initialize: CrashAnalyticsController.", ex.Message), LogEngine.enm_LogTraceEventNumber.Application);
             }
         }
     }
