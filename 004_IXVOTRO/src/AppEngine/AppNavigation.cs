@@ -131,7 +131,7 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                this.AppEngine.TrackError(Exc, TraceEventType.Error, ((int)enm_EventIDs.CustomException), string.Format("{0} - Constructor error: {1}.", CONST_ClassName, Exc.Message));
+                this.AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - Constructor error: {1}.", CONST_ClassName, Exc.Message));
             }
         }
 
@@ -151,7 +151,7 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                this.AppEngine.TrackError(Exc, TraceEventType.Error, ((int)enm_EventIDs.CustomException), string.Format("{0} - GoBack: {1}.", CONST_ClassName, Exc.Message));
+                this.AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - GoBack: {1}.", CONST_ClassName, Exc.Message));
             }
         }
 
@@ -185,13 +185,13 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                this.AppEngine.TrackError(Exc, TraceEventType.Error, ((int)enm_EventIDs.CustomException), string.Format("{0} - GoNavigationPage: {1}.", CONST_ClassName, Exc.Message));
+                this.AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - GoNavigationPage: {1}.", CONST_ClassName, Exc.Message));
             }
         }
 
         /// <summary>
         /// Pushes the page for the given number on the main thread. Every push passes false for
-        /// animation. Numbers without a case, such as None, LoginPage, Settings_BluetoothDevice and
+        /// animation. Numbers without a case, such as None, Settings_BluetoothDevice and
         /// EditImage, push nothing and raise no error. Exceptions are logged, not rethrown.
         /// </summary>
         public async Task GoPage(enm_IXVOTRO_PageNumbers u_IXVOTRO_PageNumber, bool u_Animation = true)
@@ -206,6 +206,13 @@ namespace IXVOTRO.AppEngine
                     // recreated before each push.
                     switch (u_IXVOTRO_PageNumber)
                     {
+                        // LoginPage is the root of the stack SetNavigationPage installed, so going
+                        // to it pops every page above it (loading screen, main menu ...).
+                        case enm_IXVOTRO_PageNumbers.LoginPage:
+                            await this.Navigation.PopToRootAsync(false);
+                            break;
+
+
                         case enm_IXVOTRO_PageNumbers.Settings_Application:
                             ApplicationSettingsPage ApplicationSettingsPage = new ApplicationSettingsPage();
                             await this.Navigation.PushAsync(ApplicationSettingsPage, false);
@@ -726,7 +733,7 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                this.AppEngine.TrackError(Exc, TraceEventType.Error, ((int)enm_EventIDs.CustomException), string.Format("{0} - GoPage {1}.", AppNavigation.CONST_ClassName, Exc.Message));
+                this.AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - GoPage {1}.", AppNavigation.CONST_ClassName, Exc.Message));
             }
         }
 
@@ -787,7 +794,7 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                this.AppEngine.TrackError(Exc, TraceEventType.Error, ((int)enm_EventIDs.CustomException), string.Format("{0} - NavigationPushAsync: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
+                this.AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - NavigationPushAsync: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
             }
         }
 
@@ -928,7 +935,7 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                this.AppEngine.TrackError(Exc, TraceEventType.Error, ((int)enm_EventIDs.CustomException), string.Format("{0} - z_ClearPages: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
+                this.AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - z_ClearPages: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
             }
         }
 
@@ -961,7 +968,7 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                AppEngine.TrackError(Exc, TraceEventType.Error, (int)enm_EventIDs.CustomException, string.Format("{0} - DisposeOrdersReceived: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
+                AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - DisposeOrdersReceived: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
             }
         }
 
@@ -993,7 +1000,7 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                AppEngine.TrackError(Exc, TraceEventType.Error, (int)enm_EventIDs.CustomException, string.Format("{0} - DisposeReleaseNotes: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
+                AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - DisposeReleaseNotes: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
             }
         }
 
@@ -1024,7 +1031,7 @@ namespace IXVOTRO.AppEngine
             }
             catch (Exception Exc)
             {
-                AppEngine.TrackError(Exc, TraceEventType.Error, (int)enm_EventIDs.CustomException, string.Format("{0} - DisposeReceiveNotes: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
+                AppEngine.TrackError(Exc, TraceEventType.Error, 3, string.Format("{0} - DisposeReceiveNotes: {1}.", AppNavigation.CONST_ClassName, Exc.Message));
             }
         }
 
@@ -1103,7 +1110,7 @@ namespace IXVOTRO.AppEngine
             /// </summary>
             None = 0,
             /// <summary>
-            /// LoginPage is only handled by SetNavigationPage. GoPage has no case for it.
+            /// LoginPage is installed by SetNavigationPage; GoPage pops back to it.
             /// </summary>
             LoginPage = 1,
 

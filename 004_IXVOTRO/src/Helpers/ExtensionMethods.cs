@@ -78,24 +78,24 @@ namespace IXVOTRO.Helpers
             switch (WarantyPeriod)
             {
                 // Unspecified and any unknown unit both give the not-specified label.
-                case StockCard.enm_GuaranteePeriodUnit.Unspecified:
+                case StockCard.enm_GuaranteePeriodUnit.None:
                     _Waranty = AppResources.common_Waranty_not_specified;
                     break;
-                case StockCard.enm_GuaranteePeriodUnit.Day:
+                case StockCard.enm_GuaranteePeriodUnit.Days:
                     _Waranty = $"{PeriodValue} {((PeriodValue > 1) ? ((PeriodValue < 6) ? AppResources.common_Waranty_days_less6 : AppResources.common_Waranty_days) : AppResources.common_Waranty_day)}";
                     break;
 
-                case StockCard.enm_GuaranteePeriodUnit.Month:
+                case StockCard.enm_GuaranteePeriodUnit.Months:
                     _Waranty = $"{PeriodValue} {((PeriodValue > 1) ? ((PeriodValue < 6) ? AppResources.common_Waranty_months_less5 : AppResources.common_Waranty_months) : AppResources.common_Waranty_month)}";
                     break;
 
-                case StockCard.enm_GuaranteePeriodUnit.Year:
+                case StockCard.enm_GuaranteePeriodUnit.Years:
                     // Year periods currently take the month words, the same as the Month case.
                     _Waranty = $"{PeriodValue} {((PeriodValue > 1) ? ((PeriodValue < 6) ? AppResources.common_Waranty_months_less5 : AppResources.common_Waranty_months) : AppResources.common_Waranty_month)}";
                     break;
 
                 // Lifetime ignores the period value and shows only its label.
-                case StockCard.enm_GuaranteePeriodUnit.lifetime:
+                case StockCard.enm_GuaranteePeriodUnit.Life_Guarantee:
                     _Waranty = AppResources.common_Waranty_lifetime;
                     break;
 
@@ -115,13 +115,13 @@ namespace IXVOTRO.Helpers
             string _SalesDiscount;
             switch(CalculationType)
             {
-                case StockCardPriceInfo.enm_DiscountApplyMode.Always:
+                case StockCardPriceInfo.enm_DiscountApplyMode.Allow:
                     _SalesDiscount = AppResources.common_SalesDiscount_Always;
                     break;
                 case StockCardPriceInfo.enm_DiscountApplyMode.Ask:
                     _SalesDiscount = AppResources.common_SalesDiscount_Ask;
                     break;
-                case StockCardPriceInfo.enm_DiscountApplyMode.Never:
+                case StockCardPriceInfo.enm_DiscountApplyMode.Disallow:
                     _SalesDiscount = AppResources.common_SalesDiscount_Never;
                     break;
                 default:
@@ -140,13 +140,13 @@ namespace IXVOTRO.Helpers
             string _SellingPriceCreation;
             switch (SellingPriceCreation)
             {
-                case StockCardPriceInfo.enm_PriceCalculationType.FixedPrice:
+                case StockCardPriceInfo.enm_PriceCalculationType.Fixed_Price:
                     _SellingPriceCreation = AppResources.common_SellingPriceCreation_Fixed_Price;
                     break;
-                case StockCardPriceInfo.enm_PriceCalculationType.MarkupValue:
+                case StockCardPriceInfo.enm_PriceCalculationType.Markup_Value:
                     _SellingPriceCreation = AppResources.common_SellingPriceCreation_Markup_Value;
                     break;
-                case StockCardPriceInfo.enm_PriceCalculationType.MarkupPercentage:
+                case StockCardPriceInfo.enm_PriceCalculationType.Markup_Percentage:
                     _SellingPriceCreation = AppResources.common_SellingPriceCreation_Markup_Percentage;
                     break;
                 case StockCardPriceInfo.enm_PriceCalculationType.RecomendedPrice:

@@ -1472,6 +1472,223 @@ namespace IXVOTRO.AppEngine.Communication
 
 
 
+        #region Stock_OrdersReceived
+
+        #region StockOrdersReceived
+
+        /// <summary>
+        /// Nacitanie zoznamu prijatych objednavok
+        /// </summary>
+        public override ZalvonoException Stock_OrdersReceived_List(OrdersReceivedListArg u_OrdersReceivedLoadArg, ref ResultValueOfOrdersReceivedListDatapHCi6_S9o urf_OrdersReceived)
+        {
+            ZalvonoException ls_ZalvonoException = ZalvonoException.GetDefault();
+            ResultValueOfOrdersReceivedListDatapHCi6_S9o lc_OrdersReceived = new ResultValueOfOrdersReceivedListDatapHCi6_S9o();
+
+            try
+            {
+                // Stub: reports success without filling the order list.
+                ls_ZalvonoException.Result = true;   //Vsetko OK
+            }
+            catch (TimeoutException e)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(AppResources.msg_Connection_Timeout, 9210);
+                return ls_ZalvonoException;
+            }
+            catch (Exception i)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(i.Message);
+            }
+
+            return ls_ZalvonoException;
+        }
+
+        /// <summary>
+        /// Nacitanie prijatej objednavky
+        /// </summary>
+        public override ZalvonoException Stock_OrderReceived_Get(OrderReceivedGetArg u_OrderReceivedLoadArg, ref ResultValueOfOrderReceivedpHCi6_S9o urf_OrderReceived)
+        {
+            ZalvonoException ls_ZalvonoException = ZalvonoException.GetDefault();
+            ResultValueOfOrderReceivedpHCi6_S9o lc_OrderReceived = new ResultValueOfOrderReceivedpHCi6_S9o();
+
+            try
+            {
+                // Stub: reports success without filling the order.
+                ls_ZalvonoException.Result = true;   //Vsetko OK
+            }
+            catch (TimeoutException e)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(AppResources.msg_Connection_Timeout, 9210);
+                return ls_ZalvonoException;
+            }
+            catch (Exception i)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(i.Message);
+            }
+
+            return ls_ZalvonoException;
+        }
+
+        /// <summary>
+        /// Zalozenie a validacia prijatej objednavky
+        /// </summary>
+        public override ZalvonoException Stock_OrderReceived_Add(OrderReceivedAddArg u_OrderReceivedAddArg, ref ResultValueOfRecordBaseInfoV1UucvcE urf_ResultValueOfRecordBaseInfoV1UucvcE)
+        {
+            ZalvonoException ls_ZalvonoException = ZalvonoException.GetDefault();
+            ResultValueOfRecordBaseInfoV1UucvcE lc_ResultValueOfRecordBaseInfoV1UucvcE = new ResultValueOfRecordBaseInfoV1UucvcE();
+
+            try
+            {
+                // Stub: reports success. No order is created.
+                ls_ZalvonoException.Result = true;   //Vsetko OK
+            }
+            catch (TimeoutException e)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(AppResources.msg_Connection_Timeout, 9210);
+                return ls_ZalvonoException;
+            }
+            catch (Exception i)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(i.Message);
+            }
+
+            return ls_ZalvonoException;
+        }
+
+        /// <summary>
+        /// Modifikácia prijatej objednavky
+        /// </summary>
+        public override ZalvonoException Stock_OrderReceived_Update(OrderReceivedHeader u_OrderReceivedHeader, ref ResultValueOfRecordBaseInfoV1UucvcE urf_ResultValueOfRecordBaseInfoV1UucvcE)
+        {
+            ZalvonoException ls_ZalvonoException = ZalvonoException.GetDefault();
+            ResultValueOfRecordBaseInfoV1UucvcE lc_ResultValueOfRecordBaseInfoV1UucvcE = new ResultValueOfRecordBaseInfoV1UucvcE();
+
+            try
+            {
+                // Stub: reports success. Nothing is stored.
+                ls_ZalvonoException.Result = true;   //Vsetko OK
+            }
+            catch (TimeoutException e)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(AppResources.msg_Connection_Timeout, 9210);
+                return ls_ZalvonoException;
+            }
+            catch (Exception i)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(i.Message);
+            }
+
+            return ls_ZalvonoException;
+        }
+
+        /// <summary>
+        /// Hromadna modifikacia poloziek prijatej objednavky
+        /// </summary>
+        public override ZalvonoException Stock_OrderReceived_Items_BatchUpdate(OrderReceivedItemsBatchUpdateArg u_OrderReceivedItemsBatchUpdateArg, ref ResultValueOfRecordBaseInfoV1UucvcE urf_ResultValueOfRecordBaseInfoV1UucvcE)
+        {
+            ZalvonoException ls_ZalvonoException = ZalvonoException.GetDefault();
+            ResultValueOfRecordBaseInfoV1UucvcE lc_ResultValueOfRecordBaseInfoV1UucvcE = new ResultValueOfRecordBaseInfoV1UucvcE();
+
+            try
+            {
+                // Stub: reports success. No items are changed.
+                ls_ZalvonoException.Result = true;   //Vsetko OK
+            }
+            catch (TimeoutException e)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(AppResources.msg_Connection_Timeout, 9210);
+                return ls_ZalvonoException;
+            }
+            catch (Exception i)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(i.Message);
+            }
+
+            return ls_ZalvonoException;
+        }
+
+        /// <summary>
+        /// Nacitanie dostupnych prevodiek pre prijate objednavky
+        /// </summary>
+        public override ZalvonoException Stock_OrdersReceived_ListSettings(OrdersReceivedListSettingsArg ListSettingsArg, ref ResultValueOfAvailableBookSettingsoh78P09Q urf_ResultValueOfAvailableBookSettingsoh78P09Q)
+        {
+            ZalvonoException ls_ZalvonoException = ZalvonoException.GetDefault();
+            ResultValueOfAvailableBookSettingsoh78P09Q lc_ResultValueOfAvailableBookSettingsoh78P09Q = new ResultValueOfAvailableBookSettingsoh78P09Q();
+
+            try
+            {
+                // Stub: reports success without filling the settings.
+                ls_ZalvonoException.Result = true;   //Vsetko OK
+            }
+            catch (TimeoutException e)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(AppResources.msg_Connection_Timeout, 9210);
+                return ls_ZalvonoException;
+            }
+            catch (Exception i)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(i.Message);
+            }
+
+            return ls_ZalvonoException;
+        }
+
+        /// <summary>
+        /// Nacitanie stavov prijatych objednavok
+        /// </summary>
+        public override ZalvonoException Stock_OrdersReceived_States_List(ref ResultValueOfOrdersReceivedStateDatafc5CCFc1 urf_ResultValueOfOrdersReceivedStateData)
+        {
+            ZalvonoException ls_ZalvonoException = ZalvonoException.GetDefault();
+            ResultValueOfOrdersReceivedStateDatafc5CCFc1 lc_ResultValueOfOrdersReceivedStateData = new ResultValueOfOrdersReceivedStateDatafc5CCFc1();
+
+            try
+            {
+                // Stub: reports success without filling the state list.
+                ls_ZalvonoException.Result = true;   //Vsetko OK
+            }
+            catch (TimeoutException e)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(AppResources.msg_Connection_Timeout, 9210);
+                return ls_ZalvonoException;
+            }
+            catch (Exception i)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(i.Message);
+            }
+
+            return ls_ZalvonoException;
+        }
+
+        /// <summary>
+        /// Aktualizácia overeneho mnozstva poloziek prijatej objednavky
+        /// </summary>
+        public override ZalvonoException Stock_OrderReceived_AmountVerifiedUpdate(OrderReceivedAmountVerifiedUpdateArg orderReceivedAmountVerifiedUpdateArg, ref ResultValueOfRecordBaseInfoV1UucvcE urf_ResultValueOfRecordBaseInfoV1UucvcE)
+        {
+            ZalvonoException ls_ZalvonoException = ZalvonoException.GetDefault();
+            ResultValueOfRecordBaseInfoV1UucvcE lc_ResultValueOfRecordBaseInfoV1UucvcE = new ResultValueOfRecordBaseInfoV1UucvcE();
+
+            try
+            {
+                // Stub: reports success. No amounts are changed.
+                ls_ZalvonoException.Result = true;   //Vsetko OK
+            }
+            catch (TimeoutException e)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(AppResources.msg_Connection_Timeout, 9210);
+                return ls_ZalvonoException;
+            }
+            catch (Exception i)
+            {
+                ls_ZalvonoException = ZalvonoException.Get(i.Message);
+            }
+
+            return ls_ZalvonoException;
+        }
+
+        #endregion
+
+        #endregion
+
+
         #region Business Partners
 
         /// <summary>

@@ -1437,11 +1437,11 @@ namespace IXVOTRO.AppEngine.Communication
 			}
 			catch (System.Runtime.Serialization.SerializationException ex2)
 			{
-				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.EDisplayZalvonoException, ex2);
+				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.UserMessage, ex2);
 			}
 			catch (System.Reflection.TargetInvocationException ex3)
 			{
-				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.EDisplayZalvonoException, ex3);
+				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.UserMessage, ex3);
 			}
 			catch (Exception ex)
 			{
@@ -1871,11 +1871,11 @@ namespace IXVOTRO.AppEngine.Communication
 			}
 			catch (System.Runtime.Serialization.SerializationException ex2)
 			{
-				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.EDisplayZalvonoException, ex2);
+				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.UserMessage, ex2);
 			}
 			catch (System.Reflection.TargetInvocationException ex3)
 			{
-				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.EDisplayZalvonoException, ex3);
+				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.UserMessage, ex3);
 			}
 			catch (Exception ex)
 			{
@@ -2304,11 +2304,11 @@ namespace IXVOTRO.AppEngine.Communication
 			}
 			catch (System.Runtime.Serialization.SerializationException ex2)
 			{
-				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.EDisplayZalvonoException, ex2);
+				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.UserMessage, ex2);
 			}
 			catch (System.Reflection.TargetInvocationException ex3)
 			{
-				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.EDisplayZalvonoException, ex3);
+				lc_RF_Data = ZalvonoException.Get(AppResources.msg_SerializationException, 1, ZalvonoException.enm_ExceptionTypes.UserMessage, ex3);
 			}
 			catch (Exception ex)
 			{

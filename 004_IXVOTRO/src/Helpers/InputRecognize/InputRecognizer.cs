@@ -74,7 +74,7 @@ namespace IXVOTRO.Helpers.InputRecognize
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex: ex, severityLevel: TraceEventType.Error, u_SourceLevel: 3, u_ExceptionMessage: $"{CONST_ClassName} - Constructor: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {ex.Message}.");
             }
         }
         #endregion
@@ -145,7 +145,7 @@ namespace IXVOTRO.Helpers.InputRecognize
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex: ex, severityLevel: TraceEventType.Error, u_SourceLevel: 3, u_ExceptionMessage: $"{CONST_ClassName} - Set_Timer: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - Set_Timer: {ex.Message}.");
             }
         }
 
@@ -188,7 +188,7 @@ namespace IXVOTRO.Helpers.InputRecognize
             catch (Exception ex)
             {
                 _OnEvent_Inprogress = false;
-                _AppEngine.TrackError(ex: ex, severityLevel: TraceEventType.Error, u_SourceLevel: 3, u_ExceptionMessage: $"{CONST_ClassName} - OnTimedEvent: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - OnTimedEvent: {ex.Message}.");
             }
         }
         #endregion

@@ -9,6 +9,11 @@ namespace IXVOTRO.UI.NavigationPages;
 public partial class LoginPage : ContentPage
 {
 	/// <summary>
+	/// Shows the PIN as asterisks (DisplayedPIN).
+	/// </summary>
+	private Label lbl_WaiterPin;
+
+	/// <summary>
 	/// Keypad fills a 3x4 grid row by row; later root children overlay earlier ones, so busyOverlay
 	/// covers the form.
 	/// </summary>

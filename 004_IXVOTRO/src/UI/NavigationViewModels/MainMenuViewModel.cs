@@ -19,10 +19,11 @@ using Solletia.OBERON.ApplicationEnvironment.BusinessObjects.Basic;
 using ImageSource = Xamarin.Forms.ImageSource;
 using Browser = Xamarin.Essentials.Browser;
 using Command = Xamarin.Forms.Command;
+using MenuItem = IXVOTRO.Helpers.MenuItem.MenuItem;
 
 namespace IXVOTRO.UI.NavigationViewModels
 {
-    public class MainMenuViewModel : BaseViewModel, IDisposable
+    public partial class MainMenuViewModel : BaseViewModel, IDisposable
         , IRecipient<PopupMessage>
     {
         const string c_URL = "https://vendor.example/mobile-solutions/ixvotro/";
@@ -316,7 +317,7 @@ namespace IXVOTRO.UI.NavigationViewModels
                     
                     // Yes sends a PopupMessage carrying LOGOUT_POPUP_MESSAGE; No sends an empty
                     // one, which z_PopupMessageShow ignores.
-                    ShowTwoButtonPopup(AppResources.msg_LogoutValidation, AppResources.msgBox_Yes, AppResources.msgBox_No, new PopupMessage(LOGOUT_POPUP_MESSAGE), new PopupMessage(), true);
+                    ShowTwoButtonPopup(AppResources.msg_LogoutValidation, AppResources.msgBox_Yes, AppResources.msgBox_No, new PopupMessage(LOGOUT_POPUP_MESSAGE), new PopupMessage(null), true);
 
                 }
                 catch (Exception ex)

@@ -1,4 +1,4 @@
-using IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
+using static IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
 using IXVOTRO.Helpers.Sound;
 using IXVOTRO.Resources.Language;
 using Solletia.Basic;
@@ -66,6 +66,10 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
         }
         public bool IsNew { get; set; }
+        /// <summary>
+        /// Stavy prijatých objednávok načítané zo služby (Stock_OrdersReceived_States_List).
+        /// </summary>
+        public ObservableCollection<OrderReceivedState> OrderReceivedState_List { get; set; }
         #endregion PROPERTIES
 
         #region CONSTRUCTOR

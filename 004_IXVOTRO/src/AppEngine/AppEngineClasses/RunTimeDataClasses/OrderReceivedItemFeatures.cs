@@ -61,7 +61,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_OrderReceived_Item.StockCard = u_StockCard;
 
                 DocumentItem stockcard_documentitem = new DocumentItem(_AppEngine.AppConfigurationIXVOTRO._AppConfiguration);
-                WSE_result = u_StockCard.ConvertTo_DocumentItem(UnitInfo.enm_UnitMovementType.Receipt, ref stockcard_documentitem, null);
+                WSE_result = u_StockCard.ConvertTo_DocumentItem(UnitInfo.enm_UnitMovementType.Incoming, ref stockcard_documentitem, null);
                 if (!WSE_result.Result) { return WSE_result; }
 
                 urf_OrderReceived_Item.ItemValues = stockcard_documentitem;
@@ -95,7 +95,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_OrderReceived_Item.ItemValues.Number = u_Ws_OrderReceived_Item.Number;
                 urf_OrderReceived_Item.ItemValues.CashRegister_Code = u_Ws_OrderReceived_Item.CashRegisterCode;
                 urf_OrderReceived_Item.ItemValues.BarCode = u_Ws_OrderReceived_Item.BarCode;
-                urf_OrderReceived_Item.ItemValues.ItemCalculateType = DocumentItem.enm_ItemCalculateTypes.NormalMode; // Mode.
+                urf_OrderReceived_Item.ItemValues.ItemCalculateType = DocumentItem.enm_ItemCalculateTypes.Standard; // Mode.
                 urf_OrderReceived_Item.ItemValues.Name = u_Ws_OrderReceived_Item.Name;
                 urf_OrderReceived_Item.ItemValues.Notice = u_Ws_OrderReceived_Item.Notice;
                 urf_OrderReceived_Item.ItemValues.Unit = u_Ws_OrderReceived_Item.Unit;
@@ -127,16 +127,16 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     // This is the same test used for the other unit above, so the price is given
                     // in the other unit exactly when that unit was set on the line.
                     if ((u_Ws_OrderReceived_Item.UnitOther != null) && (u_Ws_OrderReceived_Item.UnitOther.Name != String.Empty) && (u_Ws_OrderReceived_Item.UnitOther.Coeficient != 0)) {
-                        urf_OrderReceived_Item.ItemValues.PriceSET(u_Ws_OrderReceived_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_OrderReceived_Item.UnitOther.Name, DocumentItem.enm_Price_UserInput_VATMode.WithVAT, true);
+                        urf_OrderReceived_Item.ItemValues.PriceSET(u_Ws_OrderReceived_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_OrderReceived_Item.UnitOther.Name, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                         urf_OrderReceived_Item.ItemValues.Discount = u_Ws_OrderReceived_Item.DiscountPercent;
                         }
                     else {
-                        urf_OrderReceived_Item.ItemValues.PriceSET(u_Ws_OrderReceived_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_OrderReceived_Item.Unit, DocumentItem.enm_Price_UserInput_VATMode.WithVAT, true);
+                        urf_OrderReceived_Item.ItemValues.PriceSET(u_Ws_OrderReceived_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_OrderReceived_Item.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                         urf_OrderReceived_Item.ItemValues.Discount = u_Ws_OrderReceived_Item.DiscountPercent;
                         }
                     }
                 else {
-                    urf_OrderReceived_Item.ItemValues.PriceSET(u_Ws_OrderReceived_Item.PriceWithVATUnit, u_Ws_OrderReceived_Item.Unit, DocumentItem.enm_Price_UserInput_VATMode.WithVAT, true);
+                    urf_OrderReceived_Item.ItemValues.PriceSET(u_Ws_OrderReceived_Item.PriceWithVATUnit, u_Ws_OrderReceived_Item.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                     }
                 }
             catch (Exception e) {

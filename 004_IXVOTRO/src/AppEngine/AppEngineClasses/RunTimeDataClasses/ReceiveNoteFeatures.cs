@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
-using IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
+using static IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
 using IXVOTRO.Helpers.Sound;
 using IXVOTRO.Resources.Language;
 using Solletia.Basic;
@@ -1129,7 +1129,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception ex)
                 {
-                    urf_ReceiveNote.StockIn = ReceiveNote.enm_HasAmountStockIn.None;
+                    urf_ReceiveNote.StockIn = ReceiveNote.enm_HasAmountStockIn.No;
                     _AppEngine.TrackError(ex, TraceEventType.Error, 1,
                               $"{this.getClassName()} - From_WsReceiveNote - StockIn enum retype: {ex.Message}.");
                 }
@@ -1206,7 +1206,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception ex)
                 {
-                    urf_ReceiveNote.StockIn = ReceiveNote.enm_HasAmountStockIn.None;
+                    urf_ReceiveNote.StockIn = ReceiveNote.enm_HasAmountStockIn.No;
                     _AppEngine.TrackError(ex, TraceEventType.Error, 1,
                               $"{this.getClassName()} - From_WsReceiveNote - StockIn enum retype: {ex.Message}.");
                 }

@@ -50,14 +50,14 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             ZalvonoException vr_Exception = ZalvonoException.GetDefault();
             try
             {
-                urf_ReceiveNote_Item.SynchroState = enm_SynchroState.CREATED_ON_TERMINAL;
+                urf_ReceiveNote_Item.SynchroState = enm_SynchroState.NotSent;
                 urf_ReceiveNote_Item.IDNum_Stock = u_StockCard.StockIDNum;
                 urf_ReceiveNote_Item.IDNum_StockCard = u_StockCard.IDNum;
                 urf_ReceiveNote_Item.StockCard = u_StockCard;
 
                 DocumentItem vr_DocumentItem = new DocumentItem(_AppEngine.AppConfigurationIXVOTRO._AppConfiguration);
 
-                vr_Exception = u_StockCard.ConvertTo_DocumentItem(enm_UnitMovementType.STOCK_IN, ref vr_DocumentItem, _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected.MovementDocument_Type_Object);
+                vr_Exception = u_StockCard.ConvertTo_DocumentItem(enm_UnitMovementType.Incoming, ref vr_DocumentItem, _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected.MovementDocument_Type_Object);
 
                 // On a conversion failure the item keeps the IDs and stock card already assigned
                 // but gets no ItemValues.
@@ -76,7 +76,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception vr_Exception_Internal)
             {
-                _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, (int)enm_ProcessID.STOCK_CARD_STOCK, $"{getClassName()} - {nameof(From_StockCard)}: {vr_Exception_Internal.Message}.");
+                _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - {nameof(From_StockCard)}: {vr_Exception_Internal.Message}.");
             }
             return vr_Exception;
         }
@@ -91,7 +91,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             {
                 // Marks the item as coming from the back office, unlike From_StockCard, which
                 // marks it as created on the terminal.
-                urf_ReceiveNote_Item.SynchroState = enm_SynchroState.CREATED_ON_BACKEND;
+                urf_ReceiveNote_Item.SynchroState = enm_SynchroState.Sent;
                 urf_ReceiveNote_Item.IDNum = u_Ws_ReceiveNote_Item.IDNum;
                 urf_ReceiveNote_Item.IDNum_Stock = u_Ws_ReceiveNote_Item.IDNum_Stock;
                 urf_ReceiveNote_Item.IDNum_StockCard = u_Ws_ReceiveNote_Item.IDNum_StockCard;
@@ -107,7 +107,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_ReceiveNote_Item.ItemValues.CashRegister_Code = u_Ws_ReceiveNote_Item.CashRegisterCode;
                 urf_ReceiveNote_Item.ItemValues.BarCode = u_Ws_ReceiveNote_Item.BarCode;
                 // Items from the back office are always calculated by amount.
-                urf_ReceiveNote_Item.ItemValues.ItemCalculateType = enm_ItemCalculateTypes.AMOUNT;
+                urf_ReceiveNote_Item.ItemValues.ItemCalculateType = enm_ItemCalculateTypes.Standard;
                 urf_ReceiveNote_Item.ItemValues.Name = u_Ws_ReceiveNote_Item.Name;
                 urf_ReceiveNote_Item.ItemValues.Notice = u_Ws_ReceiveNote_Item.Notice;
                 urf_ReceiveNote_Item.ItemValues.Unit = u_Ws_ReceiveNote_Item.Unit;
@@ -142,18 +142,18 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     // VAT-inclusive.
                     if (u_Ws_ReceiveNote_Item.UnitOther != null && u_Ws_ReceiveNote_Item.UnitOther.Name != string.Empty && u_Ws_ReceiveNote_Item.UnitOther.Coeficient != 0)
                     {
-                        urf_ReceiveNote_Item.ItemValues.PriceSET(u_Ws_ReceiveNote_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_ReceiveNote_Item.UnitOther.Name, enm_Price_UserInput_VATMode.WITH_VAT);
+                        urf_ReceiveNote_Item.ItemValues.PriceSET(u_Ws_ReceiveNote_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_ReceiveNote_Item.UnitOther.Name, enm_Price_UserInput_VATMode.set_price_WithVAT);
                         urf_ReceiveNote_Item.ItemValues.Discount = u_Ws_ReceiveNote_Item.DiscountPercent;
                     }
                     else
                     {
-                        urf_ReceiveNote_Item.ItemValues.PriceSET(u_Ws_ReceiveNote_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_ReceiveNote_Item.Unit, enm_Price_UserInput_VATMode.WITH_VAT);
+                        urf_ReceiveNote_Item.ItemValues.PriceSET(u_Ws_ReceiveNote_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_ReceiveNote_Item.Unit, enm_Price_UserInput_VATMode.set_price_WithVAT);
                         urf_ReceiveNote_Item.ItemValues.Discount = u_Ws_ReceiveNote_Item.DiscountPercent;
                     }
                 }
                 else
                 {
-                    urf_ReceiveNote_Item.ItemValues.PriceSET(u_Ws_ReceiveNote_Item.PriceWithVATUnit, u_Ws_ReceiveNote_Item.Unit, enm_Price_UserInput_VATMode.WITH_VAT);
+                    urf_ReceiveNote_Item.ItemValues.PriceSET(u_Ws_ReceiveNote_Item.PriceWithVATUnit, u_Ws_ReceiveNote_Item.Unit, enm_Price_UserInput_VATMode.set_price_WithVAT);
                 }
 
                 // Serial numbers are replaced only when the back office sends some; otherwise any
@@ -167,7 +167,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception vr_Exception_Internal)
             {
-                _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, (int)enm_ProcessID.RECEIVE_NOTE, $"{getClassName()} - From_WsReceiveNote: {vr_Exception_Internal.Message}.");
+                _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - From_WsReceiveNote: {vr_Exception_Internal.Message}.");
             }
         }
 
@@ -238,7 +238,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception vr_Exception_Internal)
             {
-                _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, (int)enm_ProcessID.RECEIVE_NOTE, $"{getClassName()} - To_WsReceiveNote: {vr_Exception_Internal.Message}.");
+                _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - To_WsReceiveNote: {vr_Exception_Internal.Message}.");
             }
         }
 
@@ -265,7 +265,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception vr_Exception_Internal)
             {
-                _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, (int)enm_ProcessID.RECEIVE_NOTE, $"{getClassName()} - {nameof(To_WsReceiveNote_Items)}: {vr_Exception_Internal.Message}.");
+                _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - {nameof(To_WsReceiveNote_Items)}: {vr_Exception_Internal.Message}.");
             }
         }
 

@@ -1,6 +1,6 @@
 namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 {
-    using IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
+    using static IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
     using IXVOTRO.Helpers.Sound;
     using IXVOTRO.Resources.Language;
     using IXVOTRO.WebServiceConnector;
@@ -118,7 +118,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - Constructor error: {1}.", getClassName(), Ex.Message));
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - Constructor error: {1}.", getClassName(), Ex.Message));
             }
         }
 
@@ -255,7 +255,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_Load error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNote_Load error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
             }
             return ZalvonoException;
@@ -311,7 +311,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                     if(!ZalvonoException.Result)
                     {
-                        _AppEngine.TrackError(new Exception(), TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_Load - BusinessPartner_Find error: " + ZalvonoException.Message + ".");
+                        _AppEngine.TrackError(new Exception(), TraceEventType.Error, 2, getClassName() + " - ReleaseNote_Load - BusinessPartner_Find error: " + ZalvonoException.Message + ".");
                         ZalvonoException = ZalvonoException.GetDefault();
                     }
                     else
@@ -372,7 +372,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_Load error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNote_Load error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
                 return ZalvonoException;
             }
@@ -414,7 +414,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_New error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNote_New error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
             }
 
@@ -432,7 +432,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - SetItemScrollPosition error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - SetItemScrollPosition error: " + Ex.Message + ".");
             }
         }
 
@@ -466,7 +466,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                             {
                                 if(item.PriceWithVAT == 0)
                                 {
-                                    _AppEngine.TrackAnalytics(TraceEventType.Warning, (int)deb_LevelType.Level_2, $"Položka výdajky '{item.Name}' má nastavenú nulovú cenu.", $"{DateTime.Now.ToString()} ReleaseNote_Add - Identifikátor výdajky - {ReleaseNote_Selected.RecordGUID ?? string.Empty}. Používateľ - {_AppEngine.AppConfigurationIXVOTRO._AppConfiguration.UserInfo.ShortName ?? string.Empty}");
+                                    _AppEngine.TrackAnalytics(TraceEventType.Warning, 2, $"Položka výdajky '{item.Name}' má nastavenú nulovú cenu.", $"{DateTime.Now.ToString()} ReleaseNote_Add - Identifikátor výdajky - {ReleaseNote_Selected.RecordGUID ?? string.Empty}. Používateľ - {_AppEngine.AppConfigurationIXVOTRO._AppConfiguration.UserInfo.ShortName ?? string.Empty}");
                                 }
                             }
                         }
@@ -489,7 +489,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_Add BranchName error: " + Ex.Message + ".");
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNote_Add BranchName error: " + Ex.Message + ".");
                 }
                 #endregion
 
@@ -529,7 +529,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_Add error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNote_Add error: " + Ex.Message + ".");
                 return ZalvonoException = ZalvonoException.Get(Ex.Message);
             }
             return ZalvonoException;
@@ -571,7 +571,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_Update error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNote_Update error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
                 return ZalvonoException;
             }
@@ -607,7 +607,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_Update error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNote_Update error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
                 return ZalvonoException;
             }
@@ -633,7 +633,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - Serialize error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - Serialize error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
                 return ZalvonoException;
             }
@@ -663,7 +663,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - z_Initialize error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - z_Initialize error: " + Ex.Message + ".");
             }
 
         }
@@ -694,7 +694,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - Stock_ReleaseNote_StockOutAmountUpdate error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - Stock_ReleaseNote_StockOutAmountUpdate error: " + Ex.Message + ".");
                 return ZalvonoException.Get(Ex.Message);
             }
         }
@@ -733,7 +733,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_3, $"{getClassName()} - PlayAudioFile: {Ex.Message}.");
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 3, $"{getClassName()} - PlayAudioFile: {Ex.Message}.");
                 }
 
                 ZalvonoException.Result = true;
@@ -741,7 +741,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - Stock_ReleaseNote_StockOutAmountUpdate error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - Stock_ReleaseNote_StockOutAmountUpdate error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
                 return ZalvonoException;
             }
@@ -823,7 +823,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                         decimal itemsPricesVAT = 0;
                         foreach (ReleaseNoteItem item in u_ReleaseNote.Items ?? Enumerable.Empty<ReleaseNoteItem>())
                         {
-                            if (item.SynchroState == ReleaseNoteItem.enm_SynchroState.wdaSyncroStateNoneOperation)
+                            if (item.SynchroState == ReleaseNoteItem.enm_SynchroState.NotSent)
                             {
                                 itemsPricesVAT += item.ItemValues.Price_WithVAT;
                             }
@@ -841,7 +841,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNoteCreditLimitValidate error: " + Ex.Message + ".");
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNoteCreditLimitValidate error: " + Ex.Message + ".");
                     ZalvonoException = ZalvonoException.Get(Ex.Message);
                     return ZalvonoException;
                 }
@@ -886,7 +886,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                         decimal itemsPricesVAT = u_ItemPrice;
                         foreach (ReleaseNoteItem item in u_ReleaseNote.Items ?? Enumerable.Empty<ReleaseNoteItem>())
                         {
-                            if (item.SynchroState == ReleaseNoteItem.enm_SynchroState.wdaSyncroStateNoneOperation)
+                            if (item.SynchroState == ReleaseNoteItem.enm_SynchroState.NotSent)
                             {
                                 itemsPricesVAT += item.ItemValues.Price_WithVAT;
                             }
@@ -906,7 +906,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNoteCreditLimitValidate error: " + Ex.Message + ".");
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNoteCreditLimitValidate error: " + Ex.Message + ".");
                     ZalvonoException = ZalvonoException.Get(Ex.Message);
                     return ZalvonoException;
                 }
@@ -972,7 +972,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_3, $"{getClassName()} - StockOutAmountUpdate: {Ex.Message}.");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 3, $"{getClassName()} - StockOutAmountUpdate: {Ex.Message}.");
                 return ZalvonoException;
             }
             finally
@@ -1009,7 +1009,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_3, $"{getClassName()} - ReleaseNoteGet: {Ex.Message}.");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 3, $"{getClassName()} - ReleaseNoteGet: {Ex.Message}.");
                 ZalvonoException = ZalvonoException.Get("Chyba pri hľadaní výdajky podľa čísla '" + u_Number + "'. " + Ex.Message);
                 return ZalvonoException;
             }
@@ -1089,7 +1089,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_3, string.Format("{0} - Sort_ReleaseNotes: {1}.", getClassName(), Ex.Message));
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 3, string.Format("{0} - Sort_ReleaseNotes: {1}.", getClassName(), Ex.Message));
             }
         }
         internal void From_WsReleaseNote(OBERONServiceGen2.ReleaseNote u_WSReleaseNote, ref ReleaseNote urf_ReleaseNote)
@@ -1107,7 +1107,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 catch (Exception Ex)
                 {
                     urf_ReleaseNote.Document_Date = DateTime.Now;
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsReleaseNote - Document date enum retype: {1}.", getClassName(), Ex.Message));
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsReleaseNote - Document date enum retype: {1}.", getClassName(), Ex.Message));
                 }
                 urf_ReleaseNote.Document_Number = u_WSReleaseNote.Number;
                 urf_ReleaseNote.NumberOrder = u_WSReleaseNote.NumberOrder;
@@ -1120,8 +1120,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    urf_ReleaseNote.DocumentDestination_Type = ReleaseNote.enm_DocumentDestination_Type.Regular;
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsReleaseNote - DocumentDestination_Type enum retype: {1}.", getClassName(), Ex.Message));
+                    urf_ReleaseNote.DocumentDestination_Type = ReleaseNote.enm_DocumentDestination_Type.None;
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsReleaseNote - DocumentDestination_Type enum retype: {1}.", getClassName(), Ex.Message));
                 }
                 urf_ReleaseNote.Notice = u_WSReleaseNote.Notice;
                 urf_ReleaseNote.Settled = u_WSReleaseNote.Settled;
@@ -1134,8 +1134,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    urf_ReleaseNote.StockOut = ReleaseNote.enm_HasAmountStockOut.wdaHasAmountStockOut_NotUsed;
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsReleaseNote - Stockout enum retype: {1}.", getClassName(), Ex.Message));
+                    urf_ReleaseNote.StockOut = ReleaseNote.enm_HasAmountStockOut.No;
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsReleaseNote - Stockout enum retype: {1}.", getClassName(), Ex.Message));
                 }
 
                 DocumentTotal objTotal = new DocumentTotal(_AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration);
@@ -1161,7 +1161,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsReleaseNote: {1}.", getClassName(), Ex.Message));
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsReleaseNote: {1}.", getClassName(), Ex.Message));
             }
         }
         internal void From_WsReleaseNoteHeader(OBERONServiceGen2.ReleaseNoteHeader u_WSReleaseNoteHeader, ref ReleaseNote urf_ReleaseNote)
@@ -1177,7 +1177,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 catch (Exception Ex)
                 {
                     urf_ReleaseNote.Document_Date = DateTime.Now;
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsReleaseNote - Document date enum retype: {1}.", getClassName(), Ex.Message));
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsReleaseNote - Document date enum retype: {1}.", getClassName(), Ex.Message));
                 }
 
                 urf_ReleaseNote.NumberOrder = u_WSReleaseNoteHeader.NumberOrder;
@@ -1191,8 +1191,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    urf_ReleaseNote.DocumentDestination_Type = ReleaseNote.enm_DocumentDestination_Type.Regular;
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsReleaseNote - DocumentDestination_Type enum retype: {1}.", getClassName(), Ex.Message));
+                    urf_ReleaseNote.DocumentDestination_Type = ReleaseNote.enm_DocumentDestination_Type.None;
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsReleaseNote - DocumentDestination_Type enum retype: {1}.", getClassName(), Ex.Message));
                 }
 
                 urf_ReleaseNote.Notice = u_WSReleaseNoteHeader.Notice;
@@ -1206,8 +1206,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    urf_ReleaseNote.StockOut = ReleaseNote.enm_HasAmountStockOut.wdaHasAmountStockOut_NotUsed;
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsReleaseNote - Stockout enum retype: {1}.", getClassName(), Ex.Message));
+                    urf_ReleaseNote.StockOut = ReleaseNote.enm_HasAmountStockOut.No;
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsReleaseNote - Stockout enum retype: {1}.", getClassName(), Ex.Message));
                 }
 
                 DocumentTotal objTotal = new DocumentTotal(_AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration);
@@ -1220,7 +1220,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsReleaseNote: {1}.", getClassName(), Ex.Message));
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsReleaseNote: {1}.", getClassName(), Ex.Message));
             }
         }
         internal void From_WsDocumentBusinessPartner(OBERONServiceGen2.DocumentBusinessPartner u_WSDocumentBusinessPartner, ref DocumentBusinessPartner urf_DocumentBusinessPartner)
@@ -1254,7 +1254,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - From_WsDocumentBusinessPartner: {1}.", getClassName(), Ex.Message));
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - From_WsDocumentBusinessPartner: {1}.", getClassName(), Ex.Message));
             }
         }
         internal void To_WsReleaseNote(ReleaseNote u_ReleaseNote, ref OBERONServiceGen2.ReleaseNote urf_ReleaseNote)
@@ -1272,7 +1272,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     // The fallback is the current time in the device culture's format, not the
                     // SOAP format used on success.
                     urf_ReleaseNote.DateDocument = DateTime.Now.ToString();
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - To_WsReleaseNote - Document date retype: {1}.", getClassName(), Ex.Message));
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNote - Document date retype: {1}.", getClassName(), Ex.Message));
                 }
 
                 urf_ReleaseNote.NumberOrder = u_ReleaseNote.NumberOrder;
@@ -1286,8 +1286,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    urf_ReleaseNote.DocumentDestination_Type = (byte)ReleaseNote.enm_DocumentDestination_Type.Regular;
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - To_WsReleaseNote - DocumentDestination_Type retype: {1}.", getClassName(), Ex.Message));
+                    urf_ReleaseNote.DocumentDestination_Type = (byte)ReleaseNote.enm_DocumentDestination_Type.None;
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNote - DocumentDestination_Type retype: {1}.", getClassName(), Ex.Message));
                 }
 
                 urf_ReleaseNote.Notice = u_ReleaseNote.Notice;
@@ -1321,7 +1321,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - To_WsReleaseNote: {1}.", getClassName(), Ex.Message));
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNote: {1}.", getClassName(), Ex.Message));
             }
         }
         internal void To_WsReleaseNoteHeader(ReleaseNote u_ReleaseNote, ref OBERONServiceGen2.ReleaseNoteHeader urf_ReleaseNoteHeader)
@@ -1337,7 +1337,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 catch (Exception Ex)
                 {
                     urf_ReleaseNoteHeader.DateDocument = DateTime.Now.ToString();
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - To_WsReleaseNoteHeader - Document date retype: {1}.", getClassName(), Ex.Message));
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNoteHeader - Document date retype: {1}.", getClassName(), Ex.Message));
                 }
                 urf_ReleaseNoteHeader.NumberOrder = u_ReleaseNote.NumberOrder;
                 urf_ReleaseNoteHeader.Number = u_ReleaseNote.Document_Number;
@@ -1350,8 +1350,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception Ex)
                 {
-                    urf_ReleaseNoteHeader.DocumentDestination_Type = (byte)ReleaseNote.enm_DocumentDestination_Type.Regular;
-                    _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - To_WsReleaseNoteHeader - DocumentDestination_Type retype: {1}.", getClassName(), Ex.Message));
+                    urf_ReleaseNoteHeader.DocumentDestination_Type = (byte)ReleaseNote.enm_DocumentDestination_Type.None;
+                    _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNoteHeader - DocumentDestination_Type retype: {1}.", getClassName(), Ex.Message));
                 }
 
                 urf_ReleaseNoteHeader.Notice = u_ReleaseNote.Notice;
@@ -1379,7 +1379,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - To_WsReleaseNoteHeader: {1}.", getClassName(), Ex.Message));
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNoteHeader: {1}.", getClassName(), Ex.Message));
             }
         }
         private void To_ReleaseNoteStockOutAmountUpdateArg(ReleaseNoteStockOut u_ReleaseNoteStockOut, ref ReleaseNoteStockOutAmountUpdateArg urf_ReleaseNoteStockOutAmountUpdateArg)
@@ -1407,7 +1407,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_1, string.Format("{0} - To_ReleaseNoteStockOutAmountUpdateArg: {1}.", getClassName(), Ex.Message));
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_ReleaseNoteStockOutAmountUpdateArg: {1}.", getClassName(), Ex.Message));
             }
         }
         private ZalvonoException ReleaseNoteHeader_Update(ReleaseNote u_ReleaseNote, ref ResultValueOfRecordBaseInfoV1UucvcE urf_ResultValueOfRecordBaseInfo)
@@ -1440,7 +1440,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNoteHeader_Update error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNoteHeader_Update error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
                 return ZalvonoException;
             }
@@ -1485,7 +1485,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - ReleaseNote_Items_BatchUpdate error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - ReleaseNote_Items_BatchUpdate error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
                 return ZalvonoException;
             }
@@ -1522,7 +1522,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - z_ConvertReleaseNotes error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - z_ConvertReleaseNotes error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
             }
 
@@ -1550,7 +1550,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - z_ConvertReleaseNote error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - z_ConvertReleaseNote error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
             }
             return ZalvonoException;
@@ -1588,7 +1588,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - z_ConvertDocumentDate error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - z_ConvertDocumentDate error: " + Ex.Message + ".");
                 ZalvonoException = ZalvonoException.Get(Ex.Message);
             }
 
@@ -1609,7 +1609,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, TraceEventType.Error, (int)deb_LevelType.Level_2, getClassName() + " - z_Initialize error: " + Ex.Message + ".");
+                _AppEngine.TrackError(Ex, TraceEventType.Error, 2, getClassName() + " - z_Initialize error: " + Ex.Message + ".");
             }
         }
         #endregion

@@ -58,7 +58,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			try
 			{
 				// Nastavujem defaultné hodnoty
-				urf_ReleaseNote_Item.SynchroState = enm_SynchroState.Downloaded;
+				urf_ReleaseNote_Item.SynchroState = enm_SynchroState.NotSent;
 
 				// Identifiers are set before the conversion, so they stay on the item even when
 				// the conversion fails and the method returns early.
@@ -70,7 +70,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 				Solletia.OBERON.Shared.Common.Document.DocumentItem l_DocumentItem = new Solletia.OBERON.Shared.Common.Document.DocumentItem(this._AppEngine.AppConfigurationIXVOTRO._AppConfiguration);
 
 				// Konvertuj Stock_Card do Document_Item
-				l_ZalvonoException = u_StockCard.ConvertTo_DocumentItem(enm_UnitMovementType.Out, ref l_DocumentItem, this._AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNote_Selected.MovementDocument_Type_Object);
+				l_ZalvonoException = u_StockCard.ConvertTo_DocumentItem(enm_UnitMovementType.Outcoming, ref l_DocumentItem, this._AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNote_Selected.MovementDocument_Type_Object);
 
 				// On a failed conversion the previous ItemValues stay untouched.
 				if (!l_ZalvonoException.Result)
@@ -106,7 +106,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			try
 			{
 				// Nastavujem defaultné hodnoty
-				urf_ReleaseNote_Item.SynchroState = enm_SynchroState.SynchronizedWS;
+				urf_ReleaseNote_Item.SynchroState = enm_SynchroState.Sent;
 				// Expects ItemValues to already exist on the target item; it is filled in place,
 				// not replaced.
 				urf_ReleaseNote_Item.IDNum = u_Ws_ReleaseNote_Item.IDNum;
@@ -122,7 +122,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 				urf_ReleaseNote_Item.ItemValues.Number = u_Ws_ReleaseNote_Item.Number;
 				urf_ReleaseNote_Item.ItemValues.CashRegister_Code = u_Ws_ReleaseNote_Item.CashRegisterCode;
 				urf_ReleaseNote_Item.ItemValues.BarCode = u_Ws_ReleaseNote_Item.BarCode;
-				urf_ReleaseNote_Item.ItemValues.ItemCalculateType = enm_ItemCalculateTypes.AmountAndPrice;
+				urf_ReleaseNote_Item.ItemValues.ItemCalculateType = enm_ItemCalculateTypes.Standard;
 				urf_ReleaseNote_Item.ItemValues.Name = u_Ws_ReleaseNote_Item.Name;
 				urf_ReleaseNote_Item.ItemValues.Notice = u_Ws_ReleaseNote_Item.Notice;
 				urf_ReleaseNote_Item.ItemValues.Unit = u_Ws_ReleaseNote_Item.Unit;
@@ -163,12 +163,12 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 						// With a discount the undiscounted unit price is stored and the discount
 						// applied on top; storing the discounted price here would discount it
 						// twice.
-						urf_ReleaseNote_Item.ItemValues.PriceSET(u_Ws_ReleaseNote_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_ReleaseNote_Item.UnitOther.Name, enm_Price_UserInput_VATMode.UseWithVAT, true);
+						urf_ReleaseNote_Item.ItemValues.PriceSET(u_Ws_ReleaseNote_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_ReleaseNote_Item.UnitOther.Name, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
 						urf_ReleaseNote_Item.ItemValues.Discount = u_Ws_ReleaseNote_Item.DiscountPercent;
 					}
 					else
 					{
-						urf_ReleaseNote_Item.ItemValues.PriceSET(u_Ws_ReleaseNote_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_ReleaseNote_Item.Unit, enm_Price_UserInput_VATMode.UseWithVAT, true);
+						urf_ReleaseNote_Item.ItemValues.PriceSET(u_Ws_ReleaseNote_Item.PriceWithVATWithoutDiscount_Unit, u_Ws_ReleaseNote_Item.Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
 						urf_ReleaseNote_Item.ItemValues.Discount = u_Ws_ReleaseNote_Item.DiscountPercent;
 					}
 				}
@@ -176,7 +176,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 				{
 					// Without a discount the price already includes nothing to strip, so the plain
 					// unit price with VAT is used.
-					urf_ReleaseNote_Item.ItemValues.PriceSET(u_Ws_ReleaseNote_Item.PriceWithVATUnit, u_Ws_ReleaseNote_Item.Unit, enm_Price_UserInput_VATMode.UseWithVAT, true);
+					urf_ReleaseNote_Item.ItemValues.PriceSET(u_Ws_ReleaseNote_Item.PriceWithVATUnit, u_Ws_ReleaseNote_Item.Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
 				}
 
 				// Konvertuj WS SerialNumberItem do SerialNumber 

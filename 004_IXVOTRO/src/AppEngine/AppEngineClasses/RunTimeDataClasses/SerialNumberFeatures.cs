@@ -165,7 +165,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			{
 				this._AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - ConvertModelsToSerialNumberItem error: {1}.", this.getClassName(), ex.Message));
 				// On failure the list may hold the items converted before the error.
-				l_ZalvonoException = ZalvonoException.Get("Chyba pri konverzii sériových čísiel '" + ex.Message + "'", 1, enm_ExceptionTypes.APPError);
+				l_ZalvonoException = ZalvonoException.Get("Chyba pri konverzii sériových čísiel '" + ex.Message + "'", 1, enm_ExceptionTypes.Other);
 			}
 
 			return l_ZalvonoException;

@@ -64,6 +64,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
         }
         ///---
+        ObservableCollection<Solletia.OBERON.Stock.StockCards.StockCard> prp_StockCards;
+        ///---
         List<StockDocumentItem> prp_StockDocumentItems;
         ///---
         public List<StockDocumentItem> StockDocumentItems

@@ -71,8 +71,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - ValidateStock error: " + ex.Message + ".");
-                l_EchExceptionResult = ZalvonoException.Get(ex.Message, (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - ValidateStock error: " + ex.Message + ".");
+                l_EchExceptionResult = ZalvonoException.Get(ex.Message, 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
 
             return l_EchExceptionResult;
@@ -90,15 +90,15 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 // below.
                 if (Stock_List.IndexOf(Stock_List.Where(Stock => Stock.Name.ToLower() == u_StockName.ToLower()).FirstOrDefault()) == -1)
                 {
-                    return l_EchExceptionResult = ZalvonoException.Get($"Sklad '{u_StockName}' sa nenašiel v zozname skladov načítaným z OBERON-u. Je potrebné vybrať nový sklad.", (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other);
+                    return l_EchExceptionResult = ZalvonoException.Get($"Sklad '{u_StockName}' sa nenašiel v zozname skladov načítaným z OBERON-u. Je potrebné vybrať nový sklad.", 1, ZalvonoException.enm_ExceptionTypes.Other);
                 }
 
                 l_EchExceptionResult.Result = true;
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - ValidateStock error: " + ex.Message + ".");
-                l_EchExceptionResult = ZalvonoException.Get(ex.Message, (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - ValidateStock error: " + ex.Message + ".");
+                l_EchExceptionResult = ZalvonoException.Get(ex.Message, 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
 
             return l_EchExceptionResult;
@@ -126,7 +126,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                 if (l_WsStock_ListResult == null)
                 {
-                    return l_EchExceptionResult = ZalvonoException.Get("Pri komunikácii s webovou službou došlo ku chybe, neboli načítané sklady.", (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                    return l_EchExceptionResult = ZalvonoException.Get("Pri komunikácii s webovou službou došlo ku chybe, neboli načítané sklady.", 1, ZalvonoException.enm_ExceptionTypes.Other, null);
                 }
                 
                 // A null data array gives null rather than 0 here, so it skips this branch and
@@ -134,7 +134,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 // success.
                 if(l_WsStock_ListResult?.data?.Length == 0)
                 {
-                    return l_EchExceptionResult = ZalvonoException.Get("Nebol načítaný ani jeden sklad.", (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                    return l_EchExceptionResult = ZalvonoException.Get("Nebol načítaný ani jeden sklad.", 1, ZalvonoException.enm_ExceptionTypes.Other, null);
                 }
 
 
@@ -154,8 +154,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - Common_Stock_List error: " + ex.Message + ".");
-                l_EchExceptionResult = ZalvonoException.Get(ex.Message, (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - Common_Stock_List error: " + ex.Message + ".");
+                l_EchExceptionResult = ZalvonoException.Get(ex.Message, 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
 
             return l_EchExceptionResult;
@@ -186,14 +186,14 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                 if (l_WsMovementDocument_TypeResult == null)
                 {
-                    return l_EchExceptionResult = ZalvonoException.Get("Pri komunikácii s webovou službou došlo ku chybe.", (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                    return l_EchExceptionResult = ZalvonoException.Get("Pri komunikácii s webovou službou došlo ku chybe.", 1, ZalvonoException.enm_ExceptionTypes.Other, null);
                 }
 
                 // Only a null data block is rejected here. An empty or null Items collection
                 // passes through, and conversion turns it into an empty type list.
                 if (l_WsMovementDocument_TypeResult?.data == null)
                 {
-                    return l_EchExceptionResult = ZalvonoException.Get("Neboli načítané žiadne záznamy.", (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                    return l_EchExceptionResult = ZalvonoException.Get("Neboli načítané žiadne záznamy.", 1, ZalvonoException.enm_ExceptionTypes.Other, null);
                 }
 
                 l_EchExceptionResult = z_ConvertMovementDocument_Types(l_WsMovementDocument_TypeResult);
@@ -211,8 +211,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - ReleaseNote_Load error: " + ex.Message + ".");
-                l_EchExceptionResult = ZalvonoException.Get(ex.Message, (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - ReleaseNote_Load error: " + ex.Message + ".");
+                l_EchExceptionResult = ZalvonoException.Get(ex.Message, 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
 
             return l_EchExceptionResult;
@@ -245,8 +245,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - GetStockName error: " + ex.Message + ".");
-                l_EchExceptionResult = ZalvonoException.Get(ex.Message, (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - GetStockName error: " + ex.Message + ".");
+                l_EchExceptionResult = ZalvonoException.Get(ex.Message, 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
 
             return l_EchExceptionResult;
@@ -273,14 +273,14 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                 if (l_WsCurrency_ListResult == null)
                 {
-                    return l_EchExceptionResult = ZalvonoException.Get("Pri komunikácii s webovou službou došlo ku chybe, neboli načítané cudzie meny.", (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                    return l_EchExceptionResult = ZalvonoException.Get("Pri komunikácii s webovou službou došlo ku chybe, neboli načítané cudzie meny.", 1, ZalvonoException.enm_ExceptionTypes.Other, null);
                 }
 
                 // As with warehouses, a null data array does not take this branch. Conversion then
                 // leaves Currency_List empty and still reports success.
                 if (l_WsCurrency_ListResult?.data?.Length == 0)
                 {
-                    return l_EchExceptionResult = ZalvonoException.Get("Nebola načítaná žiadna cudzia mena.", (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                    return l_EchExceptionResult = ZalvonoException.Get("Nebola načítaná žiadna cudzia mena.", 1, ZalvonoException.enm_ExceptionTypes.Other, null);
                 }
 
 
@@ -300,8 +300,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - Common_Currency_List error: " + ex.Message + ".");
-                l_EchExceptionResult = ZalvonoException.Get(ex.Message, (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - Common_Currency_List error: " + ex.Message + ".");
+                l_EchExceptionResult = ZalvonoException.Get(ex.Message, 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
 
             return l_EchExceptionResult;
@@ -352,7 +352,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)TrackEvent_Application, string.Format("{0} - From_WsDocumentTotal: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - From_WsDocumentTotal: {1}.", getClassName(), ex.Message));
             }
         }
         
@@ -395,7 +395,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)TrackEvent_Application, string.Format("{0} - To_WsDocumentTotal: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - To_WsDocumentTotal: {1}.", getClassName(), ex.Message));
             }
         }
         private void From_Ws_Stock(OBERONServiceGen2.Stock u_WsStock, ref Stock urf_Stock)
@@ -410,7 +410,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)TrackEvent_Application, string.Format("{0} - From_Ws_Stock: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - From_Ws_Stock: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -452,7 +452,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             {
                 if (u_ResultValueOfMovementDocument_TypeData?.data == null)
                 {
-                    return l_EchExceptionResult = ZalvonoException.Get("Pri konverzii druhov pohybov sa vyskytol problém. Zdrojový objekt je prázdny.", (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other);
+                    return l_EchExceptionResult = ZalvonoException.Get("Pri konverzii druhov pohybov sa vyskytol problém. Zdrojový objekt je prázdny.", 1, ZalvonoException.enm_ExceptionTypes.Other);
                 }
 
                 if(_AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.MovementDocument_Type_List == null)
@@ -487,8 +487,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - z_ConvertMovementDocument_Types error: " + ex.Message + ".");
-                l_EchExceptionResult = ZalvonoException.Get(ex.Message, (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - z_ConvertMovementDocument_Types error: " + ex.Message + ".");
+                l_EchExceptionResult = ZalvonoException.Get(ex.Message, 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
 
             return l_EchExceptionResult;
@@ -526,10 +526,10 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - z_ConvertCurrenyListData error: " + ex.Message + ".");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - z_ConvertCurrenyListData error: " + ex.Message + ".");
                 // By this point the list may already be cleared or partly refilled. A failure
                 // result does not restore the previous contents.
-                return ZalvonoException.Get(string.Format("Chyba pri konverzii cudzích mien '{0}'", ex.Message), (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                return ZalvonoException.Get(string.Format("Chyba pri konverzii cudzích mien '{0}'", ex.Message), 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
         }
 
@@ -547,7 +547,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)TrackEvent_Application, string.Format("{0} - From_Ws_CurrencyInfo error: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - From_Ws_CurrencyInfo error: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -586,10 +586,10 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - z_ConvertStockListData error: " + ex.Message + ".");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - z_ConvertStockListData error: " + ex.Message + ".");
                 // On failure Stock_List may be empty or partly filled, so StockSettingsValidation
                 // after this can report a missing warehouse.
-                return ZalvonoException.Get(string.Format("Chyba pri konverzii skladu '{0}'", ex.Message), (int)TrackEvent_Application, ZalvonoException.enm_ExceptionTypes.Other, null);
+                return ZalvonoException.Get(string.Format("Chyba pri konverzii skladu '{0}'", ex.Message), 1, ZalvonoException.enm_ExceptionTypes.Other, null);
             }
         }
 
@@ -634,7 +634,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - From_Ws_BranchList error: " + ex.Message + ".");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - From_Ws_BranchList error: " + ex.Message + ".");
             }
         }
 
@@ -662,7 +662,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)_AppEngine.RunTimeData.TrackEvent_Application, getClassName() + " - z_From_Ws_Branch error: " + ex.Message + ".");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 1, getClassName() + " - z_From_Ws_Branch error: " + ex.Message + ".");
             }
         }
         #endregion

@@ -327,7 +327,7 @@ namespace IXVOTRO.Models.OrderReceived.OrderReceivedPage
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, LogCategory_Solletia,
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                         $"{getClassName()} - VerifyIconColor: {ex.Message}.");
 
                     // Fixed grey used when the colour resource lookup fails.
@@ -657,7 +657,7 @@ namespace IXVOTRO.Models.OrderReceived.OrderReceivedPage
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, LogCategory_Solletia,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     $"{getClassName()} - From_OrderReceivedItem: {ex.Message}.");
             }
         }

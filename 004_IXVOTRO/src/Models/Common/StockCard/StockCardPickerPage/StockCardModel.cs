@@ -1,7 +1,7 @@
 using Solletia.Basic.Exceptions;
 using Solletia.OBERON.Shared.Common.Document;
 using Solletia.OBERON.Stock.StockCards;
-using Solletia.OBERON.Stock.StockCards.UnitInfo;
+using static Solletia.OBERON.Stock.StockCards.UnitInfo;
 using System;
 using System.Diagnostics;
 using System.IO;
