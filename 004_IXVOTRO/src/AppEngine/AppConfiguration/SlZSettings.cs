@@ -5,8 +5,6 @@ using System.ComponentModel;
 using Solletia.CrashAnalytics;
 using Solletia.Basic.CodeDom;
 using Newtonsoft.Json;
-using Solletia.OBERON.Shared.Report;
-using static IXVOTRO.AppEngine.AppConfiguration.StockCardSettings;
 using System.Diagnostics;
 using Solletia.OBERON.Stock.OrderReceived;
 

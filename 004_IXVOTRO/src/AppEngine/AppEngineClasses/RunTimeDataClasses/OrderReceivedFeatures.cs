@@ -8,7 +8,6 @@ using Solletia.OBERON.Basic.Common.Info;
 using Solletia.OBERON.Shared.BusinessPartners;
 using Solletia.OBERON.Shared.Common.Document;
 using Solletia.OBERON.Stock.OrderReceived;
-using Solletia.OBERON.Stock.Stocks;
 using Solletia.OBERON.Stock.StockCards;
 using OBERONServiceGen2;
 using System;

@@ -4,6 +4,7 @@ using Solletia.OBERON.Stock.ReceiveNotes;
 using Solletia.OBERON.Stock.SerialNumbers;
 using Solletia.OBERON.Stock.StockCards;
 using OBERONServiceGen2;
+using StockCard = Solletia.OBERON.Stock.StockCards.StockCard;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

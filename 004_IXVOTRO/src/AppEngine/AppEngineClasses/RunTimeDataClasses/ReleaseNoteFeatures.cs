@@ -10,7 +10,6 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
     using Solletia.OBERON.Shared;
     using Solletia.OBERON.Shared.BusinessPartners;
     using Solletia.OBERON.Shared.Common.Document;
-    using Solletia.OBERON.Shared.Common.Objects;
     using Solletia.OBERON.Shared.Stock;
     using Solletia.OBERON.Stock.ReleaseNotes;
     using Solletia.OBERON.Stock.StockCards;

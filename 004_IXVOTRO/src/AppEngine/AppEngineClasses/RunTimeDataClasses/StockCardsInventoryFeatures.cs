@@ -5,6 +5,8 @@ using System.Linq;
 
 using Solletia.OBERON.Stock.StockCards;
 using OBERONServiceGen2;
+using StockCard = Solletia.OBERON.Stock.StockCards.StockCard;
+using StockCardInventory = Solletia.OBERON.Stock.StockCards.StockCardInventory;
 
 namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 {

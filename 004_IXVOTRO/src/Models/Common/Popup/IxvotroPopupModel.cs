@@ -1,7 +1,6 @@
 using IXVOTRO.AppEngine;
 using IXVOTRO.AppEngine.LocalDatabase;
 using IXVOTRO.Messages.IxvotroPopup;
-using Solletia.OBERON.Stock.Stocktakings;
 using System;
 using System.ComponentModel;
 using Xamarin.CommunityToolkit.ObjectModel;

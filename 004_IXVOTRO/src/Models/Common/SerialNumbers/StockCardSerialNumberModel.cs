@@ -9,7 +9,6 @@ using IXVOTRO.Presenters.Common.StockCard.Barcode;
 using IXVOTRO.WebService.WebServiceClasses;
 using IXVOTRO.WebService.WebServiceClasses.Classes_Stock;
 using CommunityToolkit.Mvvm.Messaging;
-using Solletia.OBERON.Shared.Common.Security;
 using Solletia.OBERON.Stock.StockCards;
 using Syncfusion.XForms.ComboBox;
 using Syncfusion.XForms.DataForm;

@@ -1,6 +1,4 @@
 using IXVOTRO.AppEngine;
-using Solletia.Basic.QuickHelper;
-using Solletia.OBERON.InventoryMobile.Models.Service;
 using System;
 
 namespace IXVOTRO.Models.Common.VersionInfo
@@ -110,7 +108,7 @@ namespace IXVOTRO.Models.Common.VersionInfo
         }
         #endregion
 
-        public VersionInfoModel(AppEngineClasses.RunTimeData RunTimeData)
+        public VersionInfoModel(AppEngine.AppEngineClasses.RunTimeData RunTimeData)
         {
             IxvotroVersion = Xamarin.Essentials.VersionTracking.CurrentVersion;
             // The app release date is a fixed string and is not read from the build.

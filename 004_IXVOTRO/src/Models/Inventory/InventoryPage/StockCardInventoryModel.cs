@@ -1,7 +1,6 @@
 using IXVOTRO.AppEngine;
 using IXVOTRO.Helpers;
 using Solletia.Basic;
-using Solletia.OBERON.Shared.Common.StockCard;
 using Solletia.OBERON.Stock.StockCards;
 using System;
 using System.Collections.Generic;

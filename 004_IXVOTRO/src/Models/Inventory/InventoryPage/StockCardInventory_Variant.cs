@@ -1,4 +1,3 @@
-using Solletia.OBERON.Shared.Common.StockCard;
 using Solletia.OBERON.Stock.StockCards;
 using System;
 

@@ -1,5 +1,4 @@
 using Solletia.OBERON.Stock.StockCards;
-using Solletia.OBERON.Stock.SuppliedDelivery;
 using System;
 using System.Diagnostics;
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Globalization;
 using IXVOTRO.Devices;
 
-using Solletia.OBERON.Basic.Consts;
 using Solletia.Basic.Exceptions;
 
 namespace IXVOTRO.Models.OrderReceived.OrderReceivedItemPage

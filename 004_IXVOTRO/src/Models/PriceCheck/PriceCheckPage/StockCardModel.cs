@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using IXVOTRO.AppEngine.AppRunTime.StockCard;
 using IXVOTRO.Models.Common.StockCard.Units;
 using Solletia.OBERON.Stock.StockCards;
-using Solletia.OBERON.Stock.StockItem.StockItemDataContract;
 using Xamarin.Forms;
 using AppConfiguration = IXVOTRO.AppEngine.AppConfiguration;
 

@@ -1,6 +1,5 @@
 using IXVOTRO.Helpers.Resources;
 using Solletia.Basic;
-using Solletia.OBERON.Stock.Common;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -249,15 +249,15 @@ namespace IXVOTRO.Models.ReceiveNote.ReceiveNotes
         {
             get
             {
-                // False and True each have their own colour. All and any other value fall back to
+                // No and Yes each have their own colour. Partial and any other value fall back to
                 // grey, so a new enum member shows grey until it gets a case here.
                 switch (StockIn)
                 {
-                    case Solletia.OBERON.Stock.ReceiveNotes.ReceiveNote.enm_HasAmountStockIn.False:
+                    case Solletia.OBERON.Stock.ReceiveNotes.ReceiveNote.enm_HasAmountStockIn.No:
                         return Xamarin.Forms.Color.FromHex("#BE4646");
-                    case Solletia.OBERON.Stock.ReceiveNotes.ReceiveNote.enm_HasAmountStockIn.True:
+                    case Solletia.OBERON.Stock.ReceiveNotes.ReceiveNote.enm_HasAmountStockIn.Yes:
                         return Xamarin.Forms.Color.FromHex("#519A25");
-                    case Solletia.OBERON.Stock.ReceiveNotes.ReceiveNote.enm_HasAmountStockIn.All:
+                    case Solletia.OBERON.Stock.ReceiveNotes.ReceiveNote.enm_HasAmountStockIn.Partial:
                     default:
                         return Xamarin.Forms.Color.FromHex("#A1A1A1"); 
                 }

@@ -6,6 +6,7 @@ using Xamarin.Forms;
 
 namespace IXVOTRO.Models.ReleaseNote.ReleaseNotes
 {
+    using ReleaseNote = Solletia.OBERON.Stock.ReleaseNotes.ReleaseNote;
     /// <summary>
     /// Bindable summary of one delivery note for the list page; the money values are stored as
     /// preformatted strings, not numbers.
@@ -253,7 +254,7 @@ namespace IXVOTRO.Models.ReleaseNote.ReleaseNotes
         }
 
         /// <summary>
-        /// Colour by stock-out state: No gives red, Yes gives green, and Bad or any other value
+        /// Colour by stock-out state: No gives red, Yes gives green, and Partial or any other value
         /// falls through to grey.
         /// </summary>
         public Color StockOutColorValue
@@ -266,7 +267,7 @@ namespace IXVOTRO.Models.ReleaseNote.ReleaseNotes
                         return Color.FromHex("#BE4646");
                     case ReleaseNote.enm_HasAmountStockOut.Yes:
                         return Color.FromHex("#519A25");
-                    case ReleaseNote.enm_HasAmountStockOut.Bad:
+                    case ReleaseNote.enm_HasAmountStockOut.Partial:
                     default: return Color.FromHex("#A1A1A1");
                 }
             }

@@ -11,7 +11,6 @@ using IXVOTRO.WebServiceConnector.OrderReceived.DataAccessLayers;
 using IXVOTRO.WebServiceConnector.OrderReceived.DataAccessLayers.ConfigurationServiceReference;
 using IXVOTRO.WebServiceConnector.OrderReceived.DataAccessLayers.OrderReceivedServiceReference;
 using System.Collections.Generic;
-using static IXVOTRO.Helpers.WebServiceConnector.BaseMethods;
 
 namespace IXVOTRO.WebServiceConnector.OrderReceived.Services
 {

@@ -11,12 +11,12 @@ namespace IXVOTRO.Models.Common.StockCard.Units
     public class UnitInfoModel
     {
         string CurrencyCode = string.Empty;
-        StockCardPriceInfo.enm_PricesRounding Prices_Rounding = StockCardPriceInfo.enm_PricesRounding.EvidenceRound2Decimal;
+        StockCardPriceInfo.enm_PricesRounding Prices_Rounding = StockCardPriceInfo.enm_PricesRounding.Decimal_2;
         /// <summary>
         /// Defaults give a euro sign and two decimals, so a parameterless instance renders e.g.
         /// 12.5 as "12.50 €".
         /// </summary>
-        public UnitInfoModel(string u_CurrencyCode = "€", StockCardPriceInfo.enm_PricesRounding u_enm_Prices_Rounding = StockCardPriceInfo.enm_PricesRounding.EvidenceRound2Decimal)
+        public UnitInfoModel(string u_CurrencyCode = "€", StockCardPriceInfo.enm_PricesRounding u_enm_Prices_Rounding = StockCardPriceInfo.enm_PricesRounding.Decimal_2)
         {
             try
             {
@@ -133,30 +133,29 @@ namespace IXVOTRO.Models.Common.StockCard.Units
                     {
                         
                        
-                        case StockCardPriceInfo.enm_PricesRounding.NoRounding:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_0:
                             u_return = string.Format("{0:0}", PriceWithVAT);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.EvidenceRound1Decimal:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_1:
                             u_return = string.Format("{0:0.0}", PriceWithVAT);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.EvidenceRound2Decimal:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_2:
                             u_return = string.Format("{0:0.00}", PriceWithVAT);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.EvidenceRound3Decimal:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_3:
                             u_return = string.Format("{0:0.000}", PriceWithVAT);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.Round3Decimal:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_4:
                             u_return = string.Format("{0:0.000}", PriceWithVAT);
                             break;
-                        // PriceRound1Decimal still shows two decimals, like the two-decimal modes.
-                        case StockCardPriceInfo.enm_PricesRounding.PriceRound1Decimal:
+                        // Rounding to 5 cents still shows two decimals, like the two-decimal modes.
+                        case StockCardPriceInfo.enm_PricesRounding.Cents_5:
                             u_return = string.Format("{0:0.00}", PriceWithVAT);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.PriceRound2Decimals:
+                        case StockCardPriceInfo.enm_PricesRounding.Cents_5_Up:
                             u_return = string.Format("{0:0.00}", PriceWithVAT);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.MoneyRound:
-                        // MoneyRound and any unlisted mode fall back to two decimals.
+                        // Any unlisted mode falls back to two decimals.
                         default:
                             u_return = string.Format("{0:0.00}", PriceWithVAT);
                             break;
