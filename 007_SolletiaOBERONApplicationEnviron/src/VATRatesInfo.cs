@@ -224,8 +224,8 @@ namespace Solletia.OBERON.ApplicationEnvironment
         }
 
         /// <summary>
-        /// Zero maps to VAT_Zero and the standard rate to VAT_Standard. Reduced2, reduced3 and
-        /// unknown rates of 14 or less all map to VAT_Reduced1, and unknown rates above 14 map to
+        /// Zero maps to VAT_Zero and each configured rate to its own level (standard, reduced1-3).
+        /// Unknown rates of 14 or less map to VAT_Reduced1, and unknown rates above 14 map to
         /// VAT_Standard. Example: 23 when no rate is 23 gives VAT_Standard.
         /// </summary>
         public enm_VAT_Level GetRateVATLevel(decimal u_VAT_Rate)
@@ -241,9 +241,9 @@ namespace Solletia.OBERON.ApplicationEnvironment
                 else if (u_VAT_Rate == this.RateReduced1)
                     return enm_VAT_Level.VAT_Reduced1;
                 else if (u_VAT_Rate == this.RateReduced2)
-                    return enm_VAT_Level.VAT_Reduced1;
+                    return enm_VAT_Level.VAT_Reduced2;
                 else if (u_VAT_Rate == this.RateReduced3)
-                    return enm_VAT_Level.VAT_Reduced1;
+                    return enm_VAT_Level.VAT_Reduced3;
                 else if (u_VAT_Rate > 14)
                     return enm_VAT_Level.VAT_Standard;
                 else
