@@ -162,9 +162,9 @@ namespace Solletia.OBERON.Shared.Common.Document
         {
             try
             {
-                // A company outside VAT, or with the VAT module off, always prices items without
-                // VAT, whatever the document type says.
-                if (u_AppConfiguration.Common.VATRatesInfo.VatType == ApplicationEnvironment.VATRatesInfo.enm_VAT_Type.NonVAT | u_AppConfiguration.Common.VATRatesInfo.VatType == ApplicationEnvironment.VATRatesInfo.enm_VAT_Type.UnactiveVATmodule)
+                // A company outside VAT (VAT_None), or with the VAT module off (type NotDefined), always
+                // prices items without VAT, whatever the document type says.
+                if (u_AppConfiguration.Common.VATRatesInfo.VatType == ApplicationEnvironment.VATRatesInfo.enm_VAT_Type.VAT_None | u_AppConfiguration.Common.VATRatesInfo.VatType == ApplicationEnvironment.VATRatesInfo.enm_VAT_Type.NotDefined)
                     return true;
 
                 if (u_MovementDocument_Type == null)

@@ -1180,7 +1180,7 @@ namespace Solletia.OBERON.Shared.Common.Document
 						// VAT-free setting reads the live configuration, not the cloned rates.
 						// Everything, rounding included, is cleared and the whole total becomes
 						// the zero base.
-						if (_AppConfiguration.Common.VATRatesInfo.VatType == OBERON.ApplicationEnvironment.VATRatesInfo.enm_VAT_Type.Free)
+						if (_AppConfiguration.Common.VATRatesInfo.VatType == OBERON.ApplicationEnvironment.VATRatesInfo.enm_VAT_Type.VAT_None)
 						{
 							prp_PriceVATBaseStandard = 0;
 							prp_PriceVATBaseReduced1 = 0;
@@ -1405,7 +1405,7 @@ namespace Solletia.OBERON.Shared.Common.Document
 					// applies.
 					case enm_PriceCalculation.ChangeFC_PriceTotal:
 						lc_PriceInterval = prp_FC_PriceVATBaseZero + prp_FC_PriceVATBaseReduced1 + prp_FC_PriceVATReduced1 + prp_FC_PriceVATBaseStandard + prp_FC_PriceVATStandard + prp_FC_PriceRounding;
-						if (_AppConfiguration.Common.VATRatesInfo.VatType == OBERON.ApplicationEnvironment.VATRatesInfo.enm_VAT_Type.Free)
+						if (_AppConfiguration.Common.VATRatesInfo.VatType == OBERON.ApplicationEnvironment.VATRatesInfo.enm_VAT_Type.VAT_None)
 						{
 							prp_FC_PriceVATBaseStandard = 0;
 							prp_FC_PriceVATBaseReduced1 = 0;

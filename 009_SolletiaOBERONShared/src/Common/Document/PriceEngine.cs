@@ -688,7 +688,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                 if (string.Compare(u_BasePrice.UnitName, UnitInfo.Name, true) != 0)
                 {
                     documentItem.Unit = u_BasePrice.UnitName;
-                    documentItem.UnitOtherSET(UnitInfo, u_WithEvent: false);
+                    documentItem.UnitOtherSET(UnitInfo, u_PricesCalculate: false);
                     // The amount is set in the base-price unit, so PriceGET can convert the price
                     // to the document unit through UnitOtherSET.
                     documentItem.Amount_SET(Amount, u_BasePrice.UnitName, true);
