@@ -747,8 +747,8 @@ namespace Solletia.OBERON.Shared.Common.Document
 
 				ItemProfitCalculating objItemProfitCalculating = new ItemProfitCalculating
 				{
-					Price_Supply_WithVAT = prp_PriceTotal,
-					Price_WithVAT = prp_PriceTotal + prp_DiscountValue
+					Price_Supply_WithoutVAT = prp_PriceTotal,
+					Price_WithoutVAT = prp_PriceTotal + prp_DiscountValue
 				};
 
 				return objItemProfitCalculating.Margin_Percento;
@@ -923,6 +923,30 @@ namespace Solletia.OBERON.Shared.Common.Document
 							prp_FC_PriceVATReduced1 += lc_PriceVATReduced;
 						}
 						else
+						if (lc_DocumentItem.VAT_Rate == _VATRateSettings.RateReduced2)
+						{
+							lc_PriceInterval += lc_DocumentItem.Price_WithVAT;
+							prp_PriceVATBaseReduced2 += lc_DocumentItem.Price_WithoutVAT;
+							prp_FC_PriceVATBaseReduced2 += lc_DocumentItem.FC_Price_WithoutVAT;
+
+							lc_PriceVATReduced = OBERON.Basic.Common.VAT.VAT_Calculating.Get_VAT_FromPriceWithVAT(lc_DocumentItem.Price_WithVAT, lc_DocumentItem.VAT_Rate, Convert.ToByte(lc_DocumentItem._DecimalPlace_Price_VAT));
+							prp_PriceVATReduced2 += lc_PriceVATReduced;
+							lc_PriceVATReduced = OBERON.Basic.Common.VAT.VAT_Calculating.Get_VAT_FromPriceWithVAT(lc_DocumentItem.FC_Price_WithVAT, lc_DocumentItem.VAT_Rate, Convert.ToByte(lc_DocumentItem._DecimalPlace_Price_VAT_FC));
+							prp_FC_PriceVATReduced2 += lc_PriceVATReduced;
+						}
+						else
+						if (lc_DocumentItem.VAT_Rate == _VATRateSettings.RateReduced3)
+						{
+							lc_PriceInterval += lc_DocumentItem.Price_WithVAT;
+							prp_PriceVATBaseReduced3 += lc_DocumentItem.Price_WithoutVAT;
+							prp_FC_PriceVATBaseReduced3 += lc_DocumentItem.FC_Price_WithoutVAT;
+
+							lc_PriceVATReduced = OBERON.Basic.Common.VAT.VAT_Calculating.Get_VAT_FromPriceWithVAT(lc_DocumentItem.Price_WithVAT, lc_DocumentItem.VAT_Rate, Convert.ToByte(lc_DocumentItem._DecimalPlace_Price_VAT));
+							prp_PriceVATReduced3 += lc_PriceVATReduced;
+							lc_PriceVATReduced = OBERON.Basic.Common.VAT.VAT_Calculating.Get_VAT_FromPriceWithVAT(lc_DocumentItem.FC_Price_WithVAT, lc_DocumentItem.VAT_Rate, Convert.ToByte(lc_DocumentItem._DecimalPlace_Price_VAT_FC));
+							prp_FC_PriceVATReduced3 += lc_PriceVATReduced;
+						}
+						else
 						{
 							// For an unknown rate the item is put into the zero base and the
 							// method returns the error at once. The totals are left half built and
@@ -947,9 +971,9 @@ namespace Solletia.OBERON.Shared.Common.Document
 				prp_DiscountValue = Solletia.Basic.Numerics.Round(prp_DiscountValue, 2);
 
 				// The interval is rebuilt here from the accumulated parts; the running sum
-				// gathered in the loop is discarded. Only the zero base, the standard and first
-				// reduced rate and the rounding are summed, because the loop fills no other rate.
-				lc_PriceInterval = prp_PriceVATBaseZero + prp_PriceVATBaseReduced1 + prp_PriceVATReduced1 + prp_PriceVATBaseStandard + prp_PriceVATStandard + prp_PriceRounding;
+				// gathered in the loop is discarded. The zero base, every rate and the rounding are
+				// summed.
+				lc_PriceInterval = prp_PriceVATBaseZero + prp_PriceVATBaseReduced1 + prp_PriceVATReduced1 + prp_PriceVATBaseReduced2 + prp_PriceVATReduced2 + prp_PriceVATBaseReduced3 + prp_PriceVATReduced3 + prp_PriceVATBaseStandard + prp_PriceVATStandard + prp_PriceRounding;
 				lc_PriceInterval = Solletia.Basic.Numerics.Round(lc_PriceInterval, 4);
 				// Items total minus the sum of the parts, at 4 decimals. For example, items 12.00
 				// against a base of 9.99 plus VAT of 2.00 gives a difference of 0.01.
@@ -994,7 +1018,7 @@ namespace Solletia.OBERON.Shared.Common.Document
 					lc_Exception.SetWarning(lc_Text);
 				}
 
-				lc_PriceInterval = prp_FC_PriceVATBaseZero + prp_FC_PriceVATBaseReduced1 + prp_FC_PriceVATReduced1 + prp_FC_PriceVATBaseStandard + prp_FC_PriceVATStandard + prp_FC_PriceRounding;
+				lc_PriceInterval = prp_FC_PriceVATBaseZero + prp_FC_PriceVATBaseReduced1 + prp_FC_PriceVATReduced1 + prp_FC_PriceVATBaseReduced2 + prp_FC_PriceVATReduced2 + prp_FC_PriceVATBaseReduced3 + prp_FC_PriceVATReduced3 + prp_FC_PriceVATBaseStandard + prp_FC_PriceVATStandard + prp_FC_PriceRounding;
 				lc_PriceInterval = Solletia.Basic.Numerics.Round(lc_PriceInterval, 4);
 				lc_Difference = default(decimal);
 				lc_Difference = Solletia.Basic.Numerics.Round(lc_PriceTotalFC - lc_PriceInterval, 4);

@@ -323,11 +323,11 @@ namespace Solletia.OBERON.Shared.Common.Document
 
                         prp_Price_Supply_WithVAT = VAT_Calculating.Get_PriceWithVAT(prp_Price_Supply_WithoutVAT,
                             prp_VAT_Rate,
-                            Convert.ToByte(tmp_Price_WithoutVAT_DePl),
+                            Convert.ToByte(tmp_Price_WithVAT_DePl),
                             Convert.ToByte(tmp_VAT_Rate_DePl + 1));
 
                         prp_Price_Supply_WithVAT = Numerics.Round(prp_Price_Supply_WithVAT,
-                            Convert.ToByte(tmp_Price_WithoutVAT_DePl));
+                            Convert.ToByte(tmp_Price_WithVAT_DePl));
                     }
                 }
                     break;

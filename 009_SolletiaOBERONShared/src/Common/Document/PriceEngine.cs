@@ -564,7 +564,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                 }
 
                 // The document discount adds an extra SellDiscount option only for standard sell
-                // prices whose DiscountMode is Disabled. The discount is capped by DiscountMax
+                // prices whose DiscountMode is not Disabled. The discount is capped by DiscountMax
                 // unless DiscountMax is zero, which means no cap. Example: a discount of 15 with
                 // DiscountMax 10 gives 10.
                 if (DocumentSettings.Discount != decimal.Zero)
@@ -572,7 +572,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                     //Prida ceny podla zľavy
                     for (int i = 0; i <= BasePrices.Count - 1; i++)
                     {
-                        if (BasePrices[i].PriceType == DocumentItem.enm_PriceType.SellStandard && BasePrices[i].DiscountMode == PriceEngine.BasePricesCollection.stc_BasePriceItem.enm_DiscountMode.Disabled)
+                        if (BasePrices[i].PriceType == DocumentItem.enm_PriceType.SellStandard && BasePrices[i].DiscountMode != PriceEngine.BasePricesCollection.stc_BasePriceItem.enm_DiscountMode.Disabled)
                         {
                             stc_PriceItem priceItem = new stc_PriceItem();
                             priceItem = BasePrices[i].ToPriceItem();
@@ -594,8 +594,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                                 priceItem.Discount = DocumentSettings.Discount;
                             }
 
-                            // i is the index in BasePrices, not a price level.
-                            priceItem.Name= string.Format(string.Format("Predajná cena {0} - zľava {1} %", i, priceItem.Discount));
+                            priceItem.Name= string.Format(string.Format("Predajná cena {0} - zľava {1} %", BasePrices[i].PriceLevel, priceItem.Discount));
                             priceItem.Price = z_GenerateOnePrice(BasePrices[i], priceItem.Discount, false);
 
                             if (IsForeignCurrency)
@@ -770,24 +769,23 @@ namespace Solletia.OBERON.Shared.Common.Document
                     }
                     else
                     {
-                        // The first two branches give the same result: the total is converted to a
-                        // net price using the document rate. The last branch runs only when
-                        // VatRate is zero and adds the documentItem rate, which equals VatRate
-                        // here.
+                        // All branches give the same result: the net price of the base is priced
+                        // with the document rate (documentItem.VAT_Rate equals VatRate here), so
+                        // the base rate never stays in the price.
                         decimal totalPrice = decimal.Zero;
 
                         if (documentItem.VAT_Rate != decimal.Zero && VatRate != decimal.Zero)
                         {
-                            totalPrice = VAT_Calculating.Get_PriceWithoutVAT(priceWithVAT * Amount, VatRate);
+                            totalPrice = VAT_Calculating.Get_PriceWithVAT(priceWithoutVAT * Amount, VatRate);
 
                         }
                         else if (documentItem.VAT_Rate == decimal.Zero && VatRate != decimal.Zero)
                         {
-                            totalPrice = VAT_Calculating.Get_PriceWithoutVAT(priceWithVAT * Amount, VatRate);
+                            totalPrice = VAT_Calculating.Get_PriceWithVAT(priceWithoutVAT * Amount, VatRate);
                         }
                         else
                         {
-                            totalPrice = VAT_Calculating.Get_PriceWithVAT(priceWithVAT * Amount, documentItem.VAT_Rate);
+                            totalPrice = VAT_Calculating.Get_PriceWithVAT(priceWithoutVAT * Amount, documentItem.VAT_Rate);
                         }
 
                         documentItem.Price_WithVAT_WithoutDiscount = Numerics.Round(totalPrice, Convert.ToByte(2));
