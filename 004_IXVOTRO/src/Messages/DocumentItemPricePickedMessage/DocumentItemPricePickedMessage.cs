@@ -1,4 +1,4 @@
-using Solletia.OBERON.Shared.Common.Document.PriceEngine;
+using static Solletia.OBERON.Shared.Common.Document.PriceEngine;
 using CommunityToolkit.Mvvm.Messaging.Messages;
 
 namespace IXVOTRO.Messages.DocumentItemPricePickedMessage

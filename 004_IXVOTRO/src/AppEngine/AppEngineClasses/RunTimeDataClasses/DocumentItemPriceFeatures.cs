@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using Solletia.OBERON.Shared.Common.Document;
-using Solletia.OBERON.Shared.Common.Document.PriceEngine;
+using static Solletia.OBERON.Shared.Common.Document.PriceEngine;
 
 namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 {

@@ -1,6 +1,6 @@
 using System;
 using Solletia.OBERON.Shared.Common.Document;
-using Solletia.OBERON.Shared.Common.Document.PriceEngine;
+using static Solletia.OBERON.Shared.Common.Document.PriceEngine;
 
 namespace IXVOTRO.Models.Common.DocumentItemPricePickerPage
 {

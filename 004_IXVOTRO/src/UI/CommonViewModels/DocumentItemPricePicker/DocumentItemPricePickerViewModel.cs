@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Solletia.OBERON.Shared.Common.Document.PriceEngine;
+using static Solletia.OBERON.Shared.Common.Document.PriceEngine;
 using Xamarin.Forms;
 using IXVOTRO.Models.Common.DocumentItemPricePickerPage;
 using IXVOTRO.Messages.DocumentItemPricePickedMessage;
