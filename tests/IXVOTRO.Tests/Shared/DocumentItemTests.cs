@@ -45,5 +45,25 @@ namespace IXVOTRO.Tests.Shared
             Assert.Equal(11.07m, lc_Item.Price_WithVAT);
             Assert.Equal(9.00m, lc_Item.Price_WithoutVAT);
         }
+
+        [Fact]
+        public void Rounding_KeepsEachPriceAtItsConfiguredPlaces()
+        {
+            AppConfiguration lc_Config = new AppConfiguration();
+            lc_Config.Common.Document_DecimalPlace_Price_WithVAT_Unit = 2;
+
+            // an amount change re-derives the unit price with VAT at its 2 places
+            DocumentItem lc_Item = Item(lc_Config, 20m, 1.2345m, 1m, enm_Price_UserInput_VATMode.set_price_WithoutVAT);
+            lc_Item.Amount_SET(7m, "ks");
+            Assert.Equal(10.37m, lc_Item.Price_WithVAT);
+            Assert.Equal(1.48m, lc_Item.Price_WithVAT_Unit);
+
+            // a unit price with VAT gives the net unit price at the unit places (4), not the line places (3)
+            Assert.Equal(0.8333m, Item(lc_Config, 20m, 1m, 3m, enm_Price_UserInput_VATMode.set_price_WithVAT).Price_WithoutVAT_Unit);
+
+            // a discounted price splits its VAT like a typed-in price: 11.00 at 20 % is 9.17 net
+            Assert.Equal(9.17m, Item(lc_Config, 20m, 12.2222m, 1m, enm_Price_UserInput_VATMode.set_price_WithVAT, 10m).Price_WithoutVAT);
+            Assert.Equal(9.17m, Item(lc_Config, 20m, 11m, 1m, enm_Price_UserInput_VATMode.set_price_WithVAT).Price_WithoutVAT);
+        }
     }
 }

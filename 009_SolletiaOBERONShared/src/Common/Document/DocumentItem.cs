@@ -989,7 +989,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                                         prp_Price_WithVAT = VAT_Calculating.Get_PriceWithVAT(prp_Price_WithoutVAT, prp_VAT_Rate, Convert.ToByte(_DecimalPlace_Price_WithVAT), Convert.ToByte(_DecimalPlace_Price_VAT));
                                     }
 
-                                    if (prp_Amount_Unit != 0) { prp_Price_WithVAT_Unit = Round(prp_Price_WithVAT / prp_Amount_Unit, Convert.ToByte(_DecimalPlace_Price_WithoutVAT_Unit), enm_RoundType.Matematical_1); }
+                                    if (prp_Amount_Unit != 0) { prp_Price_WithVAT_Unit = Round(prp_Price_WithVAT / prp_Amount_Unit, Convert.ToByte(_DecimalPlace_Price_WithVAT_Unit), enm_RoundType.Matematical_1); }
                                 }
 
                                 if (IsUnitOther == false)
@@ -1297,7 +1297,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                                 // consistent with the total rather than with the unit price with
                                 // VAT.
                                 decimal         lc_Price2               = VAT_Calculating.Get_PriceWithoutVAT(prp_Price_WithVAT_Unit * prp_Amount_Unit, prp_VAT_Rate, Convert.ToByte(_DecimalPlace_Price_WithoutVAT), Convert.ToByte(_DecimalPlace_Price_VAT));
-                                prp_Price_WithoutVAT_Unit           = Round(lc_Price2 / prp_Amount_Unit, Convert.ToByte(_DecimalPlace_Price_WithoutVAT), enm_RoundType.Matematical_1);
+                                prp_Price_WithoutVAT_Unit           = Round(lc_Price2 / prp_Amount_Unit, Convert.ToByte(_DecimalPlace_Price_WithoutVAT_Unit), enm_RoundType.Matematical_1);
                             }
                         }
 
@@ -1607,7 +1607,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                         {
                             // The price without VAT follows from the discounted price with VAT, so
                             // the VAT split is always done on the final amount.
-                            prp_Price_WithoutVAT = VAT_Calculating.Get_PriceWithoutVAT(prp_Price_WithVAT, prp_VAT_Rate, Convert.ToByte(_DecimalPlace_Price_WithoutVAT), Convert.ToByte(_DecimalPlace_Price_WithoutVAT));
+                            prp_Price_WithoutVAT = VAT_Calculating.Get_PriceWithoutVAT(prp_Price_WithVAT, prp_VAT_Rate, Convert.ToByte(_DecimalPlace_Price_WithoutVAT), Convert.ToByte(_DecimalPlace_Price_VAT));
                         }
 
                         if (prp_Amount_Unit == 0)

@@ -969,7 +969,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                         
                         if(u_PriceWithoutVAT==decimal.Zero)
                         {
-                            ZalvonoException.Throw("Price engine: u_PriceWithVAT is zero.");
+                            ZalvonoException.Throw("Price engine: u_PriceWithoutVAT is zero.");
                         }
                         
                         if(u_PriceWithVAT==decimal.Zero)
@@ -1030,7 +1030,7 @@ namespace Solletia.OBERON.Shared.Common.Document
 
                         if (u_PriceWithoutVAT == decimal.Zero)
                         {
-                            ZalvonoException.Throw("Price engine: u_PriceWithVAT is zero.");
+                            ZalvonoException.Throw("Price engine: u_PriceWithoutVAT is zero.");
                         }
 
                         if (u_PriceWithVAT == decimal.Zero)
