@@ -22,3 +22,9 @@ namespace IXVOTRO.Views.Operational.Stock.Monitoring.StockCardPage { }
 namespace IXVOTRO.Services { }
 namespace IXVOTRO.Services.StockCard { }
 namespace IXVOTRO.Converters { }
+namespace IXVOTRO.WebServiceConnector { }
+namespace IXVOTRO.WebServiceConnector.Requests { }
+namespace IXVOTRO.Interfaces.Database { }
+namespace IXVOTRO.Models.OrderMove.OrderMovePage { }
+namespace IXVOTRO.Models.ReceiveNote.ReceiveNoteList { }
+namespace IXVOTRO.Models.ReleaseNote.ReleaseNoteList { }

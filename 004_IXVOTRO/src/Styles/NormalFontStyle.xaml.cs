@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 namespace IXVOTRO.Styles
 {
-    [XamlFilePath("Styles\\NormalFontStyle.xaml")]
     public partial class NormalFontStyle : ResourceDictionary
     {
         /// <summary>

@@ -3,7 +3,6 @@ using IXVOTRO.Interfaces.Bluetooth;
 using IXVOTRO.Interfaces.Database;
 using Solletia.Basic.Exceptions;
 using Solletia.OBERON.ApplicationEnvironment;
-using Solletia.OBERON.Basic.Exceptions;
 using Plugin.BLE.Abstractions.Contracts;
 using System;
 using System.Diagnostics;

@@ -8,6 +8,7 @@ using System.Globalization;
 
 namespace IXVOTRO.Models.OrderReceived.OrderReceivedPage
 {
+    using OrderReceived = Solletia.OBERON.Stock.OrderReceived.OrderReceived;
     /// <summary>
     /// Bindable header model for a received order, shown above its lines.
     /// </summary>

@@ -3,6 +3,7 @@ using Xamarin.Forms;
 
 namespace IXVOTRO.Models.OrderReceived.OrdersReceived
 {
+    using OrderReceived = Solletia.OBERON.Stock.OrderReceived.OrderReceived;
     /// <summary>
     /// Row model for one received order. Money values are held as preformatted strings.
     /// </summary>
