@@ -31,7 +31,7 @@ namespace IXVOTRO.Helpers
         /// A unit already containing "[" is returned as is, otherwise it is wrapped, so "kg"
         /// becomes "[kg]".
         /// </summary>
-        public static string FormatUnitString(string Unit)
+        public static string FormatUnitString(this string Unit)
         {
             const string l_squareBracketStart = "[";
             // Unit is dereferenced by Contains first, so a null unit throws before the null

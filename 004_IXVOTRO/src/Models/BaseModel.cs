@@ -44,7 +44,7 @@ namespace IXVOTRO.Models
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public void OnPropertyChanged(string name)
+        public void OnPropertyChanged([CallerMemberName] string name = null)
         {
             try
             {

@@ -10,6 +10,11 @@ namespace IXVOTRO.Controls.StockOutLabel
         /// </summary>
         string old_Text;
 
+        /// <summary>
+        /// Colour the label starts with.
+        /// </summary>
+        Color defaultColor;
+
         public StockOutLabel()
         {
             defaultColor = Color.Black;

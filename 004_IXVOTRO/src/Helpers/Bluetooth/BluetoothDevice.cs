@@ -244,7 +244,7 @@ namespace IXVOTRO.Helpers.Bluetooth
                 var mde_Result = await lc_MeasurementCharacteristic.ReadAsync();
 
                 Byte[] mde_Data = new Byte[2];
-                BatteryLevel = BitConverter.ToUInt16(mde_Data);
+                BatteryLevel = BitConverter.ToUInt16(mde_Data, 0);
 
                 myEx.Result = true;
                 return myEx;

@@ -91,7 +91,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 ResultValueOfBusinessPartnersFindDataWqcPyoq7 l_ResultValueOfArrayOfBusinessPartner = null;
 
                 l_Exception = _AppEngine.WebServiceClient.BusinessPartner_Find(
-                    u_Arg: l_BusinessPartnerFindArg,
+                    l_BusinessPartnerFindArg,
                     ref l_ResultValueOfArrayOfBusinessPartner);
 
                 // Checks run in a fixed order: transport failure first, then a null response, then
@@ -189,7 +189,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     = new ResultValueOfBusinessPartnersFindDataWqcPyoq7();
 
                 l_Exception = _AppEngine.WebServiceClient.BusinessPartner_Find(
-                    u_Arg: l_BusinessPartnerFindArg,
+                    l_BusinessPartnerFindArg,
                     ref l_ResultValueOfArrayOfBusinessPartner);
 
                 if (!l_Exception.Result)
@@ -276,7 +276,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 ResultValueOfBusinessPartnerCreditLimitWqcPyoq7 l_ResultValueOfBusinessPartnerCreditLimitWqcPyoq7 = null;
 
                 l_Exception = _AppEngine.WebServiceClient.BusinessPartner_CreditLimitInfo(
-                    u_Arg: l_BusinessPartnerCreditLimitArg,
+                    l_BusinessPartnerCreditLimitArg,
                     ref l_ResultValueOfBusinessPartnerCreditLimitWqcPyoq7);
 
                 if (!l_Exception.Result)
@@ -389,7 +389,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_DocumentBusinessPartner.Web_Page = u_WsBusinessPartner.WebPage;
                 urf_DocumentBusinessPartner.CreditLimit_Value = u_WsBusinessPartner.CreditLimit;
                 urf_DocumentBusinessPartner.CustomsOffice_Number_SBL = u_WsBusinessPartner.CustomsOfficeNumberSBL;
-                urf_DocumentBusinessPartner.CustomsOffice_Vendor_Type = u_WsBusinessPartner.CustomsOfficeVendorType;
+                urf_DocumentBusinessPartner.CustomsOffice_Vendor_Type = (BusinessPartner.enm_BussinesPartner_Vendor_Type)u_WsBusinessPartner.CustomsOfficeVendorType;
                 urf_DocumentBusinessPartner.Email = u_WsBusinessPartner.Email;
                 urf_DocumentBusinessPartner.IdentificationNumber = u_WsBusinessPartner.IdentificationNumber;
                 urf_DocumentBusinessPartner.IdentificationNumber_Tax = u_WsBusinessPartner.IdentificationNumberTax;
@@ -431,7 +431,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_BusinessPartner.Web_Page = u_WsBusinessPartner.WebPage;
                 urf_BusinessPartner.CreditLimit_Value = u_WsBusinessPartner.CreditLimit;
                 urf_BusinessPartner.CustomsOffice_Number_SBL = u_WsBusinessPartner.CustomsOfficeNumberSBL;
-                urf_BusinessPartner.CustomsOffice_Vendor_Type = u_WsBusinessPartner.CustomsOfficeVendorType;
+                urf_BusinessPartner.CustomsOffice_Vendor_Type = (BusinessPartner.enm_BussinesPartner_Vendor_Type)u_WsBusinessPartner.CustomsOfficeVendorType;
                 urf_BusinessPartner.Email = u_WsBusinessPartner.Email;
                 urf_BusinessPartner.IdentificationNumber = u_WsBusinessPartner.IdentificationNumber;
                 urf_BusinessPartner.IdentificationNumber_Tax = u_WsBusinessPartner.IdentificationNumberTax;

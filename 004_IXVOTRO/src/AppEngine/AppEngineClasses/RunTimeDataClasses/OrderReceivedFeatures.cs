@@ -21,6 +21,8 @@ using IXVOTRO.AppEngine;
 using Solletia.OBERON.Shared.Common.Currency;
 using OrderReceived = Solletia.OBERON.Stock.OrderReceived.OrderReceived;
 using OrderReceivedItem = Solletia.OBERON.Stock.OrderReceived.OrderReceivedItem;
+using BusinessPartner = Solletia.OBERON.Shared.BusinessPartners.BusinessPartner;
+using StockCard = Solletia.OBERON.Stock.StockCards.StockCard;
 
 
 namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses

@@ -28,6 +28,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
     using DocumentBusinessPartner = Solletia.OBERON.Shared.Common.Document.DocumentBusinessPartner;
     using DocumentShipping = Solletia.OBERON.Shared.Common.Document.DocumentShipping;
     using Address = Solletia.OBERON.Basic.Common.Info.Address;
+    using StockCard = Solletia.OBERON.Stock.StockCards.StockCard;
+    using BusinessPartnerCreditLimit = Solletia.OBERON.Shared.BusinessPartners.BusinessPartnerCreditLimit;
 
     public class ReleaseNoteFeatures : BaseFeatures, IDisposable
     {
@@ -346,7 +348,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                 if (lstIDNum_StockCards.Count > 0)
                 {
-                    ZalvonoException = _AppEngine.RunTimeData.StockCardsFeatures.StockCards_Find(lstIDNum_StockCards.ToArray(), SearchSettings.enm_FindMethod.StockCard_IDNum, _AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNote_Selected.StockName, _AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNote_Selected.Document_BusinessPartner.IDNum);
+                    ZalvonoException = _AppEngine.RunTimeData.StockCardsFeatures.StockCards_Find(lstIDNum_StockCards.ToArray(), enm_FindMethod.StockCard_IDNum, _AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNote_Selected.StockName, _AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNote_Selected.Document_BusinessPartner.IDNum);
                     if (!ZalvonoException.Result)
                     {
                         return ZalvonoException;
@@ -805,7 +807,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                         // compares against this stored amount, so this method has to run first.
                         if (objBusinessPartnerCreditLimit.IsExceeded == false)
                         {
-                            u_ReleaseNote.Document_BusinessPartner.CreditLimit_Test_FreeValue = objBusinessPartnerCreditLimit.AllowedValue;
+                            u_ReleaseNote.Document_BusinessPartner.CreditLimit_Test_FreeValue = (double)objBusinessPartnerCreditLimit.AllowedValue;
                         }
                         else
                         {
@@ -828,7 +830,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                             }
                         }
 
-                        if (itemsPricesVAT > u_ReleaseNote.Document_BusinessPartner.CreditLimit_Test_FreeValue)
+                        if (itemsPricesVAT > (decimal)u_ReleaseNote.Document_BusinessPartner.CreditLimit_Test_FreeValue)
                         {
                             ZalvonoException = ZalvonoException.Get("Bol prekročený kredit limit.");
                             return ZalvonoException;
@@ -893,7 +895,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                         // CreditLimit_Test_FreeValue here is whatever the last full validation
                         // stored; this method does not contact the server.
-                        if (itemsPricesVAT > u_ReleaseNote.Document_BusinessPartner.CreditLimit_Test_FreeValue)
+                        if (itemsPricesVAT > (decimal)u_ReleaseNote.Document_BusinessPartner.CreditLimit_Test_FreeValue)
                         {
                             ZalvonoException = ZalvonoException.Get(string.Format("Bol prekročený kredit limit vo výške {0} {1}. ", u_ReleaseNote.Document_BusinessPartner.CreditLimit_Value, _AppEngine.AppConfigurationIXVOTRO._AppConfiguration.Common.CurrencyCode) + string.Format("Celková suma neuhradených faktúr a výdajok je vo výške {0} {1}. Chcete pokračovať aj napriek tomu?", itemsPricesVAT, _AppEngine.AppConfigurationIXVOTRO._AppConfiguration.Common.CurrencyCode));
                             return ZalvonoException;

@@ -759,7 +759,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
             // If detection throws, a name search is used, so an automatic search always sends some
             // method.
-            return (int)Solletia.OBERON.Stock.StockCards.StockCard.enm_FindMethod.Name;
+            return (int)Solletia.OBERON.Stock.StockCards.StockCard.enm_FindMethod.StockCard_Name;
         }
         /// <summary>
         /// Konvertuje data prijate z webservice do objektu StockCard v App..
@@ -904,7 +904,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     FromWsStockCard_Variant(variant, ref StockCard_Variant);
                     urf_StockCard.Variants.Add(StockCard_Variant);
                 }
-                urf_StockCard.SerialNumbersMode = u_Ws_StockCard.SerialNumbersMode;
+                urf_StockCard.SerialNumbersMode = (Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode)u_Ws_StockCard.SerialNumbersMode;
                 // The serial-number list is rebuilt only when the mode differs from the enum
                 // default; otherwise SerialNumbers keeps whatever the freshly constructed card
                 // holds, and serial numbers sent by the service are ignored.
@@ -1072,7 +1072,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 _AppEngine.TrackError(ex, TraceEventType.Error, 2, getClassName() + " - FindMethodConvert error: " + ex.Message + ".");
             }
             // Name search is the fallback when conversion throws.
-            return Solletia.OBERON.Stock.StockCards.StockCard.enm_FindMethod.Name;
+            return Solletia.OBERON.Stock.StockCards.StockCard.enm_FindMethod.StockCard_Name;
         }
         #endregion [░▒ Private methods ▒░]
 

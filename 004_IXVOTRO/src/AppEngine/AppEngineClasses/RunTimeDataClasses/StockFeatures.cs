@@ -431,7 +431,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_MovementDocument_Type.Check_Settled = u_WsMovementDocument_Type.Check_Settled;
                 urf_MovementDocument_Type.Check_CreditLimit = u_WsMovementDocument_Type.Check_CreditLimit;
                 urf_MovementDocument_Type.Markup_Percentage = u_WsMovementDocument_Type.Markup_Percentage;
-                urf_MovementDocument_Type.Price_Type = u_WsMovementDocument_Type.Price_Type;
+                urf_MovementDocument_Type.Price_Type = (MovementDocument_Type.enm_PriceTypes)u_WsMovementDocument_Type.Price_Type;
                 urf_MovementDocument_Type.ForeignCurrency = u_WsMovementDocument_Type.ForeignCurrency;
                 urf_MovementDocument_Type.DocumentItemsWithoutVAT = u_WsMovementDocument_Type.DocumentItemsWithoutVAT;
                 urf_MovementDocument_Type.RequiredCustomsTariffCode = u_WsMovementDocument_Type.RequiredCustomsTariffCode;

@@ -84,9 +84,9 @@ namespace IXVOTRO.Models.Common.DocumentItemPricePickerPage
                 Price = u_PriceItem.Price;
                 Discount = u_PriceItem.Discount;
 
-                // Only a stock card start price changes the color and discount flag; other price
+                // Only a discounted sale price changes the color and discount flag; other price
                 // types keep the grey default and no discount.
-                if (u_PriceItem.PriceType == DocumentItem.enm_PriceType.StockCard_StartPrice)
+                if (u_PriceItem.PriceType == DocumentItem.enm_PriceType.SellDiscount)
                 {
                     PriceColor = Xamarin.Forms.Color.FromHex("#C29DE8");
                     HasDiscount = true;

@@ -288,7 +288,7 @@ namespace IXVOTRO.Models.Inventory.InventoryPage
                     Console.WriteLine(ex.ToString());
                     // Errors here are logged and then passed to ZalvonoException.Throw, so the getter
                     // does not swallow them the way the Show_ getters do.
-                    Exceptions.ZalvonoException.Throw(ex.Message);
+                    Solletia.Basic.Exceptions.ZalvonoException.Throw(ex.Message);
                 }
 
                 return _Unit;

@@ -431,8 +431,8 @@ namespace IXVOTRO.Models.OrderReceived.OrderReceivedItemPage
                     // is only written to the console, and the list keeps just the base unit.
                     foreach (var u_UnitItem in UnitOthers)
                     {
-                        // Units with movement type Stock are left out of the list.
-                        if (u_UnitItem.UnitMovementType != UnitInfo.enm_UnitMovementType.Stock)
+                        // Units without a movement type are left out of the list.
+                        if (u_UnitItem.UnitMovementType != UnitInfo.enm_UnitMovementType.None)
                         {
                             result.Add(u_UnitItem);
                         }
@@ -466,7 +466,7 @@ namespace IXVOTRO.Models.OrderReceived.OrderReceivedItemPage
                     // still holds the base unit.
                     foreach (var u_UnitItem in UnitOthers ?? System.Linq.Enumerable.Empty<UnitInfo>())
                     {
-                        if (u_UnitItem.UnitMovementType != UnitInfo.enm_UnitMovementType.Stock)
+                        if (u_UnitItem.UnitMovementType != UnitInfo.enm_UnitMovementType.None)
                         {
                             units_string = u_UnitItem.UnitName;
                             result.Add(units_string);          

@@ -313,17 +313,17 @@ namespace IXVOTRO.Models.OrderReceived.OrderReceivedPage
                     // Nezadany
                     if (!AmountVerifiedIsSet)
                     {
-                        return Resource.Get<Xamarin.Forms.Color>(StringResource.GreyTextColor);
+                        return Resource.Get<Xamarin.Forms.Color>("GreyTextColor");
                     }
 
                     // Pocet Overen√Ωch sa rovna Poƒçtu dokladu
                     if (this.AmountVerify == this.Amount_Unit)
                     {
-                        return Resource.Get<Xamarin.Forms.Color>(StringResource.GreenTextColor);
+                        return Resource.Get<Xamarin.Forms.Color>("GreenTextColor");
                     }
 
                     // Pocet Overen√Ωch sa nerovna Poƒçtu dokladu
-                    return Resource.Get<Xamarin.Forms.Color>(StringResource.RedTextColor);
+                    return Resource.Get<Xamarin.Forms.Color>("RedTextColor");
                 }
                 catch (Exception ex)
                 {

@@ -310,7 +310,7 @@ namespace IXVOTRO.Models.ReceiveNote.ReceiveNoteItemPage
                     foreach (StockCards.UnitInfo _uo in UnitOthers)
                     {
                         // Units with an undefined movement type are left out of the choice.
-                        if (_uo.UnitMovementType != StockCards.UnitInfo.enm_UnitMovementType._Nedefinované)
+                        if (_uo.UnitMovementType != StockCards.UnitInfo.enm_UnitMovementType.None)
                         {
                             ress.Add(_uo);
                         }
@@ -346,7 +346,7 @@ namespace IXVOTRO.Models.ReceiveNote.ReceiveNoteItemPage
                     //Others unit
                     foreach (StockCards.UnitInfo _uo in UnitOthers ?? Enumerable.Empty<StockCards.UnitInfo>())
                     {
-                        if (_uo.UnitMovementType != StockCards.UnitInfo.enm_UnitMovementType._Nedefinované)
+                        if (_uo.UnitMovementType != StockCards.UnitInfo.enm_UnitMovementType.None)
                         {
                             z = _uo.UnitName;
                             rs.Add(z);

@@ -445,7 +445,7 @@ namespace IXVOTRO.Models.ReleaseNote.ReleaseNoteItemPage
                     // console, and the list holds just the own unit.
                     foreach (Solletia.OBERON.Stock.StockCards.UnitInfo unitInfo in UnitOthers)
                     {
-                        if (unitInfo.UnitMovementType != Solletia.OBERON.Stock.StockCards.UnitInfo.enm_UnitMovementType.OnlyStockOut)
+                        if (unitInfo.UnitMovementType != Solletia.OBERON.Stock.StockCards.UnitInfo.enm_UnitMovementType.Outcoming)
                         {
                             unitInfo_List.Add(unitInfo);
                         }
@@ -480,7 +480,7 @@ namespace IXVOTRO.Models.ReleaseNote.ReleaseNoteItemPage
                     {
                         foreach (Solletia.OBERON.Stock.StockCards.UnitInfo unitInfo in UnitOthers)
                         {
-                            if (unitInfo.UnitMovementType != Solletia.OBERON.Stock.StockCards.UnitInfo.enm_UnitMovementType.OnlyStockOut)
+                            if (unitInfo.UnitMovementType != Solletia.OBERON.Stock.StockCards.UnitInfo.enm_UnitMovementType.Outcoming)
                             {
                                 unitName = unitInfo.UnitName;
 

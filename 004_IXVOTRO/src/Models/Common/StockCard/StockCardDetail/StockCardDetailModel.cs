@@ -482,7 +482,7 @@ namespace IXVOTRO.Models.Common.StockCard.StockCardDetail
 
                 // The list gets its text from EnumsHelper.GetDescription, but the selection is
                 // made by getCardType, so the two strings may differ.
-                CardTypes.Add(EnumHelper.GetDescription(u_StockCard.CardType));
+                CardTypes.Add(Solletia.Basic.CodeDom.EnumHelper.GetDescription(u_StockCard.CardType));
                 SelectedCardType = ExtensionMethods.getCardType(u_StockCard.CardType);
 
                 Locations = new List<string>();

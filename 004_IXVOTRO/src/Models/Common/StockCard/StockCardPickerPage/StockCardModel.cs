@@ -297,9 +297,9 @@ namespace IXVOTRO.Models.Common.StockCard.StockCardPickerPage
                 PriceInActionName = u_StockCard.StockCardPriceInfo.PriceInActionName;
 
                 int defaultIndex = 0;
-                // Cash register receipts ask the price engine for a different default index than
+                // Outgoing (sale) units ask the price engine for a different default index than
                 // other movement types.
-                if (u_UnitMovementType == enm_UnitMovementType.CashRegisterReceipt)
+                if (u_UnitMovementType == enm_UnitMovementType.Outcoming)
                 {
                     defaultIndex = u_PriceEngine.GetDefaultPriceIndex(true);
                 }
@@ -325,11 +325,11 @@ namespace IXVOTRO.Models.Common.StockCard.StockCardPickerPage
                             // the discount is not counted twice.
                             if (u_PriceEngine.Prices[defaultIndex].Discount == Decimal.Zero)
                             {
-                                u_DocumentItem.PriceSET(u_PriceEngine.Prices[defaultIndex].Price, u_DocumentItem.UnitOther.Name, DocumentItem.enm_Price_UserInput_VATMode.Automatic_VAT, true);
+                                u_DocumentItem.PriceSET(u_PriceEngine.Prices[defaultIndex].Price, u_DocumentItem.UnitOther.Name, DocumentItem.enm_Price_UserInput_VATMode.None, true);
                             }
                             else
                             {
-                                u_DocumentItem.PriceSET(u_PriceEngine.Prices[defaultIndex].PriceBeforeDiscount, u_DocumentItem.Unit, DocumentItem.enm_Price_UserInput_VATMode.Automatic_VAT, true);
+                                u_DocumentItem.PriceSET(u_PriceEngine.Prices[defaultIndex].PriceBeforeDiscount, u_DocumentItem.Unit, DocumentItem.enm_Price_UserInput_VATMode.None, true);
                                 u_DocumentItem.Discount = u_PriceEngine.Prices[defaultIndex].Discount;
                             }
 
@@ -341,11 +341,11 @@ namespace IXVOTRO.Models.Common.StockCard.StockCardPickerPage
                         {
                             if (u_PriceEngine.Prices[defaultIndex].Discount == Decimal.Zero)
                             {
-                                u_DocumentItem.PriceSET(u_PriceEngine.Prices[defaultIndex].Price, u_DocumentItem.Unit, DocumentItem.enm_Price_UserInput_VATMode.Automatic_VAT, true);
+                                u_DocumentItem.PriceSET(u_PriceEngine.Prices[defaultIndex].Price, u_DocumentItem.Unit, DocumentItem.enm_Price_UserInput_VATMode.None, true);
                             }
                             else
                             {
-                                u_DocumentItem.PriceSET(u_PriceEngine.Prices[defaultIndex].PriceBeforeDiscount, u_DocumentItem.Unit, DocumentItem.enm_Price_UserInput_VATMode.Automatic_VAT, true);
+                                u_DocumentItem.PriceSET(u_PriceEngine.Prices[defaultIndex].PriceBeforeDiscount, u_DocumentItem.Unit, DocumentItem.enm_Price_UserInput_VATMode.None, true);
                                 u_DocumentItem.Discount = u_PriceEngine.Prices[defaultIndex].Discount;
                             }
 
