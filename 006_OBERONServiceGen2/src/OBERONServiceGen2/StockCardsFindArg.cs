@@ -5,6 +5,26 @@ namespace OBERONServiceGen2 {
     [System.Runtime.Serialization.DataContractAttribute(Name="StockCardsFindArg", Namespace="http://schemas.datacontract.org/2004/07/Zalvono.OBERON.ServicesGen2.Stock.StockCards")]
     public class StockCardsFindArg : object {
 
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
+        [System.Runtime.Serialization.DataContractAttribute(Name="StockCardsFindArg.enm_FindMethod", Namespace="http://schemas.datacontract.org/2004/07/Zalvono.OBERON.ServicesGen2.Stock.StockCards")]
+        public enum enm_FindMethod : int {
+            
+            [System.Runtime.Serialization.EnumMemberAttribute()]
+            IDNum = 0,
+            
+            [System.Runtime.Serialization.EnumMemberAttribute()]
+            CardNumber = 1,
+            
+            [System.Runtime.Serialization.EnumMemberAttribute()]
+            Barcode = 2,
+            
+            [System.Runtime.Serialization.EnumMemberAttribute()]
+            CashRegisterCode = 3,
+            
+            [System.Runtime.Serialization.EnumMemberAttribute()]
+            Name = 8,
+        }
+
         private long BusinessPartnerIDNumField;
 
         private int FindMethodField;
