@@ -7,7 +7,10 @@ namespace OBERONServiceGen2 {
         
         protected override IOBERONServiceGen2 CreateChannel()
         {
-            return new OBERONServiceGen2Client.OBERONServiceGen2ClientChannel(this);
+            // The ChannelBase channel below calls BeginInvoke/EndInvoke, which on System.ServiceModel 4.10.3 needs
+            // Begin/End operations in the contract; this sync-only contract has none (NullReferenceException in
+            // EndInvoke on every call). The channel factory's own channel serves the sync operations.
+            return base.CreateChannel();
         }
 
         public OBERONServiceGen2Client() : 
