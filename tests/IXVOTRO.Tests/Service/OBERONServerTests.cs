@@ -183,6 +183,8 @@ namespace IXVOTRO.Tests.Service
                     RecordGuid = lc_Read.RecordGUID, StockName = CONST_Stock,
                     Items = new[] { new ReceiveNoteStockInAmountUpdateArg.StockInAmountItem { IDNum = lc_Item.IDNum, StockInAmount = 100 } },
                 })).result);
+                ReceiveNote lc_Stocked = z_Call(lc_Client, lc_Guid, () => lc_Client.Stock_ReceiveNote_Get(new ReceiveNoteGetArg { RecordGuid = lc_Read.RecordGUID, StockName = CONST_Stock, LoadItems = true })).data;
+                Assert.Equal((byte)2, lc_Stocked.HasAmountStockIn);
                 Assert.Equal(900m, prp_Fixture.Server.Store.StockCards.Single(x => x.IDNum == 102).Amount);
             }
         }
