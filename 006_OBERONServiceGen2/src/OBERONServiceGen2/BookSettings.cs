@@ -77,9 +77,6 @@ namespace OBERONServiceGen2 {
             
             [System.Runtime.Serialization.EnumMemberAttribute()]
             Or = 1,
-            
-            // Other spelling used by the callers; not on the wire.
-            AND = And,
         }
     }
     

@@ -180,17 +180,6 @@ namespace OBERONServiceGen2 {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         EqualAndGreaterThan = 7,
-        
-        // Other spellings used by the callers; not on the wire (the value goes as InList / IsGreater).
-        IN = InList,
-        
-        BelongsTo = InList,
-        
-        Or = InList,
-        
-        GreaterThan = IsGreater,
-        
-        Larger_As = IsGreater,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]

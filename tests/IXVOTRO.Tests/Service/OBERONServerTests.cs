@@ -167,8 +167,8 @@ namespace IXVOTRO.Tests.Service
                     StockName = CONST_Stock,
                     LoadSettings = new LoadSettingsArg
                     {
-                        FiltersMergeTypes = LoadSettingsArg.enm_FiltersMergeTypes.AND, PageSize = 50,
-                        Filters = new[] { new LoadFilterItem { BookColumnID = 5, ConditionType = enm_ConditionTypes.IN, Values = new[] { "P-Faktúra" } }, new LoadFilterItem { BookColumnID = 2 } },
+                        FiltersMergeTypes = LoadSettingsArg.enm_FiltersMergeTypes.And, PageSize = 50,
+                        Filters = new[] { new LoadFilterItem { BookColumnID = 5, ConditionType = enm_ConditionTypes.InList, Values = new[] { "P-Faktúra" } }, new LoadFilterItem { BookColumnID = 2 } },
                     },
                 })).data;
                 ReceiveNoteHeader lc_Header = Assert.Single(lc_List.Items, x => x.Number == lc_Added.Value);
