@@ -203,7 +203,7 @@ namespace IXVOTRO.Tests.Service
                         FiltersMergeTypes = LoadSettingsArg.enm_FiltersMergeTypes.Or, PageSize = 50,
                         Filters = new[]
                         {
-                            new LoadFilterItem { BookColumnID = 9, ConditionType = enm_ConditionTypes.Or, Values = new[] { u_State } },
+                            new LoadFilterItem { BookColumnID = 9, ConditionType = enm_ConditionTypes.InList, Values = new[] { u_State } },
                             new LoadFilterItem { BookColumnID = 2, ConditionType = enm_ConditionTypes.EqualAndGreaterThan, Values = new[] { u_From } },
                         },
                     },

@@ -158,7 +158,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                 // The values within the state filter are combined with Or, so an order in any one
                 // of the chosen states matches.
-                _Filter_OrderStates.ConditionType = enm_ConditionTypes.Or;
+                _Filter_OrderStates.ConditionType = enm_ConditionTypes.InList;
 
 
                 // The period filter is skipped when the setting resolves to the localized "all"

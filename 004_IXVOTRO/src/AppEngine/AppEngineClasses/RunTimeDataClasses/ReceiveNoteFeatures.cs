@@ -182,7 +182,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                             { filterMovementsTypes, filterTimePeriod };
                 loadSetttingArg.FiltersMergeTypes
                                 = OBERONServiceGen2.LoadSettingsArg
-                                .enm_FiltersMergeTypes.AND;
+                                .enm_FiltersMergeTypes.And;
                 // Only the first page is requested. The page size therefore caps the number of
                 // receipts shown.
                 loadSetttingArg.PageIndex = 0;
@@ -244,7 +244,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 // IN matches any one of the listed type names.
                 filterMovementsTypes.ConditionType
-                    = OBERONServiceGen2.enm_ConditionTypes.IN;
+                    = OBERONServiceGen2.enm_ConditionTypes.InList;
 
                 // The stored period key is resolved to its localized text and compared in both
                 // languages. A key that has no resource gives null, which counts as a limited
@@ -273,7 +273,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                              ReceiveNoteFeatures.CONST_DateTime_JSON) };
 
                     filterTimePeriod.ConditionType
-                        = OBERONServiceGen2.enm_ConditionTypes.Larger_As;
+                        = OBERONServiceGen2.enm_ConditionTypes.IsGreater;
                 }
 
                 OBERONServiceGen2.ReceiveNotesListArg receiveNotesListArg

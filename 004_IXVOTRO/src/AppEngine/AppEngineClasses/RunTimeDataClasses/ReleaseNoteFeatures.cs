@@ -186,7 +186,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     }   
                 }
 
-                filterNoticeExtra.ConditionType = OBERONServiceGen2.enm_ConditionTypes.BelongsTo;
+                filterNoticeExtra.ConditionType = OBERONServiceGen2.enm_ConditionTypes.InList;
 
                 // The stored key is resolved through the resources and compared with both the
                 // Slovak and the English "all" text. A key that resolves to neither text is
@@ -204,9 +204,9 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                     // The cutoff is local time written without an offset in the
                     // yyyy-MM-ddTHH:mm:ss form. For example, a 10-day period sends "now minus 10
-                    // days", and only notes strictly newer than that are returned (GreaterThan).
+                    // days", and only notes strictly newer than that are returned (IsGreater).
                     filterDocumentDate.Values = new string[] { DateTime.Now.AddDays(days * (-1)).ToString(CONST_DateTime_JSON) };
-                    filterDocumentDate.ConditionType = OBERONServiceGen2.enm_ConditionTypes.GreaterThan;
+                    filterDocumentDate.ConditionType = OBERONServiceGen2.enm_ConditionTypes.IsGreater;
                 }
 
                 ReleaseNotesListArg objReleaseNotesListArg = new ReleaseNotesListArg()
