@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading.Tasks;
 using IXVOTRO.AppEngine.AppConfiguration;
 using IXVOTRO.AppEngine.AppEngineClasses;
@@ -256,7 +258,9 @@ namespace IXVOTRO.AppEngine
         }
 
         /// <summary>
-        /// Prihlási používateľa PIN-om (LoginWithPIN s identifikátorom zariadenia).
+        /// Prihlási používateľa PIN-om (LoginWithPIN s identifikátorom zariadenia). Služba dostane
+        /// PIN ako SHA-256 hash (hex, veľké písmená); Last_LoginPIN drží PIN na opätovné
+        /// prihlásenie.
         /// </summary>
         public ZalvonoException Login(string u_PIN)
         {
@@ -270,7 +274,7 @@ namespace IXVOTRO.AppEngine
                     return lc_Result;
                 }
 
-                lc_Result = prp_WebServiceClient.LoginWithPIN(ThisDevice.DeviceIdentifier, u_PIN);
+                lc_Result = prp_WebServiceClient.LoginWithPIN(ThisDevice.DeviceIdentifier, z_PINHash(u_PIN));
                 if (!lc_Result.Result)
                     return lc_Result;
 
@@ -283,6 +287,15 @@ namespace IXVOTRO.AppEngine
                 lc_Result = ZalvonoException.Get(ex.Message);
             }
             return lc_Result;
+        }
+
+        private static string z_PINHash(string u_PIN)
+        {
+            using (SHA256 lc_SHA256 = SHA256.Create())
+            {
+                byte[] lc_Hash = lc_SHA256.ComputeHash(Encoding.UTF8.GetBytes(u_PIN ?? string.Empty));
+                return BitConverter.ToString(lc_Hash).Replace("-", string.Empty);
+            }
         }
 
         /// <summary>

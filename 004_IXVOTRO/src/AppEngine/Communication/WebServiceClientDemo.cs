@@ -325,7 +325,9 @@ namespace IXVOTRO.AppEngine.Communication
 
             try
             {
-                // Stub: reports success without filling the ref result.
+                // The demo has no movement types: an empty type list is handed back.
+                lc_ResultValueOfMovementDocument_TypeData.data = new MovementDocumentTypeData();
+                urf_ResultValueOfMovementDocument_TypeData = lc_ResultValueOfMovementDocument_TypeData;
                 ls_ZalvonoException.Result = true;   //Vsetko OK
             }
             catch (TimeoutException e)
@@ -1642,7 +1644,18 @@ namespace IXVOTRO.AppEngine.Communication
 
             try
             {
-                // Stub: reports success without filling the state list.
+                // Demo order states (new, in progress, done).
+                lc_ResultValueOfOrdersReceivedStateData.result = true;
+                lc_ResultValueOfOrdersReceivedStateData.data = new OrdersReceivedStateData
+                {
+                    Items = new OrdersReceivedState[]
+                    {
+                        new OrdersReceivedState { Number = 1, StateBase = 1, Name = "Nová objednávka", Color = "#2196F3" },
+                        new OrdersReceivedState { Number = 2, StateBase = 2, Name = "Vybavuje sa", Color = "#FF9800" },
+                        new OrdersReceivedState { Number = 3, StateBase = 3, Name = "Vybavená", Color = "#4CAF50" },
+                    }
+                };
+                urf_ResultValueOfOrdersReceivedStateData = lc_ResultValueOfOrdersReceivedStateData;
                 ls_ZalvonoException.Result = true;   //Vsetko OK
             }
             catch (TimeoutException e)
