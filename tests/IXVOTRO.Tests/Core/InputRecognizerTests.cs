@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.Threading;
+using IXVOTRO.Helpers.InputRecognize;
+using Xunit;
+
+namespace IXVOTRO.Tests.Core
+{
+    /// <summary>The hardware-scanner recognizer: text that arrives fast (a scanner types it) and is longer than five
+    /// characters is reported once as a scanned code; short codes and hand typing are not.</summary>
+    public class InputRecognizerTests
+    {
+        private static List<string> z_Type(string u_Text, int u_MsPerChar)
+        {
+            List<string> lc_Scanned = new List<string>();
+            InputRecognizer lc_Recognizer = new InputRecognizer(null);
+            lc_Recognizer._BarcodeScanned += e => { lock (lc_Scanned) lc_Scanned.Add(e.Barcode); };
+            for (int i = 1; i <= u_Text.Length; i++)
+            {
+                lc_Recognizer.Set_Input(u_Text.Substring(0, i));
+                Thread.Sleep(u_MsPerChar);
+            }
+            Thread.Sleep(400);
+            lock (lc_Scanned) return new List<string>(lc_Scanned);
+        }
+
+        [Fact]
+        public void FastLongInput_IsReportedOnceAsAScannedCode()
+        {
+            Assert.Equal(new[] { "8580000000101" }, z_Type("8580000000101", 2));
+        }
+
+        [Fact]
+        public void ShortCodes_AndHandTyping_AreNotReported()
+        {
+            Assert.Empty(z_Type("12345", 2));
+            Assert.Empty(z_Type("8580000000101", 130));
+        }
+    }
+}

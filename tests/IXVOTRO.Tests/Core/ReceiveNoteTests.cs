@@ -1,0 +1,54 @@
+using System.Linq;
+using Solletia.Basic.Exceptions;
+using Solletia.OBERON.Stock.ReceiveNotes;
+using Xunit;
+
+namespace IXVOTRO.Tests.Core
+{
+    /// <summary>A receive note saved and loaded back through AppEngine's WebServiceClientOBERON and the OBERON stand-in.</summary>
+    [Collection("Core")]
+    public class ReceiveNoteTests
+    {
+        private readonly CoreServerFixture prp_Fixture;
+
+        public ReceiveNoteTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; }
+
+        [Fact]
+        public void ReceiveNote_SavedThenLoadedBack_AndAChangedNoticeSaved()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result);
+            Assert.True(lc_Engine.Login("1234").Result);
+            Assert.True(lc_Engine.AppDataLoad(true, true).Result);
+            var lc_Settings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings;
+            lc_Settings.Stock = lc_Engine.RunTimeData.StockFeatures.Stock_List.First(x => x.Name == "Hlavný sklad");
+            lc_Settings.Branch = lc_Engine.AppConfigurationIXVOTRO.ObjectsOBERON.CompanyBranchList.First(x => x.BranchName == "Centrála");
+            var lc_NoteSettings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.ReceiveNoteSettings;
+            lc_NoteSettings.MovementTypeName_LastTimeSelected = "P-Faktúra";
+            lc_NoteSettings.ReceiveNoteMovementType_List = new System.Collections.Generic.List<string> { "P-Faktúra" };
+            var lc_Features = lc_Engine.RunTimeData.ReceiveNoteFeatures;
+
+            Assert.True(lc_Features.ReceiveNote_New().Result);
+            ReceiveNote lc_New = lc_Features.ReceiveNote_Selected;
+            lc_New.Notice = "Dodávka skrutiek";
+            OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE lc_Saved = new OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE();
+            ZalvonoException lc_Result = lc_Features.ReceiveNote_Add(lc_New, ref lc_Saved);
+            Assert.True(lc_Result.Result, lc_Result.Message);
+
+            lc_Result = lc_Features.ReceiveNotes_Load();
+            Assert.True(lc_Result.Result, lc_Result.Message);
+            ReceiveNote lc_Listed = Assert.Single(lc_Features.ReceiveNotes, x => x.Document_Number == lc_Saved.data.Value);
+            lc_Result = lc_Features.ReceiveNote_Load(lc_Listed.RecordGUID);
+            Assert.True(lc_Result.Result, lc_Result.Message);
+            ReceiveNote lc_Loaded = lc_Features.ReceiveNote_Selected;
+            Assert.Equal("Dodávka skrutiek", lc_Loaded.Notice);
+            Assert.Equal("Hlavný sklad", lc_Loaded.StockName);
+
+            lc_Loaded.Notice = "Dodávka skrutiek a matíc";
+            lc_Result = lc_Features.ReceiveNote_Update(lc_Loaded, ref lc_Saved);
+            Assert.True(lc_Result.Result, lc_Result.Message);
+            Assert.True(lc_Features.ReceiveNote_Load(lc_Listed.RecordGUID).Result);
+            Assert.Equal("Dodávka skrutiek a matíc", lc_Features.ReceiveNote_Selected.Notice);
+        }
+    }
+}
