@@ -182,7 +182,7 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
                 // Price settings must be derived from the partner and movement type before the
                 // engine is configured, because PriceLevel_Type, Discount, Markup and
                 // ItemWithoutVAT are read from them next.
-                this.PriceSettings.SetPriceSettings(u_AppConfiguration: ObjectsOBERON._AppConfiguration, u_DocumentBussinessPartner: this.Document_BusinessPartner, u_MovementDocument: this.MovementDocument_Type_Object);
+                this.PriceSettings.SetPriceSettings(u_AppConfiguration: ObjectsOBERON._AppConfiguration, u_DocumentBusinessPartner: this.Document_BusinessPartner, u_MovementDocument_Type: this.MovementDocument_Type_Object);
 
                 // The supply VAT rate is used when it is nonzero, and the plain VAT rate
                 // otherwise. The string check on a decimal never fails, so the zero test alone
@@ -200,7 +200,7 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
                 // Old prices are cleared before the new document settings and base price are
                 // loaded, so no values from a previous stock card carry over.
                 urf_PriceEngine.PricesClear();
-                urf_PriceEngine.SetDocumentSettings(u_PriceLevel_Type: Convert.ToByte(this.PriceSettings.PriceLevel_Type), u_Discount: this.PriceSettings.Discount, u_Markup: this.PriceSettings.Markup, u_ItemWithoutVAT: this.PriceSettings.ItemWithoutVAT);
+                urf_PriceEngine.SetDocumentSettings(u_DefaultPriceLevel: Convert.ToByte(this.PriceSettings.PriceLevel_Type), u_Discount: this.PriceSettings.Discount, u_Markup: this.PriceSettings.Markup, u_ItemsWithoutVAT: this.PriceSettings.ItemWithoutVAT);
                 tmp_DocumentBasePrice.ToPriceEngine(ref urf_PriceEngine, true, MovementDocument_Type.enm_MovementTypes.Communicate);
 
                 Result.Result = true;
@@ -541,7 +541,7 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
                     if (tmp_ReceiveNoteItem.SynchroState != ReceiveNoteItem.enm_SynchroState.Unknown)
                     {
                         StockDocumentItem tmp_StockDocumentItem = new StockDocumentItem();
-                        Result = Features.FindStockDocumentItem(u_Value, u_FindMethod, tmp_ReceiveNoteItem.StockCard, tmp_ReceiveNoteItem.ItemValues);
+                        Result = StockDocumentItems.Features.FindStockDocumentItem(u_Value, u_FindMethod, tmp_ReceiveNoteItem.StockCard, tmp_ReceiveNoteItem.ItemValues);
                         if (Result.Result)
                         {
                             tmp_StockDocumentItem.StockCard = tmp_ReceiveNoteItem.StockCard;

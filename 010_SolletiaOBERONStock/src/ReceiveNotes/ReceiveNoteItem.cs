@@ -1,8 +1,6 @@
 using Solletia.Basic.Exceptions;
 using Solletia.OBERON.ApplicationEnvironment;
 using Solletia.OBERON.Shared.Common.Document;
-using Solletia.OBERON.Shared.FirmInformations;
-using Solletia.OBERON.Shared.WebServices;
 using Solletia.OBERON.Stock.SerialNumbers;
 using Solletia.OBERON.Stock.StockCards;
 using System;
@@ -18,6 +16,7 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
         {
             NotSent = 0,
             Sent = 1,
+            Unknown = 9
         }
 
         public DocumentItem ItemValues { get; set; }
@@ -146,7 +145,7 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
                 newRecordItem.AmountStockIn = this.AmountStockIn;
                 // This instance is replaced on the next line by the cloned values.
                 newRecordItem.ItemValues = new DocumentItem(u_AppConfiguration);
-                newRecordItem.ItemValues = this.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.FillDefault);
+                newRecordItem.ItemValues = this.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.Default);
 
                 // A null list stays null on the copy, so null and empty are kept distinct.
                 if (this.SerialNumbers != null)
@@ -235,7 +234,7 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
 
             try
             {
-                if (this.StockCard.SerialNumbersMode == Enums.EnumListsMapper.SerialNumbersMode.None)
+                if (this.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.None)
                 {
                     rException.Result = true;
                     return rException;

@@ -6,7 +6,6 @@ using Solletia.OBERON.Shared.Common.Units;
 using Solletia.OBERON.Shared.Stock;
 using Solletia.OBERON.Stock.StockCards;
 using Solletia.OBERON.Stock.StockDocumentItems;
-using Solletia.OBERON.Stock.StockDocuments;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -758,7 +757,7 @@ namespace Solletia.OBERON.Stock.ReleaseNotes
                     {
                         StockDocumentItem StockDocumentItem = new StockDocumentItem();
 
-                        out_ZalvonoException = Features.FindStockDocumentItem(u_Value, u_FindMethod,
+                        out_ZalvonoException = StockDocumentItems.Features.FindStockDocumentItem(u_Value, u_FindMethod,
                                         ReleaseNoteItem.StockCard,
                                         ReleaseNoteItem.ItemValues);
 

@@ -288,7 +288,7 @@ namespace Solletia.OBERON.Stock.ReleaseNotes
 
                 Result.ItemValues = new DocumentItem(u_AppConfiguration);
                 // This replaces the DocumentItem created on the line before.
-                Result.ItemValues = this.ItemValues.Clone();
+                Result.ItemValues = this.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.Default);
 
                 if (this.SerialNumbers != null)
                 {
@@ -339,7 +339,7 @@ namespace Solletia.OBERON.Stock.ReleaseNotes
 
             try
             {
-                if(this.StockCard.SerialNumbersMode == SerialNumberItem.SerialNumberMode.NON)
+                if(this.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.None)
                 {
                     Result.Result = true;
                     return Result;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Solletia.OBERON.Basic.Common.VAT;
 using Solletia.OBERON.Shared.Common.Document;
-using Solletia.OBERON.Shared.Stock.MovementDocument_Type;
+using static Solletia.OBERON.Shared.Stock.MovementDocument_Type;
 using static Solletia.OBERON.Shared.Common.Document.PriceEngine.BasePricesCollection;
 using static Solletia.OBERON.Shared.Common.Document.DocumentItem;
 namespace Solletia.OBERON.Stock.StockCards
@@ -42,7 +42,7 @@ namespace Solletia.OBERON.Stock.StockCards
         private byte prp_DefaultPriceIndex;
         private List<stc_PriceDocument> prp_Prices;
         /// <summary>
-        /// In PriceSupply mode the list holds only the supply price and, when it is nonzero, the
+        /// In supply mode (level None) the list holds only the supply price and, when it is nonzero, the
         /// last purchase price. In every other mode the order is: supply price (if visible), cost
         /// plus markup, selling levels 1 to 4, promotional price, then last purchase price (if
         /// visible). If anything throws, the list keeps whatever was added up to that point.
@@ -57,16 +57,16 @@ namespace Solletia.OBERON.Stock.StockCards
             {
                 // Reused helper that turns a unit price without VAT into the price with VAT at
                 // u_VAT_Rate. Amount_Unit = 1 keeps the result a per-unit price.
-                DocumentItem di = new DocumentItem();
+                DocumentItem di = new DocumentItem(null);
                 di.Amount_Unit = 1;
                 di.VAT_Rate = u_VAT_Rate;
          
-                if (u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.PriceSupply)//obstarávacia cena (stock)
+                if (u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.None)//obstarávacia cena (stock)
                 {
                     stc_PriceDocument prc = new stc_PriceDocument();
                     prc = new stc_PriceDocument();
                     prc.Name = "Obstarávacia cena";
-                    prc.PriceType = enm_PriceType.PriceSupply;
+                    prc.PriceType = enm_PriceType.Supply;
                     prc.VatRate = u_VAT_Rate;
                     prc.UnitName = u_StockCard.Unit;
                     prc.Price_WithoutVAT_Unit = u_StockCard.StockCardPriceInfo.PriceSupply;
@@ -86,7 +86,7 @@ namespace Solletia.OBERON.Stock.StockCards
                     if (u_StockCard.StockCardPriceInfo.PriceLastPurchase != 0)
                     {
                         prc.Name = "Posledná nákupná cena";
-                        prc.PriceType = enm_PriceType.PriceLastPurchase;
+                        prc.PriceType = enm_PriceType.LastPurchase;
                         prc.VatRate = u_VAT_Rate;
                         prc.UnitName = u_StockCard.Unit;
                         prc.Price_WithoutVAT_Unit = u_StockCard.StockCardPriceInfo.PriceLastPurchase;
@@ -102,24 +102,24 @@ namespace Solletia.OBERON.Stock.StockCards
                 {
 
                     //ak chceli pouzit cenu 1-4, ale jej hodnota je 0, tak pouzi uroven 0.
-                    if (u_PriceMaking_PriceLevel_Type == enm_PriceLevelType.PriceLevel1 && u_StockCard.StockCardPriceInfo.Price1WithVAT == 0)
+                    if (u_PriceMaking_PriceLevel_Type == enm_PriceLevelType.SellPrice_1 && u_StockCard.StockCardPriceInfo.Price1WithVAT == 0)
                     {
                         // A requested level whose price with VAT is 0 falls back to level 0. In
                         // that mode the highest selling price becomes the default, in the loop
                         // below.
-                        u_PriceMaking_PriceLevel_Type = enm_PriceLevelType.PriceLevel0;
+                        u_PriceMaking_PriceLevel_Type = enm_PriceLevelType.SellPrice_Max;
                     }
-                    else if (u_PriceMaking_PriceLevel_Type == enm_PriceLevelType.PriceLevel2 && u_StockCard.StockCardPriceInfo.Price2WithVAT == 0)
+                    else if (u_PriceMaking_PriceLevel_Type == enm_PriceLevelType.SellPrice_2 && u_StockCard.StockCardPriceInfo.Price2WithVAT == 0)
                     {
-                        u_PriceMaking_PriceLevel_Type = enm_PriceLevelType.PriceLevel0;
+                        u_PriceMaking_PriceLevel_Type = enm_PriceLevelType.SellPrice_Max;
                     }
-                    else if (u_PriceMaking_PriceLevel_Type == enm_PriceLevelType.PriceLevel3 && u_StockCard.StockCardPriceInfo.Price3WithVAT == 0)
+                    else if (u_PriceMaking_PriceLevel_Type == enm_PriceLevelType.SellPrice_3 && u_StockCard.StockCardPriceInfo.Price3WithVAT == 0)
                     {
-                        u_PriceMaking_PriceLevel_Type = enm_PriceLevelType.PriceLevel0;
+                        u_PriceMaking_PriceLevel_Type = enm_PriceLevelType.SellPrice_Max;
                     }
-                    else if (u_PriceMaking_PriceLevel_Type == enm_PriceLevelType.PriceLevel4 && u_StockCard.StockCardPriceInfo.Price4WithVAT == 0)
+                    else if (u_PriceMaking_PriceLevel_Type == enm_PriceLevelType.SellPrice_4 && u_StockCard.StockCardPriceInfo.Price4WithVAT == 0)
                     {
-                        u_PriceMaking_PriceLevel_Type = enm_PriceLevelType.PriceLevel0;
+                        u_PriceMaking_PriceLevel_Type = enm_PriceLevelType.SellPrice_Max;
                     }
 
 
@@ -136,7 +136,7 @@ namespace Solletia.OBERON.Stock.StockCards
                     {
                         prc = new stc_PriceDocument();
                         prc.Name = "Obstarávacia cena";
-                        prc.PriceType = enm_PriceType.PriceSupply;
+                        prc.PriceType = enm_PriceType.Supply;
                         prc.VatRate = u_VAT_Rate;
                         prc.UnitName = u_StockCard.Unit;
                         prc.Price_WithoutVAT_Unit = u_StockCard.StockCardPriceInfo.PriceSupply;
@@ -149,7 +149,7 @@ namespace Solletia.OBERON.Stock.StockCards
                     }
 
                     //purchase price +markup (stockcard)
-                    if (u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.PriceSupply_Markup___Otherwise_PriceLevel_Default)
+                    if (u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.Markup_Percentage)
                     {
                         decimal price_WithoutVAT_Unit;
 
@@ -166,7 +166,7 @@ namespace Solletia.OBERON.Stock.StockCards
 
                         prc = new stc_PriceDocument();
 
-                        prc.PriceType = enm_PriceType.PriceSupply_Percento_Markup_DefaultPrice_ActivePriceMode;
+                        prc.PriceType = enm_PriceType.SellMarkup;
                         prc.VatRate = u_VAT_Rate;
                         prc.UnitName = u_StockCard.Unit;
 
@@ -200,7 +200,7 @@ namespace Solletia.OBERON.Stock.StockCards
                     }
 
                     //prodejne ceny (4 sektory)
-                    DocumentItem prc_di = new DocumentItem() { _DecimalPlace_Price_WithVAT_Unit = System.Convert.ToSByte(u_StockCard.StockCardPriceInfo.PriceRoundingDecimalPlaces), _AutoCalculate = true, Amount_Unit = 1, VAT_Rate = u_VAT_Rate, Unit = u_StockCard.Unit };
+                    DocumentItem prc_di = new DocumentItem(null) { _DecimalPlace_Price_WithVAT_Unit = System.Convert.ToSByte(u_StockCard.StockCardPriceInfo.PriceRoundingDecimalPlaces), _AutoCalculate = true, Amount_Unit = 1, VAT_Rate = u_VAT_Rate, Unit = u_StockCard.Unit };
                     prc_di.DiscountClear();
 
 
@@ -211,7 +211,7 @@ namespace Solletia.OBERON.Stock.StockCards
                         z_GeneratePriceSell(u_StockCard, rp, u_VAT_Rate, u_PriceMaking_PriceLevel_Type);
 
                         //default price nechame len na sellingprice
-                        if (u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.PriceLevel0 && Prices.Count != 0)
+                        if (u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.SellPrice_Max && Prices.Count != 0)
                         {
                             // This reads the last entry in the list. When the level just processed
                             // was skipped, that entry is an earlier one.
@@ -238,7 +238,7 @@ namespace Solletia.OBERON.Stock.StockCards
                         // discounted overload.
                         prc = new stc_PriceDocument();
                         prc.Name = u_StockCard.StockCardPriceInfo.PriceInActionName;
-                        prc.PriceType = enm_PriceType.PriceLevel_Action;
+                        prc.PriceType = enm_PriceType.SellExtendedAction;
                         // This uses the stock card's own VAT rate and stored prices, not
                         // u_VAT_Rate.
                         prc.VatRate = u_StockCard.StockCardPriceInfo.VATRate;
@@ -256,7 +256,7 @@ namespace Solletia.OBERON.Stock.StockCards
                     {
                         prc = new stc_PriceDocument();
                         prc.Name = "Posledná nákupná cena";
-                        prc.PriceType = enm_PriceType.PriceLastPurchase;
+                        prc.PriceType = enm_PriceType.LastPurchase;
                         prc.VatRate = u_VAT_Rate;
                         prc.UnitName = u_StockCard.Unit;
                         prc.Price_WithoutVAT_Unit = u_StockCard.StockCardPriceInfo.PriceLastPurchase;
@@ -352,7 +352,7 @@ namespace Solletia.OBERON.Stock.StockCards
                     
                     // Received invoices are priced from the supplier's document, so the stock
                     // card's purchase prices are not offered there.
-                    if (u_MovementType == enm_MovementTypes.InInvoice_Received && (pr.PriceType == enm_PriceType.PriceLastPurchase || pr.PriceType == enm_PriceType.PriceSupply))
+                    if (u_MovementType == enm_MovementTypes.InInvoice_Received && (pr.PriceType == enm_PriceType.LastPurchase || pr.PriceType == enm_PriceType.Supply))
                     {
                         continue;
                     }
@@ -451,7 +451,7 @@ namespace Solletia.OBERON.Stock.StockCards
                 }
                 else
                 {
-                    di = new DocumentItem();
+                    di = new DocumentItem(null);
                 }
 
                 // The rounding for the with-VAT price comes from the stock card, so recomputed
@@ -470,14 +470,14 @@ namespace Solletia.OBERON.Stock.StockCards
                 prc.PriceLevel = u_PriceLevel;
                 prc.VatRate = u_VAT_Rate;
                 prc.UnitName = u_StockCard.Unit;
-                prc.PriceType = enm_PriceType.PriceSell;
+                prc.PriceType = enm_PriceType.SellStandard;
                 prc.DiscountMax = u_StockCard.StockCardPriceInfo.PriceDiscountMaxPercento;
 
                 // Only Disallow is carried over. Any other apply mode leaves the default
                 // DiscountMode.
                 if (u_StockCard.StockCardPriceInfo.DiscountApplyMode == StockCardPriceInfo.enm_DiscountApplyMode.Disallow)
                 {
-                    prc.DiscountMode = stc_BasePriceItem.enm_DiscountMode.Disallow;
+                    prc.DiscountMode = stc_BasePriceItem.enm_DiscountMode.Disabled;
                 }
 
 
@@ -493,26 +493,26 @@ namespace Solletia.OBERON.Stock.StockCards
                 else
                 {
                     di.Price_WithoutVAT_Unit = prc.Price_WithoutVAT_Unit;
-                    prc.Price_WithVAT_Unit = di.PriceGET(u_StockCard.Unit, string.Empty, DocumentItem.enm_Price_UserInput_VATMode.PriceWithoutVAT);
+                    prc.Price_WithVAT_Unit = di.PriceGET(u_StockCard.Unit, string.Empty, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT);
                 }
 
                 prp_Prices.Add(prc);
 
                 // Only the level that was explicitly requested claims the default here. Level 0 is
                 // handled by the caller's comparison.
-                if (u_PriceLevel == 1 && u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.PriceLevel1)
+                if (u_PriceLevel == 1 && u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.SellPrice_1)
                 {
                     prp_DefaultPriceIndex = System.Convert.ToByte(prp_Prices.Count - 1);
                 }
-                else if (u_PriceLevel == 2 && u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.PriceLevel2)
+                else if (u_PriceLevel == 2 && u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.SellPrice_2)
                 {
                     prp_DefaultPriceIndex = System.Convert.ToByte(prp_Prices.Count - 1);
                 }
-                else if (u_PriceLevel == 3 && u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.PriceLevel3)
+                else if (u_PriceLevel == 3 && u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.SellPrice_3)
                 {
                     prp_DefaultPriceIndex = System.Convert.ToByte(prp_Prices.Count - 1);
                 }
-                else if (u_PriceLevel == 4 && u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.PriceLevel4)
+                else if (u_PriceLevel == 4 && u_PriceMaking_PriceLevel_Type is enm_PriceLevelType.SellPrice_4)
                 {
                     prp_DefaultPriceIndex = System.Convert.ToByte(prp_Prices.Count - 1);
                 }

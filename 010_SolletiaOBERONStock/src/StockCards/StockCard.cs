@@ -2,7 +2,6 @@ using Solletia.Basic.Exceptions;
 using Solletia.Basic;
 using Solletia.OBERON.ApplicationEnvironment;
 using Solletia.OBERON.Basic.Common.VAT;
-using Solletia.OBERON.Devices.IO.Printers.POS;
 using Solletia.OBERON.Shared.Common.Document;
 using Solletia.OBERON.Shared.Stock;
 using Solletia.OBERON.Stock.SerialNumbers;
@@ -73,7 +72,11 @@ namespace Solletia.OBERON.Stock.StockCards
             [Description("Kód položky")]
             StockCard_ItemCode = 3,
             [Description("Názov")]
-            StockCard_Name = 8
+            StockCard_Name = 8,
+            DocumentItem_IDNum = 0x10,
+            DocumentItem_Number = 0x11,
+            DocumentItem_Barcode = 0x12,
+            DocumentItem_ItemCode = 0x13
         }
 
         /// <summary>
@@ -559,7 +562,7 @@ namespace Solletia.OBERON.Stock.StockCards
                 urf_DocumentItem.Number = this.CardNumber;
                 urf_DocumentItem.CashRegister_Code = this.CashRegisterCode;
                 urf_DocumentItem.BarCode = this.BarCode;
-                urf_DocumentItem.ItemCalculateType = DocumentItem.enm_ItemCalculateTypes.Package;
+                urf_DocumentItem.ItemCalculateType = DocumentItem.enm_ItemCalculateTypes.Standard;
                 urf_DocumentItem.Name = this.Name;
                 urf_DocumentItem.Unit = this.Unit;
 

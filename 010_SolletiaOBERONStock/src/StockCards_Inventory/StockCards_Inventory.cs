@@ -157,7 +157,7 @@ namespace Solletia.OBERON.Stock.StockCards_Inventory
                 urf_DocumentItem.Amount_Unit = 1M;
                 // Unit quantity 1 is set first so PriceSET recalculates from the gross unit price
                 // with that quantity, e.g. 12.00 gross gives a line of 12.00.
-                urf_DocumentItem.PriceSET(urf_DocumentItem.Price_WithVAT_Unit, Unit, DocumentItem.enm_Price_UserInput_VATMode.WithVAT, true);
+                urf_DocumentItem.PriceSET(urf_DocumentItem.Price_WithVAT_Unit, Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                 // Unit is assigned again after PriceSET.
                 urf_DocumentItem.Unit = Unit;
                 // With variants, the line always takes the first variant in list order, not one
