@@ -182,7 +182,7 @@ namespace Solletia.OBERON.Stock.StockCards
                         {
                             prc.Name = string.Format("Navýšenie {0} %", u_PriceMaking_Markup);
 
-                            ItemProfitCalculating ip = new ItemProfitCalculating();
+                            ItemProfitCalculating ip = new ItemProfitCalculating() { _Prices_Calculating_Flag = true, _DecimalPlace_Price_WithoutVAT = 4, _DecimalPlace_Price_WithVAT = 3, _DecimalPlace_Price_VAT = 2 };
                             ip.VAT_Rate = u_VAT_Rate;
                             ip.Price_Supply_WithoutVAT = price_WithoutVAT_Unit;
                             ip.Markup_Percento = u_PriceMaking_Markup;
