@@ -487,10 +487,9 @@ namespace Solletia.OBERON.Stock.StockCards
                     return tmp_unitInfo;
                 }
 
-                // IndexOf uses UnitInfo.Equals, which compares names only, ignoring case. The
-                // index is therefore that of the first entry with the same name. With no match,
-                // FirstOrDefault gives null and IndexOf returns -1.
-                int tmp_index = this.UnitOthers.IndexOf(UnitOthers.Where(UnitInfo => UnitInfo.UnitMovementType == u_UnitMovementType).FirstOrDefault());
+                // Index of the first unit of this movement type (not IndexOf: UnitInfo.Equals
+                // compares names only). With no match it is -1.
+                int tmp_index = this.UnitOthers.FindIndex(UnitInfo => UnitInfo.UnitMovementType == u_UnitMovementType);
 
                 if (tmp_index == -1)
                 {
