@@ -21,6 +21,10 @@ namespace Solletia.OBERON.Stock.OrderReceived
     {
         private ObjectsOBERON ObjectsOBERON;
 
+        // Objednávka nemá druh pohybu; ceny sa tvoria ako pri výdaji obchodnému partnerovi (bez
+        // druhu pohybu by SetPriceSettings ignoroval cenovú hladinu partnera).
+        private static readonly MovementDocument_Type CONST_MovementDocument_Type = new MovementDocument_Type() { Name = "Objednávka", MovementType = MovementDocument_Type.enm_MovementTypes.Expenditure, Circulation = MovementDocument_Type.enm_CirculationTypes.BusinessPartner };
+
         public enum enm_Order_DocumentType : byte
         {
             [Description("")]
@@ -92,8 +96,8 @@ namespace Solletia.OBERON.Stock.OrderReceived
         }
 
         /// <summary>
-        /// Nastaví cenotvorný modul pre skladovú kartu: predajné ceny ako pri výdajke (objednávka
-        /// nemá druh pohybu, cenová hladina a zľava sú z obchodného partnera).
+        /// Nastaví cenotvorný modul pre skladovú kartu: predajné ceny ako pri výdajke, cenová
+        /// hladina a zľava sú z obchodného partnera.
         /// </summary>
         public ZalvonoException PriceEngineSet(ref PriceEngine urf_PriceEngine, StockCard u_StockCard, decimal u_Amount = 1)
         {
@@ -105,7 +109,7 @@ namespace Solletia.OBERON.Stock.OrderReceived
                 if (urf_PriceEngine == null) { return ZalvonoException.Get("Objekt PriceEngine nie je zadaný.", 0); }
                 if (u_StockCard == null) { return ZalvonoException.Get("Objekt skladovej karty nie je zadaný.", 0); }
 
-                this.PriceSettings.SetPriceSettings(ObjectsOBERON._AppConfiguration, this.Document_BusinessPartner, null);
+                this.PriceSettings.SetPriceSettings(ObjectsOBERON._AppConfiguration, this.Document_BusinessPartner, CONST_MovementDocument_Type);
 
                 tmp_DocumentBasePrice = u_StockCard.Prices_DocumentOutcomingGet(u_StockCard.StockCardPriceInfo.VATRate, this.PriceSettings.PriceLevel_Type, this.PriceSettings.Markup);
 
