@@ -105,6 +105,9 @@ namespace OBERONServiceGen2 {
         PIN = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
+        Hashed = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
         Everyone = 9,
     }
     
@@ -174,6 +177,9 @@ namespace OBERONServiceGen2 {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         NotInList = 21,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        EqualAndGreaterThan = 7,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
