@@ -54,7 +54,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             {
             ZalvonoException WSE_result = ZalvonoException.GetDefault();
             try {
-                urf_OrderReceived_Item.SynchroState = OrderReceivedItem.enm_SynchroState.Locale;
+                urf_OrderReceived_Item.SynchroState = OrderReceivedItem.enm_SynchroState.NotSent;
 
                 urf_OrderReceived_Item.IDNum_Stock = u_StockCard.StockIDNum;
                 urf_OrderReceived_Item.IDNum_StockCard = u_StockCard.IDNum;
@@ -80,7 +80,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
         public void From_WsOrderReceivedItem(OBERONServiceGen2.OrderReceivedItem u_Ws_OrderReceived_Item, ref OrderReceivedItem urf_OrderReceived_Item)
             {
             try {
-                urf_OrderReceived_Item.SynchroState = OrderReceivedItem.enm_SynchroState.CloudLoaded;
+                urf_OrderReceived_Item.SynchroState = OrderReceivedItem.enm_SynchroState.Sent;
                 urf_OrderReceived_Item.IDNum = u_Ws_OrderReceived_Item.IDNum;
                 urf_OrderReceived_Item.IDNum_Stock = u_Ws_OrderReceived_Item.IDNum_Stock;
                 urf_OrderReceived_Item.IDNum_StockCard = u_Ws_OrderReceived_Item.IDNum_StockCard;
