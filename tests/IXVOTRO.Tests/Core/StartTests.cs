@@ -1,0 +1,168 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Android.OS;
+using IXVOTRO.UI.CommonViewModels.Popup;
+using IXVOTRO.UI.CommonPages.Popup;
+using IXVOTRO.UI.NavigationPages;
+using IXVOTRO.UI.NavigationViewModels;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xunit;
+
+namespace IXVOTRO.Tests.Core
+{
+    /// <summary>The phone's main thread (the stand-in main looper) with Xamarin.Forms initialised on it, as the
+    /// Android host starts it; the App is built there as MainActivity builds it.</summary>
+    internal sealed class CoreHost : IDisposable
+    {
+        /// <summary>The activity that shows the App, as MainActivity does (pages appear as they are shown).</summary>
+        public sealed class HostActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivity
+        {
+            public void Load(Xamarin.Forms.Application u_App) { LoadApplication(u_App); }
+        }
+
+        public static HostActivity Activity { get; private set; }
+
+        private static readonly object s_Lock = new object();
+        private static bool s_Started;
+
+        public static void Start()
+        {
+            lock (s_Lock)
+            {
+                if (s_Started) return;
+                using (ManualResetEventSlim lc_Ready = new ManualResetEventSlim())
+                {
+                    Thread lc_Main = new Thread(() => { Looper.PrepareMainLooper(); lc_Ready.Set(); Looper.Loop(); }) { IsBackground = true };
+                    lc_Main.Start();
+                    lc_Ready.Wait();
+                }
+                Run(() => { Activity = new HostActivity(); Forms.Init(Activity, null); return true; });
+                s_Started = true;
+            }
+        }
+
+        public static T Run<T>(Func<T> u_Func)
+        {
+            T lc_Result = default;
+            Exception lc_Error = null;
+            using (ManualResetEventSlim lc_Done = new ManualResetEventSlim())
+            {
+                new Handler(Looper.MainLooper).Post(() => { try { lc_Result = u_Func(); } catch (Exception ex) { lc_Error = ex; } finally { lc_Done.Set(); } });
+                Assert.True(lc_Done.Wait(TimeSpan.FromSeconds(30)), "main thread busy");
+            }
+            if (lc_Error != null) throw new Exception("on the main thread", lc_Error);
+            return lc_Result;
+        }
+
+        /// <summary>Waits (off the main thread) until the condition, read on the main thread, holds.</summary>
+        public static void WaitFor(Func<bool> u_Condition, string u_What)
+        {
+            DateTime lc_End = DateTime.Now.AddSeconds(30);
+            while (!Run(u_Condition))
+            {
+                Assert.True(DateTime.Now < lc_End, "timed out waiting for " + u_What);
+                Thread.Sleep(50);
+            }
+        }
+
+        public void Dispose() { }
+    }
+
+    /// <summary>The start of the program: App shows the login page; the PIN login runs to the licence check and
+    /// back to the login page with its message; behind the check, the main menu and logout.</summary>
+    [Collection("Core")]
+    public class StartTests
+    {
+        private readonly CoreServerFixture prp_Fixture;
+
+        public StartTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
+
+        private static AppEngine.AppEngine z_StartApp(bool u_Demo, string u_Address)
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(u_Demo, u_Address);
+            lc_Engine.AppConfigurationIXVOTRO.Save();
+            z_ClosePopups();
+            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            return lc_Engine;
+        }
+
+        private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
+
+        private static string z_LoginWith(string u_PIN)
+        {
+            CoreHost.Run(() =>
+            {
+                LoginViewModel lc_VM = (LoginViewModel)z_Current().BindingContext;
+                lc_VM.NumberCommand.Execute("C");
+                foreach (char c in u_PIN) lc_VM.NumberCommand.Execute(c.ToString());
+                lc_VM.LoginCommand.Execute(null);
+                return true;
+            });
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "a message");
+            return CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description);
+        }
+
+        [Fact]
+        public void Demo_PinLogin_RunsTheLoad_ThenTheLicenceCheckSendsItBackToLogin()
+        {
+            z_StartApp(true, "http://demo");
+            Assert.IsType<LoginPage>(CoreHost.Run(z_Current));
+
+            string lc_Message = z_LoginWith("1111");
+
+            Assert.Contains("Licenciu", lc_Message);
+            CoreHost.WaitFor(() => z_Current() is LoginPage && ((NavigationPage)Application.Current.MainPage).Navigation.NavigationStack.Count == 1, "the login page alone");
+        }
+    
+        [Fact]
+        public void OBERON_EmptyPin_WrongPin_AndAPinFromTheData()
+        {
+            z_StartApp(false, prp_Fixture.Server.BaseAddress);
+
+            Assert.Equal(IXVOTRO.Resources.Language.AppResources.msg_Login_PIN_Required, z_LoginWith(""));
+            z_ClosePopups();
+            Assert.Equal(IXVOTRO.Resources.Language.AppResources.msg_WaiterLogin_WrongPIN, z_LoginWith("9999"));
+            z_ClosePopups();
+            Assert.Contains("Licenciu", z_LoginWith("1234"));
+            CoreHost.WaitFor(() => z_Current() is LoginPage && ((NavigationPage)Application.Current.MainPage).Navigation.NavigationStack.Count == 1, "the login page alone");
+        }
+
+        [Fact]
+        public void BehindTheCheck_MainMenuHasFiveEntries_EachOpensItsModule_LogoutReturnsToLogin()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result);
+            Assert.True(lc_Engine.Login("1234").Result);
+            Assert.True(lc_Engine.AppDataLoad(true, true).Result);
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings.Stock = lc_Engine.RunTimeData.StockFeatures.Stock_List.First(x => x.Name == "Hlavný sklad");
+            lc_Engine.IXVOTRONavigation.GoPage(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.MainPage, false).Wait();
+            CoreHost.WaitFor(() => z_Current() is MainMenuPage, "the main menu");
+            MainMenuViewModel lc_Menu = CoreHost.Run(() => (MainMenuViewModel)z_Current().BindingContext);
+            Assert.Equal(5, lc_Menu.MenuItems.Count);
+
+            Type[] lc_FirstPages = { typeof(IXVOTRO.UI.InventoryPages.InventoryPage), typeof(IXVOTRO.UI.PricesCheckPages.PricesCheckMainPage),
+                typeof(IXVOTRO.UI.OrderReceivedPages.OrdersReceivedPage), typeof(IXVOTRO.UI.ReleaseNotePages.ReleaseNotesPage), typeof(IXVOTRO.UI.ReceiveNotePages.ReceiveNotesPage) };
+            for (int i = 0; i < 5; i++)
+            {
+                Helpers.MenuItem.MenuItem lc_Item = lc_Menu.MenuItems[i];
+                CoreHost.Run(() => { lc_Menu.MenuItemPressCommand.Execute(lc_Item); return true; });
+                CoreHost.WaitFor(() => lc_FirstPages[i].IsInstanceOfType(z_Current()), lc_FirstPages[i].Name);
+                lc_Engine.IXVOTRONavigation.GoBack(false).Wait();
+                CoreHost.WaitFor(() => z_Current() is MainMenuPage, "the main menu again");
+            }
+
+            CoreHost.Run(() => { lc_Menu.LogoutCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the logout question");
+            CoreHost.Run(() => { ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).LeftButtonCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is LoginPage, "the login page");
+            Assert.False(lc_Engine.IsLogin);
+        }
+
+        private static void z_ClosePopups()
+        {
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+        }
+    }
+}
