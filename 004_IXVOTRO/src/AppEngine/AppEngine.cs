@@ -233,8 +233,12 @@ namespace IXVOTRO.AppEngine
                     else
                         prp_WebServiceClient = new WebServiceClientOBERON(this);
 
+                    // A blank address counts as not set (the OBERON client then reports it); the demo
+                    // client connects nowhere and takes any address.
                     WebServiceSettings lc_Settings = AppConfigurationIXVOTRO.WebServiceSettings;
-                    string lc_IPAddress = string.IsNullOrWhiteSpace(lc_Settings.IPAddress) ? null : lc_Settings.IPAddress;
+                    string lc_IPAddress = lc_Settings.IPAddress;
+                    if (string.IsNullOrWhiteSpace(lc_IPAddress))
+                        lc_IPAddress = AppConfigurationIXVOTRO.UserSettings.DemoMode ? string.Empty : null;
                     lc_Result = prp_WebServiceClient.Initialize(lc_IPAddress, lc_Settings.SSL);
                     if (!lc_Result.Result)
                         return lc_Result;

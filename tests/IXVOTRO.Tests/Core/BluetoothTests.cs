@@ -31,7 +31,7 @@ namespace IXVOTRO.Tests.Core
             BleDevice lc_Scanner = new BleDevice { Id = new Guid("00000000-0000-0000-1234-56789abcdef0"), Name = "Scanner", NativeDevice = "AA:BB:CC:DD:EE:FF" };
             lc_Phone.BleAdapter.Devices.Add(lc_Scanner);
             DependencyService.Register<IBluetoothNativeDevice, AddressRecognizer>();
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "http://demo");
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "");
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Identifier = "12-34-56-78-9A-BC-DE-F0";
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Address = "AA:BB:CC:DD:EE:FF";
             List<BluetoothEngine.cls_ConnectionToDeviceActionEventArgs.enm_State> lc_Reported = new List<BluetoothEngine.cls_ConnectionToDeviceActionEventArgs.enm_State>();

@@ -13,13 +13,13 @@ namespace IXVOTRO.Tests.Core
         [Fact]
         public void LanguageSwitch_ChangesTheTexts_AndIsSaved()
         {
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "http://demo");
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "");
             var lc_User = lc_Engine.AppConfigurationIXVOTRO.UserSettings;
             Assert.NotNull(lc_User.Language_UI);
 
             lc_User.SetLanguage(lc_Engine.AppConfigurationIXVOTRO.SupportLanguages.First(x => x.CI == "en"));
             Assert.Equal("PIN required.", AppResources.msg_Login_PIN_Required);
-            Assert.Equal("en", CoreEngine.New(true, "http://demo").AppConfigurationIXVOTRO.UserSettings.LanguageCI_UI);
+            Assert.Equal("en", CoreEngine.New(true, "").AppConfigurationIXVOTRO.UserSettings.LanguageCI_UI);
 
             lc_User.SetLanguage(lc_Engine.AppConfigurationIXVOTRO.SupportLanguages.First(x => x.CI == "sk"));
             Assert.Equal("Zadajte PIN.", AppResources.msg_Login_PIN_Required);
@@ -28,7 +28,7 @@ namespace IXVOTRO.Tests.Core
         [Fact]
         public void FileLog_WritesErrorsOnlyWhileSwitchedOn()
         {
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "http://demo");
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "");
             string lc_On = "on-" + Guid.NewGuid().ToString("N"), lc_Off = "off-" + Guid.NewGuid().ToString("N");
 
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime = DateTime.Now.AddHours(1);

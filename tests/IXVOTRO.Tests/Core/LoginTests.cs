@@ -25,7 +25,7 @@ namespace IXVOTRO.Tests.Core
         [Fact]
         public void Demo_Pin_LoadsData_UpToTheLicenceCheck_WhichRefuses()
         {
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "http://demo");
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "");
             int lc_LastStep = -1;
             lc_Engine.AplicationLoading += e => lc_LastStep = (int)e.AplicationLoading;
 

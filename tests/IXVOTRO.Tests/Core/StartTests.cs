@@ -107,7 +107,7 @@ namespace IXVOTRO.Tests.Core
         [Fact]
         public void Demo_PinLogin_RunsTheLoad_ThenTheLicenceCheckSendsItBackToLogin()
         {
-            z_StartApp(true, "http://demo");
+            z_StartApp(true, "");
             Assert.IsType<LoginPage>(CoreHost.Run(z_Current));
 
             string lc_Message = z_LoginWith("1111");
