@@ -34,9 +34,8 @@ namespace Plugin.BLE
             {
                 if (lc_State == value)
                     return;
-                BluetoothState lc_Old = lc_State;
                 lc_State = value;
-                StateChanged?.Invoke(this, new BluetoothStateChangedArgs(lc_Old, value));
+                StateChanged?.Invoke(this, new BluetoothStateChangedArgs(value));
             }
         }
 
@@ -59,7 +58,7 @@ namespace Plugin.BLE
 
         public bool IsScanning => lc_ScanStop != null;
         public int ScanTimeout { get; set; } = 10000;
-        public ScanMode ScanMode { get; set; } = ScanMode.LowPower;
+        public ScanMode ScanMode { get; set; } = ScanMode.Balanced;
 
         public async Task StartScanningForDevicesAsync(CancellationToken u_CancellationToken = default)
         {
@@ -118,14 +117,13 @@ namespace Plugin.BLE
             if (u_Device.State != DeviceState.Connected)
                 return;
             u_Device.State = DeviceState.Disconnected;
-            DeviceConnectionLost?.Invoke(this, new DeviceErrorEventArgs { Device = u_Device, ErrorMessage = "Connection lost." });
+            DeviceConnectionLost?.Invoke(this, new DeviceErrorEventArgs { Device = u_Device });
         }
     }
 
     public class BleDevice : IDevice
     {
         public Guid Id { get; set; }
-        public string Name { get; set; }
         public DeviceState State { get; internal set; } = DeviceState.Disconnected;
         /// <summary>The platform's own device object, as the platform's device recognizer reads it.</summary>
         public object NativeDevice { get; set; }

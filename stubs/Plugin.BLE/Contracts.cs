@@ -13,17 +13,12 @@ namespace Plugin.BLE.Abstractions
     public enum DeviceState
     {
         Disconnected,
-        Connecting,
-        Connected,
-        Limited
+        Connected
     }
 
     public enum AdvertisementRecordType
     {
-        Flags = 0x01,
-        UuidsIncomple16Bit = 0x02,
         UuidsComplete16Bit = 0x03,
-        ShortLocalName = 0x08,
         CompleteLocalName = 0x09,
         TxPowerLevel = 0x0A,
         ManufacturerSpecificData = 0xFF
@@ -50,18 +45,13 @@ namespace Plugin.BLE.Abstractions.Contracts
         Unknown,
         Unavailable,
         Unauthorized,
-        TurningOn,
         On,
-        TurningOff,
         Off
     }
 
     public enum ScanMode
     {
-        Passive,
-        LowPower,
-        Balanced,
-        LowLatency
+        Balanced
     }
 
     public interface IBluetoothLE
@@ -88,8 +78,6 @@ namespace Plugin.BLE.Abstractions.Contracts
 
     public interface IDevice
     {
-        Guid Id { get; }
-        string Name { get; }
         DeviceState State { get; }
         object NativeDevice { get; }
         IReadOnlyList<AdvertisementRecord> AdvertisementRecords { get; }
@@ -98,14 +86,12 @@ namespace Plugin.BLE.Abstractions.Contracts
 
     public interface IService
     {
-        Guid Id { get; }
         Task<ICharacteristic> GetCharacteristicAsync(Guid u_Id);
     }
 
     public interface ICharacteristic
     {
         event EventHandler<CharacteristicUpdatedEventArgs> ValueUpdated;
-        Guid Id { get; }
         byte[] Value { get; }
         Task<byte[]> ReadAsync(CancellationToken u_CancellationToken = default);
         Task StartUpdatesAsync();
@@ -117,13 +103,11 @@ namespace Plugin.BLE.Abstractions.EventArgs
 {
     public class BluetoothStateChangedArgs : System.EventArgs
     {
-        public BluetoothStateChangedArgs(BluetoothState u_OldState, BluetoothState u_NewState)
+        public BluetoothStateChangedArgs(BluetoothState u_NewState)
         {
-            OldState = u_OldState;
             NewState = u_NewState;
         }
 
-        public BluetoothState OldState { get; }
         public BluetoothState NewState { get; }
     }
 
@@ -134,7 +118,6 @@ namespace Plugin.BLE.Abstractions.EventArgs
 
     public class DeviceErrorEventArgs : DeviceEventArgs
     {
-        public string ErrorMessage { get; set; }
     }
 
     public class CharacteristicUpdatedEventArgs : System.EventArgs

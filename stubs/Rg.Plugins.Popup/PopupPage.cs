@@ -29,10 +29,6 @@ namespace Rg.Plugins.Popup.Animations
 {
     public enum MoveAnimationOptions
     {
-        Center,
-        Left,
-        Right,
-        Top,
         Bottom
     }
 

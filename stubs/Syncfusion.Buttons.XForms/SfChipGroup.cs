@@ -9,10 +9,7 @@ namespace Syncfusion.XForms.Buttons
 {
     public enum SfChipsType
     {
-        Input,
-        Choice,
-        Filter,
-        Action
+        Input
     }
 
     public class SfChipGroup : ContentView

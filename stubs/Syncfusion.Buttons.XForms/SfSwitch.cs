@@ -9,8 +9,7 @@ namespace Syncfusion.XForms.Buttons
     public enum VisualType
     {
         Default,
-        Material,
-        Cupertino
+        Material
     }
 
     /// <summary>Type argument of DefaultSwitchSettings: the settings of the switch's "on" look.</summary>

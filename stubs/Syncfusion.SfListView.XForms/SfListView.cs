@@ -16,8 +16,7 @@ namespace Syncfusion.ListView.XForms
     {
         None,
         Single,
-        SingleDeselect,
-        Multiple
+        SingleDeselect
     }
 
     public enum AutoFitMode
@@ -30,9 +29,7 @@ namespace Syncfusion.ListView.XForms
     public enum ScrollToPosition
     {
         MakeVisible,
-        Start,
-        Center,
-        End
+        Start
     }
 
     public class ItemSelectionChangedEventArgs : EventArgs
@@ -203,10 +200,7 @@ namespace Syncfusion.ListView.XForms
         {
             if (u_RowIndex < 0 || u_RowIndex >= lc_ItemViews.Count)
                 return;
-            Xamarin.Forms.ScrollToPosition lc_Position = u_Position == ScrollToPosition.Start ? Xamarin.Forms.ScrollToPosition.Start
-                : u_Position == ScrollToPosition.Center ? Xamarin.Forms.ScrollToPosition.Center
-                : u_Position == ScrollToPosition.End ? Xamarin.Forms.ScrollToPosition.End
-                : Xamarin.Forms.ScrollToPosition.MakeVisible;
+            Xamarin.Forms.ScrollToPosition lc_Position = u_Position == ScrollToPosition.Start ? Xamarin.Forms.ScrollToPosition.Start : Xamarin.Forms.ScrollToPosition.MakeVisible;
             // The platform finishes the scroll; the list does not wait for it.
             _ = lc_ScrollView.ScrollToAsync(lc_ItemViews[u_RowIndex].Value, lc_Position, u_Animated);
         }

@@ -7,11 +7,10 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfNumericUpDown.XForms
 {
-    /// <summary>Where the spin buttons sit: both right, both left, or one on each side.</summary>
+    /// <summary>Where the spin buttons sit: both right, or one on each side.</summary>
     public enum SpinButtonAlignment
     {
         Right,
-        Left,
         Both
     }
 
@@ -161,11 +160,6 @@ namespace Syncfusion.SfNumericUpDown.XForms
                     Grid.SetColumn(lc_DownButton, 0);
                     Grid.SetColumn(lc_Entry, 1);
                     Grid.SetColumn(lc_UpButton, 2);
-                    break;
-                case SpinButtonAlignment.Left:
-                    Grid.SetColumn(lc_DownButton, 0);
-                    Grid.SetColumn(lc_UpButton, 1);
-                    Grid.SetColumn(lc_Entry, 2);
                     break;
                 default:
                     Grid.SetColumn(lc_Entry, 1);

@@ -8,8 +8,7 @@ namespace Syncfusion.SfPullToRefresh.XForms
 {
     public enum TransitionType
     {
-        SlideOnTop,
-        Push
+        SlideOnTop
     }
 
     public class SfPullToRefresh : ContentView

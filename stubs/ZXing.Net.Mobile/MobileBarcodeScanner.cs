@@ -43,10 +43,5 @@ namespace ZXing.Mobile
                 return Task.FromResult<Result>(null);
             return Task.FromResult(lc_Code);
         }
-
-        public Task<Result> Scan()
-        {
-            return Scan(new MobileBarcodeScanningOptions());
-        }
     }
 }
