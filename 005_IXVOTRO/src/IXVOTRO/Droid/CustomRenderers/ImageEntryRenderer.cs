@@ -6,6 +6,8 @@ using AndroidX.Core.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ImageEntry), typeof(IXVOTRO.Droid.CustomRenderers.ImageEntryRenderer))]
+
 namespace IXVOTRO.Droid.CustomRenderers
 {
     public class ImageEntryRenderer : EntryRenderer

@@ -2,6 +2,8 @@ using IXVOTRO.SQLite_Database;
 using SQLite;
 using System;
 
+[assembly: Xamarin.Forms.Dependency(typeof(IXVOTRO.Droid.Database.GetSQLiteConnnection))]
+
 namespace IXVOTRO.Droid.Database
 {
     public class GetSQLiteConnnection : ISQLiteInterface

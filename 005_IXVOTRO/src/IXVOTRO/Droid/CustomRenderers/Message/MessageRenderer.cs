@@ -3,6 +3,8 @@ using Android.Views;
 using Android.Widget;
 using IXVOTRO.Interfaces.Message;
 
+[assembly: Xamarin.Forms.Dependency(typeof(IXVOTRO.Droid.CustomRenderers.Message.MessageRenderer))]
+
 
 namespace IXVOTRO.Droid.CustomRenderers.Message
 {

@@ -4,6 +4,8 @@ using IXVOTRO.Droid.CustomRenderers.Zalvono_Entry;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(IXVOTRO.Controls.Zalvono_Entry.Zalvono_Entry), typeof(Zalvono_EntryRenderer))]
+
 namespace IXVOTRO.Droid.CustomRenderers.Zalvono_Entry
 {
     public class Zalvono_EntryRenderer : EntryRenderer

@@ -4,6 +4,8 @@ using IXVOTRO.Droid.CustomRenderers.Zalvono_Frame;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(IXVOTRO.Controls.ZalvonoFrame.Zalvono_Frame), typeof(Zalvono_FrameRenderer))]
+
 namespace IXVOTRO.Droid.CustomRenderers.Zalvono_Frame
 {
     public class Zalvono_FrameRenderer : FrameRenderer

@@ -5,6 +5,8 @@ using Xamarin.Forms.Platform.Android;
 using Android.Widget;
 using Android.Views;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(IXVOTRO.Controls.Zalvono_NumericUpDown.Zalvono_NumericUpDown), typeof(IXVOTRO.Droid.CustomRenderers.Zalvono_NumericUpDown.Zalvono_NumericUpDownRenderer))]
+
 namespace IXVOTRO.Droid.CustomRenderers.Zalvono_NumericUpDown
 {
     public class Zalvono_NumericUpDownRenderer : SfNumericUpDownRenderer

@@ -1,6 +1,8 @@
 using System;
 using IXVOTRO.Interfaces.Bluetooth;
 
+[assembly: Xamarin.Forms.Dependency(typeof(IXVOTRO.Droid.PlatformSpecific.Bluetooth.DeviceRecognizer))]
+
 namespace IXVOTRO.Droid.PlatformSpecific.Bluetooth
 {
     public class DeviceRecognizer : IBluetoothNativeDevice
@@ -22,7 +24,8 @@ namespace IXVOTRO.Droid.PlatformSpecific.Bluetooth
                 _BluetoothDevice = new IXVOTRO.Helpers.Bluetooth.BluetoothDevice() { 
                     Name = _Device.Name,
                     Address = _Device.Address, 
-                    State = _Device.BondState};
+                    // BondState tells pairing, not connection; a device the scan found is not connected yet.
+                    State = Plugin.BLE.Abstractions.DeviceState.Disconnected};
 
                 return _BluetoothDevice;
 

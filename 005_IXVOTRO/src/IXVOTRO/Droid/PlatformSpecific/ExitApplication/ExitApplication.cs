@@ -3,6 +3,8 @@ using Android.OS;
 using IXVOTRO.Interfaces.ExitApplication;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(IXVOTRO.Droid.PlatformSpecific.ExitApplication.ExitApplication))]
+
 namespace IXVOTRO.Droid.PlatformSpecific.ExitApplication
 {
     public class ExitApplication : IExitApplication

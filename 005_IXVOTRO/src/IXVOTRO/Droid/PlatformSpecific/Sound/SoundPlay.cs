@@ -2,6 +2,8 @@ using Android.Media;
 using System;
 using IXVOTRO.Helpers.Sound;
 
+[assembly: Xamarin.Forms.Dependency(typeof(IXVOTRO.Droid.PlatformSpecific.Sound.SoundPlay))]
+
 namespace IXVOTRO.Droid.PlatformSpecific.Sound
 {
     public class SoundPlay : ISound
