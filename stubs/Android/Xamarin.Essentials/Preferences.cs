@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace Xamarin.Essentials
@@ -64,7 +66,8 @@ namespace Xamarin.Essentials
                     s_Values[u_Key] = u_Element;
                 Directory.CreateDirectory(Path.GetDirectoryName(s_File));
                 string lc_Temp = s_File + ".tmp";
-                new XDocument(new XDeclaration("1.0", "utf-8", "yes"), new XElement("map", s_Values.Values)).Save(lc_Temp);
+                using (XmlWriter lc_Writer = XmlWriter.Create(lc_Temp, new XmlWriterSettings { Encoding = new UTF8Encoding(false), Indent = true }))
+                    new XDocument(new XDeclaration("1.0", "utf-8", "yes"), new XElement("map", s_Values.Values)).Save(lc_Writer);
                 if (File.Exists(s_File))
                     File.Delete(s_File);
                 File.Move(lc_Temp, s_File);

@@ -1,12 +1,14 @@
 // Stands in for Xamarin.Forms.Platform.Android.FormsAppCompatActivity: the activity that hosts a Forms
 // Application. It makes the application current, tells it of start, sleep and resume, sends the back key to the
 // shown page, and, as the platform's renderers do, makes pages appear and disappear as they are shown or hidden
-// (checked each time the main looper has run its due messages).
+// (checked each time the main looper has run its due messages), and keeps the alerts pages display until the
+// user answers them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.OS;
+using Xamarin.Forms.Internals;
 
 namespace Xamarin.Forms.Platform.Android
 {
@@ -14,7 +16,11 @@ namespace Xamarin.Forms.Platform.Android
     {
         private Xamarin.Forms.Application _Application;
         private List<Page> _ShownPages = new List<Page>();
+        private readonly List<AlertDialog> _Dialogs = new List<AlertDialog>();
         private bool _Started;
+
+        /// <summary>The alerts on screen, the newest last.</summary>
+        public IReadOnlyList<AlertDialog> Dialogs => _Dialogs;
 
         protected void LoadApplication(Xamarin.Forms.Application application)
         {
@@ -22,6 +28,9 @@ namespace Xamarin.Forms.Platform.Android
                 throw new InvalidOperationException("Call Forms.Init (Activity, Bundle) before LoadApplication.");
             _Application = application ?? throw new ArgumentNullException(nameof(application));
             Xamarin.Forms.Application.SetCurrentApplication(application);
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName,
+                (u_Page, u_Arguments) => _Dialogs.Add(new AlertDialog(u_Arguments, _Dialogs.Remove)));
             Looper.MainLooper?.Queue.AddIdleHandler(this);
             UpdateShownPages();
         }
@@ -97,7 +106,36 @@ namespace Xamarin.Forms.Platform.Android
             foreach (Page lc_Page in Enumerable.Reverse(lc_Before).Where(p => !lc_Now.Contains(p)))
                 lc_Page.SendDisappearing();
             foreach (Page lc_Page in lc_Now.Where(p => !lc_Before.Contains(p)))
+            {
+                lc_Page.IsPlatformEnabled = true;
                 lc_Page.SendAppearing();
+            }
+        }
+    }
+
+    /// <summary>An alert a page displays: its title, message and buttons; choosing a button closes it with that answer.</summary>
+    public sealed class AlertDialog
+    {
+        private readonly AlertArguments _Arguments;
+        private readonly Func<AlertDialog, bool> _Close;
+
+        internal AlertDialog(AlertArguments u_Arguments, Func<AlertDialog, bool> u_Close)
+        {
+            _Arguments = u_Arguments;
+            _Close = u_Close;
+        }
+
+        public string Title => _Arguments.Title;
+
+        public string Message => _Arguments.Message;
+
+        /// <summary>Accept (when there is one), then Cancel.</summary>
+        public IEnumerable<string> Buttons => new[] { _Arguments.Accept, _Arguments.Cancel }.Where(b => b != null);
+
+        public void Choose(string button)
+        {
+            _Close(this);
+            _Arguments.SetResult(button == _Arguments.Accept);
         }
     }
 }

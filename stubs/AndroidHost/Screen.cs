@@ -1,0 +1,374 @@
+// Stands in for the phone's screen: what the shown page (or the popup or alert over it) displays, as lines of
+// text, and the touches and typing that reach its views. A list shows one view per item, made from its item
+// template, as the platform's list views do.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace AndroidHost
+{
+    internal sealed class Screen
+    {
+        private static readonly ConditionalWeakTable<Element, Dictionary<object, View>> s_ItemViews = new ConditionalWeakTable<Element, Dictionary<object, View>>();
+
+        private readonly List<Line> _Lines = new List<Line>();
+        private readonly Dictionary<Element, string> _Names = new Dictionary<Element, string>();
+        private string _Title = "(no page)";
+
+        private sealed class Line
+        {
+            public string Kind;
+            public string Name;
+            public string Text;
+            public int Depth;
+            public Action Tap;
+            public Action<string> Type;
+        }
+
+        public static Screen Read(Application u_Application, IReadOnlyList<AlertDialog> u_Dialogs)
+        {
+            Screen lc_Screen = new Screen();
+            Page lc_Page = ShownPage(u_Application?.MainPage);
+            Page lc_Popup = TopPopup();
+            if (lc_Popup != null)
+            {
+                lc_Screen._Title = Describe(lc_Popup) + " (popup over " + Describe(lc_Page) + ")";
+                lc_Page = lc_Popup;
+            }
+            else if (lc_Page != null)
+            {
+                lc_Screen._Title = Describe(lc_Page);
+            }
+            if (lc_Page != null)
+            {
+                foreach (ToolbarItem lc_Item in lc_Page.ToolbarItems)
+                    lc_Screen.Add("toolbar", lc_Item, lc_Item.Text, 0, () => ((IMenuItemController)lc_Item).Activate());
+                lc_Screen.Walk(lc_Page, 0);
+            }
+            foreach (AlertDialog lc_Dialog in u_Dialogs ?? new AlertDialog[0])
+            {
+                lc_Screen._Lines.Add(new Line { Kind = "alert", Text = lc_Dialog.Title + (string.IsNullOrEmpty(lc_Dialog.Message) ? "" : " - " + lc_Dialog.Message) });
+                foreach (string lc_Button in lc_Dialog.Buttons)
+                    lc_Screen._Lines.Add(new Line { Kind = "button", Text = lc_Button, Depth = 1, Tap = () => lc_Dialog.Choose(lc_Button) });
+            }
+            return lc_Screen;
+        }
+
+        public override string ToString()
+        {
+            StringBuilder lc_Text = new StringBuilder();
+            lc_Text.AppendLine("== " + _Title + " ==");
+            foreach (Line lc_Line in _Lines)
+                lc_Text.AppendLine(new string(' ', 2 + 2 * lc_Line.Depth) + lc_Line.Kind + (lc_Line.Name != null ? " " + lc_Line.Name : "") + ": " + lc_Line.Text);
+            return lc_Text.ToString();
+        }
+
+        /// <summary>Touches the view named so, or else the one showing that text (a whole match first).</summary>
+        public string Tap(string u_Target)
+        {
+            Line lc_Line = Find(u_Target, l => l.Tap != null);
+            if (lc_Line == null)
+                return "Nothing to tap: " + u_Target;
+            lc_Line.Tap();
+            return null;
+        }
+
+        /// <summary>Types the text into the field of that name (or placeholder), then presses Done.</summary>
+        public string TypeInto(string u_Name, string u_Text)
+        {
+            Line lc_Line = Find(u_Name, l => l.Type != null);
+            if (lc_Line == null)
+                return "No field to type into: " + u_Name;
+            lc_Line.Type(u_Text);
+            return null;
+        }
+
+        private Line Find(string u_Target, Func<Line, bool> u_Can)
+        {
+            // An alert takes every touch until it is answered.
+            int lc_Alert = _Lines.FindIndex(l => l.Kind == "alert");
+            List<Line> lc_Lines = _Lines.Skip(Math.Max(0, lc_Alert)).Where(u_Can).ToList();
+            StringComparison lc_Case = StringComparison.OrdinalIgnoreCase;
+            return lc_Lines.FirstOrDefault(l => string.Equals(l.Name, u_Target, lc_Case))
+                ?? lc_Lines.FirstOrDefault(l => string.Equals(l.Text?.Trim(), u_Target, lc_Case))
+                ?? lc_Lines.FirstOrDefault(l => l.Text != null && l.Text.IndexOf(u_Target, lc_Case) >= 0);
+        }
+
+        private static string Describe(Page u_Page) =>
+            u_Page == null ? "(no page)" : u_Page.GetType().Name + (string.IsNullOrEmpty(u_Page.Title) ? "" : ": " + u_Page.Title);
+
+        /// <summary>The page on screen: the top modal page, or the main page, down through navigation and tabs.</summary>
+        private static Page ShownPage(Page u_Main)
+        {
+            if (u_Main == null)
+                return null;
+            IReadOnlyList<Page> lc_Modals = u_Main.Navigation.ModalStack;
+            Page lc_Page = lc_Modals.Count > 0 ? lc_Modals[lc_Modals.Count - 1] : u_Main;
+            while (true)
+            {
+                Page lc_Inner = lc_Page is FlyoutPage lc_Flyout ? lc_Flyout.Detail : (lc_Page as IPageContainer<Page>)?.CurrentPage;
+                if (lc_Inner == null || lc_Inner == lc_Page)
+                    return lc_Page;
+                lc_Page = lc_Inner;
+            }
+        }
+
+        /// <summary>The top popup page of the popup plugin (when the app uses it), over everything else.</summary>
+        private static Page TopPopup()
+        {
+            Type lc_Navigation = AppDomain.CurrentDomain.GetAssemblies()
+                .Select(a => a.GetType("Rg.Plugins.Popup.Services.PopupNavigation", false)).FirstOrDefault(t => t != null);
+            object lc_Instance = lc_Navigation?.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
+            IEnumerable lc_Stack = lc_Instance?.GetType().GetProperty("PopupStack")?.GetValue(lc_Instance) as IEnumerable;
+            return lc_Stack?.OfType<Page>().LastOrDefault();
+        }
+
+        private void Add(string u_Kind, Element u_Element, string u_Text, int u_Depth, Action u_Tap = null, Action<string> u_Type = null) =>
+            _Lines.Add(new Line { Kind = u_Kind, Name = NameOf(u_Element), Text = u_Text ?? string.Empty, Depth = u_Depth, Tap = u_Tap, Type = u_Type });
+
+        /// <summary>The x:Name of the element: the field of its page (or of the custom view holding it) it is kept in.</summary>
+        private string NameOf(Element u_Element)
+        {
+            for (Element lc_Owner = u_Element; lc_Owner != null; lc_Owner = lc_Owner.Parent)
+            {
+                if (lc_Owner.GetType().Assembly == typeof(Element).Assembly)
+                    continue;
+                for (Type lc_Type = lc_Owner.GetType(); lc_Type != null && lc_Type.Assembly != typeof(Element).Assembly; lc_Type = lc_Type.BaseType)
+                    foreach (FieldInfo lc_Field in lc_Type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (typeof(Element).IsAssignableFrom(lc_Field.FieldType) && lc_Field.GetValue(lc_Owner) == u_Element)
+                            return lc_Field.Name;
+            }
+            return string.IsNullOrEmpty(u_Element.AutomationId) ? null : u_Element.AutomationId;
+        }
+
+        /// <summary>The tap on a view: the nearest tap gesture on it or around it.</summary>
+        private static Action TapOf(Element u_Element, Element u_Stop = null)
+        {
+            for (Element lc_Element = u_Element; lc_Element != null && lc_Element != u_Stop; lc_Element = lc_Element.Parent)
+            {
+                if (lc_Element is View lc_View)
+                {
+                    TapGestureRecognizer lc_Tap = lc_View.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                    if (lc_Tap != null)
+                        return () => lc_Tap.SendTapped(lc_View);
+                }
+                if (lc_Element is Page)
+                    break;
+            }
+            return null;
+        }
+
+        private void Walk(Element u_Element, int u_Depth)
+        {
+            if (u_Element is VisualElement lc_Visual && !lc_Visual.IsVisible)
+                return;
+            switch (u_Element)
+            {
+                case Label lc_Label:
+                    Add("label", lc_Label, lc_Label.Text ?? lc_Label.FormattedText?.ToString(), u_Depth, TapOf(lc_Label));
+                    return;
+                case Entry lc_Entry:
+                    Add("entry", lc_Entry, FieldText(lc_Entry.Text, lc_Entry.Placeholder, lc_Entry.IsPassword), u_Depth, TapOf(lc_Entry),
+                        t => { lc_Entry.Text = t; ((IEntryController)lc_Entry).SendCompleted(); });
+                    return;
+                case Editor lc_Editor:
+                    Add("entry", lc_Editor, FieldText(lc_Editor.Text, lc_Editor.Placeholder, false), u_Depth, TapOf(lc_Editor),
+                        t => { lc_Editor.Text = t; ((IEditorController)lc_Editor).SendCompleted(); });
+                    return;
+                case SearchBar lc_Search:
+                    Add("entry", lc_Search, FieldText(lc_Search.Text, lc_Search.Placeholder, false), u_Depth, TapOf(lc_Search),
+                        t => { lc_Search.Text = t; ((ISearchBarController)lc_Search).OnSearchButtonPressed(); });
+                    return;
+                case Button lc_Button:
+                    Add("button", lc_Button, lc_Button.Text, u_Depth, lc_Button.IsEnabled ? (Action)lc_Button.SendClicked : null);
+                    return;
+                case ImageButton lc_ImageButton:
+                    Add("button", lc_ImageButton, ImageText(lc_ImageButton.Source), u_Depth, lc_ImageButton.IsEnabled ? (Action)lc_ImageButton.SendClicked : null);
+                    return;
+                case Switch lc_Switch:
+                    Add("switch", lc_Switch, lc_Switch.IsToggled ? "on" : "off", u_Depth, () => lc_Switch.IsToggled = !lc_Switch.IsToggled);
+                    return;
+                case CheckBox lc_CheckBox:
+                    Add("switch", lc_CheckBox, lc_CheckBox.IsChecked ? "on" : "off", u_Depth, () => lc_CheckBox.IsChecked = !lc_CheckBox.IsChecked);
+                    return;
+                case ActivityIndicator lc_Indicator:
+                    if (lc_Indicator.IsRunning)
+                        Add("busy", lc_Indicator, "...", u_Depth);
+                    return;
+                case Image lc_Image:
+                    Action lc_ImageTap = TapOf(lc_Image);
+                    if (lc_ImageTap != null)
+                        Add("button", lc_Image, ImageText(lc_Image.Source), u_Depth, lc_ImageTap);
+                    return;
+                case ListView lc_List:
+                    WalkListView(lc_List, u_Depth);
+                    return;
+                case ItemsView lc_Items:
+                    WalkItems(lc_Items, lc_Items.ItemsSource, lc_Items.ItemTemplate, u_Depth, i => Select(lc_Items, i));
+                    return;
+            }
+            if (WalkOther(u_Element, u_Depth))
+                return;
+            foreach (Element lc_Child in ((IElementController)u_Element).LogicalChildren.ToList())
+                Walk(lc_Child, u_Depth);
+        }
+
+        /// <summary>Controls of other libraries: a switch (IsOn), a button (Text with a Command or Clicked), a list (ItemsSource and ItemTemplate).</summary>
+        private bool WalkOther(Element u_Element, int u_Depth)
+        {
+            Type lc_Type = u_Element.GetType();
+            if (lc_Type.Assembly == typeof(Element).Assembly)
+                return false;
+            PropertyInfo lc_IsOn = lc_Type.GetProperty("IsOn");
+            if (lc_IsOn != null && lc_IsOn.CanWrite && (lc_IsOn.PropertyType == typeof(bool) || lc_IsOn.PropertyType == typeof(bool?)))
+            {
+                bool lc_On = lc_IsOn.GetValue(u_Element) as bool? ?? false;
+                Add("switch", u_Element, lc_On ? "on" : "off", u_Depth, () => lc_IsOn.SetValue(u_Element, !lc_On));
+                return true;
+            }
+            PropertyInfo lc_ItemsSource = lc_Type.GetProperty("ItemsSource");
+            PropertyInfo lc_ItemTemplate = lc_Type.GetProperty("ItemTemplate");
+            if (lc_ItemsSource != null && lc_ItemTemplate != null && typeof(DataTemplate).IsAssignableFrom(lc_ItemTemplate.PropertyType))
+            {
+                PropertyInfo lc_Selected = lc_Type.GetProperty("SelectedItem");
+                WalkItems(u_Element, lc_ItemsSource.GetValue(u_Element) as IEnumerable, lc_ItemTemplate.GetValue(u_Element) as DataTemplate, u_Depth,
+                    i => lc_Selected?.SetValue(u_Element, i));
+                return true;
+            }
+            PropertyInfo lc_Text = lc_Type.GetProperty("Text");
+            MethodInfo lc_SendClicked = lc_Type.GetMethod("SendClicked", Type.EmptyTypes);
+            if (lc_Type.Name.Contains("Button") && lc_Text != null && lc_SendClicked != null)
+            {
+                Add("button", u_Element, lc_Text.GetValue(u_Element) as string, u_Depth, () => lc_SendClicked.Invoke(u_Element, null));
+                return true;
+            }
+            return false;
+        }
+
+        private void WalkListView(ListView u_List, int u_Depth)
+        {
+            ITemplatedItemsList<Cell> lc_Cells = ((ITemplatedItemsView<Cell>)u_List).TemplatedItems;
+            string lc_Name = NameOf(u_List) ?? "list";
+            for (int lc_Index = 0; lc_Index < lc_Cells.Count; lc_Index++)
+            {
+                Cell lc_Cell = lc_Cells[lc_Index];
+                int lc_Row = lc_Index;
+                Action lc_Tap = () => ((IListViewController)u_List).NotifyRowTapped(lc_Row, lc_Cell);
+                if (lc_Cell is ViewCell lc_ViewCell && lc_ViewCell.View != null)
+                    AddItem(lc_Name, lc_Index, lc_ViewCell.View, u_Depth, lc_Tap);
+                else
+                    _Lines.Add(new Line { Kind = "item", Name = lc_Name + "[" + lc_Index + "]", Text = CellText(lc_Cell), Depth = u_Depth, Tap = lc_Tap });
+            }
+        }
+
+        private void WalkItems(Element u_List, IEnumerable u_Source, DataTemplate u_Template, int u_Depth, Action<object> u_Select)
+        {
+            List<object> lc_Items = Flatten(u_List, u_Source).ToList();
+            Dictionary<object, View> lc_Views = s_ItemViews.GetOrCreateValue(u_List);
+            foreach (object lc_Gone in lc_Views.Keys.Where(k => !lc_Items.Contains(k)).ToList())
+                lc_Views.Remove(lc_Gone);
+            if (lc_Items.Count == 0 && u_List is ItemsView lc_ItemsView && lc_ItemsView.EmptyView != null)
+            {
+                if (lc_ItemsView.EmptyView is View lc_EmptyView)
+                    Walk(lc_EmptyView, u_Depth);
+                else
+                    _Lines.Add(new Line { Kind = "label", Text = lc_ItemsView.EmptyView.ToString(), Depth = u_Depth });
+                return;
+            }
+            string lc_Name = NameOf(u_List) ?? "list";
+            for (int lc_Index = 0; lc_Index < lc_Items.Count; lc_Index++)
+            {
+                object lc_Item = lc_Items[lc_Index];
+                if (!lc_Views.TryGetValue(lc_Item, out View lc_View))
+                {
+                    lc_View = MakeItemView(u_List, u_Template, lc_Item);
+                    lc_Views[lc_Item] = lc_View;
+                }
+                Action lc_Tap = TapOf(lc_View, u_List) ?? (() => u_Select(lc_Item));
+                AddItem(lc_Name, lc_Index, lc_View, u_Depth, lc_Tap);
+            }
+        }
+
+        /// <summary>The items, group by group when the list is grouped.</summary>
+        private static IEnumerable<object> Flatten(Element u_List, IEnumerable u_Source)
+        {
+            if (u_Source == null)
+                yield break;
+            bool lc_Grouped = u_List is GroupableItemsView lc_Groupable && lc_Groupable.IsGrouped;
+            foreach (object lc_Item in u_Source)
+            {
+                if (lc_Grouped && lc_Item is IEnumerable lc_Group && !(lc_Item is string))
+                {
+                    foreach (object lc_Inner in lc_Group)
+                        yield return lc_Inner;
+                }
+                else
+                {
+                    yield return lc_Item;
+                }
+            }
+        }
+
+        private static View MakeItemView(Element u_List, DataTemplate u_Template, object u_Item)
+        {
+            DataTemplate lc_Template = u_Template is DataTemplateSelector lc_Selector ? lc_Selector.SelectTemplate(u_Item, u_List) : u_Template;
+            object lc_Content = lc_Template?.CreateContent();
+            View lc_View = lc_Content as View ?? (lc_Content as ViewCell)?.View ?? new Label { Text = u_Item?.ToString() };
+            lc_View.BindingContext = u_Item;
+            lc_View.Parent = u_List;
+            return lc_View;
+        }
+
+        /// <summary>An item: the texts its view shows on one line, then the controls in it that take a touch or text.</summary>
+        private void AddItem(string u_ListName, int u_Index, View u_View, int u_Depth, Action u_Tap)
+        {
+            Screen lc_Inner = new Screen();
+            lc_Inner.Walk(u_View, 0);
+            string lc_Text = string.Join(" | ", lc_Inner._Lines.Where(l => l.Kind == "label" && l.Text.Length > 0).Select(l => l.Text));
+            _Lines.Add(new Line { Kind = "item", Name = u_ListName + "[" + u_Index + "]", Text = lc_Text, Depth = u_Depth, Tap = u_Tap });
+            foreach (Line lc_Line in lc_Inner._Lines.Where(l => l.Kind != "label" || l.Tap != null && l.Tap != u_Tap))
+            {
+                lc_Line.Depth += u_Depth + 1;
+                _Lines.Add(lc_Line);
+            }
+        }
+
+        private static void Select(ItemsView u_List, object u_Item)
+        {
+            if (!(u_List is SelectableItemsView lc_Selectable) || lc_Selectable.SelectionMode == SelectionMode.None)
+                return;
+            if (lc_Selectable.SelectionMode == SelectionMode.Single)
+            {
+                lc_Selectable.SelectedItem = u_Item;
+                return;
+            }
+            if (!lc_Selectable.SelectedItems.Remove(u_Item))
+                lc_Selectable.SelectedItems.Add(u_Item);
+        }
+
+        private static string CellText(Cell u_Cell) => u_Cell switch
+        {
+            TextCell lc_Text => lc_Text.Text + (string.IsNullOrEmpty(lc_Text.Detail) ? "" : " | " + lc_Text.Detail),
+            SwitchCell lc_Switch => lc_Switch.Text + " | " + (lc_Switch.On ? "on" : "off"),
+            EntryCell lc_Entry => lc_Entry.Label + " | " + lc_Entry.Text,
+            _ => u_Cell.ToString(),
+        };
+
+        private static string FieldText(string u_Text, string u_Placeholder, bool u_Password) =>
+            string.IsNullOrEmpty(u_Text) ? (string.IsNullOrEmpty(u_Placeholder) ? "" : "(" + u_Placeholder + ")") : u_Password ? new string('*', u_Text.Length) : u_Text;
+
+        private static string ImageText(ImageSource u_Source) => u_Source switch
+        {
+            FileImageSource lc_File => "[" + lc_File.File + "]",
+            FontImageSource lc_Font => "[" + lc_Font.Glyph + "]",
+            null => "[image]",
+            _ => "[image]",
+        };
+    }
+}
