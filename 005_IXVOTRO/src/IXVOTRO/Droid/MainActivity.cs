@@ -11,10 +11,8 @@ using Android.Content;
 using Application = Xamarin.Forms.Application;
 using IXVOTRO;
 using IXVOTRO.AppEngine;
-using IXVOTRO.Messages.Services;
 using Xamarin.Forms.Platform.Android;
 using Android.Views;
-using IXVOTRO.Models.FDEC;
 using Xamarin.CommunityToolkit.Helpers;
 
 namespace IXVOTRO.Droid
