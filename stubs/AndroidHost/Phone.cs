@@ -31,6 +31,7 @@ namespace AndroidHost
         private Activity _Activity;
         private volatile bool _Closed;
         private bool _PrintRequested;
+        private int _Requests;
         private string _LastPrinted;
 
         public Phone(TextWriter u_Output) => _Output = u_Output;
@@ -142,6 +143,7 @@ namespace AndroidHost
             lock (_Lock)
             {
                 _PrintRequested = true;
+                _Requests++;
                 while (_PrintRequested && !_Closed)
                     Monitor.Wait(_Lock, CONST_POLL_MS);
             }
@@ -156,6 +158,7 @@ namespace AndroidHost
             string lc_Previous = null;
             int lc_Same = 0;
             int lc_Waited = 0;
+            int lc_Request = 0;
             while (!_Closed)
             {
                 Thread.Sleep(CONST_POLL_MS);
@@ -166,6 +169,12 @@ namespace AndroidHost
                 lc_Previous = lc_Text;
                 lock (_Lock)
                 {
+                    // What a command waits for is read after it ran.
+                    if (lc_Request != _Requests)
+                    {
+                        lc_Request = _Requests;
+                        lc_Same = 0;
+                    }
                     lc_Waited = _PrintRequested ? lc_Waited + CONST_POLL_MS : 0;
                     bool lc_Settled = lc_Same >= CONST_SETTLED_POLLS;
                     if ((_PrintRequested && (lc_Settled || lc_Waited >= CONST_MAX_WAIT_MS)) || (lc_Settled && lc_Text != _LastPrinted))
