@@ -27,6 +27,7 @@ namespace AndroidHost
             public string Name;
             public string Text;
             public int Depth;
+            public Element Element;
             public Action Tap;
             public Action<string> Type;
         }
@@ -130,7 +131,7 @@ namespace AndroidHost
         }
 
         private void Add(string u_Kind, Element u_Element, string u_Text, int u_Depth, Action u_Tap = null, Action<string> u_Type = null) =>
-            _Lines.Add(new Line { Kind = u_Kind, Name = NameOf(u_Element), Text = u_Text ?? string.Empty, Depth = u_Depth, Tap = u_Tap, Type = u_Type });
+            _Lines.Add(new Line { Kind = u_Kind, Name = NameOf(u_Element), Text = u_Text ?? string.Empty, Depth = u_Depth, Element = u_Element, Tap = u_Tap, Type = u_Type });
 
         /// <summary>The x:Name of the element: the field of its page (or of the custom view holding it) it is kept in.</summary>
         private string NameOf(Element u_Element)
@@ -147,21 +148,22 @@ namespace AndroidHost
             return string.IsNullOrEmpty(u_Element.AutomationId) ? null : u_Element.AutomationId;
         }
 
-        /// <summary>The tap on a view: the nearest tap gesture on it or around it.</summary>
+        /// <summary>The tap on a view: the nearest tap gesture on it or around it (not beyond u_Stop).</summary>
         private static Action TapOf(Element u_Element, Element u_Stop = null)
         {
-            for (Element lc_Element = u_Element; lc_Element != null && lc_Element != u_Stop; lc_Element = lc_Element.Parent)
+            (View lc_View, TapGestureRecognizer lc_Tap) = NearestTap(u_Element, u_Stop);
+            return lc_Tap == null ? (Action)null : () => lc_Tap.SendTapped(lc_View);
+        }
+
+        private static (View, TapGestureRecognizer) NearestTap(Element u_Element, Element u_Stop)
+        {
+            for (Element lc_Element = u_Element; lc_Element != null && lc_Element != u_Stop && !(lc_Element is Page); lc_Element = lc_Element.Parent)
             {
-                if (lc_Element is View lc_View)
-                {
-                    TapGestureRecognizer lc_Tap = lc_View.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
-                    if (lc_Tap != null)
-                        return () => lc_Tap.SendTapped(lc_View);
-                }
-                if (lc_Element is Page)
-                    break;
+                TapGestureRecognizer lc_Tap = (lc_Element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                if (lc_Tap != null)
+                    return ((View)lc_Element, lc_Tap);
             }
-            return null;
+            return (null, null);
         }
 
         private void Walk(Element u_Element, int u_Depth)
@@ -219,36 +221,64 @@ namespace AndroidHost
                 Walk(lc_Child, u_Depth);
         }
 
-        /// <summary>Controls of other libraries: a switch (IsOn), a button (Text with a Command or Clicked), a list (ItemsSource and ItemTemplate).</summary>
+        /// <summary>
+        /// Controls of other libraries: a switch (IsOn), a button (Text and SendClicked), a list (ItemsSource: the
+        /// views it made for its items, or else views made from its ItemTemplate). Their own tap gestures come first.
+        /// </summary>
         private bool WalkOther(Element u_Element, int u_Depth)
         {
-            Type lc_Type = u_Element.GetType();
+            System.Type lc_Type = u_Element.GetType();
             if (lc_Type.Assembly == typeof(Element).Assembly)
                 return false;
             PropertyInfo lc_IsOn = lc_Type.GetProperty("IsOn");
             if (lc_IsOn != null && lc_IsOn.CanWrite && (lc_IsOn.PropertyType == typeof(bool) || lc_IsOn.PropertyType == typeof(bool?)))
             {
                 bool lc_On = lc_IsOn.GetValue(u_Element) as bool? ?? false;
-                Add("switch", u_Element, lc_On ? "on" : "off", u_Depth, () => lc_IsOn.SetValue(u_Element, !lc_On));
-                return true;
-            }
-            PropertyInfo lc_ItemsSource = lc_Type.GetProperty("ItemsSource");
-            PropertyInfo lc_ItemTemplate = lc_Type.GetProperty("ItemTemplate");
-            if (lc_ItemsSource != null && lc_ItemTemplate != null && typeof(DataTemplate).IsAssignableFrom(lc_ItemTemplate.PropertyType))
-            {
-                PropertyInfo lc_Selected = lc_Type.GetProperty("SelectedItem");
-                WalkItems(u_Element, lc_ItemsSource.GetValue(u_Element) as IEnumerable, lc_ItemTemplate.GetValue(u_Element) as DataTemplate, u_Depth,
-                    i => lc_Selected?.SetValue(u_Element, i));
+                Add("switch", u_Element, lc_On ? "on" : "off", u_Depth, TapOf(u_Element) ?? (() => lc_IsOn.SetValue(u_Element, !lc_On)));
                 return true;
             }
             PropertyInfo lc_Text = lc_Type.GetProperty("Text");
-            MethodInfo lc_SendClicked = lc_Type.GetMethod("SendClicked", Type.EmptyTypes);
-            if (lc_Type.Name.Contains("Button") && lc_Text != null && lc_SendClicked != null)
+            MethodInfo lc_SendClicked = lc_Type.GetMethod("SendClicked", System.Type.EmptyTypes);
+            if (lc_Text != null && lc_SendClicked != null)
             {
                 Add("button", u_Element, lc_Text.GetValue(u_Element) as string, u_Depth, () => lc_SendClicked.Invoke(u_Element, null));
                 return true;
             }
-            return false;
+            if (!(lc_Type.GetProperty("ItemsSource")?.GetValue(u_Element) is IEnumerable lc_Source))
+                return false;
+            List<object> lc_Items = lc_Source.Cast<object>().ToList();
+            List<View> lc_ItemViews = new List<View>();
+            FindItemViews(u_Element, lc_Items, lc_ItemViews);
+            if (lc_ItemViews.Count > 0)
+            {
+                string lc_Name = NameOf(u_Element) ?? "list";
+                foreach (View lc_View in lc_ItemViews)
+                    AddItem(lc_Name, lc_Items.IndexOf(lc_View.BindingContext), lc_View, u_Depth, TapOf(lc_View, u_Element));
+                return true;
+            }
+            PropertyInfo lc_ItemTemplate = lc_Type.GetProperty("ItemTemplate");
+            if (lc_Items.Count == 0 || lc_ItemTemplate == null || !typeof(DataTemplate).IsAssignableFrom(lc_ItemTemplate.PropertyType))
+                return false;
+            PropertyInfo lc_Selected = lc_Type.GetProperty("SelectedItem");
+            WalkItems(u_Element, lc_Items, lc_ItemTemplate.GetValue(u_Element) as DataTemplate, u_Depth, i => lc_Selected?.SetValue(u_Element, i));
+            return true;
+        }
+
+        /// <summary>The views a list made for its items: the outermost views whose binding context is one of the items.</summary>
+        private static void FindItemViews(Element u_Element, List<object> u_Items, List<View> u_Found)
+        {
+            foreach (Element lc_Child in ((IElementController)u_Element).LogicalChildren)
+            {
+                if (lc_Child is View lc_View && lc_View.BindingContext != u_Element.BindingContext && u_Items.Contains(lc_View.BindingContext))
+                {
+                    if (lc_View.IsVisible)
+                        u_Found.Add(lc_View);
+                }
+                else
+                {
+                    FindItemViews(lc_Child, u_Items, u_Found);
+                }
+            }
         }
 
         private void WalkListView(ListView u_List, int u_Depth)
@@ -332,7 +362,8 @@ namespace AndroidHost
             lc_Inner.Walk(u_View, 0);
             string lc_Text = string.Join(" | ", lc_Inner._Lines.Where(l => l.Kind == "label" && l.Text.Length > 0).Select(l => l.Text));
             _Lines.Add(new Line { Kind = "item", Name = u_ListName + "[" + u_Index + "]", Text = lc_Text, Depth = u_Depth, Tap = u_Tap });
-            foreach (Line lc_Line in lc_Inner._Lines.Where(l => l.Kind != "label" || l.Tap != null && l.Tap != u_Tap))
+            TapGestureRecognizer lc_ItemTap = NearestTap(u_View, u_View.Parent).Item2;
+            foreach (Line lc_Line in lc_Inner._Lines.Where(l => l.Kind != "label" || l.Tap != null && NearestTap(l.Element, u_View.Parent).Item2 != lc_ItemTap))
             {
                 lc_Line.Depth += u_Depth + 1;
                 _Lines.Add(lc_Line);
