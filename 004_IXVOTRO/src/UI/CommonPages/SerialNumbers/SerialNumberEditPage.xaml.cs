@@ -52,7 +52,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
             {
                 // If InitializeComponent or the resolve throws before _AppEngine is set, this call
                 // itself throws from the constructor.
-                _AppEngine.TrackError(XE, TraceEventType.Error, (int)LogCategories.Misc, $"{CONST_ClassName} - Constructor: {XE.Message}.");
+                _AppEngine.TrackError(XE, TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {XE.Message}.");
             }
         }
         #endregion
@@ -101,7 +101,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
                 }
                 catch (Exception XE)
                 {
-                    _AppEngine.TrackError(XE, TraceEventType.Error, (int)LogCategories.Misc, $"{CONST_ClassName} - Dispose: {XE.Message}.");
+                    _AppEngine.TrackError(XE, TraceEventType.Error, 3, $"{CONST_ClassName} - Dispose: {XE.Message}.");
                 }
                 // Set even when the view model's Dispose throws, so a second Dispose call never
                 // retries it.
@@ -127,7 +127,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
             }
             catch (Exception XE)
             {
-                _AppEngine.TrackError(XE, TraceEventType.Error, (int)LogCategories.Misc, $"{CONST_ClassName} - fro_btn_DateProduction_Clicked: {XE.Message}.");              
+                _AppEngine.TrackError(XE, TraceEventType.Error, 3, $"{CONST_ClassName} - fro_btn_DateProduction_Clicked: {XE.Message}.");              
             }
         }
         private void fro_btn_Warranty_Clicked(object sender, EventArgs e)
@@ -138,7 +138,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
             }
             catch (Exception XE)
             {
-                _AppEngine.TrackError(XE, TraceEventType.Error, (int)LogCategories.Misc, $"{CONST_ClassName} - fro_btn_Warranty_Clicked: {XE.Message}.");
+                _AppEngine.TrackError(XE, TraceEventType.Error, 3, $"{CONST_ClassName} - fro_btn_Warranty_Clicked: {XE.Message}.");
             }
         }
         private void fro_DatePicker_Production_DateSelected(object sender, Syncfusion.XForms.Pickers.DateChangedEventArgs e)
@@ -157,7 +157,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
             }
             catch (Exception XE)
             {
-                _AppEngine.TrackError(XE, TraceEventType.Error, (int)LogCategories.Misc, $"{CONST_ClassName} - fro_DatePicker_Production_DateSelected: {XE.Message}.");
+                _AppEngine.TrackError(XE, TraceEventType.Error, 3, $"{CONST_ClassName} - fro_DatePicker_Production_DateSelected: {XE.Message}.");
             }
         }
         private void fro_DatePicker_Warranty_DateSelected(object sender, Syncfusion.XForms.Pickers.DateChangedEventArgs e)
@@ -173,7 +173,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
             }
             catch (Exception XE)
             {
-                _AppEngine.TrackError(XE, TraceEventType.Error, (int)LogCategories.Misc, $"{CONST_ClassName} - fro_DatePicker_Warranty_DateSelected: {XE.Message}.");
+                _AppEngine.TrackError(XE, TraceEventType.Error, 3, $"{CONST_ClassName} - fro_DatePicker_Warranty_DateSelected: {XE.Message}.");
             }
         }
         #endregion

@@ -30,7 +30,7 @@ namespace IXVOTRO.UI.CommonPages.StockCard
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, AnalyticsErrorIdentifier.GeneralIdentifier, string.Format("{0} - Constructor: {1}.", CONST_ClassName, ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - Constructor: {1}.", CONST_ClassName, ex.Message));
             }
         }
 

@@ -126,7 +126,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             {
                 // Constructor failures are logged, not rethrown. The view model may then have no
                 // commands or an incomplete list.
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)ZalvonoExceptionEventIDs.SoftwareError,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 string.Format($"{getClassName()} - {nameof(SerialNumberEditViewModel)} Constructor: {ex.Message}."));
             }
         }
@@ -193,7 +193,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)ZalvonoExceptionEventIDs.SoftwareError,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     string.Format($"{getClassName()} - {nameof(InitializeCommands)}: {ex.Message}."));
             }
         }
@@ -214,7 +214,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)ZalvonoExceptionEventIDs.SoftwareError,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     string.Format($"{getClassName()} - {nameof(SerialNumberNew)}: {ex.Message}."));
             }
             finally
@@ -319,7 +319,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)ZalvonoExceptionEventIDs.SoftwareError,
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                         string.Format($"{getClassName()} - {nameof(z_BarcodeScanned)}: {ex.Message}."));
                 }
             }

@@ -79,7 +79,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 LoadProperties();
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() }: Constructor { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() }: Constructor { ex.Message }." );
             }
         }
 
@@ -150,7 +150,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                     }
                 }
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - LoadProperties: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - LoadProperties: { ex.Message }." );
             }
         }
 
@@ -162,7 +162,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 SaveBarcodeCommand = new Command( async () => await z_SaveStockCard() );
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
             }
         }
 
@@ -173,7 +173,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 if ( string.IsNullOrEmpty( Barcode ) ) { return; }                
                 z_AddBarcode( Barcode );
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - AddBarcode: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - AddBarcode: { ex.Message }." );
             }
         }
 
@@ -191,7 +191,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 // visible for correction.
                 Barcode = string.Empty;
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - z_AddBarcode: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - z_AddBarcode: { ex.Message }." );
             }
         }
 
@@ -213,7 +213,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 myEx.Result = true;
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - z_SaveStockCard: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - z_SaveStockCard: { ex.Message }." );
             }
             return myEx;
         }
@@ -247,7 +247,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
 
                 return myEx;
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - z_UpdateStockCard: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - z_UpdateStockCard: { ex.Message }." );
                 myEx = ZalvonoException.Get( $"Chyba pri odoslaní čiarových kódov skladovej karty. '{ ex.Message }'" );
             } finally {
                 // IsRunning is reset on every path, including early returns and exceptions.
@@ -267,7 +267,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 z_AddBarcode( u_barcode.BarCode );
                 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - z_BarcodeScanned: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - z_BarcodeScanned: { ex.Message }." );
             }
         }
 

@@ -41,7 +41,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 z_Initialize();
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() }: Constructor { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() }: Constructor { ex.Message }." );
             }
         }
         #endregion
@@ -155,7 +155,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 ChangeColorCommand = IsEditable ? new Command( async () => await OpenPage( AppNavigation.enm_IXVOTRO_PageNumbers.StockCardDetailColorPicker ) ) : null;
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
             }
         }
 
@@ -168,7 +168,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 StockCardDetailModel.From_StockCard( _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected );
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - z_Initialize: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - z_Initialize: { ex.Message }." );
             }
         }
 

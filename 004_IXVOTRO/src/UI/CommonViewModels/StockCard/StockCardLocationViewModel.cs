@@ -89,7 +89,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 InitializeCommands();
                 LoadProperties();
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()}: Constructor {ex.Message}.");                
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()}: Constructor {ex.Message}.");                
             }
         }
         #endregion Constructors
@@ -175,7 +175,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                     }
                 }
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - LoadProperties: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - LoadProperties: {ex.Message}.");
             }
         }
 
@@ -188,7 +188,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
 
                 this.SaveLocationCommand = new Command(async () => await z_SaveStockCard());
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
             }
         }
 
@@ -199,7 +199,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
 
                 this.z_AddLocation(this.Location);
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - AddLocation: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - AddLocation: {ex.Message}.");
             }
         }
 
@@ -222,7 +222,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 // visible for correction.
                 this.Location = string.Empty;
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - z_AddLocation: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - z_AddLocation: {ex.Message}.");
             }
         }
 
@@ -247,7 +247,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
 
                 myEx.Result = true;
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - z_SaveStockCard: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - z_SaveStockCard: {ex.Message}.");
             }
             return myEx;
         }
@@ -302,7 +302,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 
                 myEx.Result = true;
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - z_UpdateStockCard: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - z_UpdateStockCard: {ex.Message}.");
                 myEx = ZalvonoException.Get($"Chyba pri odoslaní umiestnenia skladovej karty. '{ex.Message}'", 1);
             } finally {
                 // Reset in finally so an early return or an exception cannot leave the busy flag
@@ -321,7 +321,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
 
                 this.z_AddLocation(u_barcode);
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - z_BarcodeScanned: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - z_BarcodeScanned: {ex.Message}.");
             }
         }
 

@@ -72,7 +72,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 }
 
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()}: Constructor {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()}: Constructor {ex.Message}.");
             }
         }
         #endregion Constructors
@@ -107,7 +107,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 this.BackCommand = new Command(async () => await Xamarin.Forms.Application.Current.MainPage.Navigation.PopAsync());
                 this.StockCardSelectedCommand = new Command<SelectionChangedEventArgs>(async (SelectionChangedEventArgs) => await StockCardSelected(SelectionChangedEventArgs));
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
             }
         }
 
@@ -141,7 +141,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 // message carries null, so they read StockCard_Selected.
                 WeakReferenceMessenger.Default.Send(new StockCardPickedMessage(null));                
             } catch(Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - StockCardSelected: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - StockCardSelected: {ex.Message}.");
             } finally {
                 this.IsRunning = false;
             }

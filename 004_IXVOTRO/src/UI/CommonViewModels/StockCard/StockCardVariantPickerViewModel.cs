@@ -69,7 +69,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 
             } catch (Exception ex) {
 
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()}: Constructor {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()}: Constructor {ex.Message}.");
             }
         }
         #endregion Constructors
@@ -128,7 +128,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 this.BackCommand = new Command(async () => await Xamarin.Forms.Application.Current.MainPage.Navigation.PopAsync());
                 this.StockCardVariantSelectedCommand = new Command<SelectionChangedEventArgs>(async (SelectionChangedEventArgs args) => await StockCardVariantSelected(args));
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
             }
         }
 
@@ -149,7 +149,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                     this.StockCardVariantModels.Add(tmpSCVM);
                 }
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - Initialize_Properties: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - Initialize_Properties: {ex.Message}.");
             }
         }
 
@@ -177,7 +177,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                         break;
                 }
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - StockCardVariantSelected: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - StockCardVariantSelected: {ex.Message}.");
             }
         }
         #endregion Methods

@@ -57,7 +57,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker {
                 }
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() }: Constructor { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() }: Constructor { ex.Message }." );
             }
         }
 
@@ -113,7 +113,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker {
                 StockDocumentItemSelectedCommand = new Command<SelectionChangedEventArgs>( async ( SelectionChangedEventArgs ) => { await StockDocumentItemSelected( SelectionChangedEventArgs ); } );
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
             }
         }
 
@@ -149,7 +149,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker {
                     return;
 
                 } catch ( Exception ex ) {
-                    _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - StockDocumentItemSelected: { ex.Message }." );
+                    _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - StockDocumentItemSelected: { ex.Message }." );
                 } finally { IsRunning = false; }
 
                 await Task.Delay( 0 );
