@@ -12,10 +12,8 @@ namespace IXVOTRO.UI.CommonPages
 {
     public partial class DocumentItemPricePickerPage : ContentPage, IDisposable
     {
-        public DocumentItemPricePickerPage()
-        {
-            InitializeComponent();
-        }
+        private SfNumericTextBox fro_Entry_Price;
+        private CollectionView fro_ListView_PricePicker;
 
         /// <summary>
         /// The converter dictionary must be added to Resources before the behaviour looks up
@@ -201,12 +199,7 @@ namespace IXVOTRO.UI.CommonPages
             selectionBehavior.Converter = (IValueConverter)GetResource("SelectedItemConverter");
             priceListView.Behaviors.Add(selectionBehavior);
 
-            var priceItemTemplate = new DataTemplate();
-            var priceItemTemplateLoader = new PriceItemTemplate();
-            priceItemTemplateLoader.parentValues = new object[] { priceItemTemplate, priceListView, pageGrid, this };
-            priceItemTemplateLoader.root = this;
-            ((IDataTemplate)priceItemTemplate).LoadTemplate = priceItemTemplateLoader.LoadDataTemplate;
-            priceListView.ItemTemplate = priceItemTemplate;
+            priceListView.ItemTemplate = CreatePriceItemTemplate();
             pageGrid.Children.Add(priceListView);
 
             fro_Entry_Price = priceEntry;

@@ -1,12 +1,6 @@
 using IXVOTRO.Behaviors.CollectionViewBehavior;
-using IXVOTRO.Enum.Document.Modal;
 using IXVOTRO.Models.Common.DocumentItemPricePickerPage;
-using IXVOTRO.Services.ApplicationConfig;
-using IXVOTRO.Services.Productivity;
-using IXVOTRO.UI.CommonPages.BaseModal;
 using IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker;
-using Solletia.OBERON.ApplicationEnvironment.Logger;
-using Solletia.OBERON.ApplicationEnvironment.Runtime;
 using System;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Essentials;
@@ -15,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.CommonPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DocumentItemPricePickerPage : ContentPage, IDisposable
     {
         #region Constructo

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 namespace IXVOTRO.UI.CommonPages.SerialNumbers;
 
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ProductionNumbersPage : ContentPage, IDisposable
 {
 }

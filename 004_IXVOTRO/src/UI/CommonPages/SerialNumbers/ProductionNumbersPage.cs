@@ -7,6 +7,9 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
 	{
 		private sealed partial class SerialNumberItemTemplate
 		{
+			// Prvky, v ktorých sa hľadajú pomenované prvky a zdroje riadku (stránka).
+			internal object[] parentValues;
+
 			internal object LoadDataTemplate()
 			{
 				var swipeView = new SwipeView

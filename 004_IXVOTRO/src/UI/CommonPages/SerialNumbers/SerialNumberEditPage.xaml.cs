@@ -1,5 +1,4 @@
 using Solletia.CrashAnalytics;
-using Solletia.OBERON.Shared.Interfaces;
 using Syncfusion.XForms.Pickers;
 using System;
 using System.Diagnostics;

@@ -17,12 +17,11 @@ using static IXVOTRO.AppEngine.AppEngine;
 
 namespace IXVOTRO.UI.CommonPages.SerialNumbers
 {
-    [XamlFilePath("UI\\CommonPages\\SerialNumbers\\SerialNumbersPage.xaml")]
     public partial class SerialNumbersPage : ContentPage, IDisposable
     {
         #region Instance Variables
         const string CONST_ClassName = "SerialNumbersPage";
-        AppEngine _AppEngine;
+        AppEngine.AppEngine _AppEngine;
         SerialNumbersViewModel _VM;
         #endregion
 
@@ -39,7 +38,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
 
                 // Resolved before the view model is built, so a failure while building it can
                 // still be logged through the engine.
-                this._AppEngine = DependencyService.Resolve<AppEngine>(DependencyFetchTarget.GlobalInstance);
+                this._AppEngine = DependencyService.Resolve<AppEngine.AppEngine>(DependencyFetchTarget.GlobalInstance);
 
                 this._VM = new SerialNumbersViewModel(u_SerialNumberList, u_SerialNumberItemList, u_MovementType, u_Amount);
 

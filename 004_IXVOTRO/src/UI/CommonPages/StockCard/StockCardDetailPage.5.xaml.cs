@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.CommonPages.StockCard
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class StockCardDetailPage : ContentPage, IDisposable
 	{
 		#region Binding accessors

@@ -1,12 +1,10 @@
 using System;
-using IXVOTRO.UI.CommonViewModels.Items.ItemDetails.Variant;
 using IXVOTRO.UI.CommonViewModels.StockCard;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.CommonPages.StockCard
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StockCardDetailPage : ContentPage, IDisposable
     {
         #region Constructor

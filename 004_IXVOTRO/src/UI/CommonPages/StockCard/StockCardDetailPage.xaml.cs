@@ -8,13 +8,7 @@ using Syncfusion.XForms.ComboBox;
 using IXVOTRO.UI.CommonViewModels.StockCard;
 using Syncfusion.XForms.PickerMIUI;
 using Syncfusion.Data.Extensions;
-using Solletia.WebServiceConnector;
 using Syncfusion.XForms.Buttons;
-using IXVOTRO.WebServiceConnector;
-using Solletia.StylesSettings.XamForms;
-using IXVOTRO.Sales.SalesOrder;
-using IXVOTRO.Purchase.PurchaseOrder;
-using IXVOTRO.Records;
 
 namespace IXVOTRO.UI.CommonPages.StockCard
 {

@@ -1,4 +1,3 @@
-using IXVOTRO.AppEngine.Helpers;
 using IXVOTRO.Models.Common.StockCard.StockCardPickerPage;
 using IXVOTRO.UI.CommonViewModels.StockCard;
 using System;

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.CommonPages.StockDocumentItemPicker
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StockDocumentItemPickerPage : ContentPage
     {
         /// <summary>
@@ -126,7 +125,7 @@ namespace IXVOTRO.UI.CommonPages.StockDocumentItemPicker
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 SelectionMode = SelectionMode.Single,
                 BackgroundColor = (Color)Application.Current.Resources["BackgroundDarkColor"],
-                ItemTemplate = new DataTemplate(LoadItemTemplate)
+                ItemTemplate = new DataTemplate(new ItemTemplateLoader { parentValues = new object[] { this } }.LoadDataTemplate)
             };
             Grid.SetRow(fro_ListView_StockcardPicker, 1);
             fro_ListView_StockcardPicker.SetBinding(ItemsView.ItemsSourceProperty, "StockDocumentItemPickerModel_List");

@@ -8,6 +8,9 @@ namespace IXVOTRO.UI.CommonPages.StockDocumentItemPicker
     {
         private sealed partial class ItemTemplateLoader
         {
+            // Prvky, v ktorých zdrojoch sa hľadajú farby riadku (stránka).
+            internal object[] parentValues;
+
             /// <summary>
             /// Builds one list row as a three-by-three grid: the picture spans all three rows of
             /// column 0, the title spans columns 1 and 2 of row 0, and rows 1 and 2 split

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using IXVOTRO.AppEngine;
 using IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker;
-using Solletia.OBERON.DevicesBasic.Barcode;
 using Solletia.OBERON.Stock.StockDocumentItems;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -14,7 +13,7 @@ namespace IXVOTRO.UI.CommonPages.StockDocumentItemPicker;
 public partial class StockDocumentItemPickerPage : ContentPage
 {
     private const string CONST_ClassName = "StockDocumentItemPickerPage";
-    private AppEngine _AppEngine;
+    private AppEngine.AppEngine _AppEngine;
     private StockDocumentItemPickerViewModel lc_VM;
     public StockDocumentItemPickerPage(List<StockDocumentItem> u_StockDocumentItems)
     {
@@ -24,7 +23,7 @@ public partial class StockDocumentItemPickerPage : ContentPage
 
             // The engine is resolved before the view model is built, so a failure there can still
             // be reported.
-            _AppEngine = DependencyService.Resolve<AppEngine>();
+            _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
 
             lc_VM = new StockDocumentItemPickerViewModel(u_StockDocumentItems); ;
 

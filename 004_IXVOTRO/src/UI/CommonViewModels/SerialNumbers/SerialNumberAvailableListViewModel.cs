@@ -1,5 +1,4 @@
-using IXVOTRO.AppEngine.AppNavigation;
-using IXVOTRO.Extensions.EnumDescription;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Messages.Common.SerialNumbers;
 using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Models.Common.SerialNumbers;

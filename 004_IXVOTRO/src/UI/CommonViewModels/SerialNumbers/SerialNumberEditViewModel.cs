@@ -9,7 +9,6 @@ using Solletia.OBERON.Stock.SerialNumbers;
 using Xamarin.Forms;
 using IXVOTRO.Resources.Language;
 using Solletia.Basic.Exceptions;
-using Solletia.OBERON.Stock.MovementDocuments;
 using Solletia.OBERON.Stock.StockCards;
 
 namespace IXVOTRO.UI.CommonViewModels.SerialNumbers

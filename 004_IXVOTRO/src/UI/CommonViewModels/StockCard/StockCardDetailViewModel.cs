@@ -152,7 +152,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 SaveItemCommand = new Command( async () => await SaveItem() );
                 // IsEditable is read during construction, so the color command is bound only if it
                 // is already true at that point; changing it later does not rebuild the command.
-                ChangeColorCommand = IsEditable ? new Command( async () => await OpenPage( AppNavigation.enm_IXVOTRO_PageNumbers.StockCardDetailColorPicker ) ) : null;
+                ChangeColorCommand = IsEditable ? new Command( async () => await _AppEngine.IXVOTRONavigation.GoPage( AppNavigation.enm_IXVOTRO_PageNumbers.StockCardDetailColorPicker ) ) : null;
 
             } catch ( Exception ex ) {
                 _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - InitializeCommands: { ex.Message }." );

@@ -6,11 +6,9 @@ using System.Windows.Input;
 using Xamarin.Forms;
 
 using IXVOTRO.AppEngine;
-using IXVOTRO.Ext.Messaging.WeakReferenceMessenger;
 using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Models.Common.StockCard.Location;
 using IXVOTRO.Models.Common.StockCard.StockCardPickerPage;
-using IXVOTRO.Views.Common.StockCard.Location;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.Basic.Exceptions;
 using Solletia.OBERON.Stock.StockCards;

@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using IXVOTRO.AppEngine;
 using IXVOTRO.Messages.StockCardPickerPage;
 using IXVOTRO.Models.Common.StockCard.StockCardPickerPage;
-using IXVOTRO.Ext.Messaging.WeakReferenceMessenger;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.OBERON.Stock.StockCards;
 using IXVOTRO.Models.Common;

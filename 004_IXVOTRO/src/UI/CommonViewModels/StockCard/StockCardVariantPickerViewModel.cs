@@ -7,7 +7,6 @@ using Xamarin.Forms;
 
 using IXVOTRO.AppEngine;
 using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
-using IXVOTRO.Ext.Messaging.WeakReferenceMessenger;
 using IXVOTRO.Messages.StockCardVariantPickerPage;
 using IXVOTRO.Models.Common.StockCard.StockCardPickerPage;
 using IXVOTRO.Models.Common.StockCard.StockCardVariantPickerPage;
