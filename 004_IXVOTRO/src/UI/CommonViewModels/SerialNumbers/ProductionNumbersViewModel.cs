@@ -283,7 +283,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             {
                 try
                 {
-                    if (this.MovementType == MovementDocument_Type.enm_MovementTypes.Spending)
+                    if (this.MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
                     {
                         return true;
                     }
@@ -363,7 +363,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                     _AppEngine.RunTimeData.SerialNumberFeatures.SerialNumber_Selected = null;
                 }
 
-                if (this.MovementType == MovementDocument_Type.enm_MovementTypes.ToValue)
+                if (this.MovementType == MovementDocument_Type.enm_MovementTypes.Communicate)
                 {
                     SerialNumber tmp_SerialNumber = new SerialNumber()
                     {
@@ -377,7 +377,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                         return;
                     }
                 }
-                else if (this.MovementType == MovementDocument_Type.enm_MovementTypes.Spending)
+                else if (this.MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
                 {
                     SerialNumber tmp_SerialNumber = null;
                     // When issuing goods, the scanned code is looked up case-insensitively among
@@ -490,7 +490,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             {
                 if (u_SerialNumber is null)
                 {
-                    return ZalvonoException.Get(message: $"Chyba pri vytvorení nového sériového čísla. Objekt sériového čísla je prázdny.", idenitificator: 1, exceptionType: ZalvonoException.enm_ExceptionTypes.Default);
+                    return ZalvonoException.Get($"Chyba pri vytvorení nového sériového čísla. Objekt sériového čísla je prázdny.", 1, ZalvonoException.enm_ExceptionTypes._NONE);
                 }
                 // SerialNumber_Selected decides the mode. When it is null the number is added as a
                 // new entry. When it is set, the entry with the selected number is overwritten,
@@ -511,7 +511,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                     // case.
                     if ((index = this.SerialNumberModels.IndexOf(this.SerialNumberModels.Where(SerialNumberModel => SerialNumberModel.SerialNumber.ToLower() == tmp_SerialNumberModel.SerialNumber.ToLower()).FirstOrDefault())) >= 0)
                     {
-                        return ZalvonoException.Get(message: $"Výrobné číslo '{u_SerialNumber.Number}' už v zozname existuje.", idenitificator: 1, exceptionType: ZalvonoException.enm_ExceptionTypes.Default);
+                        return ZalvonoException.Get($"Výrobné číslo '{u_SerialNumber.Number}' už v zozname existuje.", 1, ZalvonoException.enm_ExceptionTypes._NONE);
                     }
                     else
                     {
@@ -559,7 +559,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             catch (Exception ex)
             {
                 _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{getClassName()} - z_AddSerialNumber: {ex.Message}.");
-                tmp_Result = ZalvonoException.Get(message: $"Chyba pri vytvorení nového sériového čísla. " + ex.Message, idenitificator: 1, exceptionType: ZalvonoException.enm_ExceptionTypes.Default);
+                tmp_Result = ZalvonoException.Get($"Chyba pri vytvorení nového sériového čísla. " + ex.Message, 1, ZalvonoException.enm_ExceptionTypes._NONE);
             }
             return tmp_Result;
         }
@@ -587,7 +587,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             catch (Exception ex)
             {
                 _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{getClassName()} - z_DeleteSerialNumber: {ex.Message}.");
-                tmp_Result = ZalvonoException.Get(message: $"Chyba pri vymazaní sériového čísla. " + ex.Message, idenitificator: 1, exceptionType: ZalvonoException.enm_ExceptionTypes.Default);
+                tmp_Result = ZalvonoException.Get($"Chyba pri vymazaní sériového čísla. " + ex.Message, 1, ZalvonoException.enm_ExceptionTypes._NONE);
             }
             return tmp_Result;
         }
@@ -710,14 +710,14 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                     _AppEngine.RunTimeData.SerialNumberFeatures.SerialNumber_Selected = null;
                 }
 
-                if (this.MovementType == MovementDocument_Type.enm_MovementTypes.ToValue)
+                if (this.MovementType == MovementDocument_Type.enm_MovementTypes.Communicate)
                 {
                     // For a ToValue movement, a blank edit page is opened. The number entered
                     // there comes back through SerialNumberEditMessage.
                     await _AppEngine.IXVOTRONavigation.GoPage(IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.SerialNumberEditPage, true);
                     return;
                 }
-                else if (this.MovementType == MovementDocument_Type.enm_MovementTypes.Spending)
+                else if (this.MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
                 {
                     if (tmp_SerialNumberAvailableListPage is not null)
                     {

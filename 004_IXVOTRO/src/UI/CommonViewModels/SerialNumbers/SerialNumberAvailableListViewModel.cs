@@ -24,6 +24,8 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
     /// </summary>
     public class SerialNumberAvailableListViewModel : BaseViewModel, IDisposable, IRecipient<HardwareScannerCodeScannedMessage>
     {
+        private Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode StockCard_SerialNumbers_Mode;
+
         #region IRecipient
         void IRecipient<HardwareScannerCodeScannedMessage>.Receive(HardwareScannerCodeScannedMessage Barcode)
         {
@@ -97,7 +99,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                 // titles and scan handling.
                 if (_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected == null)
                 {
-                    StockCard_SerialNumbers_Mode = StockCard.enm_StockCard_SerialNumbers_Mode.SerialNumber;
+                    StockCard_SerialNumbers_Mode = Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.SerialNumber;
                 }
                 else
                 {
@@ -155,7 +157,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             {
                 // The label and count follow the mode. The count reflects only entries with a
                 // positive amount.
-                if (StockCard_SerialNumbers_Mode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
+                if (StockCard_SerialNumbers_Mode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                 {
                     return $"{AppResources.lbl_ProductionNumbers} [{SerialNumberModels.Count}]";
                 }
@@ -166,7 +168,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
         {
             get
             {
-                if (StockCard_SerialNumbers_Mode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
+                if (StockCard_SerialNumbers_Mode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                 {
                     return $"{AppResources.lbl_ProductionNumberAvailableList}";
                 }
@@ -243,7 +245,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                     int ItemIndex = SerialNumberModels.IndexOf(SerialNumberModels.Where((SerialNumberModel) => SerialNumberModel.SerialNumber.ToLower() == u_barcode.ToLower()).FirstOrDefault());
                     if (ItemIndex >= 0)
                     {
-                        if (StockCard_SerialNumbers_Mode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
+                        if (StockCard_SerialNumbers_Mode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                         {
                             // In production-number mode the amount sent back is one more than the
                             // listed amount. A listed amount of 4 is sent as 5.

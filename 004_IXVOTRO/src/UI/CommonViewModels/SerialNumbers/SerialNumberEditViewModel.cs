@@ -23,6 +23,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
         private ICommand DateWarrantyOKCommand_Prop;
         private bool disposedValue;
         private MovementDocument_Type.enm_MovementTypes MovementType;
+        private Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode StockCard_SerialNumbers_Mode;
 
         void IRecipient<HardwareScannerCodeScannedMessage>.Receive(HardwareScannerCodeScannedMessage Barcode)
         {
@@ -128,7 +129,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                 }
                 else
                 {
-                    StockCard_SerialNumbers_Mode = Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.oSerialNumberMode_DoNotUse;
+                    StockCard_SerialNumbers_Mode = Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.None;
                 }
 
                 if (_AppEngine.RunTimeData.SerialNumberFeatures.SerialNumber_Selected is null)
@@ -149,7 +150,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                     {
                         DateProduction = _AppEngine.RunTimeData.SerialNumberFeatures.SerialNumber_Selected.DateProduction;
                     }
-                    if(MovementType == MovementDocument_Type.enm_MovementTypes.mtSending)
+                    if(MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
                     {
                         if (_AppEngine.RunTimeData.SerialNumberFeatures.SerialNumber_Selected.DateWarrantedOut == DateTime.MinValue)
                         {
@@ -205,7 +206,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                 SerialNumber oSerialNumber = new SerialNumber() { Number = SerialNumber, Amount = Amount };
                 oSerialNumber.DateProduction = DateProduction ?? DateTime.MinValue;
 
-                if (MovementType == MovementDocument_Type.enm_MovementTypes.mtSending)
+                if (MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
                 {
                     if (DateWarranty != null && DateWarranty != DateTime.MinValue)
                         oSerialNumber.DateWarrantedOut = (DateTime)DateWarranty;
@@ -217,7 +218,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                 }
 
                 //Check SerialNumberMode!!!
-                if (_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected.SerialNumbersMode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.oSerialNumberMode_ProductionNumber
+                if (_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected.SerialNumbersMode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber
                     && oSerialNumber.Amount > 1)
                 {
                     await Application.Current.MainPage.DisplayAlert("IXVOTRO", "Výrobné číslo môže byť len jedno.", "OK");
@@ -409,7 +410,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
         {
             get
             {
-                if (StockCard_SerialNumbers_Mode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.oSerialNumberMode_ProductionNumber)
+                if (StockCard_SerialNumbers_Mode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                     return AppResources.lbl_ProductionNumber;
                 else
                     return AppResources.lbl_SerialNumber;
@@ -419,7 +420,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
         {
             get
             {
-                if (MovementType == MovementDocument_Type.enm_MovementTypes.mtSending)
+                if (MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
                     return AppResources.lbl_DateWarrantyOut;
                 else
                     return AppResources.lbl_DateWarrantyIn;

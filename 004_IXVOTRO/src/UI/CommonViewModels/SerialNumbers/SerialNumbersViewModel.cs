@@ -279,7 +279,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
 			{
 				try
 				{
-					if (MovementType == MovementDocument_Type.enm_MovementTypes.is_OutStock)
+					if (MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
 					{
 						return true;
 					}
@@ -381,7 +381,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
 					_AppEngine.RunTimeData.SerialNumberFeatures.SerialNumber_Selected = null;
 				}
 
-				if (MovementType == MovementDocument_Type.enm_MovementTypes.is_InStock)
+				if (MovementType == MovementDocument_Type.enm_MovementTypes.Communicate)
 				{
 					SerialNumber mySerialNumber = new SerialNumber()
 					{
@@ -398,7 +398,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
 					}
 				}
 
-				else if (MovementType == MovementDocument_Type.enm_MovementTypes.is_OutStock)
+				else if (MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
 				{
 					SerialNumber mySerialNumber = null;
 					// The match ignores case, so "ab12" and "AB12" count as the same serial
@@ -473,7 +473,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
 				if (u_SerialNumber == null)
 				{
 					return ZalvonoException.Get($"Chyba pri vytvorení nového sériového čísla. Objekt sériového čísla je prázdny.",
-						1, ZalvonoException.enm_ExceptionTypes.Error_reject, null);
+						1, ZalvonoException.enm_ExceptionTypes.Other, null);
 				}
 
 				// With no selected serial number this is an add. A selected one means the edit
@@ -554,7 +554,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
 			{
 				_AppEngine.TrackError(exc, TraceEventType.Error, 3, $"{getClassName()} - z_AddSerialNumber: {exc.Message}.");
 				tmp_Exception = ZalvonoException.Get($"Chyba pri vytvorení nového sériového čísla. " + exc.Message,
-					1, ZalvonoException.enm_ExceptionTypes.Error_reject, null);
+					1, ZalvonoException.enm_ExceptionTypes.Other, null);
 			}
 
 			return tmp_Exception;
@@ -583,7 +583,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
 			{
 				_AppEngine.TrackError(exc, TraceEventType.Error, 3, $"{getClassName()} - z_DeleteSerialNumber: {exc.Message}.");
 				tmp_Exception = ZalvonoException.Get($"Chyba pri vymazaní sériového čísla. " + exc.Message,
-					1, ZalvonoException.enm_ExceptionTypes.Error_reject, null);
+					1, ZalvonoException.enm_ExceptionTypes.Other, null);
 			}
 			return tmp_Exception;
 		}
@@ -700,11 +700,11 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
 				}
 
 
-				if (MovementType == MovementDocument_Type.enm_MovementTypes.is_InStock)
+				if (MovementType == MovementDocument_Type.enm_MovementTypes.Communicate)
 				{
 					await _AppEngine.IXVOTRONavigation.GoPage(AppNavigation.enm_IXVOTRO_PageNumbers.SerialNumberEditPage, true);
 				}
-				else if (MovementType == MovementDocument_Type.enm_MovementTypes.is_OutStock)
+				else if (MovementType == MovementDocument_Type.enm_MovementTypes.Expenditure)
 				{
 					// Only one available-list page is kept. The previous one is disposed before a
 					// new one is created with the current remaining quantity.

@@ -120,7 +120,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
 
         public ImageSource ItemImage {
             get {
-                ImageSource PriceList = ImageSource.FromResource( "IXVOTRO.Resources.Images.placeholder.jpg", null );
+                ImageSource PriceList = ImageSource.FromResource( "IXVOTRO.Resources.Images.placeholder.jpg", (System.Reflection.Assembly)null );
                 // The placeholder resource is used whenever the model has no image.
                 if ( StockCardBarcodeModel.Image != null ) { PriceList = StockCardBarcodeModel.Image; }
                 return PriceList;

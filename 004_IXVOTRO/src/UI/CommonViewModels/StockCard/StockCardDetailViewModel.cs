@@ -113,7 +113,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
 
         public ImageSource ItemImage {
             get {
-                ImageSource PriceList = ImageSource.FromResource( "IXVOTRO.Resources.Images.placeholder.jpg", null );
+                ImageSource PriceList = ImageSource.FromResource( "IXVOTRO.Resources.Images.placeholder.jpg", (System.Reflection.Assembly)null );
                 // Without image data, the placeholder resource is shown.
                 if ( StockCardDetailModel.ImageData != null ) {
                     // A new stream is created on each load, because the image source may read the
