@@ -124,6 +124,11 @@ namespace IXVOTRO.UI.CommonViewModels.ColorPicker
         public string ColorEntryG => ((int)(SelectedWheelColor.G * 255)).ToString();
 
         public string ColorEntryB => ((int)(SelectedWheelColor.B * 255)).ToString();
+
+        /// <summary>
+        /// Nadpis stránky sa zobrazuje len na telefóne.
+        /// </summary>
+        public bool IsPhone => Device.Idiom == TargetIdiom.Phone;
         #endregion //PROPERTIES
         #region !<--- METHODS --->!
         #region !---> PRIVATE METHODS <---!
