@@ -113,10 +113,9 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
         }
 
         /// <summary>
-        /// The count comes from the selected stock card inventory, not from StockCardVariantModels,
-        /// so the two can differ.
+        /// The number of variants listed (those of the selected stock card).
         /// </summary>
-        public String VariantCount => $"[{this._AppEngine.RunTimeData.StockCardsInventoryFeatures.StockCardInventory_Selected.Variants.Count.ToString()}]"; 
+        public String VariantCount => $"[{this.StockCardVariantModels.Count.ToString()}]"; 
         #endregion Properties
 
         #region Methods
