@@ -318,7 +318,10 @@ namespace OBERONServer
             if (lc_Card == null) return Err<ResultValueOfRecordBaseInfoV1UucvcE>("Skladová karta neexistuje.", CONST_ERR_NotFound);
             foreach (var lc_Property in typeof(StockCard_Header).GetProperties().Where(p => p.CanWrite))
             {
-                lc_Property.SetValue(lc_Card, lc_Property.GetValue(stockCardUpdateArg.StockCard));
+                // Fields the client leaves out (null) stay as they are: the app sends a card with its identity and
+                // the changed fields only (barcodes, location).
+                object lc_Value = lc_Property.GetValue(stockCardUpdateArg.StockCard);
+                if (lc_Value != null) lc_Property.SetValue(lc_Card, lc_Value);
             }
             lc_Card.IDNum_Stock = lc_Stock.IDNum;
             lc_Card.DateTime_LastUpdate = z_Now();

@@ -1,0 +1,207 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using CommunityToolkit.Mvvm.Messaging;
+using IXVOTRO.Messages.HardwareScanner;
+using IXVOTRO.Messages.IxvotroPopup;
+using IXVOTRO.Models.Common.StockCard.StockCardPickerPage;
+using IXVOTRO.Tests.Core;
+using IXVOTRO.UI.CommonPages;
+using IXVOTRO.UI.CommonPages.SerialNumbers;
+using IXVOTRO.UI.CommonPages.StockCard;
+using IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker;
+using IXVOTRO.UI.CommonViewModels.Popup;
+using IXVOTRO.UI.CommonViewModels.SerialNumbers;
+using IXVOTRO.UI.CommonViewModels.StockCard;
+using Rg.Plugins.Popup.Services;
+using Solletia.OBERON.Shared.Common.Document;
+using Solletia.OBERON.Stock.SerialNumbers;
+using Solletia.OBERON.Stock.StockCards;
+using Xamarin.Forms;
+using Xunit;
+using static IXVOTRO.AppEngine.AppNavigation;
+using static Solletia.OBERON.Shared.Stock.MovementDocument_Type;
+
+namespace IXVOTRO.Tests.UI.Common
+{
+    /// <summary>The common pages as the modules open them: the app started on the phone's main thread, logged in
+    /// to the OBERON stand-in and its data loaded (behind the licence check), then the page pushed or opened by
+    /// AppNavigation as the document pages and the stock card list do.</summary>
+    [Collection("Core")]
+    public class CommonPagesTests
+    {
+        private static AppEngine.AppEngine s_Engine;
+        private readonly CoreServerFixture prp_Fixture;
+
+        public CommonPagesTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
+
+        private AppEngine.AppEngine z_Start()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
+            lc_Engine.AppConfigurationIXVOTRO.Save();
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            Solletia.Basic.Exceptions.ZalvonoException lc_Result = lc_Engine.Connect().Result;
+            Assert.True(lc_Result.Result, lc_Result.Message);
+            lc_Result = lc_Engine.Login("1234");
+            Assert.True(lc_Result.Result, lc_Result.Message);
+            lc_Result = lc_Engine.AppDataLoad(true, true);
+            Assert.True(lc_Result.Result, lc_Result.Message);
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings.Stock = lc_Engine.RunTimeData.StockFeatures.Stock_List.First(x => x.Name == "Hlavný sklad");
+            s_Engine = lc_Engine;
+            return lc_Engine;
+        }
+
+        private static INavigation z_Nav() => Application.Current.MainPage.Navigation;
+        private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
+
+        /// <summary>Finds the card as the document search does and makes it the selected one.</summary>
+        private static StockCard z_SelectCard(string u_Search, long u_IDNum)
+        {
+            Assert.True(s_Engine.RunTimeData.StockCardsFeatures.StockCards_Find(new[] { u_Search }).Result);
+            StockCard lc_Card = new StockCard(s_Engine.AppConfigurationIXVOTRO._AppConfiguration);
+            s_Engine.RunTimeData.StockCardsFeatures.GetStockCard_FromCache(u_IDNum, ref lc_Card);
+            s_Engine.RunTimeData.StockCardsFeatures.StockCard_Selected = lc_Card;
+            return lc_Card;
+        }
+
+        private static void z_Open(enm_IXVOTRO_PageNumbers u_Page, System.Type u_Type)
+        {
+            s_Engine.IXVOTRONavigation.GoPage(u_Page).Wait();
+            CoreHost.WaitFor(() => u_Type.IsInstanceOfType(z_Current()), u_Type.Name);
+        }
+
+        private static void z_Scan(string u_Code)
+        {
+            CoreHost.Run(() => WeakReferenceMessenger.Default.Send(new HardwareScannerCodeScannedMessage(u_Code)));
+        }
+
+        [Fact]
+        public void StockCardPicker_TheSearchResultsListed_ThePickedCardIsSelectedAndThePageCloses()
+        {
+            AppEngine.AppEngine lc_Engine = z_Start();
+            Assert.True(lc_Engine.RunTimeData.StockCardsFeatures.StockCards_Find(new[] { "M6" }).Result);
+            ObservableCollection<StockCardModel> lc_Models = new ObservableCollection<StockCardModel>();
+            Assert.True(lc_Engine.RunTimeData.StockCardsFeatures.StockCardModels_StockCardPicker_Common(ref lc_Models).Result);
+            Assert.Equal(2, lc_Models.Count);
+
+            StockCardPickerPage lc_Page = CoreHost.Run(() => new StockCardPickerPage(lc_Models));
+            CoreHost.Run(() => { z_Nav().PushAsync(lc_Page); return true; });
+            CoreHost.WaitFor(() => z_Current() == lc_Page, "the picker");
+            Assert.Equal("[2]", CoreHost.Run(() => ((StockCardPickerViewModel)lc_Page.BindingContext).StockCard_Count));
+
+            CoreHost.Run(() => lc_Page.FindByName<CollectionView>("fro_ListView_StockcardPicker").SelectedItem = lc_Models[1]);
+
+            CoreHost.WaitFor(() => z_Current() != lc_Page, "the picker closed");
+            Assert.Equal(lc_Models[1].IDNum, lc_Engine.RunTimeData.StockCardsFeatures.StockCard_Selected.IDNum);
+        }
+
+        [Fact]
+        public void StockCardDetail_ShowsTheCardsDataAndPrices_BarcodeAndLocationSavedToTheServerAndSeenOnReopen()
+        {
+            z_Start();
+            z_SelectCard("Matica", 102);
+
+            z_Open(enm_IXVOTRO_PageNumbers.StockCardDetail, typeof(StockCardDetailPage));
+            StockCardDetailViewModel lc_Detail = CoreHost.Run(() => (StockCardDetailViewModel)z_Current().BindingContext);
+            Assert.Equal("Matica M6", lc_Detail.StockCardDetailModel.Name);
+            Assert.Equal("000102", lc_Detail.StockCardDetailModel.Number);
+            Assert.Contains("0,06", lc_Detail.StockCardDetailModel.Price1Model.PriceWithVAT.Replace('.', ','));
+            s_Engine.IXVOTRONavigation.GoBack(false).Wait();
+
+            z_Open(enm_IXVOTRO_PageNumbers.StockCardBarcode, typeof(StockCardBarcodePage));
+            StockCardBarcodeViewModel lc_Barcodes = CoreHost.Run(() => (StockCardBarcodeViewModel)z_Current().BindingContext);
+            CoreHost.Run(() => { lc_Barcodes.Barcode = "8580000000777"; lc_Barcodes.AddBarcodeCommand.Execute(null); lc_Barcodes.SaveBarcodeCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => !(z_Current() is StockCardBarcodePage), "the barcode page closed");
+            Assert.Contains("8580000000777", z_SelectCard("Matica", 102).BarCodes);
+
+            z_Open(enm_IXVOTRO_PageNumbers.StockCardLocation, typeof(StockCardLocationPage));
+            StockCardLocationViewModel lc_Locations = CoreHost.Run(() => (StockCardLocationViewModel)z_Current().BindingContext);
+            CoreHost.Run(() => { lc_Locations.Location = "C-07"; lc_Locations.AddLocationCommand.Execute(null); lc_Locations.SaveLocationCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => !(z_Current() is StockCardLocationPage), "the location page closed");
+
+            Assert.Equal("A-02,C-07", z_SelectCard("Matica", 102).Location);
+        }
+
+        [Fact]
+        public void SerialNumbers_AddedByScan_ARepeatedNumberAddsToItsAmount_RemovedFromTheList()
+        {
+            z_Start();
+            StockCard lc_Card = z_SelectCard("Vŕtačka", 103);
+            SerialNumbersPage lc_Page = CoreHost.Run(() => new SerialNumbersPage(lc_Card.SerialNumbers ?? new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 3));
+            CoreHost.Run(() => { z_Nav().PushAsync(lc_Page); return true; });
+            CoreHost.WaitFor(() => z_Current() == lc_Page, "the serial numbers");
+            SerialNumbersViewModel lc_VM = CoreHost.Run(() => (SerialNumbersViewModel)lc_Page.BindingContext);
+
+            z_Scan("SN-0001");
+            z_Scan("SN-0002");
+            z_Scan("sn-0001");
+
+            CoreHost.WaitFor(() => lc_VM.SerialNumberModels.Count == 2 && lc_VM.SerialNumberModels[0].Amount == 2, "two numbers, the first twice");
+            CoreHost.Run(() => { lc_VM.DeleteItemCommand.Execute(lc_VM.SerialNumberModels[1]); return true; });
+            CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > 0, "the delete question");
+            CoreHost.Run(() => { CoreHost.Activity.Dialogs.Last().Choose(IXVOTRO.Resources.Language.AppResources.lbl_YES); return true; });
+            CoreHost.WaitFor(() => lc_VM.SerialNumberModels.Count == 1 && lc_VM.SerialNumberModels[0].SerialNumber.ToUpper() == "SN-0001", "one number left");
+        }
+
+        [Fact]
+        public void ProductionNumbers_ARepeatedNumberIsRefusedWithItsMessage()
+        {
+            z_Start();
+            z_SelectCard("Vŕtačka", 103);
+            ProductionNumbersPage lc_Page = CoreHost.Run(() => new ProductionNumbersPage(new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 2));
+            CoreHost.Run(() => { z_Nav().PushAsync(lc_Page); return true; });
+            CoreHost.WaitFor(() => z_Current() == lc_Page, "the production numbers");
+            ProductionNumbersViewModel lc_VM = CoreHost.Run(() => (ProductionNumbersViewModel)lc_Page.BindingContext);
+
+            z_Scan("P-01");
+            CoreHost.WaitFor(() => lc_VM.SerialNumberModels.Count == 1, "the number added");
+            z_Scan("P-01");
+
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the refusal");
+            Assert.Equal("Výrobné číslo 'P-01' už v zozname existuje.", CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description));
+            Assert.Equal(1, CoreHost.Run(() => lc_VM.SerialNumberModels.Count));
+        }
+
+        [Fact]
+        public void DocumentItemPricePicker_ListsThePriceEnginesPrices_ThePickedOneReturnsToTheItem()
+        {
+            AppEngine.AppEngine lc_Engine = z_Start();
+            PriceEngine lc_Prices = new PriceEngine();
+            lc_Prices.Prices.Add(new PriceEngine.stc_PriceItem { Name = "Cena 1", Price = 0.12m });
+            lc_Prices.Prices.Add(new PriceEngine.stc_PriceItem { Name = "Cena 2", Price = 0.10m });
+            lc_Engine.RunTimeData.DocumentItemPriceFeatures.PriceEngine = lc_Prices;
+            lc_Engine.RunTimeData.DocumentItemPriceFeatures.PriceItem = lc_Prices.Prices[0];
+            object lc_Picked = null;
+            object lc_Recipient = new object();
+            WeakReferenceMessenger.Default.Register<IXVOTRO.Messages.DocumentItemPricePickedMessage.DocumentItemPricePickedMessage>(lc_Recipient, (r, m) => lc_Picked = m.Value);
+
+            z_Open(enm_IXVOTRO_PageNumbers.DocumentItemPricePicker, typeof(DocumentItemPricePickerPage));
+            DocumentItemPricePickerViewModel lc_VM = CoreHost.Run(() => (DocumentItemPricePickerViewModel)z_Current().BindingContext);
+            Assert.Equal(new[] { 0.12m, 0.10m }, lc_VM.DocumentItemPricePickerModel.PriceEnginePrice_List.Select(x => x.Price));
+            CoreHost.Run(() => ((CollectionView)z_Current().GetType().GetField("fro_ListView_PricePicker", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(z_Current())).SelectedItem = lc_VM.DocumentItemPricePickerModel.PriceEnginePrice_List[1]);
+            CoreHost.WaitFor(() => lc_VM.Price == 0.10m, "the picked price");
+            CoreHost.Run(() => { lc_VM.SaveDocumentItemPriceCommand.Execute(null); return true; });
+
+            CoreHost.WaitFor(() => lc_Picked != null && !(z_Current() is DocumentItemPricePickerPage), "the price returned");
+            Assert.Equal(0.10m, ((PriceEngine.stc_PriceItem)lc_Picked).Price);
+            WeakReferenceMessenger.Default.UnregisterAll(lc_Recipient);
+        }
+
+        [Fact]
+        public void Popup_ATwoButtonQuestionReturnsTheAnswer()
+        {
+            z_Start();
+            object lc_Answer = null;
+            object lc_Recipient = new object();
+            WeakReferenceMessenger.Default.Register<PopupMessage>(lc_Recipient, (r, m) => lc_Answer = m.Value);
+            CoreHost.Run(() => { new StockCardDetailViewModel().ShowTwoButtonPopup("Uložiť?", "Nie", "Áno", new PopupMessage("NO"), new PopupMessage("YES")); return true; });
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the question");
+
+            CoreHost.Run(() => { ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).RightButtonCommand.Execute(null); return true; });
+
+            CoreHost.WaitFor(() => lc_Answer != null, "the answer");
+            Assert.Equal("YES", lc_Answer);
+            WeakReferenceMessenger.Default.UnregisterAll(lc_Recipient);
+        }
+    }
+}
