@@ -144,6 +144,37 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void SerialNumberEdit_ATypedNumberWithItsProductionDateReturnsToTheList()
+        {
+            z_Start();
+            StockCard lc_Card = z_SelectCard("Vŕtačka", 103);
+            SerialNumbersPage lc_List = CoreHost.Run(() => new SerialNumbersPage(lc_Card.SerialNumbers ?? new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 1));
+            CoreHost.Run(() => { z_Nav().PushAsync(lc_List); return true; });
+            CoreHost.WaitFor(() => z_Current() == lc_List, "the serial numbers");
+            SerialNumbersViewModel lc_ListVM = CoreHost.Run(() => (SerialNumbersViewModel)lc_List.BindingContext);
+
+            CoreHost.Run(() => { lc_ListVM.NewSerialNumberCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is SerialNumberEditPage, "the edit page");
+            Page lc_Edit = CoreHost.Run(z_Current);
+            SerialNumberEditViewModel lc_VM = CoreHost.Run(() => (SerialNumberEditViewModel)lc_Edit.BindingContext);
+            CoreHost.Run(() =>
+            {
+                lc_VM.SerialNumber = "SN-0009";
+                ((IButtonController)lc_Edit.FindByName<Button>("fro_btn_DateProduction")).SendClicked();
+                Syncfusion.XForms.Pickers.SfDatePicker lc_Picker = lc_Edit.FindByName<Syncfusion.XForms.Pickers.SfDatePicker>("fro_DatePicker_Production");
+                lc_Picker.Date = new System.DateTime(2026, 3, 1);
+                ((IButtonController)((StackLayout)lc_Picker.Content).Children.OfType<Button>().Single()).SendClicked();
+                return true;
+            });
+            Assert.Equal(new System.DateTime(2026, 3, 1), CoreHost.Run(() => lc_VM.DateProduction));
+            CoreHost.Run(() => { lc_VM.SaveItemCommand.Execute(null); return true; });
+
+            CoreHost.WaitFor(() => z_Current() == lc_List && lc_ListVM.SerialNumberModels.Count == 1, "the number in the list");
+            Assert.Equal("SN-0009", lc_ListVM.SerialNumberModels[0].SerialNumber);
+            Assert.Equal(new System.DateTime(2026, 3, 1), lc_ListVM.SerialNumberModels[0].Date_Production);
+        }
+
+        [Fact]
         public void ProductionNumbers_ARepeatedNumberIsRefusedWithItsMessage()
         {
             z_Start();
