@@ -1,30 +1,18 @@
-// Stand-in for Syncfusion's SfDatePicker and DateChangedEventArgs (assembly Syncfusion.SfPicker.XForms), which
-// the tree cannot get here. A view that, while IsOpen, shows HeaderText, a Xamarin.Forms DatePicker on Date and
-// an OK button; a changed Date raises DateSelected (old and new value), OK runs OkCommand and closes it.
+// Stand-in for Syncfusion's SfDatePicker (assembly Syncfusion.SfPicker.XForms), which the tree cannot get here.
+// A view that, while IsOpen, shows HeaderText, a Xamarin.Forms DatePicker on Date and an OK button; a changed Date
+// raises DateSelected (DateChangedEventArgs of the Syncfusion.Core.XForms stand-in), OK runs OkCommand and closes it.
 using System;
 using System.Windows.Input;
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.Pickers
 {
-    public class DateChangedEventArgs : EventArgs
-    {
-        public DateChangedEventArgs(object u_OldValue, object u_NewValue)
-        {
-            OldValue = u_OldValue;
-            NewValue = u_NewValue;
-        }
-
-        public object OldValue { get; }
-        public object NewValue { get; }
-    }
-
     public class SfDatePicker : ContentView
     {
         public static readonly BindableProperty IsOpenProperty = BindableProperty.Create(nameof(IsOpen), typeof(bool), typeof(SfDatePicker), false,
             propertyChanged: (b, o, n) => ((SfDatePicker)b).z_Show((bool)n));
         public static readonly BindableProperty DateProperty = BindableProperty.Create(nameof(Date), typeof(DateTime), typeof(SfDatePicker), DateTime.Today, BindingMode.TwoWay,
-            propertyChanged: (b, o, n) => ((SfDatePicker)b).DateSelected?.Invoke(b, new DateChangedEventArgs(o, n)));
+            propertyChanged: (b, o, n) => ((SfDatePicker)b).DateSelected?.Invoke(b, new DateChangedEventArgs(n)));
         public static readonly BindableProperty HeaderTextProperty = BindableProperty.Create(nameof(HeaderText), typeof(string), typeof(SfDatePicker), null);
         public static readonly BindableProperty OkCommandProperty = BindableProperty.Create(nameof(OkCommand), typeof(ICommand), typeof(SfDatePicker), null);
 
