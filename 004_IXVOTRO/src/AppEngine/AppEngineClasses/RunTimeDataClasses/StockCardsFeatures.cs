@@ -75,6 +75,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
         }
         ///---
         public StockDocumentItem StockDocumentItem_Selected { get; set; }
+        ///--- the stock card the pages work on (picked, scanned or opened from a document line)
+        public Solletia.OBERON.Stock.StockCards.StockCard StockCard_Selected { get; set; }
         ///---
         public enm_VariantSelectMode VariantSelectMode { get; set; }
         #endregion [░▒ Properties ▒░]
