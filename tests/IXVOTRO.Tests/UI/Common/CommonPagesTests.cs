@@ -194,6 +194,24 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void StockDocumentItemPicker_ListsTheDocumentsItems_PickingOneClosesIt()
+        {
+            AppEngine.AppEngine lc_Engine = z_Start();
+            List<Solletia.OBERON.Stock.StockDocumentItems.StockDocumentItem> lc_Items = new List<Solletia.OBERON.Stock.StockDocumentItems.StockDocumentItem>();
+            foreach (long lc_IDNum in new long[] { 101, 102 })
+                lc_Items.Add(new Solletia.OBERON.Stock.StockDocumentItems.StockDocumentItem { StockCard = z_SelectCard("M6", lc_IDNum), ItemValues = new DocumentItem(lc_Engine.AppConfigurationIXVOTRO._AppConfiguration) });
+            IXVOTRO.UI.CommonPages.StockDocumentItemPicker.StockDocumentItemPickerPage lc_Page = CoreHost.Run(() => new IXVOTRO.UI.CommonPages.StockDocumentItemPicker.StockDocumentItemPickerPage(lc_Items));
+            CoreHost.Run(() => { z_Nav().PushAsync(lc_Page); return true; });
+            CoreHost.WaitFor(() => z_Current() == lc_Page, "the item picker");
+            IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker.StockDocumentItemPickerViewModel lc_VM = CoreHost.Run(() => (IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker.StockDocumentItemPickerViewModel)lc_Page.BindingContext);
+            Assert.Equal("[2]", lc_VM.StockDocumentItem_Count);
+
+            CoreHost.Run(() => ((CollectionView)((Grid)lc_Page.Content).Children.OfType<CollectionView>().Single()).SelectedItem = lc_VM.StockDocumentItemPickerModel_List[1]);
+
+            CoreHost.WaitFor(() => z_Current() != lc_Page, "the item picker closed");
+        }
+
+        [Fact]
         public void DocumentItemPricePicker_ListsThePriceEnginesPrices_ThePickedOneReturnsToTheItem()
         {
             AppEngine.AppEngine lc_Engine = z_Start();
