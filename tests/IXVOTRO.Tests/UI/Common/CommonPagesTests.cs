@@ -175,6 +175,27 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void SerialNumbersOut_PickedFromTheAvailableList()
+        {
+            z_Start();
+            z_SelectCard("Vŕtačka", 103);
+            List<SerialNumber> lc_InStock = new List<SerialNumber> { new SerialNumber { Number = "SN-A", Amount = 1 }, new SerialNumber { Number = "SN-B", Amount = 1 } };
+            SerialNumbersPage lc_List = CoreHost.Run(() => new SerialNumbersPage(lc_InStock, new List<SerialNumberItem>(), enm_MovementTypes.Expenditure, 1));
+            CoreHost.Run(() => { z_Nav().PushAsync(lc_List); return true; });
+            CoreHost.WaitFor(() => z_Current() == lc_List, "the serial numbers");
+            SerialNumbersViewModel lc_ListVM = CoreHost.Run(() => (SerialNumbersViewModel)lc_List.BindingContext);
+
+            CoreHost.Run(() => { lc_ListVM.NewSerialNumberCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is SerialNumberAvailableListPage, "the available list");
+            SerialNumberAvailableListViewModel lc_VM = CoreHost.Run(() => (SerialNumberAvailableListViewModel)z_Current().BindingContext);
+            Assert.Equal(new[] { "SN-A", "SN-B" }, lc_VM.SerialNumberModels.Select(x => x.SerialNumber));
+            CoreHost.Run(() => { lc_VM.ItemSelectedCommand.Execute(lc_VM.SerialNumberModels[1]); return true; });
+
+            CoreHost.WaitFor(() => z_Current() == lc_List && lc_ListVM.SerialNumberModels.Count == 1, "the picked number in the list");
+            Assert.Equal("SN-B", lc_ListVM.SerialNumberModels[0].SerialNumber);
+        }
+
+        [Fact]
         public void ProductionNumbers_ARepeatedNumberIsRefusedWithItsMessage()
         {
             z_Start();
