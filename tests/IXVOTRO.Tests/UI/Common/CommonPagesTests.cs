@@ -96,6 +96,29 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void StockCardVariantPicker_ThePickedVariantReturnsToTheItem()
+        {
+            AppEngine.AppEngine lc_Engine = z_Start();
+            StockCard lc_Card = z_SelectCard("Matica", 102);
+            lc_Card.Variants = new List<StockCard_Variant> { new StockCard_Variant { IDNum = 1, Name = "Zinok", Amount = 300 }, new StockCard_Variant { IDNum = 2, Name = "Nerez", Amount = 500 } };
+            lc_Engine.RunTimeData.StockCardsFeatures.VariantSelectMode = IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses.StockCardsFeatures.enm_VariantSelectMode.OnItem;
+            object lc_Picked = null;
+            object lc_Recipient = new object();
+            WeakReferenceMessenger.Default.Register<IXVOTRO.Messages.StockCardVariantPickerPage.StockCardVariantPickedMessage>(lc_Recipient, (r, m) => lc_Picked = m.Value);
+
+            z_Open(enm_IXVOTRO_PageNumbers.StockCardVariantPicker, typeof(StockCardVariantPickerPage));
+            StockCardVariantPickerViewModel lc_VM = CoreHost.Run(() => (StockCardVariantPickerViewModel)z_Current().BindingContext);
+            Assert.Equal("[2]", lc_VM.VariantCount);
+            CoreHost.Run(() => FindCollection((ContentPage)z_Current()).SelectedItem = lc_VM.StockCardVariantModels[1]);
+
+            CoreHost.WaitFor(() => lc_Picked != null && !(z_Current() is StockCardVariantPickerPage), "the variant returned");
+            Assert.Equal("Nerez", ((IXVOTRO.Models.Common.StockCard.StockCardVariantPickerPage.StockCardVariantModel)lc_Picked).Name);
+            WeakReferenceMessenger.Default.UnregisterAll(lc_Recipient);
+        }
+
+        private static CollectionView FindCollection(ContentPage u_Page) => ((Layout<View>)u_Page.Content).Children.OfType<CollectionView>().Single();
+
+        [Fact]
         public void StockCardDetail_ShowsTheCardsDataAndPrices_BarcodeAndLocationSavedToTheServerAndSeenOnReopen()
         {
             z_Start();
@@ -227,7 +250,7 @@ namespace IXVOTRO.Tests.UI.Common
             IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker.StockDocumentItemPickerViewModel lc_VM = CoreHost.Run(() => (IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker.StockDocumentItemPickerViewModel)lc_Page.BindingContext);
             Assert.Equal("[2]", lc_VM.StockDocumentItem_Count);
 
-            CoreHost.Run(() => ((CollectionView)((Grid)lc_Page.Content).Children.OfType<CollectionView>().Single()).SelectedItem = lc_VM.StockDocumentItemPickerModel_List[1]);
+            CoreHost.Run(() => FindCollection(lc_Page).SelectedItem = lc_VM.StockDocumentItemPickerModel_List[1]);
 
             CoreHost.WaitFor(() => z_Current() != lc_Page, "the item picker closed");
         }
