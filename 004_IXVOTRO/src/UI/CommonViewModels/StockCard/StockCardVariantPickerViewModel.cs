@@ -7,7 +7,6 @@ using Xamarin.Forms;
 
 using IXVOTRO.AppEngine;
 using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
-using IXVOTRO.Ext.Messaging.WeakReferenceMessenger;
 using IXVOTRO.Messages.StockCardVariantPickerPage;
 using IXVOTRO.Models.Common.StockCard.StockCardPickerPage;
 using IXVOTRO.Models.Common.StockCard.StockCardVariantPickerPage;
@@ -69,7 +68,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 
             } catch (Exception ex) {
 
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()}: Constructor {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()}: Constructor {ex.Message}.");
             }
         }
         #endregion Constructors
@@ -114,10 +113,9 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
         }
 
         /// <summary>
-        /// The count comes from the selected stock card inventory, not from StockCardVariantModels,
-        /// so the two can differ.
+        /// The number of variants listed (those of the selected stock card).
         /// </summary>
-        public String VariantCount => $"[{this._AppEngine.RunTimeData.StockCardsInventoryFeatures.StockCardInventory_Selected.Variants.Count.ToString()}]"; 
+        public String VariantCount => $"[{this.StockCardVariantModels.Count.ToString()}]"; 
         #endregion Properties
 
         #region Methods
@@ -128,7 +126,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 this.BackCommand = new Command(async () => await Xamarin.Forms.Application.Current.MainPage.Navigation.PopAsync());
                 this.StockCardVariantSelectedCommand = new Command<SelectionChangedEventArgs>(async (SelectionChangedEventArgs args) => await StockCardVariantSelected(args));
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
             }
         }
 
@@ -149,7 +147,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                     this.StockCardVariantModels.Add(tmpSCVM);
                 }
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - Initialize_Properties: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - Initialize_Properties: {ex.Message}.");
             }
         }
 
@@ -177,7 +175,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                         break;
                 }
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - StockCardVariantSelected: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - StockCardVariantSelected: {ex.Message}.");
             }
         }
         #endregion Methods
