@@ -1,16 +1,12 @@
 using System;
 using IXVOTRO.Helpers;
-using IXVOTRO.Helpers.CrashAnalytics;
-using IXVOTRO.Helpers.DependencyServices;
 using IXVOTRO.Helpers.Language;
-using IXVOTRO.UI.InfoPages;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.SettingsPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AboutPage : ContentPage
     {
         private const string PublisherName = "Northwind Software";

@@ -8,17 +8,11 @@ using Solletia.OBERON.Devices;
 using Solletia.OBERON.Stock;
 using Syncfusion.SfPopupLayout.XForms;
 using IXVOTRO.AppEngine;
-using IXVOTRO.UI.HostsPages;
-using IXVOTRO.UI.UserControls;
 using IXVOTRO.UI.SettingsViewModels;
-using IXVOTRO.WebServices;
 using System.Diagnostics;
 using System.Net.Http;
 using Syncfusion.ListView.XForms;
-using Solletia.OBERON.Shared.Localization;
-using Solletia.OBERON.Basic.SharedResources.OberonResources;
 using Solletia.OBERON.ApplicationEnvironment;
-using IXVOTRO.UI.OberonAdapters.Converters;
 
 namespace IXVOTRO.UI.SettingsPages
 {

@@ -12,7 +12,7 @@ namespace IXVOTRO.UI.SettingsPages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ApplicationSettingsPage : ContentPage, IDisposable
     {
-        private const string CONST_ClassName = nameof(MainSettingsPage);
+        private const string CONST_ClassName = nameof(ApplicationSettingsPage);
         private AppEngine.AppEngine _AppEngine;
         private ApplicationSettingsViewModel _VM;
 

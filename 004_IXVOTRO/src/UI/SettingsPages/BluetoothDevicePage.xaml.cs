@@ -54,7 +54,7 @@ namespace IXVOTRO.UI.SettingsPages
                 // null here and this call throws.
                 _AppEngine.TrackError(ex,
                     TraceEventType.Error,
-                    (int)ClientErrorClasses.UI,
+                    3,
                     String.Format("{0} - Constructor: {1}.", CONST_ClassName, ex.Message));
             }
         }
@@ -71,7 +71,7 @@ namespace IXVOTRO.UI.SettingsPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (Int32)ClientErrorClasses.UI, "OnAppearing - " + ex.Message + ".");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, "OnAppearing - " + ex.Message + ".");
             }
         }
         protected override void OnDisappearing()
@@ -84,7 +84,7 @@ namespace IXVOTRO.UI.SettingsPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (Int32)ClientErrorClasses.UI, "OnDisappearing - " + ex.Message + ".");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, "OnDisappearing - " + ex.Message + ".");
             }
         }
 
@@ -119,7 +119,7 @@ namespace IXVOTRO.UI.SettingsPages
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (Int32)ClientErrorClasses.UI, String.Format("{0} - Dispose: {1}.", CONST_ClassName, ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - Dispose: {1}.", CONST_ClassName, ex.Message));
                 }
                 // Set even when disposal threw, so a second Dispose call does not retry or log the
                 // failure again.

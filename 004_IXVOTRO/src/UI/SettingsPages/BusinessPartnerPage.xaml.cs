@@ -11,14 +11,14 @@ namespace IXVOTRO.UI.SettingsPages
     public partial class BusinessPartnerPage : ContentPage, IDisposable
     {
         const string CONST_ClassName = nameof(BusinessPartnerPage);
-        AppEngine _AppEngine;
+        AppEngine.AppEngine _AppEngine;
         BusinessPartnerViewModel _VM;
         public BusinessPartnerPage()
         {
             try
             {
                 InitializeComponent();
-                _AppEngine = DependencyService.Resolve<AppEngine>();
+                _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
                 _VM = new BusinessPartnerViewModel();
                 BindingContext = _VM;
             }

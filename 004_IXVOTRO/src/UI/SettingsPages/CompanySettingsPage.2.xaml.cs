@@ -5,15 +5,9 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.SettingsPages;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class CompanySettingsPage : ContentPage
 {
     private const string FontFamilyName = "RobotoRegular";
-
-    public CompanySettingsPage()
-    {
-        InitializeComponent();
-    }
 
     /// <summary>
     /// Declares the layout in code in place of XAML; rows 1–7 are fixed by the AddRow calls,

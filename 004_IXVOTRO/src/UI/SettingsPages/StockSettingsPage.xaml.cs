@@ -33,7 +33,7 @@ namespace IXVOTRO.UI.SettingsPages
             }
             catch (Exception exc)
             {
-                _AppEngine.TrackError(exc, TraceEventType.Error, (int)Solletia.OBERON.Shared.Basic.LogConst.ErrorMessageEventID.Form_Error, $"{CONST_ClassName} - Constructor: {exc.Message}.");
+                _AppEngine.TrackError(exc, TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {exc.Message}.");
             }
         }
         #endregion

@@ -57,9 +57,9 @@ namespace IXVOTRO.UI.SettingsPages
             catch (Exception Exception)
             {
                 _AppEngine.TrackError(Exception,
-                    eventSeverity: TraceEventType.Error,
-                    priority: 3,
-                    comment: $"{CONST_ClassName} - Constructor: {Exception.Message}.");
+                    TraceEventType.Error,
+                    3,
+                    $"{CONST_ClassName} - Constructor: {Exception.Message}.");
             }
         }
 

@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using Solletia.OBERON.Basic;
-using Solletia.OBERON.Stock.ExceptionManager;
 
 using IXVOTRO.AppEngine;
 using IXVOTRO.UI.SettingsViewModels;
@@ -13,7 +12,6 @@ using IXVOTRO.UI.SettingsViewModels;
 namespace IXVOTRO.UI.SettingsPages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("UI\\SettingsPages\\WebServiceSettingsPage.xaml")]
     public partial class WebServiceSettingsPage : ContentPage
     {
         #region CONSTANT VARIABLES
@@ -53,7 +51,7 @@ namespace IXVOTRO.UI.SettingsPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, ExceptionTypes.Technical,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 CONST_ClassName + " - Constructor: " + ex.Message + ".");
             }
         }

@@ -5,8 +5,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Helpers.MenuItem;
+using MenuItem = IXVOTRO.Helpers.MenuItem.MenuItem;
 using IXVOTRO.Interfaces.ExitApplication;
 using IXVOTRO.Messages.LanguageChange;
 using IXVOTRO.Resources.Language;

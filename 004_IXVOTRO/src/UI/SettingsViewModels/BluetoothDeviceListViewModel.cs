@@ -71,7 +71,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             {
                 // If DependencyService.Resolve throws, _AppEngine is still null here, so this
                 // handler would throw in turn.
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - AboutViewModel Constructor: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - AboutViewModel Constructor: {1}.", getClassName(), e.Message));
             }
         }
 
@@ -159,7 +159,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - BluetoothDevice_Selected: {1}.", getClassName(), e.Message));
+                    _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - BluetoothDevice_Selected: {1}.", getClassName(), e.Message));
                 }
                 finally
                 {
@@ -185,7 +185,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - InitializeCommands: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - InitializeCommands: {1}.", getClassName(), e.Message));
             }
         }
 
@@ -271,7 +271,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - StartBluetoothSearchDevices: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - StartBluetoothSearchDevices: {1}.", getClassName(), e.Message));
             }
             finally
             {
@@ -298,7 +298,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - StopBluetoothSearchDevices: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - StopBluetoothSearchDevices: {1}.", getClassName(), e.Message));
             }
             finally
             {

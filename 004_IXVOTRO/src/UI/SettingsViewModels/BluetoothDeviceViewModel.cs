@@ -9,11 +9,7 @@ using IXVOTRO.Resources.Language;
 using IXVOTRO.Helpers.Bluetooth;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.Messages.Common;
-using IXVOTRO.Messages.OBERON.StockItem;
-using Solletia.OBERON.Shared.StockItems;
-using IXVOTRO.UI.LookupData.StockItems;
 using Solletia.Basic.Exceptions;
-using IXVOTRO.Diagnostics.EventService;
 
 namespace IXVOTRO.UI.SettingsViewModels
 {
@@ -113,7 +109,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - BluetoothDeviceViewModel Constructor: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - BluetoothDeviceViewModel Constructor: {1}.", getClassName(), e.Message));
             }
         }
 
@@ -130,7 +126,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - InitializeCommands: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - InitializeCommands: {1}.", getClassName(), e.Message));
             }
         }
 
@@ -162,7 +158,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - DeviceStatus_Update: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - DeviceStatus_Update: {1}.", getClassName(), e.Message));
             }
         }
 
@@ -232,7 +228,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             catch (Exception e)
             {
                 // The message says GoBack, but this handler logs failures from ConnectToBTDevice.
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - GoBack: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - GoBack: {1}.", getClassName(), e.Message));
             }
             finally
             {
@@ -281,7 +277,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - Eh_DeviceScanned: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - Eh_DeviceScanned: {1}.", getClassName(), e.Message));
             }
         }
 

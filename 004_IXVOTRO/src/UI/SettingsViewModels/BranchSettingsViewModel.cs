@@ -10,7 +10,6 @@ using IXVOTRO.Resources.Language;
 using IXVOTRO.AppEngine;
 
 using Solletia.OBERON.Shared.Common.Company;
-using IXVOTRO.Diagnostics.EventService;
 
 namespace IXVOTRO.UI.SettingsViewModels
 {
@@ -33,7 +32,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - Branch_List: Property {1}.", getClassName(), e.Message));
+                    _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - Branch_List: Property {1}.", getClassName(), e.Message));
                     return new List<Branch>();
 
                 }
@@ -73,7 +72,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0}: Constructor {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0}: Constructor {1}.", getClassName(), e.Message));
             }
         }
 
@@ -104,7 +103,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - z_LoadProperties: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - z_LoadProperties: {1}.", getClassName(), e.Message));
             }
         }
 
@@ -120,7 +119,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0}: Back {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0}: Back {1}.", getClassName(), e.Message));
             }
         }
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Solletia.OBERON.Shared.BusinessPartners;
 using IXVOTRO.AppEngine;
-using IXVOTRO.Diagnostics.EventService;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.Messages.BusinessPartner;
 
@@ -38,7 +37,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0}: Constructor {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0}: Constructor {1}.", getClassName(), e.Message));
             }
         }
 
@@ -78,7 +77,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - InitializeCommands: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - InitializeCommands: {1}.", getClassName(), e.Message));
             }
         }
 
@@ -120,7 +119,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, Diagnostics.EventService.EventsIDs.GUI_Exception_Elements, String.Format("{0} - BusinessPartnerSelected: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, String.Format("{0} - BusinessPartnerSelected: {1}.", getClassName(), e.Message));
             }
             finally
             {

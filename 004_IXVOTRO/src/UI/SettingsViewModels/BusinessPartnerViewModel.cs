@@ -369,7 +369,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                result = ZalvonoException.Get(string.Format("Chyba pri načítaní obchodného partnera. {0}", ex.Message), 0, ZalvonoException.enm_ExceptionTypes.enm_AppForms);
+                result = ZalvonoException.Get(string.Format("Chyba pri načítaní obchodného partnera. {0}", ex.Message), 0, ZalvonoException.enm_ExceptionTypes.Other);
                 _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - BusinessPartnerBranchList_Load: {1}.", getClassName(), result.Message));
             }
             return result;
@@ -496,7 +496,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                 IsEditEnabled = true;
                 // The partner is reset in place, so the setter's equality check would skip the
                 // notification; it is raised explicitly below.
-                Document_BusinessPartner.Set_DefaultValues();
+                Document_BusinessPartner.SetDefaultValues(null, null);
                 OnPropertyChanged(nameof(Document_BusinessPartner));
             }
             catch (Exception ex)

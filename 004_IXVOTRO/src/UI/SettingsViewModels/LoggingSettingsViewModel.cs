@@ -1,5 +1,3 @@
-using IXVOTRO.ApplicationFeatures.QRCodes;
-using IXVOTRO.DataModel.WebServiceConnector;
 using Solletia.Basic.Exceptions;
 using System;
 using System.Diagnostics;
@@ -60,7 +58,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: Constructor {2}.", getClassName(), "LoggingSettingsViewModel", ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: Constructor {2}.", getClassName(), "LoggingSettingsViewModel", ex.Message));
             }
         }
         #endregion
@@ -109,13 +107,13 @@ namespace IXVOTRO.UI.SettingsViewModels
                     }
                     catch (Exception ex)
                     {
-                        _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), "SendLog", ex.Message));
+                        _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), "SendLog", ex.Message));
                     }
                 });
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
             }
         }
         #endregion
@@ -174,7 +172,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                                         }
                                         catch (Exception ex)
                                         {
-                                            _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), "SendLog", ex.Message));
+                                            _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), "SendLog", ex.Message));
                                             IsRunning = false;
                                             return;
                                         }
@@ -196,7 +194,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                     }
                     catch (Exception ex)
                     {
-                        _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), "SendLog", ex.Message));
+                        _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), "SendLog", ex.Message));
                     }
                 });
         private void z_SaveSettings()
@@ -214,7 +212,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(z_SaveSettings), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(z_SaveSettings), ex.Message));
             }
         }
         #endregion

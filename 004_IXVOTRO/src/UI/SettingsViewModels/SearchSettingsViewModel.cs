@@ -1,6 +1,4 @@
-using IXVOTRO.ApplicationFeatures.SearchEngine;
 using IXVOTRO.AppEngine;
-using Solletia.OBERON.Shared.App;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -42,7 +40,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
         #endregion
@@ -68,7 +66,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: Property {2}.", getClassName(), nameof(WeightCode), ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: Property {2}.", getClassName(), nameof(WeightCode), ex.Message));
                 }
             }
         }
@@ -82,7 +80,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: Property {2}.", getClassName(), nameof(PreferredSearchKey_List), ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: Property {2}.", getClassName(), nameof(PreferredSearchKey_List), ex.Message));
                     // An empty list on failure gives the picker nothing to show instead of an
                     // exception.
                     return new List<string>();
@@ -120,7 +118,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
             }
         }
         #endregion
@@ -137,7 +135,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(z_LoadProperties), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(z_LoadProperties), ex.Message));
             }           
         }
         #endregion

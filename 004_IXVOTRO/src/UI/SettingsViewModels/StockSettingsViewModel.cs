@@ -1,6 +1,4 @@
-using IXVOTRO.ApplicationFeatures.SearchEngine;
 using IXVOTRO.AppEngine;
-using Solletia.OBERON.Shared.Stock.StockUsers;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -43,7 +41,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
         #endregion
@@ -59,7 +57,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: Property {2}.", getClassName(), nameof(Stock_List), ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: Property {2}.", getClassName(), nameof(Stock_List), ex.Message));
                     return new List<Solletia.OBERON.Shared.Stock.Stock>();
                 }
             }
@@ -95,7 +93,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
             }
         }
         #endregion
@@ -120,7 +118,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(z_LoadProperties), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(z_LoadProperties), ex.Message));
             }           
         }
         #endregion

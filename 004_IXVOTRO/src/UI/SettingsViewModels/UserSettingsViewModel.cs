@@ -1,7 +1,6 @@
 using IXVOTRO.AppEngine;
 using IXVOTRO.Helpers.MenuItem;
 using IXVOTRO.Resources.Language;
-using Solletia.OBERON.Shared.StockFeatureApp.StockUsers;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -57,7 +56,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
         #endregion
@@ -95,22 +94,22 @@ namespace IXVOTRO.UI.SettingsViewModels
 
                 // ValueInt holds the page number that MenuItemPressed navigates to; ImageGlyph is
                 // a character of the named icon font.
-                MenuItem menuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = AppResources.lbl_Stock, ImageGlyph = "s", FontFamily = "IxvotroFont", ValueInt = (int)AppNavigation.enm_IXVOTRO_PageNumbers.P53_UserSettingsStock, ValueText = string.Empty, SwitchCheckedBool = false };
+                MenuItem menuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = AppResources.lbl_Stock, ImageGlyph = "s", FontFamily = "IxvotroFont", ValueInt = (int)AppNavigation.enm_IXVOTRO_PageNumbers.StockSettings, ValueText = string.Empty, SwitchCheckedBool = false };
                 MenuItems.Add(menuItem);
 
-                menuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = AppResources.lbl_Common_Branch, ImageGlyph = "S", FontFamily = "IxvotroFont", ValueInt = (int)AppNavigation.enm_IXVOTRO_PageNumbers.P56_UserBranchSettings, ValueText = string.Empty, SwitchCheckedBool = false };
+                menuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = AppResources.lbl_Common_Branch, ImageGlyph = "S", FontFamily = "IxvotroFont", ValueInt = (int)AppNavigation.enm_IXVOTRO_PageNumbers.BranchSettings, ValueText = string.Empty, SwitchCheckedBool = false };
                 MenuItems.Add(menuItem);
 
-                menuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Firma", ImageGlyph ="Y", FontFamily = "IxvotroFont", ValueInt = (int)AppNavigation.enm_IXVOTRO_PageNumbers.P54_UserCompanySettings, ValueText = string.Empty, SwitchCheckedBool = false };
+                menuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Firma", ImageGlyph ="Y", FontFamily = "IxvotroFont", ValueInt = (int)AppNavigation.enm_IXVOTRO_PageNumbers.CompanyInfo, ValueText = string.Empty, SwitchCheckedBool = false };
                 MenuItems.Add(menuItem);
 
-                menuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Informácie o verzii", ImageGlyph ="I", FontFamily = "ZalvonoCommonFont", ValueInt = (int)AppNavigation.enm_IXVOTRO_PageNumbers.P55_VersionInformation, ValueText = string.Empty, SwitchCheckedBool = false };
+                menuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Informácie o verzii", ImageGlyph ="I", FontFamily = "ZalvonoCommonFont", ValueInt = (int)AppNavigation.enm_IXVOTRO_PageNumbers.VersionInfo, ValueText = string.Empty, SwitchCheckedBool = false };
                 MenuItems.Add(menuItem);
 
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(CreateSettingsMenu), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(CreateSettingsMenu), ex.Message));
             }
         }
         #endregion
@@ -124,7 +123,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
             }
         }
         #endregion
@@ -152,9 +151,9 @@ namespace IXVOTRO.UI.SettingsViewModels
                         {
                             // The branch page is blocked when the company has no branches, and an
                             // error popup is shown instead of an empty page.
-                            if (u_MenuItem.ValueInt == (int)AppNavigation.enm_IXVOTRO_PageNumbers.P56_UserBranchSettings && _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.CompanyBranchList.Count == 0)
+                            if (u_MenuItem.ValueInt == (int)AppNavigation.enm_IXVOTRO_PageNumbers.BranchSettings && _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.CompanyBranchList.Count == 0)
                             {
-                                ShowErrorPopup(Solletia.Basic.Exceptions.ZalvonoException.Get($"Nie je možné zobraziť zoznam prevádzok. Firma nemá definovanú ani jednu prevádzku.", 0, Solletia.Basic.Exceptions.ZalvonoException.enm_ExceptionTypes.APPLICATION));
+                                ShowErrorPopup(Solletia.Basic.Exceptions.ZalvonoException.Get($"Nie je možné zobraziť zoznam prevádzok. Firma nemá definovanú ani jednu prevádzku.", 0, Solletia.Basic.Exceptions.ZalvonoException.enm_ExceptionTypes.UserMessage));
                                 return;
                             }
                             else
@@ -165,7 +164,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(MenuItemPressed), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(MenuItemPressed), ex.Message));
             }
             finally
             {

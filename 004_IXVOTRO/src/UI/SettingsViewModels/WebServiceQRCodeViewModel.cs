@@ -1,10 +1,7 @@
-using IXVOTRO.ApplicationFeatures.QRCodes;
 using IXVOTRO.AppEngine;
-using IXVOTRO.DataModel.WebServiceConnector;
 using IXVOTRO.Helpers.MenuItem;
 using IXVOTRO.Resources.Language;
 using Solletia.CrashAnalytics;
-using Solletia.OBERON.Shared.App;
 using System;
 using System.Diagnostics;
 using System.Windows.Input;
@@ -46,7 +43,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: Constructor {2}.", getClassName(), nameof(WebServiceQRCodeViewModel), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: Constructor {2}.", getClassName(), nameof(WebServiceQRCodeViewModel), ex.Message));
             }
         }
         #endregion
@@ -82,7 +79,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.CrashAnalytics.enm_ExceptionTypes.EXCEPTION, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, String.Format("{0} - {1}: {2}.", getClassName(), nameof(InitializeCommands), ex.Message));
             }
         }
         #endregion

@@ -5,14 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.CommonPages.VersionInfo
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class VersionInfoPage : ContentPage, IDisposable
     {
-        public VersionInfoPage()
-        {
-            InitializeComponent();
-        }
-
         private void InitializeComponent()
         {
             NavigationPage.SetHasNavigationBar(this, false);

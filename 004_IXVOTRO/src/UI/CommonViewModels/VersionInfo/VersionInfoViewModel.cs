@@ -43,7 +43,7 @@ namespace IXVOTRO.UI.CommonViewModels.VersionInfo {
                 VersionInfoModel = new VersionInfoModel( _AppEngine.RunTimeData );
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() }: Constructor { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() }: Constructor { ex.Message }." );
             }
         }
 
@@ -84,7 +84,7 @@ namespace IXVOTRO.UI.CommonViewModels.VersionInfo {
                 BackCommand = new Command( async () => await GoBack() );
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)AppEngine.BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
             }
         }
 
