@@ -1,0 +1,89 @@
+using System;
+using System.Threading;
+using System.Windows.Input;
+using IXVOTRO.AppEngine.AppConfiguration;
+using IXVOTRO.Tests.Core;
+using IXVOTRO.UI;
+using IXVOTRO.UI.SettingsViewModels;
+using Xunit;
+
+namespace IXVOTRO.Tests.UI.Settings
+{
+    /// <summary>The settings jobs through their view models, on an engine registered as App registers it.</summary>
+    [Collection("Core")]
+    public class SettingsPagesTests
+    {
+        private readonly CoreServerFixture prp_Fixture;
+
+        public SettingsPagesTests(CoreServerFixture u_Fixture)
+        {
+            prp_Fixture = u_Fixture;
+            // The view models reach the engine through DependencyService, which needs Forms initialised as
+            // MainActivity does it (on the stand-in host).
+            if (!Xamarin.Forms.Forms.IsInitialized)
+                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+        }
+
+        /// <summary>Runs a page command and waits until its view model is idle again.</summary>
+        private static void z_Run(BaseViewModel u_VM, ICommand u_Command)
+        {
+            u_Command.Execute(null);
+            SpinWait.SpinUntil(() => !u_VM.IsRunning, TimeSpan.FromSeconds(20));
+        }
+
+        [Fact]
+        public void WebServiceSettings_Connect_SavesTheSettings_AndConnectsToTheServer()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, "");
+            WebServiceSettingsViewModel lc_VM = new WebServiceSettingsViewModel
+            {
+                IPAddress = prp_Fixture.Server.BaseAddress,
+                UserName = "skladnik",
+                Password = "heslo",
+                SSL = false,
+            };
+
+            z_Run(lc_VM, lc_VM.ConnectCommand);
+
+            Assert.False(string.IsNullOrEmpty(lc_Engine.RunTimeData.ServiceVersionInfo.InterfaceVersion));
+            WebServiceSettings lc_Saved = new WebServiceSettings(lc_Engine);
+            lc_Saved.Load();
+            Assert.Equal(prp_Fixture.Server.BaseAddress, lc_Saved.IPAddress);
+            Assert.Equal("skladnik", lc_Saved.UserName);
+        }
+
+        [Fact]
+        public void WebServiceSettings_WrongAddress_DoesNotConnect()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, "");
+            WebServiceSettingsViewModel lc_VM = new WebServiceSettingsViewModel { IPAddress = "http://127.0.0.1:1" };
+
+            z_Run(lc_VM, lc_VM.ConnectCommand);
+
+            Assert.True(string.IsNullOrEmpty(lc_Engine.RunTimeData.ServiceVersionInfo.InterfaceVersion));
+            Assert.Equal("http://127.0.0.1:1", lc_Engine.AppConfigurationIXVOTRO.WebServiceSettings.IPAddress);
+        }
+
+        [Fact]
+        public void WebServiceQRCode_ShowsTheSettings_AndReadingTheCodeGivesThemBack()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, "");
+            WebServiceSettingsViewModel lc_VM = new WebServiceSettingsViewModel
+            {
+                IPAddress = prp_Fixture.Server.BaseAddress,
+                UserName = "skladnik",
+                Password = "heslo",
+                SSL = true,
+            };
+
+            lc_VM.OpenQRCodePageCommand.Execute(null);
+            SpinWait.SpinUntil(() => !string.IsNullOrEmpty(lc_Engine.RunTimeData.QRCodeData.EncryptedQRCodeData), TimeSpan.FromSeconds(10));
+            string lc_Code = new WebServiceQRCodeViewModel().QRCodeString;
+            Assert.False(string.IsNullOrEmpty(lc_Code));
+
+            var lc_Read = CoreEngine.New(false, "").RunTimeData.QRCodeData;
+            Assert.True(lc_Read.DecodeQRCodeData(lc_Code).Result);
+            Assert.Equal((prp_Fixture.Server.BaseAddress, "skladnik", "heslo", true), (lc_Read.IPAddress, lc_Read.UserName, lc_Read.Password, lc_Read.IsSecure));
+        }
+    }
+}
