@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Input;
 using IXVOTRO.AppEngine.AppConfiguration;
+using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
 using IXVOTRO.Tests.Core;
 using IXVOTRO.UI;
 using IXVOTRO.UI.SettingsViewModels;
@@ -62,6 +64,56 @@ namespace IXVOTRO.Tests.UI.Settings
 
             Assert.True(string.IsNullOrEmpty(lc_Engine.RunTimeData.ServiceVersionInfo.InterfaceVersion));
             Assert.Equal("http://127.0.0.1:1", lc_Engine.AppConfigurationIXVOTRO.WebServiceSettings.IPAddress);
+        }
+
+        /// <summary>An engine logged in to the stand-in with the PIN of its first user, company and stock data loaded.</summary>
+        private AppEngine.AppEngine z_LoggedIn()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result);
+            Assert.True(lc_Engine.Login("1234").Result);
+            Assert.True(lc_Engine.AppDataLoad(true, true).Result);
+            return lc_Engine;
+        }
+
+        [Fact]
+        public void StockSettings_PickedStock_IsKeptAfterARestart()
+        {
+            z_LoggedIn();
+            StockSettingsViewModel lc_VM = new StockSettingsViewModel();
+            lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Predajňa");
+
+            z_LoggedIn();
+            Assert.Equal("Predajňa", new StockSettingsViewModel().SelectedStock.Name);
+
+            lc_VM = new StockSettingsViewModel();
+            lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Hlavný sklad");
+        }
+
+        [Fact]
+        public void BusinessPartner_FoundByName_ShowsItsDetailCreditLimitAndBranches()
+        {
+            z_LoggedIn();
+            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "horák" };
+
+            lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.NameContains).Wait();
+
+            Assert.Equal("Stavebniny Horák s.r.o.", lc_VM.Document_BusinessPartner.Name);
+            Assert.Equal(1000m, lc_VM.Document_BusinessPartner.CreditLimit_Value);
+            Assert.Equal(new[] { "Sklad Trnava" }, lc_VM.Branch_List);
+            Assert.False(lc_VM.IsEditEnabled);
+        }
+
+        [Fact]
+        public void BusinessPartner_FoundByNumber()
+        {
+            z_LoggedIn();
+            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "36222222" };
+
+            lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
+
+            Assert.Equal("Dodávateľ Kovo a.s.", lc_VM.Document_BusinessPartner.Name);
+            Assert.False(lc_VM.IsBranchEnabled);
         }
 
         [Fact]
