@@ -117,6 +117,22 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
+        public void LanguageSelect_English_ChangesThePageTexts_AndSlovakBack()
+        {
+            CoreEngine.New(true, "http://demo");
+            LanguageSelectViewModel lc_VM = new LanguageSelectViewModel();
+            Xamarin.Forms.Label lc_Label = new Xamarin.Forms.Label();
+            lc_Label.SetBinding(Xamarin.Forms.Label.TextProperty, new IXVOTRO.Helpers.Language.TranslateExtension { Text = "lbl_Language" }.ProvideValue(null));
+
+            lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "en")).Wait();
+            Assert.Equal("Language", lc_Label.Text);
+            Assert.StartsWith("Language: ", lc_VM.ToolbarTitle);
+
+            lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "sk")).Wait();
+            Assert.Equal("Jazyk", lc_Label.Text);
+        }
+
+        [Fact]
         public void WebServiceQRCode_ShowsTheSettings_AndReadingTheCodeGivesThemBack()
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, "");
