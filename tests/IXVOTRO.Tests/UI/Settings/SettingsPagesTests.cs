@@ -77,17 +77,24 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
-        public void StockSettings_PickedStock_IsKeptAfterARestart()
+        public void StockAndSearchSettings_AreKeptAfterARestart_ForTheDocumentPages()
         {
             z_LoggedIn();
             StockSettingsViewModel lc_VM = new StockSettingsViewModel();
             lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Predajňa");
+            SearchSettingsViewModel lc_Search = new SearchSettingsViewModel();
+            string lc_Key = lc_Search.PreferredSearchKey_List.Last();
+            lc_Search.SelectedSearchKey = lc_Key;
 
-            z_LoggedIn();
+            AppEngine.AppEngine lc_Restarted = z_LoggedIn();
             Assert.Equal("Predajňa", new StockSettingsViewModel().SelectedStock.Name);
+            Assert.Equal("Predajňa", lc_Restarted.AppConfigurationIXVOTRO.UserSettings.StockSettings.Stock.Name);
+            Assert.Equal(lc_Key, new SearchSettingsViewModel().SelectedSearchKey);
+            Assert.Equal(lc_Key, Solletia.Basic.CodeDom.Enum.GetDescription(lc_Restarted.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod.GetType(), (int)lc_Restarted.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod));
 
             lc_VM = new StockSettingsViewModel();
             lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Hlavný sklad");
+            new SearchSettingsViewModel().SelectedSearchKey = "Automaticky";
         }
 
         [Fact]
