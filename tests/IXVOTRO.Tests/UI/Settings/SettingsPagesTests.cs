@@ -124,6 +124,22 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
+        public void VersionInfoAndAbout_ShowTheAppServiceAndInterfaceVersionsAndDates()
+        {
+            z_LoggedIn();
+
+            var lc_Info = new IXVOTRO.UI.CommonViewModels.VersionInfo.VersionInfoViewModel().VersionInfoModel;
+            Assert.Equal(("Gen2 2.4", "15.03.2024", "2.4.1", "15.03.2024"),
+                (lc_Info.IxvotroWebServiceVersion, lc_Info.IxvotroWebServiceVersionReleaseDate, lc_Info.OberonVersion, lc_Info.OberonVersionReleaseDate));
+            Assert.Equal("01.01.2024", lc_Info.MinimumIxvotroWebServiceVersionReleaseDate);
+
+            AboutViewModel lc_About = new AboutViewModel();
+            Assert.Equal((lc_Info.IxvotroVersion, lc_Info.IxvotroVersionReleaseDate, "01.01.2024"),
+                (lc_About.IXVOTROCurrentVersion, lc_About.IXVOTROCurrentVersionDate, lc_About.MinimumIxvotroWebServiceVersionReleaseDate));
+            Assert.False(string.IsNullOrEmpty(lc_About.IDDevice));
+        }
+
+        [Fact]
         public void LanguageSelect_English_ChangesThePageTexts_AndSlovakBack()
         {
             CoreEngine.New(true, "http://demo");
