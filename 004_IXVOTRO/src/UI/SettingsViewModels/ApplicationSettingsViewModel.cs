@@ -292,6 +292,22 @@ namespace IXVOTRO.UI.SettingsViewModels
 
                 MenuItems.Add(eintrag);
 
+                // ID 3 is the demo mode switch that SwitchToggled and MenuItemPress handle.
+                eintrag = new MenuItem()
+                {
+                    ID = 3,
+                    MenuItemType = MenuItemType.Switch,
+                    Caption = AppResources.lbl_Settings_DemoMode,
+                    ImageGlyph = "D",
+                    FontFamily = "ZalvonoCommonFont",
+                    ValueInt = 11,
+                    ValueText = string.Empty,
+                    SwitchCheckedBool = DemoMode,
+                    SwitchEnabledBool = true
+                };
+
+                MenuItems.Add(eintrag);
+
                 eintrag = new MenuItem()
                 {
                     ID = 4,

@@ -6,6 +6,7 @@ using IXVOTRO.AppEngine.AppConfiguration;
 using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
 using IXVOTRO.Tests.Core;
 using IXVOTRO.UI;
+using IXVOTRO.UI.SettingsPages;
 using IXVOTRO.UI.SettingsViewModels;
 using Xunit;
 
@@ -24,6 +25,26 @@ namespace IXVOTRO.Tests.UI.Settings
             // MainActivity does it (on the stand-in host).
             if (!Xamarin.Forms.Forms.IsInitialized)
                 Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+        }
+
+        /// <summary>Runs u_Func on the phone's main thread (the stand-in host's main looper, started once), as
+        /// pages are built there.</summary>
+        private static T z_OnMain<T>(Func<T> u_Func)
+        {
+            if (Android.OS.Looper.MainLooper == null)
+            {
+                ManualResetEventSlim lc_Ready = new ManualResetEventSlim();
+                new Thread(() => { Android.OS.Looper.PrepareMainLooper(); lc_Ready.Set(); Android.OS.Looper.Loop(); }) { IsBackground = true }.Start();
+                lc_Ready.Wait();
+            }
+            return Xamarin.Forms.Device.InvokeOnMainThreadAsync(u_Func).Result;
+        }
+
+        private static T z_Find<T>(Xamarin.Forms.Element u_Element) where T : Xamarin.Forms.Element
+        {
+            if (u_Element is T lc_Found)
+                return lc_Found;
+            return ((Xamarin.Forms.IElementController)u_Element).LogicalChildren.Select(z_Find<T>).FirstOrDefault(x => x != null);
         }
 
         /// <summary>Runs a page command and waits until its view model is idle again.</summary>
@@ -137,6 +158,33 @@ namespace IXVOTRO.Tests.UI.Settings
             Assert.Equal((lc_Info.IxvotroVersion, lc_Info.IxvotroVersionReleaseDate, "01.01.2024"),
                 (lc_About.IXVOTROCurrentVersion, lc_About.IXVOTROCurrentVersionDate, lc_About.MinimumIxvotroWebServiceVersionReleaseDate));
             Assert.False(string.IsNullOrEmpty(lc_About.IDDevice));
+        }
+
+        [Fact]
+        public void ApplicationSettings_DemoSwitch_NextLoginUsesTheDemoClient()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
+            z_OnMain(() => new IXVOTRO.App(lc_Engine, "Normal"));
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode = false;
+            var lc_Page = z_OnMain(() => new ApplicationSettingsPage());
+            var lc_List = ((Xamarin.Forms.Grid)lc_Page.Content).Children.OfType<Xamarin.Forms.CollectionView>().First();
+            var lc_DemoItem = lc_List.ItemsSource.Cast<IXVOTRO.Helpers.MenuItem.MenuItem>().First(x => x.ID == 3);
+            // The row the list shows for the demo item, and a tap on its switch.
+            var lc_Switch = z_OnMain(() =>
+            {
+                var lc_Row = (Xamarin.Forms.View)lc_List.ItemTemplate.CreateContent();
+                lc_Row.BindingContext = lc_DemoItem;
+                return z_Find<Syncfusion.XForms.Buttons.SfSwitch>(lc_Row);
+            });
+            z_OnMain(() => { ((Xamarin.Forms.TapGestureRecognizer)lc_Switch.GestureRecognizers[0]).Command.Execute(null); return 0; });
+            SpinWait.SpinUntil(() => lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode, TimeSpan.FromSeconds(5));
+
+            Assert.True(lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode);
+            Assert.True(lc_Engine.Connect().Result.Result);
+            Assert.Equal("WebServiceClientDemo", lc_Engine.WebServiceClient.GetType().Name);
+
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode = false;
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.Save();
         }
 
         [Fact]
