@@ -188,6 +188,26 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
+        public void Logging_SwitchedOnOnThePage_ForAnHour_WritesEntries()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "http://demo");
+            z_OnMain(() => new IXVOTRO.App(lc_Engine, "Normal"));
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime = DateTime.MinValue;
+            var lc_Switch = z_OnMain(() => z_Find<Syncfusion.XForms.Buttons.SfSwitch>(new LoggingSettingsPage()));
+            string lc_Text = "logging-" + Guid.NewGuid().ToString("N");
+
+            z_OnMain(() => { ((Xamarin.Forms.TapGestureRecognizer)lc_Switch.GestureRecognizers[0]).Command.Execute(null); return 0; });
+            lc_Engine.TrackError(new InvalidOperationException("x"), System.Diagnostics.TraceEventType.Error, 3, lc_Text);
+
+            Assert.InRange(CoreEngine.New(true, "http://demo").AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime, DateTime.Now.AddMinutes(59), DateTime.Now.AddMinutes(61));
+            string lc_Log = string.Concat(new System.IO.DirectoryInfo(lc_Engine.LogDirectory).GetFiles("*IXVOTROAppLog*").Select(f => System.IO.File.ReadAllText(f.FullName)));
+            Assert.Contains(lc_Text, lc_Log);
+
+            z_OnMain(() => { ((Xamarin.Forms.TapGestureRecognizer)lc_Switch.GestureRecognizers[0]).Command.Execute(null); return 0; });
+            Assert.Equal(DateTime.MinValue, lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime);
+        }
+
+        [Fact]
         public void LanguageSelect_English_ChangesThePageTexts_AndSlovakBack()
         {
             CoreEngine.New(true, "http://demo");
