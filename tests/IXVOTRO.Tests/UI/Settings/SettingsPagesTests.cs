@@ -8,83 +8,98 @@ using IXVOTRO.Tests.Core;
 using IXVOTRO.UI;
 using IXVOTRO.UI.SettingsPages;
 using IXVOTRO.UI.SettingsViewModels;
+using IXVOTRO.UI.CommonViewModels.Popup;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
 using Xunit;
 
 namespace IXVOTRO.Tests.UI.Settings
 {
-    /// <summary>The settings jobs through their view models, on an engine registered as App registers it.</summary>
+    /// <summary>The settings jobs through their pages and view models, on the App started on the stand-in host.</summary>
     [Collection("Core")]
     public class SettingsPagesTests
     {
         private readonly CoreServerFixture prp_Fixture;
 
-        public SettingsPagesTests(CoreServerFixture u_Fixture)
+        public SettingsPagesTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
+
+        /// <summary>The App started on the host as MainActivity starts it (the login page shows).</summary>
+        private static AppEngine.AppEngine z_StartApp(bool u_Demo, string u_Address)
         {
-            prp_Fixture = u_Fixture;
-            // The view models reach the engine through DependencyService, which needs Forms initialised as
-            // MainActivity does it (on the stand-in host).
-            if (!Xamarin.Forms.Forms.IsInitialized)
-                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(u_Demo, u_Address);
+            lc_Engine.AppConfigurationIXVOTRO.Save();
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            return lc_Engine;
         }
 
-        /// <summary>Runs u_Func on the phone's main thread (the stand-in host's main looper, started once), as
-        /// pages are built there.</summary>
-        private static T z_OnMain<T>(Func<T> u_Func)
+        /// <summary>Opens a settings page as the menus do and waits for it.</summary>
+        private static T z_Open<T>(AppEngine.AppEngine u_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers u_Page) where T : Page
         {
-            if (Android.OS.Looper.MainLooper == null)
-            {
-                ManualResetEventSlim lc_Ready = new ManualResetEventSlim();
-                new Thread(() => { Android.OS.Looper.PrepareMainLooper(); lc_Ready.Set(); Android.OS.Looper.Loop(); }) { IsBackground = true }.Start();
-                lc_Ready.Wait();
-            }
-            return Xamarin.Forms.Device.InvokeOnMainThreadAsync(u_Func).Result;
+            u_Engine.IXVOTRONavigation.GoPage(u_Page, false).Wait();
+            CoreHost.WaitFor(() => z_Current() is T, typeof(T).Name);
+            return (T)CoreHost.Run(z_Current);
         }
 
-        private static T z_Find<T>(Xamarin.Forms.Element u_Element) where T : Xamarin.Forms.Element
+        private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
+
+        private static T z_Find<T>(Element u_Element) where T : Element
         {
             if (u_Element is T lc_Found)
                 return lc_Found;
-            return ((Xamarin.Forms.IElementController)u_Element).LogicalChildren.Select(z_Find<T>).FirstOrDefault(x => x != null);
+            return ((IElementController)u_Element).LogicalChildren.Select(z_Find<T>).FirstOrDefault(x => x != null);
+        }
+
+        /// <summary>A tap on an SfSwitch, as the user toggles it.</summary>
+        private static void z_Tap(Syncfusion.XForms.Buttons.SfSwitch u_Switch)
+        {
+            CoreHost.Run(() => { ((TapGestureRecognizer)u_Switch.GestureRecognizers[0]).Command.Execute(null); return true; });
         }
 
         /// <summary>Runs a page command and waits until its view model is idle again.</summary>
         private static void z_Run(BaseViewModel u_VM, ICommand u_Command)
         {
-            u_Command.Execute(null);
+            CoreHost.Run(() => { u_Command.Execute(null); return true; });
             SpinWait.SpinUntil(() => !u_VM.IsRunning, TimeSpan.FromSeconds(20));
         }
 
         [Fact]
-        public void WebServiceSettings_Connect_SavesTheSettings_AndConnectsToTheServer()
+        public void WebServiceSettings_FromTheLoginPage_SavesAndConnects_ThenBackToLogin()
         {
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, "");
-            WebServiceSettingsViewModel lc_VM = new WebServiceSettingsViewModel
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, "");
+            WebServiceSettingsPage lc_Page = z_Open<WebServiceSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_WebServiceSettings);
+            WebServiceSettingsViewModel lc_VM = (WebServiceSettingsViewModel)lc_Page.BindingContext;
+            CoreHost.Run(() =>
             {
-                IPAddress = prp_Fixture.Server.BaseAddress,
-                UserName = "skladnik",
-                Password = "heslo",
-                SSL = false,
-            };
+                lc_Page.FindByName<Entry>("fro_Entry_IPAddress").Text = prp_Fixture.Server.BaseAddress;
+                lc_Page.FindByName<Entry>("fro_Entry_UserName").Text = "skladnik";
+                lc_Page.FindByName<Entry>("fro_Entry_Password").Text = "heslo";
+                return true;
+            });
 
             z_Run(lc_VM, lc_VM.ConnectCommand);
 
             Assert.False(string.IsNullOrEmpty(lc_Engine.RunTimeData.ServiceVersionInfo.InterfaceVersion));
+            CoreHost.WaitFor(() => z_Current() is IXVOTRO.UI.NavigationPages.LoginPage, "the login page");
             WebServiceSettings lc_Saved = new WebServiceSettings(lc_Engine);
             lc_Saved.Load();
-            Assert.Equal(prp_Fixture.Server.BaseAddress, lc_Saved.IPAddress);
-            Assert.Equal("skladnik", lc_Saved.UserName);
+            Assert.Equal((prp_Fixture.Server.BaseAddress, "skladnik", "heslo"), (lc_Saved.IPAddress, lc_Saved.UserName, lc_Saved.UserPassword));
         }
 
         [Fact]
-        public void WebServiceSettings_WrongAddress_DoesNotConnect()
+        public void WebServiceSettings_WrongAddress_ReportsTheConnectionError_AndStays()
         {
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, "");
-            WebServiceSettingsViewModel lc_VM = new WebServiceSettingsViewModel { IPAddress = "http://127.0.0.1:1" };
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, "");
+            WebServiceSettingsPage lc_Page = z_Open<WebServiceSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_WebServiceSettings);
+            WebServiceSettingsViewModel lc_VM = (WebServiceSettingsViewModel)lc_Page.BindingContext;
+            CoreHost.Run(() => { lc_VM.IPAddress = "http://127.0.0.1:1"; return true; });
 
             z_Run(lc_VM, lc_VM.ConnectCommand);
 
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the error message");
+            Assert.False(string.IsNullOrEmpty(CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description)));
             Assert.True(string.IsNullOrEmpty(lc_Engine.RunTimeData.ServiceVersionInfo.InterfaceVersion));
-            Assert.Equal("http://127.0.0.1:1", lc_Engine.AppConfigurationIXVOTRO.WebServiceSettings.IPAddress);
+            Assert.IsType<WebServiceSettingsPage>(CoreHost.Run(z_Current));
         }
 
         /// <summary>An engine logged in to the stand-in with the PIN of its first user, company and stock data loaded.</summary>
@@ -163,22 +178,22 @@ namespace IXVOTRO.Tests.UI.Settings
         [Fact]
         public void ApplicationSettings_DemoSwitch_NextLoginUsesTheDemoClient()
         {
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
-            z_OnMain(() => new IXVOTRO.App(lc_Engine, "Normal"));
-            lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode = false;
-            var lc_Page = z_OnMain(() => new ApplicationSettingsPage());
-            var lc_List = ((Xamarin.Forms.Grid)lc_Page.Content).Children.OfType<Xamarin.Forms.CollectionView>().First();
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            ApplicationSettingsPage lc_Page = z_Open<ApplicationSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_Application);
+            CollectionView lc_List = CoreHost.Run(() => z_Find<CollectionView>(lc_Page));
             var lc_DemoItem = lc_List.ItemsSource.Cast<IXVOTRO.Helpers.MenuItem.MenuItem>().First(x => x.ID == 3);
             // The row the list shows for the demo item, and a tap on its switch.
-            var lc_Switch = z_OnMain(() =>
+            var lc_Switch = CoreHost.Run(() =>
             {
-                var lc_Row = (Xamarin.Forms.View)lc_List.ItemTemplate.CreateContent();
+                View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
                 lc_Row.BindingContext = lc_DemoItem;
                 return z_Find<Syncfusion.XForms.Buttons.SfSwitch>(lc_Row);
             });
-            z_OnMain(() => { ((Xamarin.Forms.TapGestureRecognizer)lc_Switch.GestureRecognizers[0]).Command.Execute(null); return 0; });
+
+            z_Tap(lc_Switch);
             SpinWait.SpinUntil(() => lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode, TimeSpan.FromSeconds(5));
 
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.Load();
             Assert.True(lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode);
             Assert.True(lc_Engine.Connect().Result.Result);
             Assert.Equal("WebServiceClientDemo", lc_Engine.WebServiceClient.GetType().Name);
@@ -190,27 +205,27 @@ namespace IXVOTRO.Tests.UI.Settings
         [Fact]
         public void Logging_SwitchedOnOnThePage_ForAnHour_WritesEntries()
         {
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "http://demo");
-            z_OnMain(() => new IXVOTRO.App(lc_Engine, "Normal"));
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime = DateTime.MinValue;
-            var lc_Switch = z_OnMain(() => z_Find<Syncfusion.XForms.Buttons.SfSwitch>(new LoggingSettingsPage()));
+            LoggingSettingsPage lc_Page = z_Open<LoggingSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_Logs);
+            var lc_Switch = CoreHost.Run(() => z_Find<Syncfusion.XForms.Buttons.SfSwitch>(lc_Page));
             string lc_Text = "logging-" + Guid.NewGuid().ToString("N");
 
-            z_OnMain(() => { ((Xamarin.Forms.TapGestureRecognizer)lc_Switch.GestureRecognizers[0]).Command.Execute(null); return 0; });
+            z_Tap(lc_Switch);
             lc_Engine.TrackError(new InvalidOperationException("x"), System.Diagnostics.TraceEventType.Error, 3, lc_Text);
 
-            Assert.InRange(CoreEngine.New(true, "http://demo").AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime, DateTime.Now.AddMinutes(59), DateTime.Now.AddMinutes(61));
+            Assert.InRange(CoreEngine.New(true, "").AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime, DateTime.Now.AddMinutes(59), DateTime.Now.AddMinutes(61));
             string lc_Log = string.Concat(new System.IO.DirectoryInfo(lc_Engine.LogDirectory).GetFiles("*IXVOTROAppLog*").Select(f => System.IO.File.ReadAllText(f.FullName)));
             Assert.Contains(lc_Text, lc_Log);
 
-            z_OnMain(() => { ((Xamarin.Forms.TapGestureRecognizer)lc_Switch.GestureRecognizers[0]).Command.Execute(null); return 0; });
+            z_Tap(lc_Switch);
             Assert.Equal(DateTime.MinValue, lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime);
         }
 
         [Fact]
         public void LanguageSelect_English_ChangesThePageTexts_AndSlovakBack()
         {
-            CoreEngine.New(true, "http://demo");
+            CoreEngine.New(true, "");
             LanguageSelectViewModel lc_VM = new LanguageSelectViewModel();
             Xamarin.Forms.Label lc_Label = new Xamarin.Forms.Label();
             lc_Label.SetBinding(Xamarin.Forms.Label.TextProperty, new IXVOTRO.Helpers.Language.TranslateExtension { Text = "lbl_Language" }.ProvideValue(null));
@@ -224,25 +239,26 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
-        public void WebServiceQRCode_ShowsTheSettings_AndReadingTheCodeGivesThemBack()
+        public void WebServiceQRCode_ShowsTheSettings_AndScanningTheCodeFillsThemIn()
         {
-            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, "");
-            WebServiceSettingsViewModel lc_VM = new WebServiceSettingsViewModel
-            {
-                IPAddress = prp_Fixture.Server.BaseAddress,
-                UserName = "skladnik",
-                Password = "heslo",
-                SSL = true,
-            };
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, "");
+            WebServiceSettingsPage lc_Page = z_Open<WebServiceSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_WebServiceSettings);
+            WebServiceSettingsViewModel lc_VM = (WebServiceSettingsViewModel)lc_Page.BindingContext;
+            CoreHost.Run(() => { lc_VM.IPAddress = prp_Fixture.Server.BaseAddress; lc_VM.UserName = "skladnik"; lc_VM.Password = "heslo"; lc_VM.SSL = true; return true; });
 
-            lc_VM.OpenQRCodePageCommand.Execute(null);
-            SpinWait.SpinUntil(() => !string.IsNullOrEmpty(lc_Engine.RunTimeData.QRCodeData.EncryptedQRCodeData), TimeSpan.FromSeconds(10));
-            string lc_Code = new WebServiceQRCodeViewModel().QRCodeString;
+            CoreHost.Run(() => { lc_VM.OpenQRCodePageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is WebServiceQRCodePage, "the QR code page");
+            string lc_Code = CoreHost.Run(() => ((WebServiceQRCodeViewModel)z_Current().BindingContext).QRCodeString);
             Assert.False(string.IsNullOrEmpty(lc_Code));
+            lc_Engine.IXVOTRONavigation.GoBack(false).Wait();
+            CoreHost.WaitFor(() => z_Current() == lc_Page, "the settings page again");
 
-            var lc_Read = CoreEngine.New(false, "").RunTimeData.QRCodeData;
-            Assert.True(lc_Read.DecodeQRCodeData(lc_Code).Result);
-            Assert.Equal((prp_Fixture.Server.BaseAddress, "skladnik", "heslo", true), (lc_Read.IPAddress, lc_Read.UserName, lc_Read.Password, lc_Read.IsSecure));
+            CoreHost.Run(() => { lc_VM.IPAddress = lc_VM.UserName = lc_VM.Password = string.Empty; lc_VM.SSL = false; return true; });
+            ZXing.Mobile.MobileBarcodeScanner.PresentCode(lc_Code);
+            CoreHost.Run(() => { lc_VM.ScanQRCodeCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_VM.IPAddress == prp_Fixture.Server.BaseAddress, "the scanned settings");
+
+            Assert.Equal(("skladnik", "heslo", true), CoreHost.Run(() => (lc_VM.UserName, lc_VM.Password, lc_VM.SSL)));
         }
     }
 }
