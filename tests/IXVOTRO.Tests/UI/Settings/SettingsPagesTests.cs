@@ -10,6 +10,10 @@ using IXVOTRO.UI.SettingsPages;
 using IXVOTRO.UI.SettingsViewModels;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using Rg.Plugins.Popup.Services;
+using IXVOTRO.Interfaces.Bluetooth;
+using Plugin.BLE;
+using Plugin.BLE.Abstractions;
+using Plugin.BLE.Abstractions.Contracts;
 using Xamarin.Forms;
 using Xunit;
 
@@ -220,6 +224,51 @@ namespace IXVOTRO.Tests.UI.Settings
 
             z_Tap(lc_Switch);
             Assert.Equal(DateTime.MinValue, lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime);
+        }
+
+        [Fact]
+        public void Bluetooth_ScannerListed_Picked_ItsPageConnects_AndAValueItSendsArrivesAsAScannedCode()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            // As MainActivity: Essentials knows the activity; the user has allowed location (BLE scans need it).
+            CoreHost.Run(() =>
+            {
+                Xamarin.Essentials.Platform.Init(CoreHost.Activity, null);
+                CoreHost.Activity.RequestPermissions(new[] { Android.Manifest.Permission.AccessCoarseLocation, Android.Manifest.Permission.AccessFineLocation }, 0);
+                return true;
+            });
+            BluetoothLE lc_Phone = (BluetoothLE)CrossBluetoothLE.Current;
+            lc_Phone.State = BluetoothState.On;
+            BleCharacteristic lc_Measure = new BleCharacteristic { Id = new Guid("00002aa1-0000-1000-8000-00805f9b34fb") };
+            BleService lc_Service = new BleService { Id = new Guid("0000feea-0000-1000-8000-00805f9b34fb") };
+            lc_Service.Characteristics.Add(lc_Measure);
+            BleDevice lc_Scanner = new BleDevice { Id = new Guid("00000000-0000-0000-1234-56789abcdef0"), Name = "Scanner", NativeDevice = "AA:BB:CC:DD:EE:FF" };
+            lc_Scanner.Records.Add(new AdvertisementRecord(AdvertisementRecordType.UuidsComplete16Bit, new byte[] { 0xFE, 0xE7 }));
+            lc_Scanner.Records.Add(new AdvertisementRecord(AdvertisementRecordType.ManufacturerSpecificData, new byte[] { 0x12, 0x34, 0x56, 0x78, 0x9A, 0xBC, 0xDE, 0xF0 }));
+            lc_Scanner.Services.Add(lc_Service);
+            lc_Phone.BleAdapter.Devices.Add(lc_Scanner);
+            DependencyService.Register<IBluetoothNativeDevice, BluetoothTests.AddressRecognizer>();
+            try
+            {
+                BluetoothDeviceListPage lc_ListPage = z_Open<BluetoothDeviceListPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_BluetoothDeviceList);
+                BluetoothDeviceListViewModel lc_List = (BluetoothDeviceListViewModel)lc_ListPage.BindingContext;
+                CoreHost.WaitFor(() => lc_List.BluetoothDevice_List.Count == 1, "the scanner in the list");
+
+                CoreHost.Run(() => { lc_List.BluetoothDevice_Selected = lc_List.BluetoothDevice_List[0]; return true; });
+                CoreHost.WaitFor(() => z_Current() is BluetoothDevicePage, "the scanner's page");
+                BluetoothDeviceViewModel lc_Device = CoreHost.Run(() => (BluetoothDeviceViewModel)z_Current().BindingContext);
+                z_Run(lc_Device, lc_Device.ConnectCommand);
+                Assert.True(lc_Device.IsBluetoothDeviceConnected);
+                Assert.Equal("12-34-56-78-9A-BC-DE-F0", lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Identifier);
+
+                lc_Measure.SetValue(System.Text.Encoding.UTF8.GetBytes("8590000000017\r"));
+                CoreHost.WaitFor(() => lc_Device.ScannedValue == "8590000000017", "the scanned code");
+            }
+            finally
+            {
+                lc_Phone.BleAdapter.StopScanningForDevicesAsync().Wait();
+                lc_Phone.BleAdapter.Devices.Remove(lc_Scanner);
+            }
         }
 
         [Fact]
