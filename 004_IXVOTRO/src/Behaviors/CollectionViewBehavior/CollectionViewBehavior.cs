@@ -68,12 +68,12 @@ namespace IXVOTRO.Behaviors.CollectionViewBehavior
                 return;
 
             // Príkazy výberových stránok (Command<SelectionChangedEventArgs>) berú samotný argument
-            // udalosti; prevedená hodnota sa použije, len ak ju príkaz prijme.
-            object lc_Parameter = Converter != null ? Converter.Convert(u_EventArgs, typeof(object), null, CultureInfo.CurrentUICulture) : u_EventArgs;
+            // udalosti; ostatným ide hodnota z Converter.
+            Type lc_CommandType = Command.GetType();
+            bool lc_TakesEventArgs = lc_CommandType.IsGenericType && lc_CommandType.GetGenericArguments()[0].IsInstanceOfType(u_EventArgs);
+            object lc_Parameter = Converter != null && !lc_TakesEventArgs ? Converter.Convert(u_EventArgs, typeof(object), null, CultureInfo.CurrentUICulture) : u_EventArgs;
             if (Command.CanExecute(lc_Parameter))
                 Command.Execute(lc_Parameter);
-            else if (Command.CanExecute(u_EventArgs))
-                Command.Execute(u_EventArgs);
         }
     }
 

@@ -164,6 +164,27 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
+        public void BusinessPartner_SeveralFound_PickedOnThePickerPage_ShowsOnThePartnerPage()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            BusinessPartnerPage lc_Page = z_Open<BusinessPartnerPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.BusinessPartner);
+            BusinessPartnerViewModel lc_VM = (BusinessPartnerViewModel)lc_Page.BindingContext;
+            CoreHost.Run(() => { lc_Page.FindByName<SearchBar>("fro_SearchBar_BusinessPartner").Text = "s"; return true; });
+
+            z_Run(lc_VM, lc_VM.SearchBusinessPartnerCommand);
+            CoreHost.WaitFor(() => z_Current() is BusinessPartnerPickerPage, "the picker page");
+            CoreHost.Run(() =>
+            {
+                CollectionView lc_List = z_Current().FindByName<CollectionView>("fro_ListView_BusinessPartnerPicker");
+                lc_List.SelectedItem = lc_List.ItemsSource.Cast<Solletia.OBERON.Shared.BusinessPartners.BusinessPartner>().Single(x => x.Name == "Dodávateľ Kovo a.s.");
+                return true;
+            });
+
+            CoreHost.WaitFor(() => z_Current() == lc_Page && lc_VM.Document_BusinessPartner.Name == "Dodávateľ Kovo a.s.", "the picked partner on the partner page");
+        }
+
+        [Fact]
         public void VersionInfoAndAbout_ShowTheAppServiceAndInterfaceVersionsAndDates()
         {
             z_LoggedIn();
