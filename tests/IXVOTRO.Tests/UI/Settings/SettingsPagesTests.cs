@@ -117,11 +117,13 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
-        public void StockAndSearchSettings_AreKeptAfterARestart_ForTheDocumentPages()
+        public void StockBranchAndSearchSettings_AreKeptAfterARestart_ForTheDocumentPages()
         {
             z_LoggedIn();
             StockSettingsViewModel lc_VM = new StockSettingsViewModel();
             lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Predajňa");
+            BranchSettingsViewModel lc_Branch = new BranchSettingsViewModel();
+            lc_Branch.SelectedBranch = lc_Branch.Branch_List.First(x => x.BranchName == "Centrála");
             SearchSettingsViewModel lc_Search = new SearchSettingsViewModel();
             string lc_Key = lc_Search.PreferredSearchKey_List.Last();
             lc_Search.SelectedSearchKey = lc_Key;
@@ -129,6 +131,7 @@ namespace IXVOTRO.Tests.UI.Settings
             AppEngine.AppEngine lc_Restarted = z_LoggedIn();
             Assert.Equal("Predajňa", new StockSettingsViewModel().SelectedStock.Name);
             Assert.Equal("Predajňa", lc_Restarted.AppConfigurationIXVOTRO.UserSettings.StockSettings.Stock.Name);
+            Assert.Equal("Centrála", lc_Restarted.AppConfigurationIXVOTRO.UserSettings.StockSettings.Branch.BranchName);
             Assert.Equal(lc_Key, new SearchSettingsViewModel().SelectedSearchKey);
             Assert.Equal(lc_Key, Solletia.Basic.CodeDom.Enum.GetDescription(lc_Restarted.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod.GetType(), (int)lc_Restarted.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod));
 
@@ -183,6 +186,23 @@ namespace IXVOTRO.Tests.UI.Settings
 
             CoreHost.WaitFor(() => z_Current() == lc_Page && lc_VM.Document_BusinessPartner.Name == "Dodávateľ Kovo a.s.", "the picked partner on the partner page");
         }
+
+        [Fact]
+        public void UserSettings_CompanyEntry_ShowsTheCompanyFromTheServer()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            UserSettingsViewModel lc_VM = (UserSettingsViewModel)z_Open<UserSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_User).BindingContext;
+
+            CoreHost.Run(() => { lc_VM.MenuItemPressedCommand.Execute(lc_VM.MenuItems.Single(x => x.ValueInt == (int)AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.CompanyInfo)); return true; });
+            CoreHost.WaitFor(() => z_Current() is CompanySettingsPage, "the company page");
+
+            Assert.True(CoreHost.Run(() => z_Labels(z_Current()).Any(x => x.Text == "Sklad Vzor s.r.o.")));
+        }
+
+        private static System.Collections.Generic.IEnumerable<Label> z_Labels(Element u_Element) =>
+            (u_Element is Label lc_Label ? new[] { lc_Label } : Enumerable.Empty<Label>())
+                .Concat(((IElementController)u_Element).LogicalChildren.SelectMany(z_Labels));
 
         [Fact]
         public void VersionInfoAndAbout_ShowTheAppServiceAndInterfaceVersionsAndDates()
