@@ -63,7 +63,7 @@ namespace IXVOTRO.UI.CommonPages.VersionInfo
         #endregion
 
         #region Constants
-        private const string CONST_ClassName = "UserSettingsPage";
+        private const string CONST_ClassName = "VersionInfoPage";
         #endregion
 
         #region Members
