@@ -207,17 +207,17 @@ namespace IXVOTRO.Tests.UI.Settings
         [Fact]
         public void VersionInfoAndAbout_ShowTheAppServiceAndInterfaceVersionsAndDates()
         {
-            z_LoggedIn();
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            string lc_AppVersion = Xamarin.Essentials.VersionTracking.CurrentVersion;
 
-            var lc_Info = new IXVOTRO.UI.CommonViewModels.VersionInfo.VersionInfoViewModel().VersionInfoModel;
-            Assert.Equal(("Gen2 2.4", "15.03.2024", "2.4.1", "15.03.2024"),
-                (lc_Info.IxvotroWebServiceVersion, lc_Info.IxvotroWebServiceVersionReleaseDate, lc_Info.OberonVersion, lc_Info.OberonVersionReleaseDate));
-            Assert.Equal("01.01.2024", lc_Info.MinimumIxvotroWebServiceVersionReleaseDate);
+            var lc_Info = z_Open<IXVOTRO.UI.CommonPages.VersionInfo.VersionInfoPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.VersionInfo);
+            string[] lc_Shown = CoreHost.Run(() => z_Labels(lc_Info).Select(x => x.Text).ToArray());
+            Assert.Subset(new System.Collections.Generic.HashSet<string>(lc_Shown), new System.Collections.Generic.HashSet<string> { lc_AppVersion, "Gen2 2.4", "15.03.2024", "2.4.1", "01.01.2024" });
 
-            AboutViewModel lc_About = new AboutViewModel();
-            Assert.Equal((lc_Info.IxvotroVersion, lc_Info.IxvotroVersionReleaseDate, "01.01.2024"),
-                (lc_About.IXVOTROCurrentVersion, lc_About.IXVOTROCurrentVersionDate, lc_About.MinimumIxvotroWebServiceVersionReleaseDate));
-            Assert.False(string.IsNullOrEmpty(lc_About.IDDevice));
+            var lc_About = z_Open<AboutPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_AboutBox);
+            lc_Shown = CoreHost.Run(() => z_Labels(lc_About).Select(x => x.Text).ToArray());
+            Assert.Subset(new System.Collections.Generic.HashSet<string>(lc_Shown), new System.Collections.Generic.HashSet<string> { lc_AppVersion, "01.01.2024", lc_Engine.ThisDevice.DeviceIdentifier });
         }
 
         [Fact]
