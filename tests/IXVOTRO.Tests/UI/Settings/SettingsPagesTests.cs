@@ -54,10 +54,10 @@ namespace IXVOTRO.Tests.UI.Settings
             return ((IElementController)u_Element).LogicalChildren.Select(z_Find<T>).FirstOrDefault(x => x != null);
         }
 
-        /// <summary>A tap on an SfSwitch, as the user toggles it.</summary>
-        private static void z_Tap(Syncfusion.XForms.Buttons.SfSwitch u_Switch)
+        /// <summary>A tap on a view (an SfSwitch toggles), as the user taps it.</summary>
+        private static void z_Tap(View u_View)
         {
-            CoreHost.Run(() => { ((TapGestureRecognizer)u_Switch.GestureRecognizers[0]).Command.Execute(null); return true; });
+            CoreHost.Run(() => { ((TapGestureRecognizer)u_View.GestureRecognizers[0]).Command.Execute(null); return true; });
         }
 
         /// <summary>Runs a page command and waits until its view model is idle again.</summary>
@@ -224,18 +224,7 @@ namespace IXVOTRO.Tests.UI.Settings
         public void ApplicationSettings_DemoSwitch_NextLoginUsesTheDemoClient()
         {
             AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
-            ApplicationSettingsPage lc_Page = z_Open<ApplicationSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_Application);
-            CollectionView lc_List = CoreHost.Run(() => z_Find<CollectionView>(lc_Page));
-            var lc_DemoItem = lc_List.ItemsSource.Cast<IXVOTRO.Helpers.MenuItem.MenuItem>().First(x => x.ID == 3);
-            // The row the list shows for the demo item, and a tap on its switch.
-            var lc_Switch = CoreHost.Run(() =>
-            {
-                View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
-                lc_Row.BindingContext = lc_DemoItem;
-                return z_Find<Syncfusion.XForms.Buttons.SfSwitch>(lc_Row);
-            });
-
-            z_Tap(lc_Switch);
+            z_Tap(z_Find<Syncfusion.XForms.Buttons.SfSwitch>(z_ApplicationSettingsRow(lc_Engine, 3)));
             SpinWait.SpinUntil(() => lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode, TimeSpan.FromSeconds(5));
 
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.Load();
@@ -245,6 +234,40 @@ namespace IXVOTRO.Tests.UI.Settings
 
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode = false;
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.Save();
+        }
+
+        /// <summary>The row the application settings list shows for its menu item u_ID.</summary>
+        private static View z_ApplicationSettingsRow(AppEngine.AppEngine u_Engine, int u_ID)
+        {
+            ApplicationSettingsPage lc_Page = z_Open<ApplicationSettingsPage>(u_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_Application);
+            return CoreHost.Run(() =>
+            {
+                CollectionView lc_List = z_Find<CollectionView>(lc_Page);
+                View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
+                lc_Row.BindingContext = lc_List.ItemsSource.Cast<IXVOTRO.Helpers.MenuItem.MenuItem>().First(x => x.ID == u_ID);
+                return lc_Row;
+            });
+        }
+
+        /// <summary>Plays the platform's app exit (005 registers the real one).</summary>
+        public sealed class ExitRecorder : IXVOTRO.Interfaces.ExitApplication.IExitApplication
+        {
+            public static int Exits;
+            public void ExitApp() { Exits++; }
+        }
+
+        [Fact]
+        public void ApplicationSettings_ExitEntry_ExitsTheApp()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            DependencyService.Register<IXVOTRO.Interfaces.ExitApplication.IExitApplication, ExitRecorder>();
+            int lc_Before = ExitRecorder.Exits;
+            var lc_Entry = z_Find<Syncfusion.XForms.EffectsView.SfEffectsView>(z_ApplicationSettingsRow(lc_Engine, 6));
+
+            z_Tap(lc_Entry);
+
+            SpinWait.SpinUntil(() => ExitRecorder.Exits > lc_Before, TimeSpan.FromSeconds(5));
+            Assert.Equal(lc_Before + 1, ExitRecorder.Exits);
         }
 
         [Fact]
