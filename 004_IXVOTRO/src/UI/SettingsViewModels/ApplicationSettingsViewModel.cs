@@ -5,8 +5,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Helpers.MenuItem;
+using MenuItem = IXVOTRO.Helpers.MenuItem.MenuItem;
 using IXVOTRO.Interfaces.ExitApplication;
 using IXVOTRO.Messages.LanguageChange;
 using IXVOTRO.Resources.Language;
@@ -287,6 +288,22 @@ namespace IXVOTRO.UI.SettingsViewModels
                     ValueText = _AppEngine.AppConfigurationIXVOTRO.UserSettings.Language_UI.Name,
                     SwitchCheckedBool = false,
                     SwitchEnabledBool = false
+                };
+
+                MenuItems.Add(eintrag);
+
+                // ID 3 is the demo mode switch that SwitchToggled and MenuItemPress handle.
+                eintrag = new MenuItem()
+                {
+                    ID = 3,
+                    MenuItemType = MenuItemType.Switch,
+                    Caption = AppResources.lbl_Settings_DemoMode,
+                    ImageGlyph = "D",
+                    FontFamily = "ZalvonoCommonFont",
+                    ValueInt = 11,
+                    ValueText = string.Empty,
+                    SwitchCheckedBool = DemoMode,
+                    SwitchEnabledBool = true
                 };
 
                 MenuItems.Add(eintrag);

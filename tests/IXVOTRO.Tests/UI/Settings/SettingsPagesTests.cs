@@ -1,0 +1,377 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Input;
+using IXVOTRO.AppEngine.AppConfiguration;
+using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
+using IXVOTRO.Tests.Core;
+using IXVOTRO.UI;
+using IXVOTRO.UI.SettingsPages;
+using IXVOTRO.UI.SettingsViewModels;
+using IXVOTRO.UI.CommonViewModels.Popup;
+using Rg.Plugins.Popup.Services;
+using IXVOTRO.Interfaces.Bluetooth;
+using Plugin.BLE;
+using Plugin.BLE.Abstractions;
+using Plugin.BLE.Abstractions.Contracts;
+using Xamarin.Forms;
+using Xunit;
+
+namespace IXVOTRO.Tests.UI.Settings
+{
+    /// <summary>The settings jobs through their pages and view models, on the App started on the stand-in host.</summary>
+    [Collection("Core")]
+    public class SettingsPagesTests
+    {
+        private readonly CoreServerFixture prp_Fixture;
+
+        public SettingsPagesTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
+
+        /// <summary>The App started on the host as MainActivity starts it (the login page shows).</summary>
+        private static AppEngine.AppEngine z_StartApp(bool u_Demo, string u_Address)
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(u_Demo, u_Address);
+            lc_Engine.AppConfigurationIXVOTRO.Save();
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            return lc_Engine;
+        }
+
+        /// <summary>Opens a settings page as the menus do and waits for it.</summary>
+        private static T z_Open<T>(AppEngine.AppEngine u_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers u_Page) where T : Page
+        {
+            u_Engine.IXVOTRONavigation.GoPage(u_Page, false).Wait();
+            CoreHost.WaitFor(() => z_Current() is T, typeof(T).Name);
+            return (T)CoreHost.Run(z_Current);
+        }
+
+        private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
+
+        private static T z_Find<T>(Element u_Element) where T : Element
+        {
+            if (u_Element is T lc_Found)
+                return lc_Found;
+            return ((IElementController)u_Element).LogicalChildren.Select(z_Find<T>).FirstOrDefault(x => x != null);
+        }
+
+        /// <summary>A tap on a view (an SfSwitch toggles), as the user taps it.</summary>
+        private static void z_Tap(View u_View)
+        {
+            CoreHost.Run(() => { ((TapGestureRecognizer)u_View.GestureRecognizers[0]).Command.Execute(null); return true; });
+        }
+
+        /// <summary>Runs a page command and waits until its view model is idle again.</summary>
+        private static void z_Run(BaseViewModel u_VM, ICommand u_Command)
+        {
+            CoreHost.Run(() => { u_Command.Execute(null); return true; });
+            SpinWait.SpinUntil(() => !u_VM.IsRunning, TimeSpan.FromSeconds(20));
+        }
+
+        [Fact]
+        public void WebServiceSettings_FromTheLoginPage_SavesAndConnects_ThenBackToLogin()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, "");
+            WebServiceSettingsPage lc_Page = z_Open<WebServiceSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_WebServiceSettings);
+            WebServiceSettingsViewModel lc_VM = (WebServiceSettingsViewModel)lc_Page.BindingContext;
+            CoreHost.Run(() =>
+            {
+                lc_Page.FindByName<Entry>("fro_Entry_IPAddress").Text = prp_Fixture.Server.BaseAddress;
+                lc_Page.FindByName<Entry>("fro_Entry_UserName").Text = "skladnik";
+                lc_Page.FindByName<Entry>("fro_Entry_Password").Text = "heslo";
+                return true;
+            });
+
+            z_Run(lc_VM, lc_VM.ConnectCommand);
+
+            Assert.False(string.IsNullOrEmpty(lc_Engine.RunTimeData.ServiceVersionInfo.InterfaceVersion));
+            CoreHost.WaitFor(() => z_Current() is IXVOTRO.UI.NavigationPages.LoginPage, "the login page");
+            WebServiceSettings lc_Saved = new WebServiceSettings(lc_Engine);
+            lc_Saved.Load();
+            Assert.Equal((prp_Fixture.Server.BaseAddress, "skladnik", "heslo"), (lc_Saved.IPAddress, lc_Saved.UserName, lc_Saved.UserPassword));
+        }
+
+        [Fact]
+        public void WebServiceSettings_WrongAddress_ReportsTheConnectionError_AndStays()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, "");
+            WebServiceSettingsPage lc_Page = z_Open<WebServiceSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_WebServiceSettings);
+            WebServiceSettingsViewModel lc_VM = (WebServiceSettingsViewModel)lc_Page.BindingContext;
+            CoreHost.Run(() => { lc_VM.IPAddress = "http://127.0.0.1:1"; return true; });
+
+            z_Run(lc_VM, lc_VM.ConnectCommand);
+
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the error message");
+            Assert.False(string.IsNullOrEmpty(CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description)));
+            Assert.True(string.IsNullOrEmpty(lc_Engine.RunTimeData.ServiceVersionInfo.InterfaceVersion));
+            Assert.IsType<WebServiceSettingsPage>(CoreHost.Run(z_Current));
+        }
+
+        /// <summary>An engine logged in to the stand-in with the PIN of its first user, company and stock data loaded.</summary>
+        private AppEngine.AppEngine z_LoggedIn()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result);
+            Assert.True(lc_Engine.Login("1234").Result);
+            Assert.True(lc_Engine.AppDataLoad(true, true).Result);
+            return lc_Engine;
+        }
+
+        [Fact]
+        public void StockBranchAndSearchSettings_AreKeptAfterARestart_ForTheDocumentPages()
+        {
+            z_LoggedIn();
+            StockSettingsViewModel lc_VM = new StockSettingsViewModel();
+            lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Predajňa");
+            BranchSettingsViewModel lc_Branch = new BranchSettingsViewModel();
+            lc_Branch.SelectedBranch = lc_Branch.Branch_List.First(x => x.BranchName == "Centrála");
+            SearchSettingsViewModel lc_Search = new SearchSettingsViewModel();
+            string lc_Key = lc_Search.PreferredSearchKey_List.Last();
+            lc_Search.SelectedSearchKey = lc_Key;
+
+            AppEngine.AppEngine lc_Restarted = z_LoggedIn();
+            Assert.Equal("Predajňa", new StockSettingsViewModel().SelectedStock.Name);
+            Assert.Equal("Predajňa", lc_Restarted.AppConfigurationIXVOTRO.UserSettings.StockSettings.Stock.Name);
+            Assert.Equal("Centrála", lc_Restarted.AppConfigurationIXVOTRO.UserSettings.StockSettings.Branch.BranchName);
+            Assert.Equal(lc_Key, new SearchSettingsViewModel().SelectedSearchKey);
+            Assert.Equal(lc_Key, Solletia.Basic.CodeDom.Enum.GetDescription(lc_Restarted.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod.GetType(), (int)lc_Restarted.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod));
+
+            lc_VM = new StockSettingsViewModel();
+            lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Hlavný sklad");
+            new SearchSettingsViewModel().SelectedSearchKey = "Automaticky";
+        }
+
+        [Fact]
+        public void BusinessPartner_FoundByName_ShowsItsDetailCreditLimitAndBranches()
+        {
+            z_LoggedIn();
+            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "horák" };
+
+            lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.NameContains).Wait();
+
+            Assert.Equal("Stavebniny Horák s.r.o.", lc_VM.Document_BusinessPartner.Name);
+            Assert.Equal(1000m, lc_VM.Document_BusinessPartner.CreditLimit_Value);
+            Assert.Equal(new[] { "Sklad Trnava" }, lc_VM.Branch_List);
+            Assert.False(lc_VM.IsEditEnabled);
+        }
+
+        [Fact]
+        public void BusinessPartner_FoundByNumber()
+        {
+            z_LoggedIn();
+            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "36222222" };
+
+            lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
+
+            Assert.Equal("Dodávateľ Kovo a.s.", lc_VM.Document_BusinessPartner.Name);
+            Assert.False(lc_VM.IsBranchEnabled);
+        }
+
+        [Fact]
+        public void BusinessPartner_SeveralFound_PickedOnThePickerPage_ShowsOnThePartnerPage()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            BusinessPartnerPage lc_Page = z_Open<BusinessPartnerPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.BusinessPartner);
+            BusinessPartnerViewModel lc_VM = (BusinessPartnerViewModel)lc_Page.BindingContext;
+            CoreHost.Run(() => { lc_Page.FindByName<SearchBar>("fro_SearchBar_BusinessPartner").Text = "s"; return true; });
+
+            z_Run(lc_VM, lc_VM.SearchBusinessPartnerCommand);
+            CoreHost.WaitFor(() => z_Current() is BusinessPartnerPickerPage, "the picker page");
+            CoreHost.Run(() =>
+            {
+                CollectionView lc_List = z_Current().FindByName<CollectionView>("fro_ListView_BusinessPartnerPicker");
+                lc_List.SelectedItem = lc_List.ItemsSource.Cast<Solletia.OBERON.Shared.BusinessPartners.BusinessPartner>().Single(x => x.Name == "Dodávateľ Kovo a.s.");
+                return true;
+            });
+
+            CoreHost.WaitFor(() => z_Current() == lc_Page && lc_VM.Document_BusinessPartner.Name == "Dodávateľ Kovo a.s.", "the picked partner on the partner page");
+        }
+
+        [Fact]
+        public void UserSettings_CompanyEntry_ShowsTheCompanyFromTheServer()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            UserSettingsViewModel lc_VM = (UserSettingsViewModel)z_Open<UserSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_User).BindingContext;
+
+            CoreHost.Run(() => { lc_VM.MenuItemPressedCommand.Execute(lc_VM.MenuItems.Single(x => x.ValueInt == (int)AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.CompanyInfo)); return true; });
+            CoreHost.WaitFor(() => z_Current() is CompanySettingsPage, "the company page");
+
+            Assert.True(CoreHost.Run(() => z_Labels(z_Current()).Any(x => x.Text == "Sklad Vzor s.r.o.")));
+        }
+
+        private static System.Collections.Generic.IEnumerable<Label> z_Labels(Element u_Element) =>
+            (u_Element is Label lc_Label ? new[] { lc_Label } : Enumerable.Empty<Label>())
+                .Concat(((IElementController)u_Element).LogicalChildren.SelectMany(z_Labels));
+
+        [Fact]
+        public void VersionInfoAndAbout_ShowTheAppServiceAndInterfaceVersionsAndDates()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            string lc_AppVersion = Xamarin.Essentials.VersionTracking.CurrentVersion;
+
+            var lc_Info = z_Open<IXVOTRO.UI.CommonPages.VersionInfo.VersionInfoPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.VersionInfo);
+            string[] lc_Shown = CoreHost.Run(() => z_Labels(lc_Info).Select(x => x.Text).ToArray());
+            Assert.Subset(new System.Collections.Generic.HashSet<string>(lc_Shown), new System.Collections.Generic.HashSet<string> { lc_AppVersion, "Gen2 2.4", "15.03.2024", "2.4.1", "01.01.2024" });
+
+            var lc_About = z_Open<AboutPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_AboutBox);
+            lc_Shown = CoreHost.Run(() => z_Labels(lc_About).Select(x => x.Text).ToArray());
+            Assert.Subset(new System.Collections.Generic.HashSet<string>(lc_Shown), new System.Collections.Generic.HashSet<string> { lc_AppVersion, "01.01.2024", lc_Engine.ThisDevice.DeviceIdentifier });
+        }
+
+        [Fact]
+        public void ApplicationSettings_DemoSwitch_NextLoginUsesTheDemoClient()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            z_Tap(z_Find<Syncfusion.XForms.Buttons.SfSwitch>(z_ApplicationSettingsRow(lc_Engine, 3)));
+            SpinWait.SpinUntil(() => lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode, TimeSpan.FromSeconds(5));
+
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.Load();
+            Assert.True(lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode);
+            Assert.True(lc_Engine.Connect().Result.Result);
+            Assert.Equal("WebServiceClientDemo", lc_Engine.WebServiceClient.GetType().Name);
+
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode = false;
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.Save();
+        }
+
+        /// <summary>The row the application settings list shows for its menu item u_ID.</summary>
+        private static View z_ApplicationSettingsRow(AppEngine.AppEngine u_Engine, int u_ID)
+        {
+            ApplicationSettingsPage lc_Page = z_Open<ApplicationSettingsPage>(u_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_Application);
+            return CoreHost.Run(() =>
+            {
+                CollectionView lc_List = z_Find<CollectionView>(lc_Page);
+                View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
+                lc_Row.BindingContext = lc_List.ItemsSource.Cast<IXVOTRO.Helpers.MenuItem.MenuItem>().First(x => x.ID == u_ID);
+                return lc_Row;
+            });
+        }
+
+        /// <summary>Plays the platform's app exit (005 registers the real one).</summary>
+        public sealed class ExitRecorder : IXVOTRO.Interfaces.ExitApplication.IExitApplication
+        {
+            public static int Exits;
+            public void ExitApp() { Exits++; }
+        }
+
+        [Fact]
+        public void ApplicationSettings_ExitEntry_ExitsTheApp()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            DependencyService.Register<IXVOTRO.Interfaces.ExitApplication.IExitApplication, ExitRecorder>();
+            int lc_Before = ExitRecorder.Exits;
+            var lc_Entry = z_Find<Syncfusion.XForms.EffectsView.SfEffectsView>(z_ApplicationSettingsRow(lc_Engine, 6));
+
+            z_Tap(lc_Entry);
+
+            SpinWait.SpinUntil(() => ExitRecorder.Exits > lc_Before, TimeSpan.FromSeconds(5));
+            Assert.Equal(lc_Before + 1, ExitRecorder.Exits);
+        }
+
+        [Fact]
+        public void Logging_SwitchedOnOnThePage_ForAnHour_WritesEntries()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime = DateTime.MinValue;
+            LoggingSettingsPage lc_Page = z_Open<LoggingSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_Logs);
+            var lc_Switch = CoreHost.Run(() => z_Find<Syncfusion.XForms.Buttons.SfSwitch>(lc_Page));
+            string lc_Text = "logging-" + Guid.NewGuid().ToString("N");
+
+            z_Tap(lc_Switch);
+            lc_Engine.TrackError(new InvalidOperationException("x"), System.Diagnostics.TraceEventType.Error, 3, lc_Text);
+
+            Assert.InRange(CoreEngine.New(true, "").AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime, DateTime.Now.AddMinutes(59), DateTime.Now.AddMinutes(61));
+            string lc_Log = string.Concat(new System.IO.DirectoryInfo(lc_Engine.LogDirectory).GetFiles("*IXVOTROAppLog*").Select(f => System.IO.File.ReadAllText(f.FullName)));
+            Assert.Contains(lc_Text, lc_Log);
+
+            z_Tap(lc_Switch);
+            Assert.Equal(DateTime.MinValue, lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime);
+        }
+
+        [Fact]
+        public void Bluetooth_ScannerListed_Picked_ItsPageConnects_AndAValueItSendsArrivesAsAScannedCode()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            // As MainActivity: Essentials knows the activity; the user has allowed location (BLE scans need it).
+            CoreHost.Run(() =>
+            {
+                Xamarin.Essentials.Platform.Init(CoreHost.Activity, null);
+                CoreHost.Activity.RequestPermissions(new[] { Android.Manifest.Permission.AccessCoarseLocation, Android.Manifest.Permission.AccessFineLocation }, 0);
+                return true;
+            });
+            BluetoothLE lc_Phone = (BluetoothLE)CrossBluetoothLE.Current;
+            lc_Phone.State = BluetoothState.On;
+            BleCharacteristic lc_Measure = new BleCharacteristic { Id = new Guid("00002aa1-0000-1000-8000-00805f9b34fb") };
+            BleService lc_Service = new BleService { Id = new Guid("0000feea-0000-1000-8000-00805f9b34fb") };
+            lc_Service.Characteristics.Add(lc_Measure);
+            BleDevice lc_Scanner = new BleDevice { Id = new Guid("00000000-0000-0000-1234-56789abcdef0"), NativeDevice = "AA:BB:CC:DD:EE:FF" };
+            lc_Scanner.Records.Add(new AdvertisementRecord(AdvertisementRecordType.UuidsComplete16Bit, new byte[] { 0xFE, 0xE7 }));
+            lc_Scanner.Records.Add(new AdvertisementRecord(AdvertisementRecordType.ManufacturerSpecificData, new byte[] { 0x12, 0x34, 0x56, 0x78, 0x9A, 0xBC, 0xDE, 0xF0 }));
+            lc_Scanner.Services.Add(lc_Service);
+            lc_Phone.BleAdapter.Devices.Add(lc_Scanner);
+            DependencyService.Register<IBluetoothNativeDevice, BluetoothTests.AddressRecognizer>();
+            try
+            {
+                BluetoothDeviceListPage lc_ListPage = z_Open<BluetoothDeviceListPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_BluetoothDeviceList);
+                BluetoothDeviceListViewModel lc_List = (BluetoothDeviceListViewModel)lc_ListPage.BindingContext;
+                CoreHost.WaitFor(() => lc_List.BluetoothDevice_List.Count == 1, "the scanner in the list");
+
+                CoreHost.Run(() => { lc_List.BluetoothDevice_Selected = lc_List.BluetoothDevice_List[0]; return true; });
+                CoreHost.WaitFor(() => z_Current() is BluetoothDevicePage, "the scanner's page");
+                BluetoothDeviceViewModel lc_Device = CoreHost.Run(() => (BluetoothDeviceViewModel)z_Current().BindingContext);
+                z_Run(lc_Device, lc_Device.ConnectCommand);
+                Assert.True(lc_Device.IsBluetoothDeviceConnected);
+                Assert.Equal("12-34-56-78-9A-BC-DE-F0", lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Identifier);
+
+                lc_Measure.SetValue(System.Text.Encoding.UTF8.GetBytes("8590000000017\r"));
+                CoreHost.WaitFor(() => lc_Device.ScannedValue == "8590000000017", "the scanned code");
+            }
+            finally
+            {
+                lc_Phone.BleAdapter.StopScanningForDevicesAsync().Wait();
+                lc_Phone.BleAdapter.Devices.Remove(lc_Scanner);
+            }
+        }
+
+        [Fact]
+        public void LanguageSelect_English_ChangesThePageTexts_AndSlovakBack()
+        {
+            CoreEngine.New(true, "");
+            LanguageSelectViewModel lc_VM = new LanguageSelectViewModel();
+            Xamarin.Forms.Label lc_Label = new Xamarin.Forms.Label();
+            lc_Label.SetBinding(Xamarin.Forms.Label.TextProperty, new IXVOTRO.Helpers.Language.TranslateExtension { Text = "lbl_Language" }.ProvideValue(null));
+
+            lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "en")).Wait();
+            Assert.Equal("Language", lc_Label.Text);
+            Assert.StartsWith("Language: ", lc_VM.ToolbarTitle);
+
+            lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "sk")).Wait();
+            Assert.Equal("Jazyk", lc_Label.Text);
+        }
+
+        [Fact]
+        public void WebServiceQRCode_ShowsTheSettings_AndScanningTheCodeFillsThemIn()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, "");
+            WebServiceSettingsPage lc_Page = z_Open<WebServiceSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_WebServiceSettings);
+            WebServiceSettingsViewModel lc_VM = (WebServiceSettingsViewModel)lc_Page.BindingContext;
+            CoreHost.Run(() => { lc_VM.IPAddress = prp_Fixture.Server.BaseAddress; lc_VM.UserName = "skladnik"; lc_VM.Password = "heslo"; lc_VM.SSL = true; return true; });
+
+            CoreHost.Run(() => { lc_VM.OpenQRCodePageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is WebServiceQRCodePage, "the QR code page");
+            string lc_Code = CoreHost.Run(() => ((WebServiceQRCodeViewModel)z_Current().BindingContext).QRCodeString);
+            Assert.False(string.IsNullOrEmpty(lc_Code));
+            lc_Engine.IXVOTRONavigation.GoBack(false).Wait();
+            CoreHost.WaitFor(() => z_Current() == lc_Page, "the settings page again");
+
+            CoreHost.Run(() => { lc_VM.IPAddress = lc_VM.UserName = lc_VM.Password = string.Empty; lc_VM.SSL = false; return true; });
+            ZXing.Mobile.MobileBarcodeScanner.PresentCode(lc_Code);
+            CoreHost.Run(() => { lc_VM.ScanQRCodeCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_VM.IPAddress == prp_Fixture.Server.BaseAddress, "the scanned settings");
+
+            Assert.Equal(("skladnik", "heslo", true), CoreHost.Run(() => (lc_VM.UserName, lc_VM.Password, lc_VM.SSL)));
+        }
+    }
+}
