@@ -1,20 +1,9 @@
 using System;
-using IXVOTRO.UI.PopUpPages;
 using IXVOTRO.Models.ReceiveNote.ReceiveNotes;
-using Solletia.OBERON.Basic.Common.Extensions;
-using Solletia.OBERON.Stock.DTO.StockBalance;
-using Solletia.OBERON.Stock.DTO.StockCard;
-using IxvotroLogisticsApp.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Syncfusion.ListView.XForms;
 using Syncfusion.SfListView.XForms;
-using ARLogisticsApp.UI.ReceiveNotePages;
-using IXVOTRO.UI.Store;
-using Solletia.OBERON.Stock.DTO.ItemMaster;
-using IXVOTRO.ViewModels.Items;
-using IXVOTRO.Models.Item;
-using Solletia.CrashAnalytics.Crash;
 
 namespace IXVOTRO.UI.ReceiveNotePages
 {

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 #nullable disable
 namespace IXVOTRO.UI.ReceiveNotePages
 {
-  [XamlCompilation(XamlCompilationOptions.Compile)]
   public partial class ReceiveNoteItemPage : ContentPage, IDisposable
   {
     /// <summary>

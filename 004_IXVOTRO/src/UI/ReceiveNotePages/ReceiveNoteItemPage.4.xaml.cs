@@ -1,6 +1,4 @@
-using IXVOTRO.Exceptions;
 using IXVOTRO.Helpers.Language;
-using IXVOTRO.Helpers.Logger;
 using IXVOTRO.UI.ReceiveNoteViewModels;
 using Syncfusion.XForms.ComboBox;
 using System;
@@ -10,19 +8,8 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReceiveNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReceiveNoteItemPage : ContentPage, IDisposable
     {
-        public ReceiveNoteItemPage()
-        {
-            Logger.LogInformation(ExceptionMessage.LOG_INITIALIZE, nameof(ReceiveNoteItemPage));
-
-            InitializeComponent();
-            // A binding context set from XAML during InitializeComponent is kept; the default view
-            // model is created only when none was given.
-            BindingContext ??= new ReceiveNoteItemViewModel();
-        }
-
         /// <summary>
         /// Builds three stacked sections: additional info, the editable notice and the stock group.
         /// Each row is sized to its content, so an empty value leaves a short section rather than a

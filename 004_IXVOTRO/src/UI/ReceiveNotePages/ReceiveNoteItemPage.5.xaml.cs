@@ -11,18 +11,11 @@ using Syncfusion.DataSource.Extensions;
 using Syncfusion.XForms.EffectsView;
 using Syncfusion.SfDataGrid.XForms;
 using Syncfusion.XForms.ComboBox;
-using static Solletia.Basic.Common.Types.XFTypes;
 using IXVOTRO.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using IXVOTRO.Devices.SecureDeviceInformation;
-using IXVOTRO.Helpers.Localization.Language;
-using IXVOTRO.Autin.ApplicationControls.EmptyMessageRenderer;
-using IXVOTRO.Autin.ApplicationControls.Messages;
-using Solletia.OBERON.GlyphIconsFontPack.Abilities;
 using MessagingCenter = CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger;
 using Syncfusion.XForms.PullToRefresh;
-using Solletia.Basic.Devices.Screen;
 
 namespace IXVOTRO.UI.ReceiveNotePages
 {

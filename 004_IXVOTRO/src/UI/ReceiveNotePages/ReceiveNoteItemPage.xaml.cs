@@ -73,10 +73,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             catch (Exception ex)
             {
                 //crash analytics
-                _AppEngine.TrackError(exception: ex,
-                                      type: TraceEventType.Error,
-                                      id: 3,
-                                      message: string.Format("{0} - Constructor: {1}.", CONST_ClassName, ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - Constructor: {1}.", CONST_ClassName, ex.Message));
             }
         }
 
@@ -161,10 +158,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 catch (Exception ex)
                 {
                     //crash analytics
-                    _AppEngine.TrackError(exception: ex,
-                                          type: TraceEventType.Error,
-                                          id: 3,
-                                          message: string.Format("{0} - Dispose: {1}.", CONST_ClassName, ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - Dispose: {1}.", CONST_ClassName, ex.Message));
                 }
 
                 // The flag is set even when disposal threw, so a later call does not retry.

@@ -9,21 +9,9 @@ using Solletia.OBERON.Shared.Stock;
 using IXVOTRO.UI.ReceiveNoteViewModels;
 using Syncfusion.SfPullToRefresh.XForms;
 using Solletia.OBERON.Shared.Stock;
-using Solletia.OBERON.Shared.Wms;
 using Solletia.OBERON.Shared.Common;
-using Solletia.OBERON.Shared.Common.Print;
-using Solletia.OBERON.Shared.Common.Cost;
 using Xamarin.Forms;
-using Solletia.OBERON.Shared.ApplicationEnvironment;
-using Solletia.OBERON.Shared.Common.Language;
-using Solletia.OBERON.Shared.Common.FormDefaultValues;
-using Solletia.OBERON.Shared.Common.Output;
-using IXVOTRO.WebServiceConnector.StockWebService.Helper.StaticResource;
-using static IXVOTRO.WebServiceConnector.WebServiceConnector;
 using IXVOTRO.WebServiceConnector;
-using ZalvonoWebServiceResultManager = Solletia.OBERON.Shared.Common.Result;
-using IXVOTRO.WebServiceConnector.CommonWebService.Helper;
-using IXVOTRO.WebServiceConnector.CommonWebService;
 using Solletia.OBERON.Shared.Common.Currency;
 using IXVOTRO.Models.Common;
 
@@ -77,16 +65,5 @@ namespace IXVOTRO.UI.ReceiveNotePages
             });
         }
 
-        /// <summary>
-        /// Page resources take precedence; the application dictionary is the fallback, and null
-        /// comes back when neither holds the key.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            Application.Current.Resources.TryGetValue(key, out value);
-            return value;
-        }
     }
 }

@@ -1,4 +1,3 @@
-using IXVOTRO.App;
 using IXVOTRO.Models.ReceiveNote.ReceiveNotePage;
 using System;
 using Xamarin.Forms;

@@ -1,24 +1,8 @@
 using IXVOTRO.Controls;
-using IXVOTRO.Controls.StateViews;
-using IXVOTRO.Domain.FirstSync;
-using IXVOTRO.Exceptions;
 using IXVOTRO.Models;
 using IXVOTRO.Models.ReceiveNote.ReceiveNotePage;
-using IXVOTRO.Service;
 using IXVOTRO.Services;
-using IXVOTRO.Translations;
-using IXVOTRO.UI.CustomerPages;
-using IXVOTRO.UI.SettingPages.CommonSetting;
-using IXVOTRO.Utility;
 using CommunityToolkit.Mvvm.Input;
-using Solletia.OBERON.Basic.Controls;
-using Solletia.OBERON.Basic.ZalvonoCommon;
-using Solletia.OBERON.Basic.Utils;
-using Solletia.OBERON.Basic.Utils.Converters;
-using Solletia.OBERON.Devices.Utils;
-using Solletia.OBERON.Shared.Enums;
-using Solletia.OBERON.Shared.Service;
-using Solletia.OBERON.Task.ScanBarcode;
 using Rg.Plugins.Popup.Extensions;
 using SQLite;
 using Syncfusion.SfNumericUpDown.XForms;
@@ -32,7 +16,6 @@ using Color = Xamarin.Forms.Color;
 
 namespace IXVOTRO.UI.ReceiveNotePages;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ReceiveNotePage : ContentPage, IDisposable
 {
     private DataTemplate CreateReceiveNoteItemTemplate()

@@ -5,14 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReceiveNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReceiveNotePage : ContentPage, IDisposable
     {
-        public ReceiveNotePage()
-        {
-            InitializeComponent();
-        }
-
         private sealed partial class ReceiveNoteItemTemplate
         {
             private readonly VisualElement receiveNote;

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReceiveNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReceiveNotePage : ContentPage, IDisposable
     {
         /// <summary>

@@ -2,7 +2,6 @@ using IXVOTRO.AppEngine;
 using IXVOTRO.Messages.Common.ScrollToItem;
 using IXVOTRO.Models.ReceiveNote.ReceiveNotePage;
 using IXVOTRO.UI.ReceiveNoteViewModels;
-using IXVOTRO.Utils;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.Basic;
 using Syncfusion.ListView.XForms;
@@ -28,7 +27,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
         #region Variables globales
 
         // OBERON App Engine
-        private AppEngine _AppEngine;
+        private AppEngine.AppEngine _AppEngine;
 
         // Nuestro WM de trabajo
         private ReceiveNoteViewModel _WM;
@@ -47,7 +46,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 InitializeComponent();
 
                 // Obtener el singleton del AppEngine
-                _AppEngine = DependencyService.Resolve<AppEngine>();
+                _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
 
                 // Para esta vista y por lo mismo de que podre crear varios documentos
                 // al mismo tiempo, hay que crear la instancia del WM para cada uno
@@ -61,7 +60,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, ErrorOrigin: 3, DebugMessage: $"{CONST_ClassName} - Constructor: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {ex.Message}.");
             }
         }
         #endregion
@@ -87,7 +86,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, ErrorOrigin: 3, DebugMessage: $"{CONST_ClassName} - RegisterMessages: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - RegisterMessages: {ex.Message}.");
             }
         }
         #endregion
@@ -166,7 +165,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, ErrorOrigin: 3, DebugMessage: $"OnAppearing - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"OnAppearing - {ex.Message}.");
             }
         }
 
@@ -185,7 +184,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, ErrorOrigin: 3, DebugMessage: $"OnDisappearing - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"OnDisappearing - {ex.Message}.");
             }
         }
 
@@ -245,7 +244,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, ErrorOrigin: 3, DebugMessage: $"fro_Popup_NewItem_Opened - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_Popup_NewItem_Opened - {ex.Message}.");
             }
         }
 
@@ -263,7 +262,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, ErrorOrigin: 3, DebugMessage: $"fro_Popup_StockIn_Closed - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_Popup_StockIn_Closed - {ex.Message}.");
             }
         }
         #endregion
@@ -294,7 +293,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, ErrorOrigin: 3, DebugMessage: $"{CONST_ClassName} - Dispose: {ex.Message}.");
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - Dispose: {ex.Message}.");
                 }
 
                 // Indicamos que ya se ha liberado cualquier recurso
@@ -340,7 +339,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, ErrorOrigin: 3, DebugMessage: $"fro_SearchBar_NewItem_TextChanged - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_SearchBar_NewItem_TextChanged - {ex.Message}.");
                 Console.WriteLine(ex.Message);
             }
         }

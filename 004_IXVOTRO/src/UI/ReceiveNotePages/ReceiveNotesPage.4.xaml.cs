@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReceiveNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReceiveNotesPage : ContentPage, IDisposable
     {
     }

@@ -1,6 +1,7 @@
 namespace IXVOTRO.UI.ReceiveNotePages
 {
     using IXVOTRO.AppEngine;
+    using AppEngineClasses = IXVOTRO.AppEngine.AppEngineClasses;
     using IXVOTRO.Models.ReceiveNote.ReceiveNotes;
     using IXVOTRO.UI.ReceiveNoteViewModels;
     using Solletia.Basic;

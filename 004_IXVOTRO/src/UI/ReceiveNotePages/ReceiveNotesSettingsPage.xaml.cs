@@ -1,6 +1,4 @@
-using IXVOTRO.Resx;
 using IXVOTRO.UI.ReceiveNoteViewModels;
-using Solletia.OBERON.Shared.Services;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -37,7 +35,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
             }
             catch (Exception Ex)
             {
-                _AppEngine.TrackError(Ex, System.Diagnostics.TraceEventType.Error, (int)ErrorCodes.GenericError, $"{CONST_ClassName} - Constructor: {Ex.Message}.");
+                _AppEngine.TrackError(Ex, System.Diagnostics.TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {Ex.Message}.");
             }
         }
         #endregion

@@ -1,11 +1,9 @@
-using AppConfigurationLib;
 using IXVOTRO.AppEngine;
 using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Messages.ReceiveNote;
 using IXVOTRO.Resources.Language;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.Basic.Exceptions;
-using Solletia.CrashAnalytics.Shared.Appplication;
 using Solletia.OBERON.Stock.ReceiveNotes;
 using System;
 using System.Diagnostics;
@@ -96,7 +94,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             {
                 // Errors are logged and not rethrown, so the page can still open with the field
                 // defaults.
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()}: Constructor {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()}: Constructor {e.Message}.");
             }
         }
 
@@ -187,7 +185,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()} - InitializeCommands: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - InitializeCommands: {e.Message}.");
             }
         }
 
@@ -260,7 +258,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()} - z_SaveReceiveNoteNonStockItem: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - z_SaveReceiveNoteNonStockItem: {e.Message}.");
             }
         }
 
@@ -289,7 +287,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()} - ReceiveNoteAddNonStockItem: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - ReceiveNoteAddNonStockItem: {e.Message}.");
             }
         }
 
@@ -315,7 +313,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()} - z_BarcodeScanned: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - z_BarcodeScanned: {e.Message}.");
             }
         }
 
@@ -336,7 +334,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN_Warning, $"{getClassName()} - OnAppearing ReceiveNoteAddNonStockItem: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - OnAppearing ReceiveNoteAddNonStockItem: {e.Message}.");
             }
         }
 
@@ -351,7 +349,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN_Warning, $"{getClassName()} - OnDisappearing ReceiveNoteAddNonStockItem: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - OnDisappearing ReceiveNoteAddNonStockItem: {e.Message}.");
             }
         }
 

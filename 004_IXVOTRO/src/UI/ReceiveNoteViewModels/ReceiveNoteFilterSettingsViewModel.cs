@@ -1,10 +1,7 @@
-using AppConfigurationLib.Enumerators;
 using IXVOTRO.AppEngine;
 using IXVOTRO.Models.PickerItem;
 using IXVOTRO.Resources.Language;
-using Solletia.CrashAnalytics.Shared.Appplication;
 using Solletia.OBERON.Shared.Stock;
-using Solletia.OBERON.Stock.UnitLayouts;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -84,7 +81,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()}: Constructor {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()}: Constructor {e.Message}.");
             }
         }
 
@@ -119,7 +116,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()}: ReceiveNotesMovementDocument_Type save {e.Message}.");
+                    _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()}: ReceiveNotesMovementDocument_Type save {e.Message}.");
                 }
 
             }
@@ -158,7 +155,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()}: ReceiveNotesLimit_Selected save {e.Message}.");
+                    _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()}: ReceiveNotesLimit_Selected save {e.Message}.");
                 }
             }
         }
@@ -195,7 +192,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()}: ReceiveNotesPeriod_Selected save {e.Message}.");
+                    _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()}: ReceiveNotesPeriod_Selected save {e.Message}.");
                 }
             }
         }
@@ -229,7 +226,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()}: ReceiveNotesSortBy_Selected save {e.Message}.");
+                    _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()}: ReceiveNotesSortBy_Selected save {e.Message}.");
                 }
 
             }
@@ -266,7 +263,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()}: ReceiveNotesSortOrder_Selected save {e.Message}.");
+                    _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()}: ReceiveNotesSortOrder_Selected save {e.Message}.");
                 }
             }
         }
@@ -286,7 +283,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()} - InitializeCommands: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - InitializeCommands: {e.Message}.");
             }
         }
 
@@ -308,7 +305,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()} - z_LoadProperties: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - z_LoadProperties: {e.Message}.");
             }
         }
 
@@ -341,7 +338,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()} - OpenPageSearchSettingsAsync: {e.Message}.");
+                    _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - OpenPageSearchSettingsAsync: {e.Message}.");
                 }
                 finally
                 {
@@ -381,7 +378,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, TraceEventType.Error, (uint)enm_UserCrashReport_Company.PRINEFEN, $"{getClassName()} - OpenPageSearchSettingsAsync: {e.Message}.");
+                    _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{getClassName()} - OpenPageSearchSettingsAsync: {e.Message}.");
                 }
                 finally
                 {

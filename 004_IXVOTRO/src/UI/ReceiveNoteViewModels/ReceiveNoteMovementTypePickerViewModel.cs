@@ -1,5 +1,3 @@
-using Solletia.OBERON.Shared.Befine;
-using Solletia.OBERON.Shared.Entity;
 using Solletia.OBERON.Shared.Stock;
 using Newtonsoft.Json;
 using System;
@@ -33,7 +31,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -105,7 +103,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -130,7 +128,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -185,7 +183,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - Movement type changed: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - Movement type changed: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -200,7 +198,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - OnAppearing: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - OnAppearing: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -212,7 +210,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - OnDissapearing: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - OnDissapearing: {1}.", getClassName(), ex.Message));
             }
         }
 

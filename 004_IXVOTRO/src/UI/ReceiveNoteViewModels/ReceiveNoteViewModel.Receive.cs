@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using Solletia.Basic.Exceptions;
 using Solletia.OBERON.Stock.ReceiveNotes;
 using Solletia.OBERON.Stock.StockCards;
@@ -10,7 +10,6 @@ using Solletia.OBERON.Stock.StockDocumentItems;
 using Xamarin.Forms;
 using Command = Xamarin.Forms.Command;
 using Solletia.OBERON.Shared.Common.Currency;
-using IXVOTRO.Models.Common.Currency;
 using IXVOTRO.UI.CommonPages.StockCard;
 using IXVOTRO.UI.CommonPages.StockDocumentItemPicker;
 using System.Collections.ObjectModel;
@@ -18,7 +17,6 @@ using System.Collections.Generic;
 using IXVOTRO.Models.Common.StockCard.StockCardPickerPage;
 using IXVOTRO.Messages.StockCardPickerPage;
 using CommunityToolkit.Mvvm.Messaging;
-using Solletia.Basic.ExtensionMethods;
 
 namespace IXVOTRO.UI.ReceiveNoteViewModels
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using Solletia.Basic.Exceptions;
 using Solletia.OBERON.Stock.ReceiveNotes;
 using Solletia.OBERON.Stock.StockCards;

@@ -1,5 +1,3 @@
-using Solletia.OBERON.Shared.Befine;
-using Solletia.OBERON.Shared.Entity;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -29,7 +27,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -118,7 +116,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - IncrementMode_Enabled: Property {1}.", getClassName(), ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - IncrementMode_Enabled: Property {1}.", getClassName(), ex.Message));
                 }
             }
         }
@@ -142,7 +140,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - ExtendedItemLayout: Property {1}.", getClassName(), ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - ExtendedItemLayout: Property {1}.", getClassName(), ex.Message));
                 }
             }
         }
@@ -166,7 +164,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - FastStockInMode: Property {1}.", getClassName(), ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - FastStockInMode: Property {1}.", getClassName(), ex.Message));
                 }
             }
         }
@@ -293,7 +291,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - Create_Menu: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - Create_Menu: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -318,7 +316,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -332,7 +330,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -370,7 +368,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     }
                     catch (Exception ex)
                     {
-                        _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - SwitchToggled: {1}.", getClassName(), ex.Message));
+                        _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - SwitchToggled: {1}.", getClassName(), ex.Message));
                     }
                     finally
                     {
@@ -381,7 +379,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - SwitchToggled: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - SwitchToggled: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -416,7 +414,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Befine.enm_CrashCodes.TryCatch, string.Format("{0} - MenuItemPressed: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - MenuItemPressed: {1}.", getClassName(), ex.Message));
             }
             finally
             {

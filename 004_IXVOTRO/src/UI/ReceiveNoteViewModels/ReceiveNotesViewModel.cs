@@ -1,3 +1,19 @@
+using IXVOTRO.AppEngine;
+using IXVOTRO.Messages.HardwareScanner;
+using IXVOTRO.Models.ReceiveNote.ReceiveNotes;
+using IXVOTRO.Resources.Language;
+using CommunityToolkit.Mvvm.Messaging;
+using Solletia.Basic.Exceptions;
+using Solletia.OBERON.Shared.Stock;
+using Solletia.OBERON.Stock.ReceiveNotes;
+using System;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Xamarin.Forms;
+
 namespace IXVOTRO.UI.ReceiveNoteViewModels;
 
 public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCodeScannedMessage>, IDisposable
@@ -145,7 +161,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()}: Constructor " +
                 $"{ex.Message}.");
         }
@@ -176,7 +192,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()} - ReceiveNote_LoadList: " +
                 $"{ex.Message}.");
         }
@@ -205,7 +221,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()} - NewReceiveNote: " +
                 $"{ex.Message}.");
         }
@@ -255,7 +271,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()} - InitializeCommands: " +
                 $"{ex.Message}.");
         }
@@ -288,7 +304,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()} - z_BarcodeScanned: " +
                 $"{ex.Message}.");
         }
@@ -314,7 +330,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()} - Load_Properties: " +
                 $"{ex.Message}.");
         }
@@ -348,7 +364,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()} - OpenReceiveNote: " +
                 $"{ex.Message}.");
         }
@@ -389,7 +405,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     $"{getClassName()} - Update_ReceiveNoteList: " +
                     $"{ex.Message}.");
             }
@@ -421,7 +437,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Technical,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()} - OnAppearing ReceiveNotesViewModel: " +
                 $"{ex.Message}.");
         }
@@ -436,7 +452,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
         }
         catch (Exception ex)
         {
-            _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Technical,
+            _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 $"{getClassName()} - OnDisappearing ReceiveNotesViewModel: " +
                 $"{ex.Message}.");
         }
@@ -466,7 +482,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashAnalytics.EventType.Runtime_Excpt_TechInfo,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     $"{getClassName()} - OpenSettingsPage: " +
                     $"{ex.Message}.");
             }
