@@ -9,6 +9,7 @@ using Xamarin.Forms.Xaml;
 #nullable disable
 namespace IXVOTRO.UI.ReceiveNotePages
 {
+  [XamlCompilation(XamlCompilationOptions.Compile)]
   public partial class ReceiveNoteItemPage : ContentPage, IDisposable
   {
     /// <summary>

@@ -10,6 +10,9 @@ namespace IXVOTRO.UI.ReceiveNotePages
     {
         private sealed partial class pu
         {
+            // Prvky, v ktorých sa šablóna načítava (stránka a jej predkovia); prázdne: zdroje sa berú z aplikácie.
+            private readonly object[] parentValues = new object[0];
+
             internal object LoadDataTemplate()
             {
                 // Builds the stock-in popup content in code: a 4-row by 2-column grid holding

@@ -5,6 +5,17 @@ namespace IXVOTRO.UI.ReceiveNotePages
 {
     public partial class ReceiveNotePage
     {
+        // Hodnoty popupu naskladnenia, ktoré stránka drží z view modelu (InitializeStockInPopupBindings).
+        public static readonly BindableProperty StockInPopupTitleLabelTextProperty = BindableProperty.Create("StockInPopupTitleLabelText", typeof(string), typeof(ReceiveNotePage));
+        public static readonly BindableProperty AmountTitleLabelTextProperty = BindableProperty.Create("AmountTitleLabelText", typeof(string), typeof(ReceiveNotePage));
+        public static readonly BindableProperty StockInPopupNumericUpDownValueProperty = BindableProperty.Create("StockInPopupNumericUpDownValue", typeof(decimal), typeof(ReceiveNotePage), 0m, BindingMode.TwoWay);
+        public static readonly BindableProperty StockInPopupWarningLabelTextProperty = BindableProperty.Create("StockInPopupWarningLabelText", typeof(string), typeof(ReceiveNotePage));
+        public static readonly BindableProperty StockInPopupWarningProperty = BindableProperty.Create("StockInPopupWarning", typeof(bool), typeof(ReceiveNotePage), false);
+        public static readonly BindableProperty StockInPopupAmountLabelPlainLabelTextProperty = BindableProperty.Create("StockInPopupAmountLabelPlainLabelText", typeof(string), typeof(ReceiveNotePage));
+        public static readonly BindableProperty StockInPopupAmountLabelPlainProperty = BindableProperty.Create("StockInPopupAmountLabelPlain", typeof(bool), typeof(ReceiveNotePage), false);
+        public static readonly BindableProperty StockInAndUpdateNoteButtonPressedPopupCommandCommandProperty = BindableProperty.Create("StockInAndUpdateNoteButtonPressedPopupCommandCommand", typeof(System.Windows.Input.ICommand), typeof(ReceiveNotePage));
+        public static readonly BindableProperty StockInButtonPressedPopupCommandCommandProperty = BindableProperty.Create("StockInButtonPressedPopupCommandCommand", typeof(System.Windows.Input.ICommand), typeof(ReceiveNotePage));
+
         /// <summary>
         /// Call only after BindingContext holds a ReceiveNoteViewModel, since each binding casts it
         /// and a different type throws InvalidCastException. Each source is fixed at call time, so

@@ -55,6 +55,9 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 // Cargar el DataContext
                 BindingContext = _WM;
 
+                // Contenido del popup de StockIn (plantilla pu)
+                fro_Popup_StockIn.ContentTemplate = new DataTemplate(() => new pu().LoadDataTemplate());
+
                 // Registramos los mensajes
                 RegisterMessages();
             }

@@ -5,6 +5,7 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReceiveNotePages;
 
+[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ReceiveNotesPage : ContentPage, IDisposable
 {
     /// <summary>

@@ -11,6 +11,9 @@ namespace IXVOTRO.UI.ReceiveNotePages
 		{
 			internal sealed partial class ReceiveNoteItemTemplate
 			{
+				// Prvky, v ktorých sa šablóna načítava (stránka a jej predkovia); prázdne: zdroje sa berú z aplikácie.
+				private readonly object[] parentValues = new object[0];
+
 				internal object LoadDataTemplate()
 				{
 					// All labels share column 1 and one 88-unit row; they are placed only by

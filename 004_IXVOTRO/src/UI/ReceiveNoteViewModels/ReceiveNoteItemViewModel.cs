@@ -347,13 +347,12 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     // back to the with-VAT price in the base unit.
                     switch (ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode)
                     {
-                        case enm_Price_UserInput_VATMode.Price_WithoutVAT_Unit:
-                        case enm_Price_UserInput_VATMode.Price_WithoutVAT_Unit_Other:
+                        case enm_Price_UserInput_VATMode.set_price_WithoutVAT:
                             if (ReceiveNoteItem_Selected.ItemValues.IsUnitOther)
                                 return ReceiveNoteItem_Selected.ItemValues.Price_WithoutVAT_Unit_Other;
                             else
                                 return ReceiveNoteItem_Selected.ItemValues.Price_WithoutVAT_Unit;
-                        case enm_Price_UserInput_VATMode.Price_WithVAT_Unit:
+                        case enm_Price_UserInput_VATMode.set_price_WithVAT:
                             if (ReceiveNoteItem_Selected.ItemValues.IsUnitOther)
                                 return ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_Unit_Other;
                             else
@@ -381,25 +380,25 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     // zero).
                     switch (ReceiveNoteItem_Selected.StockCard.StockCardPriceInfo.PriceRounding)
                     {
-                        case StockCardPriceInfo.enm_PricesRounding.Without_Rounding:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_0:
                             tmp_Return = string.Format("{0:0}", Price);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.x_RoundsTo_0_5:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_1:
                             tmp_Return = string.Format("{0:0.0}", Price);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.x_RoundsTo_0_05:
+                        case StockCardPriceInfo.enm_PricesRounding.Cents_5:
                             tmp_Return = string.Format("{0:0.00}", Price);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.x_RoundsTo_0_005:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_3:
                             tmp_Return = string.Format("{0:0.000}", Price);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.x_RoundsTo_0_001:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_4:
                             tmp_Return = string.Format("{0:0.000}", Price);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.x_RoundsTo_0_01:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_2:
                             tmp_Return = string.Format("{0:0.00}", Price);
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.x_RoundsTo_1:
+                        case StockCardPriceInfo.enm_PricesRounding.Cents_5_Up:
                             tmp_Return = string.Format("{0:0.00}", Price);
                             break;
                         default:
@@ -637,14 +636,14 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         MenuItemType = MenuItemType.Page,
                         Caption = AppResources.lbl_SerialNumbers,
                         ImageGlyph = Settings_Icons.Edit,
-                        FontFamily = _AppEngine.ApplicationEnvironment.DesignerSettings.fonts.Icons.Name,
+                        FontFamily = "IxvotroFont",
                         ValueInt = (int)0,
                         ValueText = string.Empty,
                         SwitchCheckedBool = false,
                         SwitchEnabledBool = false
                     };
 
-                    if (ReceiveNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.SNK_Production)
+                    if (ReceiveNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                         tmp_item.Caption = AppResources.lbl_ProductionNumbers;
 
                     MenuItems.Add(tmp_item);
@@ -734,7 +733,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
 
                     // The picker works on a full clone, so the item itself only changes when a
                     // DocumentItemPricePickedMessage comes back.
-                    _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = ReceiveNoteItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.FullClone);
+                    _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = ReceiveNoteItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.ReceiveNote);
                     _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceEngine = this.PriceEngine;
 
                     // If the current price is not among the engine's prices (index -1), it is
@@ -948,7 +947,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 ReceiveNote_Selected.PriceEngineSet(ref PriceEngine, ReceiveNoteItem_Selected.StockCard);
                 ReceiveNote_Selected.PriceEngineSetOutputMode(ref PriceEngine, ReceiveNoteItem_Selected.ItemValues);
 
-                _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = ReceiveNoteItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.FullClone);
+                _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = ReceiveNoteItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.ReceiveNote);
                 _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceEngine = this.PriceEngine;
 
                 // The order is fixed: index 0 is the without-VAT label and index 1 is the with-VAT
@@ -1068,13 +1067,13 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                                 ReceiveNoteItem_Selected.ItemValues.PriceSET(PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Price, Unit, ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
                             else
                             {
-                                ReceiveNoteItem_Selected.ItemValues.PriceSET(PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].PriceBeforeDiscount, ReceiveNoteItem_Selected.ItemValues.Unit, enm_Price_UserInput_VATMode.Price_WithVAT_Unit, true);
+                                ReceiveNoteItem_Selected.ItemValues.PriceSET(PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].PriceBeforeDiscount, ReceiveNoteItem_Selected.ItemValues.Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                                 ReceiveNoteItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
                             }
                         }
                         else if (ReceiveNoteItem_Selected.ItemValues.Discount != 0)
                         {
-                            ReceiveNoteItem_Selected.ItemValues.PriceSET(ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_Unit, Unit, enm_Price_UserInput_VATMode.Price_WithVAT_Unit, true);
+                            ReceiveNoteItem_Selected.ItemValues.PriceSET(ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_Unit, Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             ReceiveNoteItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
                         }
                         break;
@@ -1113,12 +1112,12 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         // Anything else, including a null PriceType, counts as with VAT.
                         if (AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT == PriceType)
                         {
-                            ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode = enm_Price_UserInput_VATMode.Price_WithoutVAT_Unit;
+                            ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode = enm_Price_UserInput_VATMode.set_price_WithoutVAT;
                             ReceiveNote_Selected.PriceEngineSetOutputMode(ref PriceEngine, ReceiveNoteItem_Selected.ItemValues);
                         }
                         else
                         {
-                            ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode = enm_Price_UserInput_VATMode.Price_WithVAT_Unit;
+                            ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode = enm_Price_UserInput_VATMode.set_price_WithVAT;
                             ReceiveNote_Selected.PriceEngineSetOutputMode(ref PriceEngine, ReceiveNoteItem_Selected.ItemValues);
                         }
 
@@ -1325,7 +1324,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 // Only manually synchronised items get AmountStockIn copied from the amount in the
                 // base unit, never the other-unit amount. For other states the existing
                 // AmountStockIn is kept.
-                if(ReceiveNoteItem_Selected.SynchroState == ReceiveNoteItem.enm_SynchroState.Manual)
+                if(ReceiveNoteItem_Selected.SynchroState == ReceiveNoteItem.enm_SynchroState.NotSent)
                     ReceiveNoteItem_Selected.AmountStockIn = ReceiveNoteItem_Selected.ItemValues.Amount_Unit;
 
                 tmp_Error = await ReceiveNote_Selected.AddItem_Async(ReceiveNoteItem_Selected);
@@ -1405,7 +1404,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             {
                 // Stock cards in any other mode open nothing here, and Create_Menu adds the entry
                 // only when the mode is not None.
-                if (ReceiveNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.SNK_Production)
+                if (ReceiveNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                 {
                     // uvoľni sa pamäť keby náhodou v multitaskingu stránka už bola otvorená
                     if (tmp_ProductionNumberPage != null)
@@ -1420,11 +1419,11 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     // to fill.
                     tmp_ProductionNumberPage = new ProductionNumbersPage(_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected.SerialNumbers,
                                                                                                                        ReceiveNoteItem_Selected.SerialNumbers,
-                                                                                                                       MovementDocument_Type.enm_MovementTypes.ReceiveNote,
+                                                                                                                       MovementDocument_Type.enm_MovementTypes.Communicate,
                                                                                                                        Amount);
                     Device.BeginInvokeOnMainThread(async () => await _AppEngine.IXVOTRONavigation.Navigation.PushAsync(tmp_ProductionNumberPage,false));
                 }
-                else if (ReceiveNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.SNK_Serial)
+                else if (ReceiveNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.SerialNumber)
                 {
 
                     if (tmp_SerialNumberPage != null)
@@ -1436,7 +1435,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected = _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNoteItem_Selected.StockCard;
                     tmp_SerialNumberPage = new SerialNumbersPage(_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected.SerialNumbers,
                                                                                                                        ReceiveNoteItem_Selected.SerialNumbers,
-                                                                                                                       MovementDocument_Type.enm_MovementTypes.ReceiveNote,
+                                                                                                                       MovementDocument_Type.enm_MovementTypes.Communicate,
                                                                                                                        Amount);
 
                     Device.BeginInvokeOnMainThread(async () => await _AppEngine.IXVOTRONavigation.Navigation.PushAsync(tmp_SerialNumberPage,false));
@@ -1540,6 +1539,23 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
         {
             Price_WithoutVAT = 0,
             Price_WithVAT = 1
+        }
+
+        /// <summary>
+        /// ID položiek menu tejto stránky (ako v ReleaseNoteItemViewModel: 1 = stránka z ValueInt, 2 = sériové čísla).
+        /// </summary>
+        private static class stc_MenuItemsID
+        {
+            public const int Set = 1;
+            public const int SerialNumber = 2;
+        }
+
+        /// <summary>
+        /// Znaky ikon písma IxvotroFont pre položky menu (sériové čísla ako v ReleaseNoteItemViewModel).
+        /// </summary>
+        private static class Settings_Icons
+        {
+            public const string Edit = "y";
         }
 
         #region Dispose 

@@ -47,7 +47,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 List<StockDocumentItem> tmp_StockDocumentItems = new List<StockDocumentItem>();
                 // The find method is chosen from both the search text and the user setting, so the
                 // same setting can search different fields for different inputs.
-                cls_ZalvonoException = ReceiveNote_Selected.FindItem(SearchText_Popup, _AppEngine.RunTimeData.StockCardsFeatures.FindMethodConvert(SearchText_Popup, _AppEngine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod), ref tmp_StockDocumentItems);
+                cls_ZalvonoException = ReceiveNote_Selected.FindItem(SearchText_Popup, _AppEngine.RunTimeData.StockCardsFeatures.FindMethodConvert(SearchText_Popup, _AppEngine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod), out tmp_StockDocumentItems);
                 if (!cls_ZalvonoException.Result) return cls_ZalvonoException;
 
                 // Clears any earlier choice, so the picker and the message handler do not reuse
@@ -110,7 +110,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 string[] tmp_SearchTextArray = new string[] { SearchText_Popup };
 
                 // The call is blocking, so it runs on a worker thread.
-                cls_ZalvonoException = await Task.Run(() => _AppEngine.RunTimeData.StockCardsFeatures.StockCards_Find(tmp_SearchTextArray, _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected.StockName, ReceiveNote_Selected.Document_BusinessPartner.IDNum));
+                cls_ZalvonoException = await Task.Run(() => _AppEngine.RunTimeData.StockCardsFeatures.StockCards_Find(tmp_SearchTextArray, _AppEngine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod, _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected.StockName, ReceiveNote_Selected.Document_BusinessPartner.IDNum));
 
                 if (cls_ZalvonoException.Result)
                 {
@@ -127,7 +127,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     {
 
                         ObservableCollection<StockCardModel> tmp_StockCardModels = new ObservableCollection<StockCardModel>();
-                        cls_ZalvonoException = _AppEngine.RunTimeData.StockCardsFeatures.StockCardModels_StockCardPicker_ReceiveNote(ref tmp_StockCardModels, _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected.MovementDocument_Type_Object, ReceiveNote_Selected.Document_BusinessPartner.LS_Pricing_PriceLevel, UnitInfo.enm_UnitMovementType.In_OutIn);
+                        cls_ZalvonoException = _AppEngine.RunTimeData.StockCardsFeatures.StockCardModels_StockCardPicker_ReceiveNote(ref tmp_StockCardModels, _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected.MovementDocument_Type_Object, ReceiveNote_Selected.Document_BusinessPartner.LS_Pricing_PriceLevel, UnitInfo.enm_UnitMovementType.Incoming);
                         if (!cls_ZalvonoException.Result) return cls_ZalvonoException;
 
                         // Zobrazíme stránku na výber položky z viac ako jedného záznamu

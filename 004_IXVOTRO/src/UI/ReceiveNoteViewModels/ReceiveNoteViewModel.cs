@@ -22,8 +22,6 @@ using Solletia.OBERON.Shared.Stock;
 using Solletia.OBERON.Stock.ReceiveNotes;
 using Solletia.OBERON.Stock.StockCards;
 using Solletia.OBERON.Stock.StockDocumentItems;
-using OBERONServiceGen2;
-using ReceiveNote = Solletia.OBERON.Stock.ReceiveNotes.ReceiveNote;
 
 using Rg.Plugins.Popup.Pages;
 using Syncfusion.ListView.XForms;
@@ -316,7 +314,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 // With no movement type chosen yet, the business-partner circulation layout is
                 // never shown.
                 if (ReceiveNotesMovementDocument_Type == null) return false;
-                return ReceiveNotesMovementDocument_Type.Circulation == MovementDocument_Type.enm_CirculationTypes.CirculationInBusinessPartner;
+                return ReceiveNotesMovementDocument_Type.Circulation == MovementDocument_Type.enm_CirculationTypes.BusinessPartner;
             }
         }
         
@@ -1043,14 +1041,14 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         _SearchText_Popup = DecodedBarcodeMessage.Value.BarCode;
                         
                         // Ak je to BLUETOOTH2D tak uložíme informáciu o tom aký to bol bárkód
-                        if (DecodedBarcodeMessage.Value.BarCodeType == BarcodeCommon.enm_BarCodeType.BLUETOOTH2D)
+                        if (DecodedBarcodeMessage.Value.BarCodeType == BarcodeCommon.enm_BarCodeType.DataBar)
                         {
                             // The decoded barcode is remembered, and NewReceiveNoteItem reads it
                             // later to fill item data.
                             _AppEngine.RunTimeData.StockFeatures.Barcode_Selected = DecodedBarcodeMessage.Value;
                         }
                         // Ak sa jedná o EAN kód v ktorom sa uchováva vážený tovar tak musíme naplniť náš systém atribútmi Barcode_Selected
-                        else if (DecodedBarcodeMessage.Value.BarCodeType == BarcodeCommon.enm_BarCodeType.EANPRICE)
+                        else if (DecodedBarcodeMessage.Value.BarCodeType == BarcodeCommon.enm_BarCodeType.WeightCode)
                         {
 
                             _AppEngine.RunTimeData.StockFeatures.Barcode_Selected = DecodedBarcodeMessage.Value;
@@ -1311,7 +1309,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
 
                 IsRunning = true;
 
-                ResultValueOfRecordBaseInfoV1UucvcE tmp_ResultValueOfRecordBase = null;
+                OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE tmp_ResultValueOfRecordBase = null;
 
                 // ReceiveNote_Add and ReceiveNote_Update take a ref argument, so they are wrapped
                 // in a lambda and run on a worker thread.
@@ -1498,12 +1496,12 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         if (cls_PriceEngine.Prices[intPriceIndex].Discount == 0)
                         {
                             // doklad nemá zľavu
-                            cls_ReceiveNoteItem.ItemValues.PriceSET(cls_PriceEngine.Prices[intPriceIndex].Price, cls_ReceiveNoteItem.ItemValues.UnitOther.Name, ReceiveNoteItem_Values.enm_Price_UserInput_VATMode.Withot_VAT);
+                            cls_ReceiveNoteItem.ItemValues.PriceSET(cls_PriceEngine.Prices[intPriceIndex].Price, cls_ReceiveNoteItem.ItemValues.UnitOther.Name, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT);
                         }
                         else
                         {
                             // doklad má zľavu, použijeme cenu bez zľavy
-                            cls_ReceiveNoteItem.ItemValues.PriceSET(cls_PriceEngine.Prices[intPriceIndex].PriceBeforeDiscount, cls_ReceiveNoteItem.ItemValues.Unit, ReceiveNoteItem_Values.enm_Price_UserInput_VATMode.Withot_VAT);
+                            cls_ReceiveNoteItem.ItemValues.PriceSET(cls_PriceEngine.Prices[intPriceIndex].PriceBeforeDiscount, cls_ReceiveNoteItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT);
                             cls_ReceiveNoteItem.ItemValues.Discount = cls_PriceEngine.Prices[intPriceIndex].Discount;
                         }
                     }
@@ -1513,12 +1511,12 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         if (cls_PriceEngine.Prices[intPriceIndex].Discount == 0)
                         {
                             // doklad nemá zľavu
-                            cls_ReceiveNoteItem.ItemValues.PriceSET(cls_PriceEngine.Prices[intPriceIndex].Price, cls_ReceiveNoteItem.ItemValues.Unit, ReceiveNoteItem_Values.enm_Price_UserInput_VATMode.Withot_VAT);
+                            cls_ReceiveNoteItem.ItemValues.PriceSET(cls_PriceEngine.Prices[intPriceIndex].Price, cls_ReceiveNoteItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT);
                         }
                         else
                         {
                             // doklad má zľavu, použijeme cenu bez zľavy
-                            cls_ReceiveNoteItem.ItemValues.PriceSET(cls_PriceEngine.Prices[intPriceIndex].PriceBeforeDiscount, cls_ReceiveNoteItem.ItemValues.Unit, ReceiveNoteItem_Values.enm_Price_UserInput_VATMode.Withot_VAT);
+                            cls_ReceiveNoteItem.ItemValues.PriceSET(cls_PriceEngine.Prices[intPriceIndex].PriceBeforeDiscount, cls_ReceiveNoteItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT);
                             cls_ReceiveNoteItem.ItemValues.Discount = cls_PriceEngine.Prices[intPriceIndex].Discount;
                         }
                     }
@@ -1537,12 +1535,12 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 // Ak je to EAN kód tak hu naplníme
                 if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected != null)
                 {
-                    if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected.BarCodeType == BarcodeCommon.enm_BarCodeType.BLUETOOTH2D)
+                    if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected.BarCodeType == BarcodeCommon.enm_BarCodeType.DataBar)
                     {
                         cls_ZalvonoException = cls_ReceiveNoteItem.FromDataBar(_AppEngine.RunTimeData.StockFeatures.Barcode_Selected);
                         if (!cls_ZalvonoException.Result) return cls_ZalvonoException;
                     }
-                    else if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected.BarCodeType == BarcodeCommon.enm_BarCodeType.EANPRICE)
+                    else if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected.BarCodeType == BarcodeCommon.enm_BarCodeType.WeightCode)
                     {
                         if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected != null && _AppEngine.RunTimeData.StockFeatures.Barcode_Selected.WeightGram != 0)
                         {
@@ -1557,7 +1555,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     {
                         // In incremental mode an item the user entered counts as fully stocked in,
                         // for example quantity 5 gives stock-in 5.
-                        if (cls_ReceiveNoteItem.SynchroState == ReceiveNoteItem.enm_SynchroState.UserEntered) cls_ReceiveNoteItem.AmountStockIn = cls_ReceiveNoteItem.ItemValues.Amount_Unit;
+                        if (cls_ReceiveNoteItem.SynchroState == ReceiveNoteItem.enm_SynchroState.NotSent) cls_ReceiveNoteItem.AmountStockIn = cls_ReceiveNoteItem.ItemValues.Amount_Unit;
                         cls_ZalvonoException = await _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected.AddItem_Async(cls_ReceiveNoteItem);
                         // If adding fails the error is returned, and the caller shows it in a
                         // popup.

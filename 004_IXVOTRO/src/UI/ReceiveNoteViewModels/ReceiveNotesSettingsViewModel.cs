@@ -194,7 +194,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     Caption = IXVOTRO.Resources.Language.AppResources.lbl_SearchSettings,
                     ImageGlyph = "b",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.StockSearchSettings,
+                    ValueInt = (int)IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.SearchSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -222,7 +222,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     Caption = IXVOTRO.Resources.Language.AppResources.lbl_Stock,
                     ImageGlyph = "s",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.StockFilterSettings,
+                    ValueInt = (int)IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.StockSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -236,7 +236,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     Caption = IXVOTRO.Resources.Language.AppResources.lbl_Common_Branch,
                     ImageGlyph = "S",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.BranchFilterSettings,
+                    ValueInt = (int)IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.BranchSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };

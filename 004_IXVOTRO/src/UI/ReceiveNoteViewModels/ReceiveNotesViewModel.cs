@@ -321,7 +321,7 @@ public class ReceiveNotesViewModel : BaseViewModel, IRecipient<HardwareScannerCo
             // Create new ReceiveNote_List
             ReceiveNote_List = new ObservableCollection<ReceiveNoteModel>();
             // Set Correct Document Type in TempStruc.
-            _AppEngine.RunTimeData.SerialNumberFeatures.MovementType = MovementDocument_Type.enm_MovementTypes.With_Receive_Note;
+            _AppEngine.RunTimeData.SerialNumberFeatures.MovementType = MovementDocument_Type.enm_MovementTypes.Communicate;
 
             Device.BeginInvokeOnMainThread(async () =>
             {
