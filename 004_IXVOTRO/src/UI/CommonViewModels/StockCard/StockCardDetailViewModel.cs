@@ -41,7 +41,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 z_Initialize();
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() }: Constructor { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() }: Constructor { ex.Message }." );
             }
         }
         #endregion
@@ -113,7 +113,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
 
         public ImageSource ItemImage {
             get {
-                ImageSource PriceList = ImageSource.FromResource( "IXVOTRO.Resources.Images.placeholder.jpg", null );
+                ImageSource PriceList = ImageSource.FromResource( "IXVOTRO.Resources.Images.placeholder.jpg", (System.Reflection.Assembly)null );
                 // Without image data, the placeholder resource is shown.
                 if ( StockCardDetailModel.ImageData != null ) {
                     // A new stream is created on each load, because the image source may read the
@@ -152,10 +152,10 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 SaveItemCommand = new Command( async () => await SaveItem() );
                 // IsEditable is read during construction, so the color command is bound only if it
                 // is already true at that point; changing it later does not rebuild the command.
-                ChangeColorCommand = IsEditable ? new Command( async () => await OpenPage( AppNavigation.enm_IXVOTRO_PageNumbers.StockCardDetailColorPicker ) ) : null;
+                ChangeColorCommand = IsEditable ? new Command( async () => await _AppEngine.IXVOTRONavigation.GoPage( AppNavigation.enm_IXVOTRO_PageNumbers.StockCardDetailColorPicker ) ) : null;
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - InitializeCommands: { ex.Message }." );
             }
         }
 
@@ -168,7 +168,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
                 StockCardDetailModel.From_StockCard( _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected );
 
             } catch ( Exception ex ) {
-                _AppEngine.TrackError( ex, TraceEventType.Error, (int)BaseAppEngine.enm_MessageTypes.BUG, $"{ getClassName() } - z_Initialize: { ex.Message }." );
+                _AppEngine.TrackError( ex, TraceEventType.Error, 3, $"{ getClassName() } - z_Initialize: { ex.Message }." );
             }
         }
 

@@ -7,7 +7,6 @@ using Xamarin.Forms;
 
 using IXVOTRO.AppEngine;
 using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
-using IXVOTRO.Ext.Messaging.WeakReferenceMessenger;
 using IXVOTRO.Messages.StockCardVariantPickerPage;
 using IXVOTRO.Models.Common.StockCard.StockCardPickerPage;
 using IXVOTRO.Models.Common.StockCard.StockCardVariantPickerPage;
@@ -69,7 +68,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 
             } catch (Exception ex) {
 
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()}: Constructor {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()}: Constructor {ex.Message}.");
             }
         }
         #endregion Constructors
@@ -128,7 +127,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 this.BackCommand = new Command(async () => await Xamarin.Forms.Application.Current.MainPage.Navigation.PopAsync());
                 this.StockCardVariantSelectedCommand = new Command<SelectionChangedEventArgs>(async (SelectionChangedEventArgs args) => await StockCardVariantSelected(args));
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - InitializeCommands: {ex.Message}.");
             }
         }
 
@@ -149,7 +148,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                     this.StockCardVariantModels.Add(tmpSCVM);
                 }
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - Initialize_Properties: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - Initialize_Properties: {ex.Message}.");
             }
         }
 
@@ -177,7 +176,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                         break;
                 }
             } catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, LogCategory.InvoiceRelated, $"{this.getClassName()} - StockCardVariantSelected: {ex.Message}.");
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, $"{this.getClassName()} - StockCardVariantSelected: {ex.Message}.");
             }
         }
         #endregion Methods
