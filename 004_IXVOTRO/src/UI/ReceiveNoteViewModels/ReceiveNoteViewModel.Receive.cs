@@ -110,7 +110,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 string[] tmp_SearchTextArray = new string[] { SearchText_Popup };
 
                 // The call is blocking, so it runs on a worker thread.
-                cls_ZalvonoException = await Task.Run(() => _AppEngine.RunTimeData.StockCardsFeatures.StockCards_Find(tmp_SearchTextArray, _AppEngine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod, _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected.StockName, ReceiveNote_Selected.Document_BusinessPartner.IDNum));
+                cls_ZalvonoException = await Task.Run(() => _AppEngine.RunTimeData.StockCardsFeatures.StockCards_Find(tmp_SearchTextArray, ReceiveNote_Selected.Document_BusinessPartner.IDNum));
 
                 if (cls_ZalvonoException.Result)
                 {
