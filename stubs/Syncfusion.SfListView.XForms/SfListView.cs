@@ -1,6 +1,8 @@
 // Stand-in for Syncfusion's SfListView (assembly Syncfusion.SfListView.XForms), which the tree cannot get here.
 // A ScrollView holding one view per item of ItemsSource, made from ItemTemplate (or its selector). A tap on an
-// item selects it as SelectionMode says and raises SelectionChanged; a left or right swipe raises SwipeEnded.
+// item selects it as SelectionMode says and raises SelectionChanged; a left or right swipe shows the swipe template of
+// that side (RightSwipeTemplate for a swipe to the left, LeftSwipeTemplate for one to the right) beside the item and
+// raises SwipeEnded.
 // Setting SelectedItem from code selects without raising SelectionChanged.
 using System;
 using System.Collections;
@@ -88,6 +90,8 @@ namespace Syncfusion.ListView.XForms
         public static readonly BindableProperty AutoFitModeProperty = BindableProperty.Create(nameof(AutoFitMode), typeof(AutoFitMode), typeof(SfListView), AutoFitMode.None);
         public static readonly BindableProperty ItemSizeProperty = BindableProperty.Create(nameof(ItemSize), typeof(double), typeof(SfListView), 40d, propertyChanged: (b, o, n) => ((SfListView)b).BuildItems());
         public static readonly BindableProperty ItemSpacingProperty = BindableProperty.Create(nameof(ItemSpacing), typeof(Thickness), typeof(SfListView), default(Thickness), propertyChanged: (b, o, n) => ((SfListView)b).BuildItems());
+        public static readonly BindableProperty LeftSwipeTemplateProperty = BindableProperty.Create(nameof(LeftSwipeTemplate), typeof(DataTemplate), typeof(SfListView), null);
+        public static readonly BindableProperty RightSwipeTemplateProperty = BindableProperty.Create(nameof(RightSwipeTemplate), typeof(DataTemplate), typeof(SfListView), null);
         public static readonly BindableProperty IsScrollBarVisibleProperty = BindableProperty.Create(nameof(IsScrollBarVisible), typeof(bool), typeof(SfListView), true, propertyChanged: (b, o, n) => ((SfListView)b).lc_ScrollView.VerticalScrollBarVisibility = (bool)n ? ScrollBarVisibility.Default : ScrollBarVisibility.Never);
 
         private readonly ScrollView lc_ScrollView;
@@ -113,6 +117,10 @@ namespace Syncfusion.ListView.XForms
         public double ItemSize { get => (double)GetValue(ItemSizeProperty); set => SetValue(ItemSizeProperty, value); }
         public Thickness ItemSpacing { get => (Thickness)GetValue(ItemSpacingProperty); set => SetValue(ItemSpacingProperty, value); }
         public bool IsScrollBarVisible { get => (bool)GetValue(IsScrollBarVisibleProperty); set => SetValue(IsScrollBarVisibleProperty, value); }
+        /// <summary>Shown at the item's left after a swipe to the right.</summary>
+        public DataTemplate LeftSwipeTemplate { get => (DataTemplate)GetValue(LeftSwipeTemplateProperty); set => SetValue(LeftSwipeTemplateProperty, value); }
+        /// <summary>Shown at the item's right after a swipe to the left.</summary>
+        public DataTemplate RightSwipeTemplate { get => (DataTemplate)GetValue(RightSwipeTemplateProperty); set => SetValue(RightSwipeTemplateProperty, value); }
 
         public ObservableCollection<object> SelectedItems { get; } = new ObservableCollection<object>();
 
@@ -168,9 +176,31 @@ namespace Syncfusion.ListView.XForms
             if (AutoFitMode == AutoFitMode.None)
                 lc_Container.HeightRequest = ItemSize;
             lc_Container.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => OnItemTapped(u_Item)) });
-            lc_Container.GestureRecognizers.Add(new SwipeGestureRecognizer { Direction = SwipeDirection.Left, Command = new Command(() => SwipeEnded?.Invoke(this, new SwipeEndedEventArgs(u_Item))) });
-            lc_Container.GestureRecognizers.Add(new SwipeGestureRecognizer { Direction = SwipeDirection.Right, Command = new Command(() => SwipeEnded?.Invoke(this, new SwipeEndedEventArgs(u_Item))) });
+            lc_Container.GestureRecognizers.Add(new SwipeGestureRecognizer { Direction = SwipeDirection.Left, Command = new Command(() => OnSwiped(lc_Container, lc_ItemContent, u_Item, RightSwipeTemplate, false)) });
+            lc_Container.GestureRecognizers.Add(new SwipeGestureRecognizer { Direction = SwipeDirection.Right, Command = new Command(() => OnSwiped(lc_Container, lc_ItemContent, u_Item, LeftSwipeTemplate, true)) });
             return lc_Container;
+        }
+
+        // The swiped row shows the swipe template's view beside the item content until the next swipe on it or a new
+        // list; then SwipeEnded is raised.
+        private void OnSwiped(ContentView u_Container, View u_ItemContent, object u_Item, DataTemplate u_SwipeTemplate, bool u_AtLeft)
+        {
+            if (u_Container.Content is Grid lc_OldRow)
+                lc_OldRow.Children.Clear();
+            u_Container.Content = u_ItemContent;
+            object lc_Content = u_SwipeTemplate?.CreateContent();
+            View lc_SwipeView = lc_Content is ViewCell lc_Cell ? lc_Cell.View : lc_Content as View;
+            if (lc_SwipeView != null)
+            {
+                lc_SwipeView.BindingContext = u_Item;
+                Grid lc_Row = new Grid { ColumnSpacing = 0 };
+                lc_Row.ColumnDefinitions.Add(new ColumnDefinition { Width = u_AtLeft ? new GridLength(80) : GridLength.Star });
+                lc_Row.ColumnDefinitions.Add(new ColumnDefinition { Width = u_AtLeft ? GridLength.Star : new GridLength(80) });
+                lc_Row.Children.Add(u_AtLeft ? lc_SwipeView : u_ItemContent, 0, 0);
+                lc_Row.Children.Add(u_AtLeft ? u_ItemContent : lc_SwipeView, 1, 0);
+                u_Container.Content = lc_Row;
+            }
+            SwipeEnded?.Invoke(this, new SwipeEndedEventArgs(u_Item));
         }
 
         private void OnItemTapped(object u_Item)

@@ -58,6 +58,10 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 // Contenido del popup de StockIn (plantilla pu)
                 fro_Popup_StockIn.ContentTemplate = new DataTemplate(() => new pu().LoadDataTemplate());
 
+                // Plantillas de deslizamiento de los items: izquierda StockIn, derecha borrar
+                fro_SfListView_ReceiveNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
+                fro_SfListView_ReceiveNoteItems.RightSwipeTemplate = CreateRightSwipeTemplate();
+
                 // Registramos los mensajes
                 RegisterMessages();
             }
