@@ -1,4 +1,4 @@
-using IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
+using static IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
 using IXVOTRO.Helpers.Sound;
 using IXVOTRO.Resources.Language;
 using Solletia.Basic;
@@ -8,7 +8,6 @@ using Solletia.OBERON.Basic.Common.Info;
 using Solletia.OBERON.Shared.BusinessPartners;
 using Solletia.OBERON.Shared.Common.Document;
 using Solletia.OBERON.Stock.OrderReceived;
-using Solletia.OBERON.Stock.Stocks;
 using Solletia.OBERON.Stock.StockCards;
 using OBERONServiceGen2;
 using System;
@@ -66,6 +65,10 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             }
         }
         public bool IsNew { get; set; }
+        /// <summary>
+        /// Stavy prijatých objednávok načítané zo služby (Stock_OrdersReceived_States_List).
+        /// </summary>
+        public ObservableCollection<OrderReceivedState> OrderReceivedState_List { get; set; }
         #endregion PROPERTIES
 
         #region CONSTRUCTOR

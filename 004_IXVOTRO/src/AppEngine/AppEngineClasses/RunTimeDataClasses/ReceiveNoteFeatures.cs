@@ -4,20 +4,15 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
-using IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
+using static IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
 using IXVOTRO.Helpers.Sound;
 using IXVOTRO.Resources.Language;
 using Solletia.Basic;
 using Solletia.Basic.Exceptions;
-using Solletia.OBERON.Basic.Common.Document;
-using Solletia.OBERON.Basic.Common.General;
 using Solletia.OBERON.Basic.Common.Info;
-using Solletia.OBERON.Basic.Common.Info.BaseInfo;
-using Solletia.OBERON.Basic.Common.Reference;
 using Solletia.OBERON.Shared.BusinessPartners;
 using Solletia.OBERON.Shared.Common.Currency;
 using Solletia.OBERON.Shared.Common.Document;
-using Solletia.OBERON.Shared.Common.Exception;
 using Solletia.OBERON.Shared.Stock;
 using Solletia.OBERON.Stock.ReceiveNotes;
 using Solletia.OBERON.Stock.StockCards;
@@ -1129,7 +1124,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception ex)
                 {
-                    urf_ReceiveNote.StockIn = ReceiveNote.enm_HasAmountStockIn.None;
+                    urf_ReceiveNote.StockIn = ReceiveNote.enm_HasAmountStockIn.No;
                     _AppEngine.TrackError(ex, TraceEventType.Error, 1,
                               $"{this.getClassName()} - From_WsReceiveNote - StockIn enum retype: {ex.Message}.");
                 }
@@ -1206,7 +1201,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
                 catch (Exception ex)
                 {
-                    urf_ReceiveNote.StockIn = ReceiveNote.enm_HasAmountStockIn.None;
+                    urf_ReceiveNote.StockIn = ReceiveNote.enm_HasAmountStockIn.No;
                     _AppEngine.TrackError(ex, TraceEventType.Error, 1,
                               $"{this.getClassName()} - From_WsReceiveNote - StockIn enum retype: {ex.Message}.");
                 }
