@@ -1,4 +1,3 @@
-using IXVOTRO.AppEngine.Utils;
 using IXVOTRO.Models.PickerItem;
 using Solletia.OBERON.Shared.Stock;
 using System;

@@ -1,8 +1,6 @@
-using IXVOTRO.AppEngine.AppNavigation;
-using IXVOTRO.Interfaces.ReleaseNote;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Messages.ReleaseNote;
 using IXVOTRO.Messages.Settings;
-using IXVOTRO.Models.IXVOTROSettings;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.OBERON.Shared.Stock;
 using Newtonsoft.Json;

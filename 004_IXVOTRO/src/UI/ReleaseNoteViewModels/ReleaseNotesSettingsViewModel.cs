@@ -1,12 +1,6 @@
-using IXVOTRO.AppEngine.AppNavigation;
-using IXVOTRO.Interfaces.ReleaseNote;
-using IXVOTRO.Messages.Global;
-using IXVOTRO.Models.IXVOTROSettings;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Resources.Language;
-using IXVOTRO.ViewModels;
 using CommunityToolkit.Mvvm.Messaging;
-using Solletia.OBERON.EasyLib;
-using Solletia.OBERON.Shared.Main;
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Collections.Generic;

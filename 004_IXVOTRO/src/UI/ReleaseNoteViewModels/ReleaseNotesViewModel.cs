@@ -1,4 +1,4 @@
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Models.ReleaseNote.ReleaseNotes;
 using IXVOTRO.Resources.Language;
