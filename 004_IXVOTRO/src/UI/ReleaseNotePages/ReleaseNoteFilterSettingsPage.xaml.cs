@@ -31,7 +31,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
 			}
 			catch (Exception e)
 			{
-				_AppEngine.TrackError(e, TraceEventType.Error, EventId.EXCEPTION, CONST_ClassName + " - Constructor: " + e.Message + ".");
+				_AppEngine.TrackError(e, TraceEventType.Error, 3, CONST_ClassName + " - Constructor: " + e.Message + ".");
 			}
 		}
 		protected override bool OnBackButtonPressed()

@@ -1,5 +1,4 @@
 using IXVOTRO.Interfaces;
-using IXVOTRO.Interfaces.Services.Providers;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using System;
 using Xamarin.Forms;
@@ -7,16 +6,14 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReleaseNoteItemPage : ContentPage, IDisposable
     {
-        public ReleaseNoteItemPage()
-        {
-            InitializeComponent();
-            BindingContext = DependencyService.Get<IReleaseNoteItemProvider>().ViewModel();
-            ViewModel.PageView = this;
-            ViewModel.PageIsActive = true;
-        }
+        // Named elements of the page (the page is built in code below, not from XAML).
+        private ReleaseNoteItemPage ReleaseNoteItem;
+        private Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown fro_NumericUpDown_PhysicalAmount;
+        private Syncfusion.XForms.ComboBox.SfComboBox fro_combobox_Units;
+        private Syncfusion.XForms.ComboBox.SfComboBox fro_combobox_Taxable;
+        private Syncfusion.XForms.Buttons.SfSegmentedControl fro_Segment_DPHRate;
 
         private void InitializeComponent()
         {
@@ -153,38 +150,6 @@ namespace IXVOTRO.UI.ReleaseNotePages
                     }
                 }
             };
-        }
-
-        protected override bool OnBackButtonPressed()
-        {
-            // Returning false here leaves the back press to the platform's default handling, even
-            // though the keypad was just hidden.
-            if (App.IsKeyboardActive)
-            {
-                ((App)Xamarin.Forms.Application.Current).ForceKeypadHidding(this.GetDependencyService<IKeyboardHelperService>());
-                return false;
-            }
-            else
-            {
-                // Returning true marks the back press as handled, so leaving the page is left to
-                // the view model's back action.
-                ViewModel.MS_DoBackActionEXE((Xamarin.Forms.Application.Current as App).GetWebRequestManager);
-                return true;
-            }
-        }
-
-        protected override void OnAppearing()
-        {
-            // This is set again on each appearance because OnDisappearing clears it whenever
-            // another page covers this one.
-            ViewModel.PageIsActive = true;
-            base.OnAppearing();
-        }
-
-        protected override void OnDisappearing()
-        {
-            ViewModel.PageIsActive = false;
-            base.OnDisappearing();
         }
     }
 

@@ -1,16 +1,10 @@
 using IXVOTRO.UI.ReleaseNoteViewModels;
-using IXVOTRO.UI.StockViewModels;
-using IXVOTRO.UserSettings;
 using System;
 using B = System.Drawing;
 
 using Solletia.OBERON.Basic;
-using Solletia.OBERON.Shared.WebServices;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static Solletia.OBERON.Constants.Generic;
-using IXVOTRO.Models.ReleaseNote.ReleaseNoteItemLine;
-using IXVOTRO.Models.ServiceConnectors;
 namespace IXVOTRO.UI.ReleaseNotePages;
 
 public partial class ReleaseNoteItemPage : ContentPage, IDisposable

@@ -1,5 +1,4 @@
 using IXVOTRO.Helpers.MenuItem;
-using IXVOTRO.Helpers.UI;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using Syncfusion.XForms.EffectsView;
 using System;

@@ -9,13 +9,10 @@ using Syncfusion.SfNumericUpDown.XForms;
 using Syncfusion.ListView.XForms;
 using IXVOTRO.Models.ReleaseNote.ReleaseNotePage;
 using IXVOTRO.UI.ReleaseNoteViewModels;
-using IXVOTRO.UI.Templates.StockCard.MenuItems;
 using Solletia.OBERON.Shared.Common.Currency;
 using Syncfusion.XForms.ComboBox;
 using Syncfusion.XForms.PopupLayout;
 using IXVOTRO.Models;
-using IXVOTRO.UI.OrderPages.OrderPagePopUp;
-using IXVOTRO.UI.Templates.Invoicing.DeliveryMethodPopup;
 using Syncfusion.XForms.Buttons;
 using IXVOTRO.Controls.Zalvono_Picker;
 using IXVOTRO.Helpers.Language;
@@ -23,13 +20,8 @@ using Syncfusion.XForms.EffectsView;
 
 namespace IXVOTRO.UI.ReleaseNotePages;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ReleaseNotePage : ContentPage, IDisposable
 {
-    public ReleaseNotePage(ReleaseNotePageData pageData = null)
-    {
-    }
-
     /// <summary>
     /// Looks in the page's own resources first, then falls back to the application's. A key missing
     /// from both throws on the application indexer, and a value of the wrong type throws on the

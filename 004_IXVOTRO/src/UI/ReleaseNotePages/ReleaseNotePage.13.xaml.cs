@@ -1,10 +1,4 @@
-using IXVOTRO.BusinessLogic;
-using IXVOTRO.Commun.Languages;
-using IXVOTRO.Resources.Languages;
-using IXVOTRO.UI.PopupPage.Loading;
 using IXVOTRO.UI.ReleaseNoteViewModels;
-using IXVOTRO.UI.ViewModels;
-using Solletia.CrashAnalytics.Logging;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,7 +1,6 @@
 namespace IXVOTRO.UI.ReleaseNotePages;
 
 using System;
-using IXVOTRO.Resx;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using CommunityToolkit.Mvvm.Input;
 using Syncfusion.XForms.ComboBox;
@@ -9,10 +8,6 @@ using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
-using static IXVOTRO.Support.Globalisation;
-using static Solletia.Basic;
-using static Solletia.OBERON.Stock.CrashAnalytics;
-using static Solletia.OBERON.Stock.Extensions;
 
 public partial class ReleaseNotePage : ContentPage, IDisposable
 {

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReleaseNotePage : ContentPage, IDisposable
     {
         /// <summary>

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReleaseNotePage : ContentPage, IDisposable
     {
         #region Fields

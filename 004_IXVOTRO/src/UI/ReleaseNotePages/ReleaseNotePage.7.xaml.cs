@@ -1,12 +1,6 @@
 using Solletia.CrashAnalytics;
-using IXVOTRO.Controllers;
 using IXVOTRO.Models.Common;
 using IXVOTRO.Models.ReleaseNote;
-using IXVOTRO.Models.UserRequest;
-using IXVOTRO.UI.Helpers;
-using IXVOTRO.UI.SubPages;
-using IXVOTRO.UI.ZXingComponents;
-using CommunityToolkit.Diagnostics;
 using Syncfusion.SfNumericUpDown.XForms;
 using Syncfusion.XForms.ComboBox;
 using System;
@@ -18,15 +12,8 @@ using ReleaseNoteItemModel = IXVOTRO.Models.ReleaseNote.ReleaseNotePage.ReleaseN
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("UI\\ReleaseNotePages\\ReleaseNotePage.xaml")]
     public partial class ReleaseNotePage : ContentPage, IDisposable
     {
-        public ReleaseNotePage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>Item template of the release note list, bound to <see cref="ReleaseNoteItemModel"/>.</summary>
         private DataTemplate CreateReleaseNoteItemTemplate()
         {

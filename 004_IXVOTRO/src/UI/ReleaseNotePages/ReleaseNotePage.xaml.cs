@@ -3,7 +3,6 @@ using IXVOTRO.Messages.Common.ScrollToItem;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.Basic;
-using Solletia.Basic.Log;
 using Syncfusion.XForms.TabView;
 using System;
 using System.Collections.ObjectModel;
@@ -37,7 +36,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             {
                 // If resolving the engine itself failed, _AppEngine is still null here and this
                 // logging call throws.
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)LogEventId.Exception, string.Format("{0} - Constructor: {1}.", CONST_ClassName, ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - Constructor: {1}.", CONST_ClassName, ex.Message));
             }
         }
         private void RegisterMessages()
@@ -56,7 +55,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)LogEventId.Exception, string.Format("{0} - RegisterMessages: {1}.", CONST_ClassName, ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - RegisterMessages: {1}.", CONST_ClassName, ex.Message));
             }
         }
         protected override bool OnBackButtonPressed()
@@ -109,7 +108,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)LogEventId.Exception, $"OnAppearing - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"OnAppearing - {ex.Message}.");
             }
         }
         protected override void OnDisappearing()
@@ -121,7 +120,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)LogEventId.Exception, $"OnDisappearing - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"OnDisappearing - {ex.Message}.");
             }
         }
         void fro_TabView_ReleaseNote_SelectionChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
@@ -159,7 +158,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)LogEventId.Exception, $"fro_Popup_NewItem_Opened - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_Popup_NewItem_Opened - {ex.Message}.");
             }
         }
 
@@ -173,7 +172,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)LogEventId.Exception, $"fro_Popup_StockOut_Closed - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_Popup_StockOut_Closed - {ex.Message}.");
             }
         }
         #region Eventos IDisposable
@@ -195,7 +194,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)LogEventId.Exception, string.Format("{0} - Dispose: {1}.", CONST_ClassName, ex.Message));
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - Dispose: {1}.", CONST_ClassName, ex.Message));
                 }
 
                 // The flag is set even if cleanup threw, so a second Dispose call never repeats
@@ -237,7 +236,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)LogEventId.Exception, $"fro_SearchBar_NewItem_TextChanged - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_SearchBar_NewItem_TextChanged - {ex.Message}.");
                 System.Console.WriteLine(ex.Message);
             }
         }

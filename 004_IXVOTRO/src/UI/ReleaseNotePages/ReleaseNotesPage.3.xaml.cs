@@ -1,24 +1,15 @@
 using System;
-using IXVOTRO.Devices;
 using IXVOTRO.Messages;
 using IXVOTRO.UI.ReleaseNoteViewModels;
-using IXVOTRO.UI.ViewModelPages;
 using CommunityToolkit.Mvvm.Input;
 using Solletia.Basic;
-using Solletia.Basic.Typewrapping;
-using Solletia.Config.ResXConfig;
-using Solletia.OBERON.ViewModel;
-using Solletia.OBERON.ViewModel.MVVM;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static IXVOTRO.Messages.Enums;
 using String = System.String;
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("UI\\ReleaseNotePages\\ReleaseNotesPage.xaml")]
     public partial class ReleaseNotesPage : ContentPage, IDisposable
     {
         /// <summary>

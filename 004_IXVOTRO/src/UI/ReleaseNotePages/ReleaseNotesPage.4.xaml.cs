@@ -1,18 +1,13 @@
 using System;
-using System.Drawing.Text;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Internals;
 using Xamarin.CommunityToolkit.Effects;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using IXVOTRO.Models.ReleaseNote.ReleaseNotes;
-using Solletia.OBERON.Shared.Notifications.DialogInterfaces;
-using Solletia.OBERON.Shared.Notifications;
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("UI\\ReleaseNotePages\\ReleaseNotesPage.xaml")]
     public partial class ReleaseNotesPage : global::Xamarin.Forms.ContentPage, IDisposable
     {
         /// <summary>

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReleaseNotesPage : ContentPage, IDisposable
     {
         private DataTemplate CreateReleaseNoteItemTemplate()

@@ -53,7 +53,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             {
                 // If the engine failed to resolve, _AppEngine is null here and this logging call
                 // throws as well.
-                _AppEngine.TrackError(e, TraceEventType.Error, (int)AppEngineClasses.Logging.enm_LogEntryID.UserInterface, $"{CONST_ClassName} - Constructor: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {e.Message}.");
             }
         }
 
@@ -82,7 +82,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, ((int)AppEngineClasses.Logging.enm_LogEntryID.UserInterface), $"OnAppearing - {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"OnAppearing - {e.Message}.");
             }
         }
 
@@ -155,7 +155,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (int)AppEngineClasses.Logging.enm_LogEntryID.UserInterface, $"{CONST_ClassName} - eh_DataChanges: {e.Message}.");
+                _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{CONST_ClassName} - eh_DataChanges: {e.Message}.");
             }
         }
 
@@ -248,7 +248,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 }
                 catch (Exception e)
                 {
-                    _AppEngine.TrackError(e, TraceEventType.Error, (int)AppEngineClasses.Logging.enm_LogEntryID.UserInterface, $"{CONST_ClassName} - Dispose: {e.Message}.");
+                    _AppEngine.TrackError(e, TraceEventType.Error, 3, $"{CONST_ClassName} - Dispose: {e.Message}.");
                 }
 
                 // Set even after a failure, so a second Dispose call does nothing.

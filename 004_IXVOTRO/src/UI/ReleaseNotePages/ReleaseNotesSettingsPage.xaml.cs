@@ -1,5 +1,4 @@
 using IXVOTRO.AppEngine;
-using IXVOTRO.IXVOTRODatabase.Tables;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using System;
 using System.Diagnostics;

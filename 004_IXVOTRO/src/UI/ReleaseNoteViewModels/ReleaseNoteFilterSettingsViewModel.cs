@@ -70,7 +70,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -101,7 +101,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesMovementDocument_Type save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesMovementDocument_Type save {1}.", getClassName(), e.Message));
                     }
                 }
             }
@@ -134,7 +134,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesLimit_Selected save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesLimit_Selected save {1}.", getClassName(), e.Message));
                     }
                 }
             }
@@ -166,7 +166,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesPeriod_Selected save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesPeriod_Selected save {1}.", getClassName(), e.Message));
                     }
                 }
             }
@@ -196,7 +196,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesSortBy_Selected save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesSortBy_Selected save {1}.", getClassName(), e.Message));
                     }
 
                 }
@@ -227,7 +227,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesSortOrder_Selected save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesSortOrder_Selected save {1}.", getClassName(), e.Message));
                     }
                 }
             }
@@ -250,7 +250,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -272,7 +272,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -292,7 +292,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch(Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0} - OpenPageSearchSettingsAsync: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - OpenPageSearchSettingsAsync: {1}.", getClassName(), e.Message));
             }
             finally
             {
@@ -315,7 +315,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0} - OpenPageSearchSettingsAsync: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - OpenPageSearchSettingsAsync: {1}.", getClassName(), e.Message));
             }
             finally
             {

@@ -121,7 +121,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                 $"{getClassName()}: Constructor {ex.Message}.");
             }
         }
@@ -210,13 +210,13 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     // unknown mode falls back to the with-VAT base-unit price.
                     switch (ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode)
                     {
-                        case DocumentItem.enm_Price_UserInput_VATMode.Price_WithClearConscience:
-                        case DocumentItem.enm_Price_UserInput_VATMode.Price_WithoutVAT:
+                        case DocumentItem.enm_Price_UserInput_VATMode.None:
+                        case DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT:
                             if (ReleaseNoteItem_Selected.ItemValues.IsUnitOther)
                                 return ReleaseNoteItem_Selected.ItemValues.Price_WithoutVAT_Unit_Other;
                             else
                                 return ReleaseNoteItem_Selected.ItemValues.Price_WithoutVAT_Unit;
-                        case DocumentItem.enm_Price_UserInput_VATMode.Price_WithVAT:
+                        case DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT:
                             if (ReleaseNoteItem_Selected.ItemValues.IsUnitOther)
                                 return ReleaseNoteItem_Selected.ItemValues.Price_WithVAT_Unit_Other;
                             else
@@ -244,31 +244,31 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     // example, 12.345 appears as "12" with None and as "12.35" with Decimal2.
                     switch (ReleaseNoteItem_Selected.StockCard.StockCardPriceInfo.PriceRounding)
                     {
-                        case StockCardPriceInfo.enm_PricesRounding.None:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_0:
                             formatedPrice = string.Format("{0:0}", Price);
                             break;
 
-                        case StockCardPriceInfo.enm_PricesRounding.Decimal1:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_1:
                             formatedPrice = string.Format("{0:0.0}", Price);
                             break;
 
-                        case StockCardPriceInfo.enm_PricesRounding.Decimal2:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_2:
                             formatedPrice = string.Format("{0:0.00}", Price);
                             break;
 
-                        case StockCardPriceInfo.enm_PricesRounding.Decimal3:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_3:
                             formatedPrice = string.Format("{0:0.000}", Price);
                             break;
 
-                        case StockCardPriceInfo.enm_PricesRounding.Decimal4:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_4:
                             formatedPrice = string.Format("{0:0.000}", Price);
                             break;
 
-                        case StockCardPriceInfo.enm_PricesRounding.RoundPriceCZK:
+                        case StockCardPriceInfo.enm_PricesRounding.Cents_5:
                             formatedPrice = string.Format("{0:0.00}", Price);
                             break;
 
-                        case StockCardPriceInfo.enm_PricesRounding.RoundPriceCZK025:
+                        case StockCardPriceInfo.enm_PricesRounding.Cents_5_Up:
                             formatedPrice = string.Format("{0:0.00}", Price);
                             break;
 
@@ -615,14 +615,14 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     // numbers page.
                     MenuItem item = new MenuItem { ID = 2, MenuItemType = MenuItemType.Page, Caption = AppResources.lbl_SerialNumbers, ImageGlyph = "y", FontFamily = "IxvotroFont", ValueInt = 0, ValueText = string.Empty, SwitchCheckedBool = false, SwitchEnabledBool = false };
                     // The same menu entry serves both modes. Only its caption changes.
-                    if (ReleaseNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.Production)
+                    if (ReleaseNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                         item.Caption = AppResources.lbl_ProductionNumbers;
                     MenuItems.Add(item);
                 }
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                 $"{getClassName()} - Create_Menu: {ex.Message}.");
             }
         }
@@ -676,12 +676,12 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                         // StockCardVariantPickedMessage for this line rather than act on the stock
                         // card itself.
                         _AppEngine.RunTimeData.StockCardsFeatures.VariantSelectMode = StockCardsFeatures.enm_VariantSelectMode.OnItem;
-                        await _AppEngine.IXVOTRONavigation.GoPage(AppNavigation.enm_IXVOTRO_PageNumbers.StockCardVariantPicker);
+                        await _AppEngine.IXVOTRONavigation.GoPage(enm_IXVOTRO_PageNumbers.StockCardVariantPicker);
                     });
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                     $"{getClassName()} - OpenStockCardVariantPicker: {ex.Message}.");
                 }
                 finally { IsRunning = false; }
@@ -700,7 +700,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     IsRunning = true;
                     // The picker works on a clone of the item values, so browsing prices does not
                     // touch the line until a DocumentItemPricePickedMessage comes back.
-                    _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = ReleaseNoteItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.ReleaseNoteItemValues_to_DocumentItem);
+                    _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = ReleaseNoteItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.ReleaseNote);
                     _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceEngine = PriceEngine;
                     // GetPriceIndex returns -1 when the line's current price and discount are not
                     // among the engine's prices. In that case the current price is added as an
@@ -720,12 +720,12 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
 
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        await _AppEngine.IXVOTRONavigation.GoPage(AppNavigation.enm_IXVOTRO_PageNumbers.DocumentItemPricePicker);
+                        await _AppEngine.IXVOTRONavigation.GoPage(enm_IXVOTRO_PageNumbers.DocumentItemPricePicker);
                     });
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                     $"{getClassName()} - OpenReleaseNoteItemPricePicker: {ex.Message}.");
                 }
                 finally { IsRunning = false; }
@@ -763,7 +763,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
 				}
 				catch (Exception ex)
 				{
-					_AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+					_AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
 													$"{getClassName()} - AmountChanged: {ex.Message}.");
 				}
 				finally { IsRunning = false; }
@@ -794,7 +794,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                     $"{getClassName()} - UnitChanged: {ex.Message}.");
                 }
                 finally { IsRunning = false; }
@@ -826,7 +826,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                     $"{getClassName()} - PriceTypeChanged: {ex.Message}.");
                 }
                 finally { IsRunning = false; }
@@ -852,7 +852,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                     $"{getClassName()} - PriceTypeChanged: {ex.Message}.");
                 }
                 finally { IsRunning = false; }
@@ -887,7 +887,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             catch (Exception ex)
             {
                 _AppEngine.TrackError(ex, 
-                                    System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                                    System.Diagnostics.TraceEventType.Error, 3,
                                     $"{getClassName()} - InitializeCommands: {ex.Message}.");
             }
         }
@@ -910,7 +910,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                  $"{getClassName()} - z_Initialize VATMode: {ex.Message}.");
                 }
 
@@ -924,7 +924,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
 
                 // This seeds the picker context so it is valid even before the price picker
                 // command is used.
-                _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = ReleaseNoteItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.ReleaseNoteItemValues_to_DocumentItem);
+                _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = ReleaseNoteItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.ReleaseNote);
                 _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceEngine = PriceEngine;
 
                 this.prp_PriceTypes = new List<string> { AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT, AppResources.lbl_ReleaseNote_PriceUnit_WithVAT };
@@ -982,7 +982,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                 $"{getClassName()} - z_LoadProperties: {ex.Message}.");
             }
         }
@@ -1044,7 +1044,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                                 {
                                     ReleaseNoteItem_Selected.ItemValues.PriceSET(PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].PriceBeforeDiscount
                                         ,                 ReleaseNoteItem_Selected.ItemValues.Unit
-                                        ,                 DocumentItem.enm_Price_UserInput_VATMode.Price_WithVAT
+                                        ,                 DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT
                                         ,                 true); 
                                   
                                     ReleaseNoteItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
@@ -1057,7 +1057,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             {
 								ReleaseNoteItem_Selected.ItemValues.PriceSET(ReleaseNoteItem_Selected.ItemValues.Price_WithVAT_Unit
 									, Unit
-									, DocumentItem.enm_Price_UserInput_VATMode.Price_WithVAT 
+									, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT 
 									, true);
 
 								ReleaseNoteItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
@@ -1110,13 +1110,13 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             // check must use the same resource strings.
                             if (AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT == PriceType)
                             {
-                                ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode = DocumentItem.enm_Price_UserInput_VATMode.Price_WithoutVAT;
+                                ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode = DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT;
                                 ReleaseNote_Selected.PriceEngineSetOutputMode(ref PriceEngine, ReleaseNoteItem_Selected.ItemValues);
                                 
                             }
                             else
                             {
-                                ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode = DocumentItem.enm_Price_UserInput_VATMode.Price_WithVAT;
+                                ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode = DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT;
                                 ReleaseNote_Selected.PriceEngineSetOutputMode(ref PriceEngine, ReleaseNoteItem_Selected.ItemValues);
                             }
 
@@ -1128,7 +1128,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                 $"{getClassName()} - z_ValuesFromControls: {ex.Message}.");
             }
         }
@@ -1189,7 +1189,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                 $"{getClassName()} - SaveItem: {ex.Message}.");
             }
             finally { IsRunning = false; }
@@ -1236,7 +1236,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                     $"{getClassName()} - z_DocumentItemPricePicked: {ex.Message}.");
                 }
             });
@@ -1261,7 +1261,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                    _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                             $"{getClassName()} - z_StockCardVariantPicked: {ex.Message}.");
                 }
             });
@@ -1278,7 +1278,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                             $"{getClassName()} - z_SaveSerialNumbers: {ex.Message}.");
 
             }
@@ -1295,7 +1295,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                  $"{getClassName()} - z_StockCardLocationChanged: {ex.Message}.");
             }
         }
@@ -1308,7 +1308,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                  $"{getClassName()} - z_SetOutputMode: {ex.Message}.");
             }
         }
@@ -1336,7 +1336,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                  $"{getClassName()} - Unfocus_Amount: {ex.Message}.");
             }
         }
@@ -1348,7 +1348,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             {
                 // Only lines not yet synchronized get AmountStockOut preset, always from the
                 // base-unit amount, whatever unit was entered.
-                if (ReleaseNoteItem_Selected.SynchroState == ReleaseNoteItem.enm_SynchroState.New)
+                if (ReleaseNoteItem_Selected.SynchroState == ReleaseNoteItem.enm_SynchroState.NotSent)
                     ReleaseNoteItem_Selected.AmountStockOut = ReleaseNoteItem_Selected.ItemValues.Amount_Unit;
 
                 myEx = await ReleaseNote_Selected.AddItem_Async(ReleaseNoteItem_Selected);
@@ -1365,7 +1365,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                 $"{getClassName()} - z_AddReleaseNoteItem: {ex.Message}.");
             }
         }
@@ -1397,7 +1397,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                 $"{getClassName()} - MenuItemPress: {ex.Message}.");
             }
             finally { IsRunning = false; }
@@ -1407,7 +1407,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
         {
             try
             {
-                if (ReleaseNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.Production)
+                if (ReleaseNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                 {
                     // Any earlier page is disposed before a new one is created, so only one
                     // numbers page is held at a time.
@@ -1415,24 +1415,24 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected = _AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNoteItem_Selected.StockCard;
                     // Amount is passed in the unit currently shown, which tells the page how many
                     // numbers the line needs.
-                    tmp_ProductionNumberPage = new ProductionNumbersPage(ReleaseNoteItem_Selected.StockCard.SerialNumbers, ReleaseNoteItem_Selected.SerialNumbers, MovementDocument_Type.enm_MovementTypes.DispatchNote, Amount);
+                    tmp_ProductionNumberPage = new ProductionNumbersPage(ReleaseNoteItem_Selected.StockCard.SerialNumbers, ReleaseNoteItem_Selected.SerialNumbers, MovementDocument_Type.enm_MovementTypes.Expenditure, Amount);
                     await _AppEngine.IXVOTRONavigation.Navigation.PushAsync(tmp_ProductionNumberPage, false);
                 }
                 else
                 {
                     // Cards with no serial number mode open no page.
-                    if (ReleaseNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.SerialNumbers)
+                    if (ReleaseNoteItem_Selected.StockCard.SerialNumbersMode == StockCard.enm_StockCard_SerialNumbers_Mode.SerialNumber)
                     {
                         if (tmp_SerialNumberPage != null) { tmp_SerialNumberPage.Dispose(); tmp_SerialNumberPage = null; }
                         _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected = _AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNoteItem_Selected.StockCard;
-                        tmp_SerialNumberPage = new SerialNumbersPage(ReleaseNoteItem_Selected.StockCard.SerialNumbers, ReleaseNoteItem_Selected.SerialNumbers, MovementDocument_Type.enm_MovementTypes.DispatchNote, Amount);
+                        tmp_SerialNumberPage = new SerialNumbersPage(ReleaseNoteItem_Selected.StockCard.SerialNumbers, ReleaseNoteItem_Selected.SerialNumbers, MovementDocument_Type.enm_MovementTypes.Expenditure, Amount);
                         await _AppEngine.IXVOTRONavigation.Navigation.PushAsync(tmp_SerialNumberPage, false);
                     }
                 }
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                 $"{getClassName()} - OpenSerialNumbersPage: {ex.Message}.");
             }
         }
@@ -1482,7 +1482,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                 {
                     // The lookup is by ID, so the first match is taken as the card for this line.
                     _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected = _AppEngine.RunTimeData.StockCardsFeatures.StockCards.First();
-                     await _AppEngine.IXVOTRONavigation.GoPage(AppNavigation.enm_IXVOTRO_PageNumbers.StockCardDetail);
+                     await _AppEngine.IXVOTRONavigation.GoPage(enm_IXVOTRO_PageNumbers.StockCardDetail);
                 }
                 else
                     this.ShowErrorPopup(myEx);
@@ -1490,7 +1490,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                                 $"{getClassName()} - OpenSettingsAsync: {ex.Message}.");
             }
             finally { IsRunning = false; }
@@ -1507,12 +1507,12 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                 // The location page works on StockCard_Selected. It is pointed at this line's
                 // card, and the change comes back through StockCardLocationChangedMessage.
                 _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected = _AppEngine.RunTimeData.ReleaseNoteFeatures.ReleaseNoteItem_Selected.StockCard;
-                await _AppEngine.IXVOTRONavigation.GoPage(AppNavigation.enm_IXVOTRO_PageNumbers.StockCardLocation);
+                await _AppEngine.IXVOTRONavigation.GoPage(enm_IXVOTRO_PageNumbers.StockCardLocation);
 
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, (int)AppTools.enm_ErrorSeverity.Medium,
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3,
                                 $"{getClassName()} - OpenLocationPage: {ex.Message}.");
             }
             finally { IsRunning = false; }

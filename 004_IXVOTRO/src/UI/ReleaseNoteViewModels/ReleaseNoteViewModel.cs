@@ -84,7 +84,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     if (prp_ReleaseNotesMovementDocument_Type
                             .Circulation == MovementDocument_Type.enm_CirculationTypes.Stocks &&
                         ReleaseNote_Selected.DocumentDestination_Type ==
-                        Solletia.OBERON.Stock.ReleaseNotes.ReleaseNote.enm_DocumentDestination_Type.Received && _AppEngine.RunTimeData.ReleaseNoteFeatures
+                        Solletia.OBERON.Stock.ReleaseNotes.ReleaseNote.enm_DocumentDestination_Type.ReceiveNote && _AppEngine.RunTimeData.ReleaseNoteFeatures
                             .IsNew == false)
                     {
                         ZalvonoException newEx = ZalvonoException.GetDefault();
@@ -500,7 +500,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                 return;
 
             ReleaseNoteItemModel_Swiped.AmountStockOut_UserEntered = value;
-            OnPropertyChanged(nameof(AmountToStockOut));
+            OnPropertyChanged("AmountToStockOut");
             OnPropertyChanged(nameof(IsWarningOnStockOutVisible));
             OnPropertyChanged(nameof(StockOutPopupNumericUpDownValue));
         }
@@ -900,7 +900,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
 
             ShowSearchBarCommand = new Command(() => ShowHideSearchBar());
 
-            SfListViewSwipeEndedCommand = new Command<SwipeEndedEventArgs>(async (SwipeEndedEventArgs) =>
+            SfListViewSwipeEndedCommand = new Command<Syncfusion.ListView.XForms.SwipeEndedEventArgs>(async (SwipeEndedEventArgs) =>
                 await SfListViewSwipeEnded(SwipeEndedEventArgs));
 
             RightSwipeTapCommand = new Command(async () => await RightSwipeTaped());
@@ -1486,7 +1486,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     {
                         myEx = ZalvonoException.Get(
                             String.Format(AppResources.ErrorMessage_StockCardDetail_StockIteNotOnStore,
-                                ReleaseNoteItemModel_Swiped.Name), 0, ZalvonoException.enm_ExceptionTypes.error);
+                                ReleaseNoteItemModel_Swiped.Name), 0, ZalvonoException.enm_ExceptionTypes.Other);
                     }
                     else
                     {
@@ -1632,7 +1632,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             // changed together with the stock-out.
             if (ReleaseNoteItemModel_Swiped.IDNum == 0)
             {
-                myEx = ZalvonoException.Get("Nie je možné vyskladňovať položku, ktorá ešte nebola odoslaná do OBERON-u.", 1, ZalvonoException.enm_ExceptionTypes.error, null);
+                myEx = ZalvonoException.Get("Nie je možné vyskladňovať položku, ktorá ešte nebola odoslaná do OBERON-u.", 1, ZalvonoException.enm_ExceptionTypes.Other, null);
                 ShowErrorPopup(myEx);
                 return;
             }
@@ -1859,14 +1859,14 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     {
                         newReleaseNoteItem.ItemValues.PriceSET(tmp_DocumentItemPriceFeatures.Prices[p].Price,
                             newReleaseNoteItem.ItemValues.UnitOther.Name,
-                            Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.WithVAT, true);
+                            Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                     }
                     else
                     {
                         newReleaseNoteItem.ItemValues.PriceSET(
                             tmp_DocumentItemPriceFeatures.Prices[p].PriceBeforeDiscount,
                             newReleaseNoteItem.ItemValues.Unit,
-                            Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.WithVAT, true);
+                            Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                         newReleaseNoteItem.ItemValues.Discount =
                             tmp_DocumentItemPriceFeatures.Prices[p].Discount;
                     }
@@ -1877,14 +1877,14 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     {
                         newReleaseNoteItem.ItemValues.PriceSET(tmp_DocumentItemPriceFeatures.Prices[p].Price,
                             newReleaseNoteItem.ItemValues.Unit,
-                            Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.WithVAT, true);
+                            Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                     }
                     else
                     {
                         newReleaseNoteItem.ItemValues.PriceSET(
                             tmp_DocumentItemPriceFeatures.Prices[p].PriceBeforeDiscount,
                             newReleaseNoteItem.ItemValues.Unit,
-                            Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.WithVAT, true);
+                            Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                         newReleaseNoteItem.ItemValues.Discount =
                             tmp_DocumentItemPriceFeatures.Prices[p].Discount;
                     }
@@ -1898,7 +1898,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             // failure stops the add. A scanned EAN-13 with a non-zero weight sets the amount in
             // grams.
             if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected is
-                { BarCodeType: Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.AMNCode128L4 })
+                { BarCodeType: Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.DataBar })
             {
                 myEx = newReleaseNoteItem.FromDataBar(_AppEngine.RunTimeData.StockFeatures.Barcode_Selected);
                 if (!myEx.Result)
@@ -1907,7 +1907,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                 }
             }
             else if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected?.BarCodeType ==
-                     Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.EAN13)
+                     Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.WeightCode)
             {
                 if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected?.WeightGram != decimal.Zero)
                 {
@@ -1923,7 +1923,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     // Rows in the TryToSent state start fully picked: their stock-out amount
                     // equals their ordered amount.
                     if (newReleaseNoteItem.SynchroState == Solletia.OBERON.Stock.ReleaseNotes.ReleaseNoteItem
-                            .enm_SynchroState.TryToSent)
+                            .enm_SynchroState.NotSent)
                     {
                         newReleaseNoteItem.AmountStockOut = newReleaseNoteItem.ItemValues.Amount_Unit;
                     }
@@ -1989,7 +1989,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
         OnPropertyChanged(nameof(IsReleaseNoteChanged));
     }
 
-    private async Task SfListViewSwipeEnded(SwipeEndedEventArgs u_SwipeEndedEventArgs)
+    private async Task SfListViewSwipeEnded(Syncfusion.ListView.XForms.SwipeEndedEventArgs u_SwipeEndedEventArgs)
     {
         await Task.Run(async () =>
         {
@@ -2168,12 +2168,12 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                         // The single notification below covers both this and the EAN-13 override.
                         _SearchText_Popup = DecodedBarcodeMessage.Value.BarCode;
                         if (DecodedBarcodeMessage.Value.BarCodeType ==
-                            Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.AMNCode128L4)
+                            Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.DataBar)
                         {
                             _AppEngine.RunTimeData.StockFeatures.Barcode_Selected = DecodedBarcodeMessage.Value;
                         }
                         else if (DecodedBarcodeMessage.Value.BarCodeType ==
-                                 Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.EAN13)
+                                 Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.WeightCode)
                         {
                             _AppEngine.RunTimeData.StockFeatures.Barcode_Selected = DecodedBarcodeMessage.Value;
                             // For EAN-13 codes that carry a cash register code, the search uses
@@ -2365,7 +2365,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             if (ReleaseNote_Selected?.Document_BusinessPartner == null)
             {
                 myEx = ZalvonoException.Get("Obchodný partner nie je zadaný. Opakujte načítanie výdajky.", 0,
-                    ZalvonoException.enm_ExceptionTypes.error);
+                    ZalvonoException.enm_ExceptionTypes.Other);
                 ShowErrorPopup(myEx);
                 return;
             }
@@ -2441,7 +2441,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                 // An existing store-to-store document whose destination already reports Received
                 // is never sent for update. Only an info popup is shown, and the page stays open.
                 if (prp_ReleaseNotesMovementDocument_Type.Circulation == MovementDocument_Type.enm_CirculationTypes.Stocks
-                    && ReleaseNote_Selected.DocumentDestination_Type == Solletia.OBERON.Stock.ReleaseNotes.ReleaseNote.enm_DocumentDestination_Type.Received)
+                    && ReleaseNote_Selected.DocumentDestination_Type == Solletia.OBERON.Stock.ReleaseNotes.ReleaseNote.enm_DocumentDestination_Type.ReceiveNote)
                 {
                     myEx.Message = "Nie je možné zmeniť tento doklad, pretože k nemu už bola vytvorená príjemka v cieľovom sklade '" + ReleaseNote_Selected.Document_BusinessPartner.Name + "'.";
                     ShowInfoPopup(myEx.Message);
@@ -2510,7 +2510,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                 myEx = _AppEngine.RunTimeData.StockCardsFeatures.StockCardModels_StockCardPicker_ReleaseNote(
                     ref tmp_StockCardsCollection,
                     ReleaseNote_Selected.Document_BusinessPartner.LS_Pricing_PriceLevel,
-                    UnitInfo.enm_UnitMovementType.ReleaseNoteEntry);
+                    UnitInfo.enm_UnitMovementType.Outcoming);
                 if (!myEx.Result)
                     return myEx;
 
@@ -2534,7 +2534,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             _AppEngine.TrackError(exception, TraceEventType.Error, 3,
                 $"{getClassName()} - StockCards_Find: {exception.Message}.");
             myEx = ZalvonoException.Get(String.Format("Chyba pri hľadaní skladovej karty. {0}", exception.Message), 0,
-                ZalvonoException.enm_ExceptionTypes.error);
+                ZalvonoException.enm_ExceptionTypes.Other);
         }
 
         return myEx;
@@ -2553,13 +2553,13 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                 // Empty search text is reported as an error before FindItem is called.
                 if (string.IsNullOrEmpty(SearchText_Popup))
                 {
-                    myEx = ZalvonoException.Get("Zadajte text pre vyhľadávanie.", 0, ZalvonoException.enm_ExceptionTypes.error);
+                    myEx = ZalvonoException.Get("Zadajte text pre vyhľadávanie.", 0, ZalvonoException.enm_ExceptionTypes.Other);
                     return;
                 }
 
                 List<StockDocumentItem> tmp_StockDocumentItem = new();
                 myEx = ReleaseNote_Selected.FindItem(SearchText_Popup, _AppEngine.RunTimeData.StockCardsFeatures.FindMethodConvert(SearchText_Popup,
-                    _AppEngine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod), ref tmp_StockDocumentItem);
+                    _AppEngine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod), out tmp_StockDocumentItem);
                 if (!myEx.Result)
                 {
                     return;
@@ -2592,7 +2592,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                 _AppEngine.TrackError(exception, TraceEventType.Error, 3,
                     $"{getClassName()} - StockCards_FindExisting: {exception.Message}.");
                 myEx = ZalvonoException.Get(String.Format("Chyba pri hľadaní položky. {0}", exception.Message), 0,
-                    ZalvonoException.enm_ExceptionTypes.error);
+                    ZalvonoException.enm_ExceptionTypes.Other);
             }
         });
 

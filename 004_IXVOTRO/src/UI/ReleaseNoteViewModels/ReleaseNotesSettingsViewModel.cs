@@ -84,7 +84,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_SearchSettings,
                     ImageGlyph = "b",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_SearchSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.SearchSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -97,7 +97,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_ReleaseNote_FilterSettings,
                     ImageGlyph = "I",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_ReleaseNote_FilterSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.ReleaseNoteFilterSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -110,7 +110,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_Stock,
                     ImageGlyph = "s",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_StockSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.StockSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -125,7 +125,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_Common_Branch,
                     ImageGlyph = "S",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_BranchSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.BranchSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -140,7 +140,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_Inventory_IncrementalMode,
                     ImageGlyph = "M",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_AppearanceSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.Settings_Application,
                     ValueText = string.Empty,
                     SwitchCheckedBool = IncrementMode_Enabled,
                     SwitchEnabledBool = true
@@ -154,7 +154,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_Settings_ExtendedItemLayout,
                     ImageGlyph = "R",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_ReleaseNoteSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.ReleaseNoteSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = ExtendedItemLayout,
                     SwitchEnabledBool = true
@@ -169,7 +169,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_ReleaseNote_FastStockOutMode,
                     ImageGlyph = "H",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_ReleaseNoteSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.ReleaseNoteSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = FastStockOutMode,
                     SwitchEnabledBool = true

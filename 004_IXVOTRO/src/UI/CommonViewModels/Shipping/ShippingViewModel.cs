@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
 using IXVOTRO.AppEngine.AppEngineClasses;
+using RunTimeDataClasses = IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
 using IXVOTRO.Models.Common.Shipping;
 using Solletia.Basic.Exceptions;
 using Solletia.OBERON.Stock.ReleaseNotes;
