@@ -9,6 +9,11 @@ namespace IXVOTRO.UI.ReleaseNotePages {
     public partial class ReleaseNotePage : ContentPage, System.IDisposable {
         
         private sealed partial class je {
+
+            /// <summary>
+            /// The row's parents, nearest first (the list, then the page), searched by FindByName and FindResource.
+            /// </summary>
+            internal object[] parentValues = new object[0];
             
             /// <summary>
             /// Builds one row template by hand and returns the root grid; every FindByName and

@@ -187,7 +187,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             expander.Header = headerGrid;
             // The details view is built from a template, so it is created only when the entry
             // expands, not for every row up front.
-            expander.ContentTemplate = new DataTemplate(CreateReleaseNoteDetailsView);
+            expander.ContentTemplate = CreateReleaseNoteItemTemplate();
             itemGrid.Children.Add(expander);
 
             var divider = new BoxView
