@@ -78,6 +78,8 @@ namespace IXVOTRO.UI.ReleaseNotePages
             fro_NumericUpDown_PhysicalAmount = new Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown();
             fro_NumericUpDown_PhysicalAmount.SetBinding(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.ValueProperty, "Amount", BindingMode.TwoWay);
             fro_NumericUpDown_PhysicalAmount.SetBinding(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.MaximumDecimalDigitsProperty, "SelectQuantityDecimalDigits");
+            // The view model's Amount is read-only; a typed amount goes to its AmountChangedCommand.
+            fro_NumericUpDown_PhysicalAmount.ValueChanged += (sender, e) => (BindingContext as ReleaseNoteItemViewModel)?.AmountChangedCommand?.Execute(Convert.ToDecimal(e.Value));
 
             fro_combobox_Units = new Syncfusion.XForms.ComboBox.SfComboBox();
             fro_combobox_Units.SetBinding(BindingContextProperty, ".");
@@ -114,6 +116,15 @@ namespace IXVOTRO.UI.ReleaseNotePages
             // Locations
             Button locationsButton = new Button { Text = "Locations" };
             locationsButton.SetBinding(Button.CommandProperty, "OpenLocationEditCommand");
+
+            // The names the view model and the templates look up with FindByName, as XAML would register them.
+            Xamarin.Forms.Internals.INameScope lc_NameScope = new Xamarin.Forms.Internals.NameScope();
+            Xamarin.Forms.Internals.NameScope.SetNameScope(this, lc_NameScope);
+            lc_NameScope.RegisterName(nameof(ReleaseNoteItem), ReleaseNoteItem);
+            lc_NameScope.RegisterName(nameof(fro_NumericUpDown_PhysicalAmount), fro_NumericUpDown_PhysicalAmount);
+            lc_NameScope.RegisterName(nameof(fro_combobox_Units), fro_combobox_Units);
+            lc_NameScope.RegisterName(nameof(fro_combobox_Taxable), fro_combobox_Taxable);
+            lc_NameScope.RegisterName(nameof(fro_Segment_DPHRate), fro_Segment_DPHRate);
 
             Content = new StackLayout
             {

@@ -51,21 +51,6 @@ namespace IXVOTRO.UI.CommonPages.Shipping
             }
         }
 
-        protected override void OnDisappearing()
-        {
-            base.OnDisappearing();
-
-            try
-            {
-                // The view model registers again on every appearance (back from the package edit page).
-                CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default.UnregisterAll(_VM);
-            }
-            catch (Exception ex)
-            {
-                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - OnDisappearing: {ex.Message}.");
-            }
-        }
-
         protected override bool OnBackButtonPressed()
         {
             _VM.BackCommand.Execute(null);

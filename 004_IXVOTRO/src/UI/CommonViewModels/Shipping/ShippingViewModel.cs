@@ -461,8 +461,10 @@ namespace IXVOTRO.UI.CommonViewModels.Shipping
         {
             // The registration happens on every appearance so that messages sent after the edit
             // page pops are received. The messenger holds this recipient weakly, and Dispose
-            // unregisters it.
-            WeakReferenceMessenger.Default.Register<PackageEditMessage>(this);
+            // unregisters it. A second registration would throw, so an appearance after the first
+            // (back from the edit page) keeps the registration it has.
+            if (!WeakReferenceMessenger.Default.IsRegistered<PackageEditMessage>(this))
+                WeakReferenceMessenger.Default.Register<PackageEditMessage>(this);
         }
 
         #endregion OnAppearing-OnDisappering
