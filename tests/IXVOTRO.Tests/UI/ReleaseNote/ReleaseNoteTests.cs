@@ -70,13 +70,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             ReleaseNoteViewModel lc_Note = z_VM<ReleaseNoteViewModel>();
             Assert.Equal("V-Hotovosť", lc_Note.ReleaseNotesMovementDocument_Type.Name);
 
-            CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000102"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage, "the new item");
-            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
-            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(3m); return true; });
-            CoreHost.WaitFor(() => lc_Item.Amount == 3 && !lc_Item.IsRunning, "the amount");
-            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1, "the item on the note");
+            z_AddItem(lc_Note, "8580000000102", 3);
             Assert.Equal("Matica M6", lc_Note.ReleaseNoteItemModel_List[0].Name);
             Assert.Equal(3, lc_Note.ReleaseNoteItemModel_List[0].Amount_Unit);
 
@@ -86,6 +80,47 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             string lc_Number = prp_Fixture.Server.Store.ReleaseNotes.Last().Number;
             ReleaseNotesViewModel lc_Listed = z_VM<ReleaseNotesViewModel>();
             CoreHost.WaitFor(() => lc_Listed.ReleaseNote_List.Any(x => x.Document_Number == lc_Number), "the saved note in the list");
+        }
+
+        /// <summary>Adds the stock card with this code (as scanned) with the amount, as the item page confirms it.</summary>
+        private static void z_AddItem(ReleaseNoteViewModel u_Note, string u_Code, decimal u_Amount)
+        {
+            int lc_Count = u_Note.ReleaseNoteItemModel_List.Count;
+            CoreHost.Run(() => { u_Note.SearchText_Popup = u_Code; u_Note.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage, "the new item");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(u_Amount); return true; });
+            CoreHost.WaitFor(() => lc_Item.Amount == u_Amount && !lc_Item.IsRunning, "the amount");
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && u_Note.ReleaseNoteItemModel_List.Count == lc_Count + 1, "the item on the note");
+        }
+
+        [Fact]
+        public void SavedNote_OpenedFromTheList_ItemDeleted_SavedAgain()
+        {
+            z_OpenReleaseNotes();
+            ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
+            CoreHost.Run(() => { lc_List.NewReleaseNoteCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage, "the new release note");
+            ReleaseNoteViewModel lc_Note = z_VM<ReleaseNoteViewModel>();
+            z_AddItem(lc_Note, "8580000000101", 2);
+            z_AddItem(lc_Note, "8580000000102", 5);
+            CoreHost.Run(() => { lc_Note.SendReleaseNoteCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotesPage, "the list again");
+            var lc_OnServer = prp_Fixture.Server.Store.ReleaseNotes.Last();
+            ReleaseNotesViewModel lc_Listed = z_VM<ReleaseNotesViewModel>();
+            CoreHost.WaitFor(() => lc_Listed.ReleaseNote_List.Any(x => x.Document_Number == lc_OnServer.Number), "the saved note in the list");
+
+            CoreHost.Run(() => { lc_Listed.ReleaseNoteSelectedCommand.Execute(lc_Listed.ReleaseNote_List.First(x => x.Document_Number == lc_OnServer.Number)); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage, "the opened note");
+            ReleaseNoteViewModel lc_Opened = z_VM<ReleaseNoteViewModel>();
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 2, "its two items");
+            CoreHost.Run(() => { lc_Opened.ReleaseNoteItemModel_Swiped = lc_Opened.ReleaseNoteItemModel_List.First(x => x.Name == "Skrutka M6x20"); lc_Opened.RightSwipeTapCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1 && !lc_Opened.IsRunning, "one item left");
+            CoreHost.Run(() => { lc_Opened.SendReleaseNoteCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotesPage, "the list again");
+
+            Assert.Equal("Matica M6", Assert.Single(prp_Fixture.Server.Store.ReleaseNotes.Single(x => x.Number == lc_OnServer.Number).Items).Name);
         }
 
         [Fact]
