@@ -124,6 +124,35 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
+        public void List_Refreshed_FilteredByNumber_AndASettingKept()
+        {
+            AppEngine.AppEngine lc_Engine = z_OpenReleaseNotes();
+            var lc_Features = lc_Engine.RunTimeData.ReleaseNoteFeatures;
+            Assert.True(lc_Features.ReleaseNote_New().Result);
+            OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE lc_Saved = new OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE();
+            Assert.True(lc_Features.ReleaseNote_Add(lc_Features.ReleaseNote_Selected, ref lc_Saved).Result);
+            string lc_Number = lc_Saved.data.Value;
+
+            ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
+            CoreHost.Run(() => { lc_List.RefreshCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_List.ReleaseNote_List.Any(x => x.Document_Number == lc_Number), "the new note after a refresh");
+            CoreHost.Run(() => { lc_List.SearchText = lc_Number.Substring(lc_Number.Length - 5); return true; });
+            var lc_Shown = CoreHost.Run(() => ((CollectionView)z_Current().FindByName("fro_SfListView_ReleaseNotes")).ItemsSource.Cast<Models.ReleaseNote.ReleaseNotes.ReleaseNoteModel>().ToList());
+            Assert.Equal(lc_Number, Assert.Single(lc_Shown).Document_Number);
+
+            CoreHost.Run(() => { lc_List.OpenReleaseNotesSettingsCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotesSettingsPage, "the settings");
+            ReleaseNotesSettingsViewModel lc_Settings = z_VM<ReleaseNotesSettingsViewModel>();
+            var lc_Fast = lc_Settings.MenuItems.Single(x => x.ID == 5);
+            bool lc_New = !lc_Fast.SwitchCheckedBool;
+            CoreHost.Run(() => { lc_Fast.SwitchCheckedBool = lc_New; lc_Settings.SwitchToggleCommand.Execute(lc_Fast); return true; });
+            CoreHost.WaitFor(() => lc_Settings.FastStockOutMode == lc_New && !lc_Settings.IsRunning, "the switch");
+            var lc_Reloaded = new AppEngine.AppConfiguration.ReleaseNoteSettings(lc_Engine);
+            lc_Reloaded.Load();
+            Assert.Equal(lc_New, lc_Reloaded.ReleaseNote_FastStockOutMode);
+        }
+
+        [Fact]
         public void ZeroAmount_IsReported_AndTheItemStaysOpen()
         {
             z_OpenReleaseNotes();
@@ -179,6 +208,14 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => z_Current() is ShippingPage && lc_Shipping.Package_Count == 1, "one package");
             Assert.Equal("Paleta", lc_Shipping.PackageModelList[0].PackageType);
             Assert.Single(lc_Engine.RunTimeData.ReleaseNoteFeatures.ReleaseNote_Selected.DocumentShipping.DocumentPackaging.Packages);
+
+            CoreHost.Run(() => { ((CollectionView)z_Current().FindByName("fro_CollectionView_Packages")).SelectedItem = lc_Shipping.PackageModelList[0]; return true; });
+            CoreHost.WaitFor(() => z_Current() is PackageEditPage, "the package to edit");
+            lc_Edit = z_VM<PackageEditViewModel>();
+            Assert.Equal(12.5m, lc_Edit.Weight);
+            CoreHost.Run(() => { lc_Edit.Weight = 20; lc_Edit.SavePackageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ShippingPage && lc_Shipping.PackageModelList[0].Weight == "20", "the edited package");
+            Assert.Equal(1, lc_Shipping.Package_Count);
 
             CoreHost.Run(() => { lc_Shipping.DeletePackageCommand.Execute(lc_Shipping.PackageModelList[0]); return true; });
             CoreHost.WaitFor(() => lc_Shipping.Package_Count == 0, "no package");
