@@ -6,6 +6,10 @@ namespace IXVOTRO.UI.OrderReceivedPages
 {
     public partial class OrderReceivedFilterSettingsPage : ContentPage
     {
+        // Prvky stránky, ktoré InitializeComponent vytvára v kóde (stránka nemá XAML)
+        private OrderReceivedFilterSettingsPage FilterSettings;
+        private Zalvono_Picker fro_Picker_Period, fro_Picker_Limit, fro_Picker_SortBy, fro_Picker_SortOrder;
+
         /// <summary>
         /// Limit picker is two-way bound; period, sort and sort order pickers get no bindings here.
         /// </summary>

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.OrderReceivedPages;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class OrderReceivedItemPage : ContentPage, IDisposable
 {
     

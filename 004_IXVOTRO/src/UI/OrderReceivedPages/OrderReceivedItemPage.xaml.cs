@@ -22,7 +22,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
 
 
         //Globals
-        private AppEngine _AppEngine = null;
+        private AppEngine.AppEngine _AppEngine = null;
         private OrderReceivedItemViewModel _VM = null;
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             {
                 // Initializations 
                 InitializeComponent();
-                this._AppEngine = DependencyService.Resolve<AppEngine>();
+                this._AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
 
                 this._VM = new OrderReceivedItemViewModel();
                 this.BindingContext = _VM;

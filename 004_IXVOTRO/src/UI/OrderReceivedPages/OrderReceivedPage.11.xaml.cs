@@ -1,14 +1,10 @@
 using System;
-using IXVOTRO.Helpers.MessageService;
-using IXVOTRO.Helpers.ValidationServices;
 using IXVOTRO.Models;
 using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
 using IXVOTRO.Services;
 using IXVOTRO.UI.OrderReceivedViewModels;
-using IXVOTRO.UI.ReceivePurchaseOrderViewModel;
 using Solletia.OBERON.Shared.Common.Currency;
 using Solletia.OBERON.Stock.OrderReceived;
-using Service.Inventory;
 using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.Buttons;
 using Syncfusion.XForms.ComboBox;
@@ -21,7 +17,6 @@ using SelectionChangedEventArgs = Xamarin.Forms.SelectionChangedEventArgs;
 #nullable disable
 namespace IXVOTRO.UI.OrderReceivedPages;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class OrderReceivedPage : ContentPage, IDisposable
 {
     /// <summary>

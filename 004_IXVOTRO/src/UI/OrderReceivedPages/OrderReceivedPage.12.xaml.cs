@@ -1,5 +1,4 @@
 using System;
-using IXVOTRO.Platforms.FirebaseAnalyticsPlatform;
 using IXVOTRO.UI.OrderReceivedViewModels;
 using Syncfusion.XForms.Buttons;
 using Xamarin.Forms;
@@ -7,19 +6,9 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.OrderReceivedPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrderReceivedPage : ContentPage, IDisposable
     {
-		private readonly IMessageService _messageService;
 
-        public OrderReceivedPage()
-        {
-			InitializeComponent();
-			BindingContext = OrderReceivedViewModel.Instance;
-
-			_messageService = DependencyService.Get<IMessageService>();
-            _messageService.Subscribe();
-		}
 
 		private DataTemplate CreateLeftSwipeTemplate()
 		{

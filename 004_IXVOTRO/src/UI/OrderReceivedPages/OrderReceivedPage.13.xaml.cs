@@ -1,7 +1,5 @@
 using Solletia.CrashAnalytics;
 using Solletia.OBERON.Stock.OrderReceived;
-using Solletia.OBERON.Stock.StockType;
-using IXVOTRO.Helpers.Common;
 using IXVOTRO.Helpers.Language;
 using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
 using IXVOTRO.UI.OrderReceivedViewModels;

@@ -1,5 +1,4 @@
 using System;
-using IXVOTRO.Configurations.Events.OrderReceived.OrderReceivedPage;
 using IXVOTRO.UI.OrderReceivedViewModels;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;

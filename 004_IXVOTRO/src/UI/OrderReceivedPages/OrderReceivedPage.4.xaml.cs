@@ -1,4 +1,3 @@
-using IXVOTRO.Core;
 using IXVOTRO.UI.OrderReceivedViewModels;
 using Solletia.OBERON.Devices;
 using Solletia.OBERON.Stock.OrderReceived;
@@ -7,23 +6,15 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Syncfusion.XForms.PopupLayout;
 using IXVOTRO.Controls.Zalvono_Picker;
-using IXVOTRO.Settings.ServiceSettings;
-using IXVOTRO.UI.OrderNotificationPages;
-using IXVOTRO.Helpers.Language.Resources;
-using IXVOTRO.ZalvonoPickerConfigurations;
-using IXVOTRO.UI.NotificationModalPages;
-using IXVOTRO.Models.BasicAuth.Helpers;
 using System.Runtime.CompilerServices;
 using static IXVOTRO.Models.OrderReceived.OrderReceivedPage.OrderReceivedItemModel;
 using Syncfusion.SfNumericUpDown.XForms;
-using IXVOTRO.Helpers.Scenario;
 using Plugin.BLE.Abstractions.Contracts;
 using IXVOTRO.Models.OrderReceived;
 using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
 
 namespace IXVOTRO.UI.OrderReceivedPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrderReceivedPage : ContentPage, IDisposable
     {
         private object FindStaticResource(string key)

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.OrderReceivedPages
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class OrderReceivedPage : ContentPage, IDisposable
 	{
 		public OrderReceivedPage(OrderReceivedViewModel viewModel)

@@ -8,13 +8,12 @@ namespace IXVOTRO.UI.OrderReceivedPages
 {
 	public partial class OrderReceivedPage : ContentPage, IDisposable
 	{
-		public OrderReceivedPage()
-		{
-			InitializeComponent();
-		}
 
 		private sealed partial class wn
 		{
+			// Rodičia šablóny (zoznam, stránka), v ktorých sa hľadajú zdroje a pomenované prvky
+			internal object[] parentValues;
+
 			internal object LoadDataTemplate()
 			{
 				// Five equal star rows share the 140 height left after the 1-unit divider row,

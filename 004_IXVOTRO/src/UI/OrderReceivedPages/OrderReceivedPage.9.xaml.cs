@@ -1,11 +1,6 @@
 using IXVOTRO.Helpers;
-using IXVOTRO.Helpers.DataTemplateSelectors.SystemDataTemplateSelector;
-using IXVOTRO.Helpers.SystemHelper;
-using IXVOTRO.Managers.AppId;
 using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
 using IXVOTRO.UI.OrderReceivedViewModels;
-using IXVOTRO.Merchandising;
-using Solletia.OBERON.Stock.InventoryLevelManagement;
 using Plugin.BLE.Abstractions.Contracts;
 using Plugin.BLE.Abstractions.EventArgs;
 using Syncfusion.XForms.ComboBox;
@@ -18,30 +13,17 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Syncfusion.XForms.Buttons;
 using static Xamarin.Forms.VisualElement;
-using IXVOTRO.RestApiHandler.StockCount.InventoryLevelMovement;
 using static Syncfusion.XForms.ProgressBar.SfLinearProgressBar;
-using IXVOTRO.UI.PopUps.TransactionStatus;
 using Syncfusion.XForms.EffectsView;
-using Solletia.OBERON.Devices.States;
 using Syncfusion.XForms.Graphics;
 using Application = Xamarin.Forms.Application;
-using IXVOTRO.StatePersecution;
-using IXVOTRO.UI.StockCountPage.Zebra_Scanner;
-using IXVOTRO.Helpers.ScreenNavigation;
 using CommunityToolkit.Mvvm.Messaging;
-using IXVOTRO.Messenger.MessagingCenterMessages;
-using IXVOTRO.Products;
 using Xamarin.CommunityToolkit.UI.Views;
 
 namespace IXVOTRO.UI.OrderReceivedPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrderReceivedPage : ContentPage, IDisposable
     {
-        public OrderReceivedPage()
-        {
-            InitializeComponent();
-        }
 
         private DataTemplate CreateMenuItemTemplate()
         {

@@ -1,15 +1,10 @@
 using IXVOTRO.AppEngine;
-using IXVOTRO.Extensions;
 using IXVOTRO.Messages.Common.ScrollToItem;
-using IXVOTRO.Models.Parameters.Nav_PartItemConsultationPage;
 using IXVOTRO.Resources.Language;
 using IXVOTRO.UI.OrderReceivedViewModels;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.Basic;
-using Solletia.OBERON.Devices.iBeacon;
-using Solletia.OBERON.Devices.Scanner;
 using Solletia.OBERON.Stock;
-using Solletia.OBERON.Stock.Enums;
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
@@ -39,6 +34,9 @@ namespace IXVOTRO.UI.OrderReceivedPages
             try
             {
                 InitializeComponent();
+                // Šablóny zoznamu položiek a okna overenia množstva sú postavené v kóde
+                fro_SfListView_OrderReceivedItems.ItemTemplate = new DataTemplate(CreateOrderReceivedItemView);
+                fro_Popup_Verify.ContentTemplate = new DataTemplate(new VerifyPopupTemplate(this).LoadDataTemplate);
 
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
 
@@ -49,7 +47,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)EPriorityCodeError.High, $"{CONST_ClassName} - Constructor: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {ex.Message}.");
             }
         }
         #endregion
@@ -74,7 +72,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)EPriorityCodeError.High, $"{CONST_ClassName} - RegisterMessages: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - RegisterMessages: {ex.Message}.");
             }
         }
         #endregion
@@ -133,7 +131,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)EPriorityCodeError.High, $"OnAppearing - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"OnAppearing - {ex.Message}.");
             }
         }
 
@@ -150,7 +148,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)EPriorityCodeError.High, $"OnDisappearing - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"OnDisappearing - {ex.Message}.");
             }
         }
 
@@ -212,7 +210,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)EPriorityCodeError.High, $"fro_Popup_NewItem_Opened - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_Popup_NewItem_Opened - {ex.Message}.");
             }
         }
 
@@ -231,7 +229,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)EPriorityCodeError.High, $"fro_Popup_Verify_Closed - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_Popup_Verify_Closed - {ex.Message}.");
             }
         }
         #endregion
@@ -255,7 +253,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)EPriorityCodeError.High, $"{CONST_ClassName} - Dispose: {ex.Message}.");
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - Dispose: {ex.Message}.");
                 }
 
                 // disposedValue is set even if disposal throws, so cleanup runs at most once.
@@ -298,7 +296,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)EPriorityCodeError.High, $"fro_SearchBar_NewItem_TextChanged - {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"fro_SearchBar_NewItem_TextChanged - {ex.Message}.");
             }
         }
         #endregion

@@ -10,6 +10,26 @@ namespace IXVOTRO.UI.OrderReceivedPages
 {
     public partial class OrdersReceivedPage : ContentPage, IDisposable
     {
+        // Prvky stránky, ktoré InitializeComponent vytvára v kóde (stránka nemá XAML)
+        private OrdersReceivedPage OrdersReceived;
+        private SearchBar fro_SearchBar_OrdersReceived;
+        private RefreshView fro_pullToRefresh_OrdersReceived;
+        private CollectionView fro_SfListView_OrdersReceived;
+
+        /// <summary>
+        /// Položka zoznamu: šablónu riadku stavia LoadOrderReceivedTemplate stránky
+        /// </summary>
+        private sealed class OrderReceivedItemTemplate
+        {
+            internal object[] parentValues;
+            internal OrdersReceivedPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return root.LoadOrderReceivedTemplate();
+            }
+        }
+
         /// <summary>
         /// Builds the page in code; the list item template receives this page and its list, refresh
         /// view and root grid.

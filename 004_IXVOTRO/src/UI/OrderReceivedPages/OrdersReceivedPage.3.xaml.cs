@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.OrderReceivedPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrdersReceivedPage : ContentPage, IDisposable
     {
         private void BuildLayout()

@@ -1,25 +1,17 @@
 using IXVOTRO.UI.OrderReceivedViewModels;
-using IXVOTRO.WebServiceConnector.OrdersReceived;
 using Rg.Plugins.Popup.Services;
 using System;
+using IXVOTRO.Models.OrderReceived.OrdersReceived;
+using IXVOTRO.Resources.Language;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.OrderReceivedPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 
     public partial class OrdersReceivedPage : ContentPage, IDisposable
     {
-        public OrdersReceivedPage()
-        {
-            InitializeComponent();
-            // The page and the list share one view model instance, so the command binding on each
-            // row resolves against the same object the page uses.
-            this.BindingContext = new OrderReceivedVM(); ;
-            this.OrdersReceived.BindingContext = BindingContext;
-        }
 
         /// <summary>
         /// Looks in the page's own resource dictionary first, then falls back to the application's;
@@ -216,6 +208,33 @@ namespace IXVOTRO.UI.OrderReceivedPages
             itemGrid.Children.Add(divider);
 
             return itemGrid;
+        }
+        /// <summary>
+        /// Detail objednávky po rozbalení riadku: kontakty a ceny bez DPH / s DPH.
+        /// </summary>
+        private object LoadOrderReceivedDetailTemplate()
+        {
+            var detailGrid = new Grid { Padding = new Thickness(16, 0, 16, 8) };
+            detailGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            detailGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+
+            string[,] lc_Rows = {
+                { AppResources.lbl_phone, nameof(OrderReceivedModel.PhoneContacts) },
+                { AppResources.lbl_email, nameof(OrderReceivedModel.EmailContact) },
+                { AppResources.lbl_ReleaseNote_ListPage_PriceWithoutVAT, nameof(OrderReceivedModel.PriceWithoutVAT) },
+                { AppResources.lbl_ReleaseNote_ListPage_PriceWithVAT, nameof(OrderReceivedModel.PriceWithVAT) } };
+
+            for (int i = 0; i < lc_Rows.GetLength(0); i++)
+            {
+                detailGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+                var captionLabel = new Label { Text = lc_Rows[i, 0], FontSize = 14, TextColor = (Color)FindResource("GreyTextColor") };
+                var valueLabel = new Label { FontSize = 14, HorizontalOptions = LayoutOptions.End, TextColor = (Color)FindResource("PrimaryTextColor") };
+                valueLabel.SetBinding(Label.TextProperty, new Binding(lc_Rows[i, 1]));
+                detailGrid.Children.Add(captionLabel, 0, i);
+                detailGrid.Children.Add(valueLabel, 1, i);
+            }
+
+            return detailGrid;
         }
     }
 }

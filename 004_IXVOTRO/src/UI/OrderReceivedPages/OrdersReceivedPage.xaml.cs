@@ -73,7 +73,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             {
                 // If DependencyService resolution failed, _AppEngine is still null and this call
                 // throws instead of logging.
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashesEvents.Aplication,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     $"{CONST_ClassName} - Constructor: {ex.Message}.");
             }
         }
@@ -103,7 +103,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (System.Exception e)
             {
-                _AppEngine.TrackError(e, TraceEventType.Error, (int)CrashesEvents.Aplication,
+                _AppEngine.TrackError(e, TraceEventType.Error, 3,
                     $"OnAppearing - {e.Message}.");
             }
         } // El método "OnAppearing"
@@ -189,7 +189,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             }
             catch (System.Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashesEvents.Aplication,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     $"{CONST_ClassName} - eh_DataChanges: {ex.Message}.");
             }
         } // El método "eh_DataChanges"
@@ -298,7 +298,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 }
                 catch (System.Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)CrashesEvents.Aplication,
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                         $"{CONST_ClassName} - Dispose: {ex.Message}.");
                 }
                 // The flag is set even when cleanup threw, so a failed dispose is never retried.

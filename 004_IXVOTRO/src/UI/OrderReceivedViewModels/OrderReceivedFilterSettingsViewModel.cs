@@ -66,7 +66,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.TrackError(
                         ex,
                         System.Diagnostics.TraceEventType.Error,
-                        (int)ErrorEventIds.ErrorInternalApp,
+                        3,
                         $"{getClassName()}: OrdersReceivedLimit_Selected save {ex.Message}.");
                 }
             }
@@ -107,7 +107,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.TrackError(
                         ex,
                         System.Diagnostics.TraceEventType.Error,
-                        (int)ErrorEventIds.ErrorInternalApp,
+                        3,
                         $"{getClassName()}: OrdersReceivedPeriod_Selected save {ex.Message}.");
                 }
             }
@@ -147,7 +147,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.TrackError(
                         ex,
                         System.Diagnostics.TraceEventType.Error,
-                        (int)ErrorEventIds.ErrorInternalApp,
+                        3,
                         $"{getClassName()}: OrdersReceivedSortBy_Selected save {ex.Message}.");
                 }
             }
@@ -187,7 +187,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.TrackError(
                         ex,
                         System.Diagnostics.TraceEventType.Error,
-                        (int)ErrorEventIds.ErrorInternalApp,
+                        3,
                         $"{getClassName()}: OrdersReceivedSortOrder_Selected save {ex.Message}.");
                 }
             }
@@ -215,7 +215,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 _AppEngine.TrackError(
                     ex,
                     System.Diagnostics.TraceEventType.Error,
-                    (int)ErrorEventIds.ErrorInternalApp,
+                    3,
                     $"{getClassName()}: Constructor {ex.Message}.");
             }
         }
@@ -235,7 +235,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 _AppEngine.TrackError(
                     ex,
                     System.Diagnostics.TraceEventType.Error,
-                    (int)ErrorEventIds.ErrorInternalApp,
+                    3,
                     $"{getClassName()} - InitializeCommands: {ex.Message}.");
             }
         }
@@ -261,7 +261,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 _AppEngine.TrackError(
                     ex,
                     System.Diagnostics.TraceEventType.Error,
-                    (int)ErrorEventIds.ErrorInternalApp,
+                    3,
                     $"{getClassName()} - z_LoadProperties: {ex.Message}.");
             }
         }
@@ -283,7 +283,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 _AppEngine.TrackError(
                     ex,
                     System.Diagnostics.TraceEventType.Error,
-                    (int)ErrorEventIds.ErrorInternalApp,
+                    3,
                     $"{getClassName()} - OpenOrderStatePickerPageAsync: {ex.Message}.");
             }
             finally
@@ -311,7 +311,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 _AppEngine.TrackError(
                     ex,
                     System.Diagnostics.TraceEventType.Error,
-                    (int)ErrorEventIds.ErrorInternalApp,
+                    3,
                     $"{getClassName()} - OpenPageSearchSettingsAsync: {ex.Message}.");
             }
             finally

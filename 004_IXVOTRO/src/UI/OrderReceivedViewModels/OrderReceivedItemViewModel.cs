@@ -7,10 +7,8 @@ using System.Windows.Input;
 using IXVOTRO.AppEngine;
 using IXVOTRO.AppEngine.AppConfiguration;
 using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Controls;
-using IXVOTRO.Controls.OrderReceived.EmbededControls;
-using IXVOTRO.Management.IxvotroWebServices;
 using IXVOTRO.Messages.Common.StockCard.Location;
 using IXVOTRO.Messages.DocumentItemPricePickedMessage;
 using IXVOTRO.Messages.OrderReceived;
@@ -21,7 +19,6 @@ using IXVOTRO.Resources.Language;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.Basic.Exceptions;
 using Solletia.OBERON.Shared.Common.Document;
-using Solletia.OBERON.Shared.Common.Document.References;
 using Solletia.OBERON.Stock.OrderReceived;
 using Solletia.OBERON.Stock.StockCards;
 using Rg.Plugins.Popup.Services;
@@ -32,7 +29,7 @@ using Syncfusion.SfProgressBar.XForms;
 using Syncfusion.SfRotator.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static IXVOTRO.AppEngine.AppNavigation.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 
 namespace IXVOTRO.UI.OrderReceivedViewModels
 {
@@ -330,11 +327,10 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                     switch (OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode)
                     {
-                        case Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.UserInput_WithoutVAT:
-                        case Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.UserInput_IsTransparent:
+                        case Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT:
                             lc_Price = OrderReceivedItem_Selected.ItemValues.IsUnitOther ? OrderReceivedItem_Selected.ItemValues.Price_WithoutVAT_Unit_Other : OrderReceivedItem_Selected.ItemValues.Price_WithoutVAT_Unit; ;
                             break;
-                        case Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.UserInput_IncludingVAT:
+                        case Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT:
                             lc_Price = OrderReceivedItem_Selected.ItemValues.IsUnitOther ? OrderReceivedItem_Selected.ItemValues.Price_WithVAT_Unit_Other : OrderReceivedItem_Selected.ItemValues.Price_WithVAT_Unit;
                             break;
                         default:
@@ -360,23 +356,23 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     string f_priceFormat;
                     switch (OrderReceivedItem_Selected.StockCard.StockCardPriceInfo.PriceRounding)
                     {
-                        case StockCardPriceInfo.enm_PricesRounding.Integer:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_0:
                             f_priceFormat = string.Format("{0:0}", Price); //0.000201 -> 0
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.OneDigit:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_1:
                             f_priceFormat = string.Format("{0:0.0}", Price); //0.000201 -> 0.0
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.TwoDigits:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_2:
                             f_priceFormat = string.Format("{0:0.00}", Price); //0.000201 -> 0.00
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.ThreeDigits:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_3:
                             f_priceFormat = string.Format("{0:0.000}", Price); //0.000201 -> 0.000
                             break;
-                        case StockCardPriceInfo.enm_PricesRounding.FourDigits:
+                        case StockCardPriceInfo.enm_PricesRounding.Decimal_4:
                             f_priceFormat = string.Format("{0:0.000}", Price);
                             break;
 
-                        case StockCardPriceInfo.enm_PricesRounding.Roundup:
+                        case StockCardPriceInfo.enm_PricesRounding.Cents_5_Up:
                             f_priceFormat = string.Format("{0:0.00}", Price); //0.000201 -> 0.00
                             break;
                         default:
@@ -568,7 +564,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
             {
                 IsRunning = true;
 
-                _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = OrderReceivedItem_Selected.ItemValues.Clone();
+                _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = OrderReceivedItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.Default);
                 _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceEngine = PriceEngine;
 
                 _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index = _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceEngine.GetPriceIndex(Price, _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem.Discount);
@@ -767,7 +763,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 OrderReceived_Selected.PriceEngineSet(ref PriceEngine, OrderReceivedItem_Selected.StockCard, decimal.One);
                 OrderReceived_Selected.PriceEngineSetOutputMode(ref PriceEngine, OrderReceivedItem_Selected.ItemValues);
 
-                _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = OrderReceivedItem_Selected.ItemValues.Clone();
+                _AppEngine.RunTimeData.DocumentItemPriceFeatures.DocumentItem = OrderReceivedItem_Selected.ItemValues.Clone(DocumentItem.enm_FieldMappingMode.Default);
                 _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceEngine = PriceEngine;
 
                 prp_PriceTypes = new List<string> { AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT, AppResources.lbl_ReleaseNote_PriceUnit_WithVAT };
@@ -875,7 +871,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                             }
                             else
                             {
-                                OrderReceivedItem_Selected.ItemValues.PriceSET(PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.UserInput_IncludingVAT, true);
+                                OrderReceivedItem_Selected.ItemValues.PriceSET(PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                                 OrderReceivedItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
                             }
                         }
@@ -883,7 +879,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         {
                             if (OrderReceivedItem_Selected.ItemValues.Discount != decimal.Zero)
                             {
-                                OrderReceivedItem_Selected.ItemValues.PriceSET(OrderReceivedItem_Selected.ItemValues.Price_WithVAT_Unit, Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.UserInput_IncludingVAT, true);
+                                OrderReceivedItem_Selected.ItemValues.PriceSET(OrderReceivedItem_Selected.ItemValues.Price_WithVAT_Unit, Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                                 OrderReceivedItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
                             }
                         }
@@ -918,12 +914,12 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                         if (AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT == PriceType)
                         {
-                            OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode = Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.UserInput_WithoutVAT;
+                            OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode = Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT;
                             OrderReceived_Selected.PriceEngineSetOutputMode(ref PriceEngine, OrderReceivedItem_Selected.ItemValues);
                         }
                         else
                         {
-                            OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode = Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.UserInput_IncludingVAT;
+                            OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode = Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT;
                             OrderReceived_Selected.PriceEngineSetOutputMode(ref PriceEngine, OrderReceivedItem_Selected.ItemValues);
                         }
 
@@ -1076,7 +1072,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
             ZalvonoException tmp_Result = ZalvonoException.GetDefault();
             try
             {
-                if (OrderReceivedItem_Selected.SynchroState == Solletia.OBERON.Stock.OrderReceived.OrderReceivedItem.enm_SynchroState.FinalItem_Local)
+                if (OrderReceivedItem_Selected.SynchroState == Solletia.OBERON.Stock.OrderReceived.OrderReceivedItem.enm_SynchroState.NotSent)
                 {
                     OrderReceivedItem_Selected.AmountVerified = OrderReceivedItem_Selected.ItemValues.Amount_Unit;
                     OrderReceivedItem_Selected.AmountVerifiedIsSet = true;

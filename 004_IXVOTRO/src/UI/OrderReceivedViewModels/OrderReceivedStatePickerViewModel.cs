@@ -1,6 +1,5 @@
 using IXVOTRO.Messages.Settings;
 using IXVOTRO.Models.MultiselectList;
-using IXVOTRO.UI.OrdersReceivedViweModels;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.OBERON.Basic;
 using Solletia.OBERON.Stock.OrderReceived;

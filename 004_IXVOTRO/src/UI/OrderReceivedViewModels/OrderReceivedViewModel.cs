@@ -13,13 +13,11 @@ using Solletia.OBERON.Shared.Common.Currency;
 using Solletia.OBERON.Stock.OrderReceived;
 using Syncfusion.ListView.XForms;
 using Xamarin.Forms;
-using IXVOTRO.Models.Common.StockCard.GetStockCardPickerPageLists;
 using IXVOTRO.AppEngine.AppConfiguration;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.Messages.StockCardPickerPage;
 using IXVOTRO.Messages.StockCardVariantPickerPage;
 using IXVOTRO.Messages.OrderReceived;
-using IXVOTRO.AppEngine.AppEngineClasses.Common.StockCardConversion;
 using IXVOTRO.Models.Common.StockCard.StockCardVariantPickerPage;
 using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
 using Solletia.OBERON.Stock.StockCards;
@@ -30,19 +28,15 @@ using Solletia.OBERON.Stock.StockDocumentItems;
 using Solletia.OBERON.Shared.Common.Document;
 using IXVOTRO.Messages;
 using IXVOTRO.Messages.BusinessPartner;
-using OBERONServiceGen2;
+
 using IXVOTRO.AppEngine;
-using IXVOTRO.UI.CommonPages.Shipping;
 using IXVOTRO.UI.CommonPages.StockCard;
-using Solletia.OBERON.Stock.StockCards.UnitInfo;
-using IXVOTRO.Models.Common.StockCard.StockCardPickerPage.GetStockCardVariantPickerPageLists;
-using IXVOTRO.CommonClasses.ApplicationObjectsClasses.BarcodesResults.ReadBarcode;
+using static Solletia.OBERON.Stock.StockCards.UnitInfo;
 using Solletia.OBERON.Devices.Barcode;
 using Syncfusion.XForms.PopupLayout;
-using IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
-using static IXVOTRO.AppEngine.AppConfiguration.OrderRecevedSettings.OrderReceivedSettings;
+using static IXVOTRO.AppEngine.AppConfiguration.SearchSettings;
 using IXVOTRO.Messages.IxvotroPopup;
-using Solletia.OBERON.Devices.Barcode.BarcodeCommon;
+using static Solletia.OBERON.Devices.Barcode.BarcodeCommon;
 using Syncfusion.XForms.ComboBox;
 using System.Threading.Tasks.Sources;
 using ZXing;
@@ -51,21 +45,10 @@ using ZXing.Common;
 using ZXing.PDF417.Internal;
 using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Messages.Common.ScrollToItem;
-using IXVOTRO.AppEngine.AppMessageBox;
 using static IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses.StockCardsFeatures;
 using IXVOTRO.UI.CommonPages.StockDocumentItemPicker;
-using IXVOTRO.UI.CommonPages.BusinessPartner;
-using IXVOTRO.CommonClasses.ApplicationObjectsClasses.BusinessPartner;
-using IXVOTRO.Messages.OrderReceivedItem;
-using Solletia.OBERON.Stock.BusinessPartner.UsedPrices;
-using IXVOTRO.UI.StockCardDetail;
 using Xamarin.Forms.PlatformConfiguration;
-using IXVOTRO.UI.StockCardDetail.StockCardDetailVariantPopup;
 using Xamarin.CommunityToolkit.Extensions;
-using Solletia.OBERON.Devices.Barcode.BarcodeBinding.CollectionObjects;
-using IXVOTRO.CommonClasses.LogicForPage;
-using IXVOTRO.UI.OrderReceivedScanByItem;
-using IXVOTRO.UI.OrderReceivedScanByItem.OrderReceivedItemScanItemByAmount;
 using MenuItem = IXVOTRO.Helpers.MenuItem.MenuItem;
 using SwipeEndedEventArgs = Syncfusion.ListView.XForms.SwipeEndedEventArgs;
 
@@ -765,7 +748,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                 // AmountToVerify is raised alongside the value because it is expected to depend on
                 // AmountVerify_UserEntered.
-                OnPropertyChanged(nameof(AmountToVerify));
+                OnPropertyChanged("AmountToVerify");
                 OnPropertyChanged(nameof(IsWarningOnVerifyVisible));
                 OnPropertyChanged(nameof(VerifyPopupNumericUpDownValue));
             }
@@ -2007,11 +1990,11 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     {
                         if (tmp_PriceEngine.Prices[price_index_default].Discount == 0)
                         {
-                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].Price, tmp_OrderReceivedItem.ItemValues.UnitOther.Name, DocumentItem.enm_Price_UserInput_VATMode.VAT_NotIncluded, true);
+                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].Price, tmp_OrderReceivedItem.ItemValues.UnitOther.Name, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT, true);
                         }
                         else
                         {
-                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].PriceBeforeDiscount, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.VAT_NotIncluded, true);
+                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].PriceBeforeDiscount, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT, true);
                             tmp_OrderReceivedItem.ItemValues.Discount = tmp_PriceEngine.Prices[price_index_default].Discount;
                         }
                     }
@@ -2019,11 +2002,11 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     {
                         if (tmp_PriceEngine.Prices[price_index_default].Discount == 0)
                         {
-                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].Price, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.VAT_NotIncluded, true);
+                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].Price, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT, true);
                         }
                         else
                         {
-                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].PriceBeforeDiscount, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.VAT_NotIncluded, true);
+                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].PriceBeforeDiscount, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT, true);
                             tmp_OrderReceivedItem.ItemValues.Discount = tmp_PriceEngine.Prices[price_index_default].Discount;
                         }
                     }
@@ -2043,7 +2026,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                     // A balance barcode carries a weight in grams, which becomes the amount. A
                     // weight of 0 leaves the amount unchanged.
-                    if (tmp_BarcodeValue != null && tmp_BarcodeValue.BarCodeType == Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.BalanceCode)
+                    if (tmp_BarcodeValue != null && tmp_BarcodeValue.BarCodeType == Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.WeightCode)
                     {
                         if (_AppEngine.RunTimeData.StockFeatures.Barcode_Selected?.WeightGram != 0)
                             _AppEngine.RunTimeData.OrderReceivedFeatures.OrderReceivedItem_Selected?.ItemValues.Amount_SET(_AppEngine.RunTimeData.StockFeatures.Barcode_Selected.WeightGram, "g", true);
@@ -2058,7 +2041,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     {
                         // A new item in incremental mode counts as fully verified as soon as it is
                         // added, with the verified amount equal to its amount.
-                        if (tmp_OrderReceivedItem.SynchroState == OrderReceivedItem.enm_SynchroState.New)
+                        if (tmp_OrderReceivedItem.SynchroState == OrderReceivedItem.enm_SynchroState.NotSent)
                         {
                             tmp_OrderReceivedItem.AmountVerified = tmp_OrderReceivedItem.ItemValues.Amount_Unit;
                             tmp_OrderReceivedItem.AmountVerifiedIsSet = true;
@@ -2188,7 +2171,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         // setter, with that code.
                         _SearchText_Popup = DecodedBarcodeMessage.Value.BarCode;
 
-                        if (DecodedBarcodeMessage.Value.BarCodeType == Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.BalanceCode)
+                        if (DecodedBarcodeMessage.Value.BarCodeType == Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.WeightCode)
                         {
                             // The decoded balance barcode is kept so that NewOrderReceivedItem can
                             // take the weight from it. Any other barcode clears it so an old
@@ -2313,7 +2296,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     ObservableCollection<StockCardModel> tmp_tmp_StockCardModels_StockCardPicker_Supplier_List = new ObservableCollection<StockCardModel>();
 
                     myEx = _AppEngine.RunTimeData.StockCardsFeatures.StockCardModels_StockCardPicker_OrderReceived
-                        (ref tmp_tmp_StockCardModels_StockCardPicker_Supplier_List, OrderReceived_Selected.Document_BusinessPartner.LS_Pricing_PriceLevel, UnitInfo.enm_UnitMovementType.Input);
+                        (ref tmp_tmp_StockCardModels_StockCardPicker_Supplier_List, OrderReceived_Selected.Document_BusinessPartner.LS_Pricing_PriceLevel, UnitInfo.enm_UnitMovementType.Incoming);
                     if (!myEx.Result)
                     {
                         return myEx;
@@ -2361,7 +2344,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                     List<StockDocumentItem> tmp_List = new List<StockDocumentItem>();
 
-                    myEx = OrderReceived_Selected.FindItem(SearchText_Popup, _AppEngine.RunTimeData.StockCardsFeatures.FindMethodConvert(SearchText_Popup, _AppEngine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod), ref tmp_List);
+                    myEx = OrderReceived_Selected.FindItem(SearchText_Popup, _AppEngine.RunTimeData.StockCardsFeatures.FindMethodConvert(SearchText_Popup, _AppEngine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.FindMethod), out tmp_List);
 
                     if (!myEx.Result)
                     {
@@ -2521,7 +2504,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
             {
                 ZalvonoException myEx = ZalvonoException.GetDefault();
                 IsRunning = true;
-                ResultValueOfRecordBaseInfoV1UucvcE tmp_ResultValueOfRecordBase = null;
+                OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE tmp_ResultValueOfRecordBase = null;
 
                 if (_AppEngine.RunTimeData.OrderReceivedFeatures.IsNew)
                 {

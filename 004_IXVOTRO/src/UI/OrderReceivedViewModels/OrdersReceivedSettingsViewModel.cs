@@ -1,6 +1,6 @@
-using IXVOTRO.AppEngine.AppNavigation;
-using IXVOTRO.Helpers.ExceptionLogger;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Helpers.MenuItem;
+using MenuItem = IXVOTRO.Helpers.MenuItem.MenuItem;
 using IXVOTRO.Resources.Language;
 using System;
 using System.Collections.Generic;
@@ -57,7 +57,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
             {
                 // Any failure in the three steps is reported with a prompt instead of being
                 // thrown. The page still opens, possibly with no menu or no commands.
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
         #endregion
@@ -92,7 +92,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save();
                     OnPropertyChanged(nameof(IncrementMode_Enabled));
                 }
-                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - IncrementMode_Enabled: Property {1}.", getClassName(), ex.Message)); }
+                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - IncrementMode_Enabled: Property {1}.", getClassName(), ex.Message)); }
             }
         }
 
@@ -110,7 +110,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save();
                     OnPropertyChanged(nameof(DocumentItemSort_Enabled));
                 }
-                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - DocumentItemSort_Enabled: Property {1}.", getClassName(), ex.Message)); }
+                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - DocumentItemSort_Enabled: Property {1}.", getClassName(), ex.Message)); }
             }
         }
 
@@ -128,7 +128,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save();
                     OnPropertyChanged(nameof(ExtendedItemLayout));
                 }
-                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - ExtendedItemLayout: Property {1}.", getClassName(), ex.Message)); }
+                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - ExtendedItemLayout: Property {1}.", getClassName(), ex.Message)); }
             }
         }
 
@@ -146,7 +146,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save();
                     OnPropertyChanged(nameof(ShowVerifiedItems));
                 }
-                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - ShowVerifiedItems: Property {1}.", getClassName(), ex.Message)); }
+                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - ShowVerifiedItems: Property {1}.", getClassName(), ex.Message)); }
             }
         }
 
@@ -164,7 +164,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save();
                     OnPropertyChanged(nameof(FastVerifyMode));
                 }
-                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - FastVerifyMode: Property {1}.", getClassName(), ex.Message)); }
+                catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - FastVerifyMode: Property {1}.", getClassName(), ex.Message)); }
             }
         }
         #endregion
@@ -310,7 +310,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 };
                 MenuItems.Add(m_MenuItem);
             }
-            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - Create_Menu: {1}.", getClassName(), ex.Message)); }
+            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - Create_Menu: {1}.", getClassName(), ex.Message)); }
 
         }
 
@@ -328,7 +328,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 MenuItemPressedCommand = new Command<MenuItem>(async (q) => await MenuItemPressed(q));
                 SwitchToggleCommand = new Command<MenuItem>(async (q) => await SwitchToggled(q));
             }
-            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message)); }
+            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message)); }
 
         }
 
@@ -347,7 +347,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 ShowVerifiedItems = _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_ShowVerifiedItems;
                 FastVerifyMode = _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_FastVerifyMode;
             }
-            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message)); }
+            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message)); }
         }
         #endregion
 
@@ -376,7 +376,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 // Completes synchronously. It keeps the method awaitable for the command wrapper.
                 await Task.Delay(0);
             }
-            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - SwitchToggled: {1}.", getClassName(), ex.Message)); }
+            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - SwitchToggled: {1}.", getClassName(), ex.Message)); }
 
         }
 
@@ -402,20 +402,20 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     case 0:
                         // The false argument is passed the same way for every page opened from
                         // this screen.
-                        await _AppEngine.IXVOTRONavigation.GoPage((AppNavigation.enm_IXVOTRO_PageNumbers)u_MenuItem.ValueInt, false);
+                        await _AppEngine.IXVOTRONavigation.GoPage((enm_IXVOTRO_PageNumbers)u_MenuItem.ValueInt, false);
                         break;
 
                     case 1:
-                        await _AppEngine.IXVOTRONavigation.GoPage((AppNavigation.enm_IXVOTRO_PageNumbers)u_MenuItem.ValueInt, false);
+                        await _AppEngine.IXVOTRONavigation.GoPage((enm_IXVOTRO_PageNumbers)u_MenuItem.ValueInt, false);
                         break;
 
                     case 2:
-                        await _AppEngine.IXVOTRONavigation.GoPage((AppNavigation.enm_IXVOTRO_PageNumbers)u_MenuItem.ValueInt, false);
+                        await _AppEngine.IXVOTRONavigation.GoPage((enm_IXVOTRO_PageNumbers)u_MenuItem.ValueInt, false);
                         break;
 
                 }
             }
-            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_ExceptionHandleTypes.ShowPrompt, string.Format("{0} - MenuItemPressed: {1}.", getClassName(), ex.Message)); }
+            catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - MenuItemPressed: {1}.", getClassName(), ex.Message)); }
             finally { IsRunning = false; }
         }
         #endregion

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Models.OrderReceived.OrdersReceived;
-using IXVOTRO.UI.SharedCSharp.AppBase;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.Basic.Exceptions;
 using Xamarin.Forms;

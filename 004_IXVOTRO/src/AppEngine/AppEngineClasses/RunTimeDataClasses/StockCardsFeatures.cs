@@ -75,6 +75,9 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
         }
         ///---
         public StockDocumentItem StockDocumentItem_Selected { get; set; }
+
+        // Karta vybraná používateľom (hľadanie, výber zo zoznamu, skenovanie) pre doklad alebo kontrolu ceny.
+        public Solletia.OBERON.Stock.StockCards.StockCard StockCard_Selected { get; set; }
         ///---
         public enm_VariantSelectMode VariantSelectMode { get; set; }
         #endregion [░▒ Properties ▒░]
