@@ -1,5 +1,4 @@
-using IXVOTRO.AppEngine.AppNavigation;
-using IXVOTRO.Extensions.EnumDescription;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Messages.Common.SerialNumbers;
 using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Models.Common.SerialNumbers;
@@ -25,6 +24,8 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
     /// </summary>
     public class SerialNumberAvailableListViewModel : BaseViewModel, IDisposable, IRecipient<HardwareScannerCodeScannedMessage>
     {
+        private Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode StockCard_SerialNumbers_Mode;
+
         #region IRecipient
         void IRecipient<HardwareScannerCodeScannedMessage>.Receive(HardwareScannerCodeScannedMessage Barcode)
         {
@@ -98,7 +99,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                 // titles and scan handling.
                 if (_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected == null)
                 {
-                    StockCard_SerialNumbers_Mode = StockCard.enm_StockCard_SerialNumbers_Mode.SerialNumber;
+                    StockCard_SerialNumbers_Mode = Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.SerialNumber;
                 }
                 else
                 {
@@ -126,7 +127,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             {
                 // Constructor failures are logged, not rethrown. The view model may then have no
                 // commands or an incomplete list.
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)ZalvonoExceptionEventIDs.SoftwareError,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                 string.Format($"{getClassName()} - {nameof(SerialNumberEditViewModel)} Constructor: {ex.Message}."));
             }
         }
@@ -156,7 +157,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             {
                 // The label and count follow the mode. The count reflects only entries with a
                 // positive amount.
-                if (StockCard_SerialNumbers_Mode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
+                if (StockCard_SerialNumbers_Mode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                 {
                     return $"{AppResources.lbl_ProductionNumbers} [{SerialNumberModels.Count}]";
                 }
@@ -167,7 +168,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
         {
             get
             {
-                if (StockCard_SerialNumbers_Mode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
+                if (StockCard_SerialNumbers_Mode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                 {
                     return $"{AppResources.lbl_ProductionNumberAvailableList}";
                 }
@@ -193,7 +194,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)ZalvonoExceptionEventIDs.SoftwareError,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     string.Format($"{getClassName()} - {nameof(InitializeCommands)}: {ex.Message}."));
             }
         }
@@ -214,7 +215,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)ZalvonoExceptionEventIDs.SoftwareError,
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                     string.Format($"{getClassName()} - {nameof(SerialNumberNew)}: {ex.Message}."));
             }
             finally
@@ -244,7 +245,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                     int ItemIndex = SerialNumberModels.IndexOf(SerialNumberModels.Where((SerialNumberModel) => SerialNumberModel.SerialNumber.ToLower() == u_barcode.ToLower()).FirstOrDefault());
                     if (ItemIndex >= 0)
                     {
-                        if (StockCard_SerialNumbers_Mode == StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
+                        if (StockCard_SerialNumbers_Mode == Solletia.OBERON.Stock.StockCards.StockCard.enm_StockCard_SerialNumbers_Mode.ProductionNumber)
                         {
                             // In production-number mode the amount sent back is one more than the
                             // listed amount. A listed amount of 4 is sent as 5.
@@ -319,7 +320,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)ZalvonoExceptionEventIDs.SoftwareError,
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                         string.Format($"{getClassName()} - {nameof(z_BarcodeScanned)}: {ex.Message}."));
                 }
             }
