@@ -1,4 +1,3 @@
-using IXVOTRO.Globals;
 using IXVOTRO.UI.InventoryViewModels;
 using Solletia.OBERON.Shared.Common.Units;
 using System;
@@ -16,7 +15,7 @@ namespace IXVOTRO.UI.InventoryPages
     {
         private const string CONST_ClassName = "InventoryPage";
 
-        private AppEngine _AppEngine;
+        private AppEngine.AppEngine _AppEngine;
         private InventoryViewModel _InventoryViewModel;
 
         #region Constructors
@@ -27,7 +26,7 @@ namespace IXVOTRO.UI.InventoryPages
             {
                 InitializeComponent();
 
-                _AppEngine = DependencyService.Resolve<AppEngine>();
+                _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
                 _InventoryViewModel = new();
                 BindingContext = _InventoryViewModel;
             }

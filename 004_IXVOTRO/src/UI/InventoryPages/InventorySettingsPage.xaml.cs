@@ -1,5 +1,4 @@
 using IXVOTRO.AppEngine;
-using IXVOTRO.Resx;
 using IXVOTRO.UI.InventoryViewModels;
 using Solletia.OBERON.ApplicationEnvironment;
 using Solletia.OBERON.Basic;

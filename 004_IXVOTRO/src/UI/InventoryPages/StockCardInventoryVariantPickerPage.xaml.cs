@@ -1,6 +1,5 @@
 using IXVOTRO.AppEngine;
 using IXVOTRO.UI.InventoryViewModels;
-using Solletia.OBERON.Helper;
 using System;
 using System.Diagnostics;
 using Xamarin.Forms;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Solletia.OBERON.Basic;
 using Xamarin.Forms;
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Helpers.MenuItem;
 using MenuItem = IXVOTRO.Helpers.MenuItem;
 

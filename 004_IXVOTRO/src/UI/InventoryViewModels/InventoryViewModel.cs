@@ -1,4 +1,4 @@
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Helpers.Bluetooth;
 using IXVOTRO.Helpers.Sound;
 using IXVOTRO.Messages.Common.StockCard.Location;

@@ -1,5 +1,3 @@
-using IXVOTRO.Helpers.EventArg;
-using IXVOTRO.Resx;
 using IXVOTRO.UI.PricesCheckViewModels;
 using IXVOTRO.UI.SettingsViewModels;
 using System;
@@ -9,7 +7,6 @@ using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using IXVOTRO.AppEngine;
-using IXVOTRO.Helpers.Services;
 using IXVOTRO.UI.InventoryViewModels;
 using IXVOTRO.UI.InventoryPages;
 using Syncfusion.Buttons.XForms.Utils;

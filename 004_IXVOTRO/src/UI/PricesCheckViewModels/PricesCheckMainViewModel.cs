@@ -1,6 +1,5 @@
 using System;
 using Solletia.Basic.Exceptions;
-using Solletia.OBERON.Basic.AssemblyStaticMethods;
 using System.Diagnostics;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -8,7 +7,6 @@ using Xamarin.CommunityToolkit.Extensions;
 using ZXing.Mobile;
 using ZXing;
 using System.Collections.Generic;
-using IXVOTRO.Platforms.Popups.CommonPopups;
 using IXVOTRO.Models.PriceCheck.PriceCheckPage;
 using CommunityToolkit.Mvvm.Messaging;
 using Solletia.OBERON.Stock.StockCards;
@@ -21,7 +19,7 @@ using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Helpers.Bluetooth;
 using Plugin.BLE.Abstractions;
 using IXVOTRO.Interfaces.Message;
-using IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses.StockCardsFeatures;
+using static IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses.StockCardsFeatures;
 using System.Threading.Tasks;
 
 namespace IXVOTRO.UI.PricesCheckViewModels

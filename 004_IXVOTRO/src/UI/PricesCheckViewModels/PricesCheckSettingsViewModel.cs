@@ -1,5 +1,5 @@
 using IXVOTRO.AppEngine;
-using IXVOTRO.AppEngine.AppNavigation;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Helpers.MenuItem;
 using IXVOTRO.Resources.Language;
 using System;
