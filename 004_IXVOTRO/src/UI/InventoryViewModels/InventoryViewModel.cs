@@ -27,6 +27,7 @@ using IMessage = IXVOTRO.Interfaces.Message.IMessage;
 
 using IXVOTRO.AppEngine;
 using BarcodeCommon = Solletia.OBERON.Devices.Barcode.BarcodeCommon;
+using StockCardInventory_Variant = Solletia.OBERON.Stock.StockCards.StockCardInventory_Variant;
 
 namespace IXVOTRO.UI.InventoryViewModels
 {
@@ -631,7 +632,7 @@ namespace IXVOTRO.UI.InventoryViewModels
                         // the stored barcode.
                         if (DecodedBarcodeMessage.Value.BarCodeType == BarcodeCommon.enm_BarCodeType.StockCard)
                             _AppEngine.RunTimeData.StockFeatures.Barcode_Selected = DecodedBarcodeMessage.Value;
-                        else if (DecodedBarcodeMessage.Value.BarCodeType == BarcodeCommon.enm_BarCodeType.CashRegister)
+                        else if (DecodedBarcodeMessage.Value.BarCodeType == BarcodeCommon.enm_BarCodeType.WeightCode)
                         {
                             if(!String.IsNullOrEmpty(DecodedBarcodeMessage.Value.CashRegisterCode))
                                 this.prp_SearchText = DecodedBarcodeMessage.Value.CashRegisterCode;
@@ -976,7 +977,7 @@ namespace IXVOTRO.UI.InventoryViewModels
                     // message instead.
                     if (StockCardInventory_Selected.IDNum == 0)
                     {
-                        myEx = ZalvonoException.Get(String.Format(AppResources.ErrorMessage_StockCardDetail_StockIteNotOnStore, StockCardInventory_Selected.Name), 0, ZalvonoException.enm_ExceptionTypes.Normal);
+                        myEx = ZalvonoException.Get(String.Format(AppResources.ErrorMessage_StockCardDetail_StockIteNotOnStore, StockCardInventory_Selected.Name), 0, ZalvonoException.enm_ExceptionTypes._NONE);
                     }
                     else
                     {

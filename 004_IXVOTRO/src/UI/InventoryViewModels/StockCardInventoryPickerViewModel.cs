@@ -49,7 +49,7 @@ namespace IXVOTRO.UI.InventoryViewModels {
                 InitializeCommands();
             }
             catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, Solletia.OBERON.Telemetry.EventCategories.General, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
         #endregion
@@ -90,7 +90,7 @@ namespace IXVOTRO.UI.InventoryViewModels {
                 
             }
             catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, Solletia.OBERON.Telemetry.EventCategories.General, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
             }
         }
         private async Task StockCardInventorySelected(SelectionChangedEventArgs args) {
@@ -126,7 +126,7 @@ namespace IXVOTRO.UI.InventoryViewModels {
                 }
             }
             catch (Exception ex ) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, Solletia.OBERON.Telemetry.EventCategories.General, string.Format("{0} - Selected: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - Selected: {1}.", getClassName(), ex.Message));
             }
         }
         #endregion

@@ -8,6 +8,7 @@ using Solletia.OBERON.Stock.StockCards;
 using IXVOTRO.Models.Inventory.StockCardInventoryVariantPickerPage;
 using IXVOTRO.Models.Inventory.InventoryPage;
 using IXVOTRO.Messages.Inventory;
+using StockCardInventory_Variant = Solletia.OBERON.Stock.StockCards.StockCardInventory_Variant;
 
 namespace IXVOTRO.UI.InventoryViewModels
 {
@@ -52,7 +53,7 @@ namespace IXVOTRO.UI.InventoryViewModels
                 Initialize_Properties();
             }
             catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, Solletia.OBERON.Telemetry.EventCategories.General, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
         #endregion
@@ -149,7 +150,7 @@ namespace IXVOTRO.UI.InventoryViewModels
                 
             }
             catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, Solletia.OBERON.Telemetry.EventCategories.General, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -165,7 +166,7 @@ namespace IXVOTRO.UI.InventoryViewModels
                 prp_StockCardInventoryModel.From_StockCardInventory(_AppEngine.RunTimeData.StockCardsInventoryFeatures.StockCardInventory_Selected);
             }
             catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, Solletia.OBERON.Telemetry.EventCategories.General, string.Format("{0} - Initialize_Properties: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - Initialize_Properties: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -195,7 +196,7 @@ namespace IXVOTRO.UI.InventoryViewModels
                 }
             }
             catch (Exception ex) {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, Solletia.OBERON.Telemetry.EventCategories.General, string.Format("{0} - StockCardInventoryVariantSelected: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - StockCardInventoryVariantSelected: {1}.", getClassName(), ex.Message));
             }
         }
         #endregion

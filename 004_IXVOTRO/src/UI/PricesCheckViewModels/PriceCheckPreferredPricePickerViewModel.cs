@@ -46,7 +46,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
 			}
 			catch (Exception ex)
 			{
-				_AppEngine.TrackError(ex, TraceEventType.Error, (int)TrackingEventIds.Error, $"{getClassName()}: Constructor {ex.Message}.");
+				_AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()}: Constructor {ex.Message}.");
 			}
 		}
 		#endregion
@@ -64,7 +64,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
 				}
 				catch (Exception ex)
 				{
-					_AppEngine.TrackError(ex, TraceEventType.Error, (int)TrackingEventIds.Error, $"{getClassName()} - PreferredPrice_List: Property {ex.Message}.");
+					_AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - PreferredPrice_List: Property {ex.Message}.");
 					// An empty list keeps the picker bindable after a lookup failure.
 					return new List<string>();
 				}
@@ -115,7 +115,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
 			}
 			catch (Exception ex)
 			{
-				_AppEngine.TrackError(ex, TraceEventType.Error, (int)TrackingEventIds.Error, $"{getClassName()} - InitializeCommands: {ex.Message}.");
+				_AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - InitializeCommands: {ex.Message}.");
 			}
 		}
 		#endregion
@@ -155,7 +155,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
 			}
 			catch (Exception ex)
 			{
-				_AppEngine.TrackError(ex, TraceEventType.Error, (int)TrackingEventIds.Error, $"{getClassName()} - z_LoadProperties: {ex.Message}.");
+				_AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - z_LoadProperties: {ex.Message}.");
 			}
 		}
 		#endregion

@@ -213,7 +213,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()}: Constructor {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()}: Constructor {ex.Message}.");
             }
         }
         #endregion
@@ -353,7 +353,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()} - InitializeCommands: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - InitializeCommands: {ex.Message}.");
             }
         }
 
@@ -367,7 +367,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()} - Initialize_Properties: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - Initialize_Properties: {ex.Message}.");
             }
         }
 
@@ -391,11 +391,11 @@ namespace IXVOTRO.UI.PricesCheckViewModels
                     // For a cash register barcode the decoded value is kept as the selected
                     // barcode. For any other type except the priced variant it is cleared. The
                     // priced variant leaves it as it was.
-                    if (u_decodedBarcode.Value.BarCodeType == Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.BarCode_CashRegister)
+                    if (u_decodedBarcode.Value.BarCodeType == Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.StockCard)
                     {
                         _AppEngine.RunTimeData.StockFeatures.Barcode_Selected = u_decodedBarcode.Value;
                     }
-                    else if (u_decodedBarcode.Value.BarCodeType == Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.BarCode_CashRegister_With_Price)
+                    else if (u_decodedBarcode.Value.BarCodeType == Solletia.OBERON.Devices.Barcode.BarcodeCommon.enm_BarCodeType.WeightCode)
                     {
                         // For a priced cash register code the search uses the embedded register
                         // code, and falls back to the raw barcode when that code is empty.
@@ -416,7 +416,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()} - RegisterDecodedBarcodeMessage: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - RegisterDecodedBarcodeMessage: {ex.Message}.");
             }
         }
 
@@ -438,7 +438,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()} - z_StockCardPicked: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - z_StockCardPicked: {ex.Message}.");
             }
         }
 
@@ -502,7 +502,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()} - z_RefreshProperties: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - z_RefreshProperties: {ex.Message}.");
             }
         }
 
@@ -562,7 +562,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_EventId.ViewModel, $"{getClassName()} - Search: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - Search: {ex.Message}.");
             }
             finally
             {
@@ -617,7 +617,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
                 }
                 catch (Exception ex)
                 {
-                    _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()} - StockCardMark: {ex.Message}.");
+                    _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - StockCardMark: {ex.Message}.");
                 }
                 finally
                 {
@@ -635,7 +635,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()} - z_StockCardLocationChanged: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - z_StockCardLocationChanged: {ex.Message}.");
             }
         }
 
@@ -699,7 +699,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)Solletia.OBERON.Basic.AssemblyStaticMethods.enm_EventId.ViewModel, $"{getClassName()} - Eh_DeviceScanned: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - Eh_DeviceScanned: {ex.Message}.");
             }
         }
 
@@ -716,7 +716,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_EventId.ViewModel, $"{getClassName()} - OpenBarcodePage: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - OpenBarcodePage: {ex.Message}.");
             }
             finally
             {
@@ -736,7 +736,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_EventId.ViewModel, $"{getClassName()} - OpenLocationPage: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - OpenLocationPage: {ex.Message}.");
             }
             finally
             {
@@ -757,7 +757,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_EventId.ViewModel, $"{getClassName()} - OpenSettingsPage: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - OpenSettingsPage: {ex.Message}.");
             }
             finally
             {
@@ -787,7 +787,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex1)
             {
-                _AppEngine.TrackError(ex1, TraceEventType.Error, (int)enm_EventId.ViewModel, $"{getClassName()} - Search: {ex1.Message}.");
+                _AppEngine.TrackError(ex1, TraceEventType.Error, 3, $"{getClassName()} - Search: {ex1.Message}.");
             }
         }
 
@@ -823,7 +823,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_EventId.ViewModel, $"{getClassName()} - ScanArticle: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - ScanArticle: {ex.Message}.");
                 // Errors also return empty, so the caller simply skips the search.
                 return string.Empty;
             }
@@ -841,7 +841,7 @@ namespace IXVOTRO.UI.PricesCheckViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, TraceEventType.Error, (int)enm_EventId.ViewModel, $"{getClassName()} - OpenStockCardDetailAsync: {ex.Message}.");
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - OpenStockCardDetailAsync: {ex.Message}.");
             }
             finally
             {

@@ -101,15 +101,15 @@ namespace IXVOTRO.UI.PricesCheckViewModels
                 MenuItems = new List<MenuItem>();
                 // Each entry stores its target page number in ValueInt. MenuItemLongPress reads
                 // that number when the entry is picked.
-                MenuItem oMenuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Vyhľadávanie", ImageGlyph = "b", FontFamily = "IxvotroFont", ValueInt = (int)enm_IXVOTRO_PageNumbers.frmPricesCheckSearchEntry, ValueText = string.Empty, SwitchCheckedBool = false };
+                MenuItem oMenuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Vyhľadávanie", ImageGlyph = "b", FontFamily = "IxvotroFont", ValueInt = (int)enm_IXVOTRO_PageNumbers.SearchSettings, ValueText = string.Empty, SwitchCheckedBool = false };
                 MenuItems.Add(oMenuItem);
-                oMenuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Sklad", ImageGlyph = "s", FontFamily = "IxvotroFont", ValueInt = (int)enm_IXVOTRO_PageNumbers.frmPricesCheckStockCurrent, ValueText = string.Empty, SwitchCheckedBool = false };
+                oMenuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Sklad", ImageGlyph = "s", FontFamily = "IxvotroFont", ValueInt = (int)enm_IXVOTRO_PageNumbers.StockSettings, ValueText = string.Empty, SwitchCheckedBool = false };
                 MenuItems.Add(oMenuItem);
                 // This is the only caption taken from AppResources. The other captions are fixed
                 // text.
-                oMenuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = AppResources.lbl_PriceCheck_PreferredPrice, ImageGlyph = "M", FontFamily = "IxvotroFont", ValueInt = (int)enm_IXVOTRO_PageNumbers.frmPriceCheckMenuPrice, ValueText = string.Empty, SwitchCheckedBool = false };
+                oMenuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = AppResources.lbl_PriceCheck_PreferredPrice, ImageGlyph = "M", FontFamily = "IxvotroFont", ValueInt = (int)enm_IXVOTRO_PageNumbers.PriceCheckPreferredPricePicker, ValueText = string.Empty, SwitchCheckedBool = false };
                 MenuItems.Add(oMenuItem);
-                oMenuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Bluetooth skener", ImageGlyph = "q", FontFamily = "IxvotroFont", ValueInt = (int)enm_IXVOTRO_PageNumbers.frmPricesCheckBluetoothScan, ValueText = string.Empty, SwitchCheckedBool = false };
+                oMenuItem = new MenuItem() { MenuItemType = MenuItemType.Page, Caption = "Bluetooth skener", ImageGlyph = "q", FontFamily = "IxvotroFont", ValueInt = (int)enm_IXVOTRO_PageNumbers.Settings_BluetoothDeviceList, ValueText = string.Empty, SwitchCheckedBool = false };
                 MenuItems.Add(oMenuItem);
             }
             catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - CreateSettingsMenu: {ex.Message}."); }
