@@ -38,6 +38,8 @@ namespace IXVOTRO.Tests.Core
                     lc_Main.Start();
                     lc_Ready.Wait();
                 }
+                // IXVOTRO.Android loaded, as on the phone, so DependencyService finds its platform classes (IMessage, ISound ...)
+                _ = typeof(IXVOTRO.Droid.MainActivity).Assembly;
                 Run(() => { Activity = new HostActivity(); Forms.Init(Activity, null); return true; });
                 s_Started = true;
             }
