@@ -1,18 +1,13 @@
 using System;
-using System.Drawing.Text;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.Internals;
 using Xamarin.CommunityToolkit.Effects;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using IXVOTRO.Models.ReleaseNote.ReleaseNotes;
-using Solletia.OBERON.Shared.Notifications.DialogInterfaces;
-using Solletia.OBERON.Shared.Notifications;
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("UI\\ReleaseNotePages\\ReleaseNotesPage.xaml")]
     public partial class ReleaseNotesPage : global::Xamarin.Forms.ContentPage, IDisposable
     {
         /// <summary>
@@ -192,7 +187,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             expander.Header = headerGrid;
             // The details view is built from a template, so it is created only when the entry
             // expands, not for every row up front.
-            expander.ContentTemplate = new DataTemplate(CreateReleaseNoteDetailsView);
+            expander.ContentTemplate = CreateReleaseNoteItemTemplate();
             itemGrid.Children.Add(expander);
 
             var divider = new BoxView

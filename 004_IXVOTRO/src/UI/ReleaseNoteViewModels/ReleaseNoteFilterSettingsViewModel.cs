@@ -1,4 +1,3 @@
-using IXVOTRO.AppEngine.Utils;
 using IXVOTRO.Models.PickerItem;
 using Solletia.OBERON.Shared.Stock;
 using System;
@@ -71,7 +70,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: Constructor {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -102,7 +101,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesMovementDocument_Type save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesMovementDocument_Type save {1}.", getClassName(), e.Message));
                     }
                 }
             }
@@ -135,7 +134,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesLimit_Selected save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesLimit_Selected save {1}.", getClassName(), e.Message));
                     }
                 }
             }
@@ -167,7 +166,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesPeriod_Selected save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesPeriod_Selected save {1}.", getClassName(), e.Message));
                     }
                 }
             }
@@ -197,7 +196,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesSortBy_Selected save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesSortBy_Selected save {1}.", getClassName(), e.Message));
                     }
 
                 }
@@ -228,7 +227,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     }
                     catch (Exception e)
                     {
-                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0}: ReleaseNotesSortOrder_Selected save {1}.", getClassName(), e.Message));
+                        _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0}: ReleaseNotesSortOrder_Selected save {1}.", getClassName(), e.Message));
                     }
                 }
             }
@@ -251,7 +250,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - InitializeCommands: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -273,7 +272,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception ex)
             {
-                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message));
+                _AppEngine.TrackError(ex, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - z_LoadProperties: {1}.", getClassName(), ex.Message));
             }
         }
 
@@ -293,7 +292,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch(Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0} - OpenPageSearchSettingsAsync: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - OpenPageSearchSettingsAsync: {1}.", getClassName(), e.Message));
             }
             finally
             {
@@ -316,7 +315,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             }
             catch (Exception e)
             {
-                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, SEC_AppException.APP, string.Format("{0} - OpenPageSearchSettingsAsync: {1}.", getClassName(), e.Message));
+                _AppEngine.TrackError(e, System.Diagnostics.TraceEventType.Error, 3, string.Format("{0} - OpenPageSearchSettingsAsync: {1}.", getClassName(), e.Message));
             }
             finally
             {
