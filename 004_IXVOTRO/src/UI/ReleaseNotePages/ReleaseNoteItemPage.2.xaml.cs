@@ -1,5 +1,4 @@
 using IXVOTRO.Interfaces;
-using IXVOTRO.Interfaces.Services.Providers;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using System;
 using Xamarin.Forms;
@@ -7,16 +6,14 @@ using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.ReleaseNotePages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReleaseNoteItemPage : ContentPage, IDisposable
     {
-        public ReleaseNoteItemPage()
-        {
-            InitializeComponent();
-            BindingContext = DependencyService.Get<IReleaseNoteItemProvider>().ViewModel();
-            ViewModel.PageView = this;
-            ViewModel.PageIsActive = true;
-        }
+        // Named elements of the page (the page is built in code below, not from XAML).
+        private ReleaseNoteItemPage ReleaseNoteItem;
+        private Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown fro_NumericUpDown_PhysicalAmount;
+        private Syncfusion.XForms.ComboBox.SfComboBox fro_combobox_Units;
+        private Syncfusion.XForms.ComboBox.SfComboBox fro_combobox_Taxable;
+        private Syncfusion.XForms.Buttons.SfSegmentedControl fro_Segment_DPHRate;
 
         private void InitializeComponent()
         {
@@ -81,6 +78,8 @@ namespace IXVOTRO.UI.ReleaseNotePages
             fro_NumericUpDown_PhysicalAmount = new Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown();
             fro_NumericUpDown_PhysicalAmount.SetBinding(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.ValueProperty, "Amount", BindingMode.TwoWay);
             fro_NumericUpDown_PhysicalAmount.SetBinding(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.MaximumDecimalDigitsProperty, "SelectQuantityDecimalDigits");
+            // The view model's Amount is read-only; a typed amount goes to its AmountChangedCommand.
+            fro_NumericUpDown_PhysicalAmount.ValueChanged += (sender, e) => (BindingContext as ReleaseNoteItemViewModel)?.AmountChangedCommand?.Execute(Convert.ToDecimal(e.Value));
 
             fro_combobox_Units = new Syncfusion.XForms.ComboBox.SfComboBox();
             fro_combobox_Units.SetBinding(BindingContextProperty, ".");
@@ -118,6 +117,15 @@ namespace IXVOTRO.UI.ReleaseNotePages
             Button locationsButton = new Button { Text = "Locations" };
             locationsButton.SetBinding(Button.CommandProperty, "OpenLocationEditCommand");
 
+            // The names the view model and the templates look up with FindByName, as XAML would register them.
+            Xamarin.Forms.Internals.INameScope lc_NameScope = new Xamarin.Forms.Internals.NameScope();
+            Xamarin.Forms.Internals.NameScope.SetNameScope(this, lc_NameScope);
+            lc_NameScope.RegisterName(nameof(ReleaseNoteItem), ReleaseNoteItem);
+            lc_NameScope.RegisterName(nameof(fro_NumericUpDown_PhysicalAmount), fro_NumericUpDown_PhysicalAmount);
+            lc_NameScope.RegisterName(nameof(fro_combobox_Units), fro_combobox_Units);
+            lc_NameScope.RegisterName(nameof(fro_combobox_Taxable), fro_combobox_Taxable);
+            lc_NameScope.RegisterName(nameof(fro_Segment_DPHRate), fro_Segment_DPHRate);
+
             Content = new StackLayout
             {
                 Children =
@@ -153,38 +161,6 @@ namespace IXVOTRO.UI.ReleaseNotePages
                     }
                 }
             };
-        }
-
-        protected override bool OnBackButtonPressed()
-        {
-            // Returning false here leaves the back press to the platform's default handling, even
-            // though the keypad was just hidden.
-            if (App.IsKeyboardActive)
-            {
-                ((App)Xamarin.Forms.Application.Current).ForceKeypadHidding(this.GetDependencyService<IKeyboardHelperService>());
-                return false;
-            }
-            else
-            {
-                // Returning true marks the back press as handled, so leaving the page is left to
-                // the view model's back action.
-                ViewModel.MS_DoBackActionEXE((Xamarin.Forms.Application.Current as App).GetWebRequestManager);
-                return true;
-            }
-        }
-
-        protected override void OnAppearing()
-        {
-            // This is set again on each appearance because OnDisappearing clears it whenever
-            // another page covers this one.
-            ViewModel.PageIsActive = true;
-            base.OnAppearing();
-        }
-
-        protected override void OnDisappearing()
-        {
-            ViewModel.PageIsActive = false;
-            base.OnDisappearing();
         }
     }
 

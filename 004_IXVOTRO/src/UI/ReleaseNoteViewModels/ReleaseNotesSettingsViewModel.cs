@@ -1,12 +1,6 @@
-using IXVOTRO.AppEngine.AppNavigation;
-using IXVOTRO.Interfaces.ReleaseNote;
-using IXVOTRO.Messages.Global;
-using IXVOTRO.Models.IXVOTROSettings;
+using static IXVOTRO.AppEngine.AppNavigation;
 using IXVOTRO.Resources.Language;
-using IXVOTRO.ViewModels;
 using CommunityToolkit.Mvvm.Messaging;
-using Solletia.OBERON.EasyLib;
-using Solletia.OBERON.Shared.Main;
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Collections.Generic;
@@ -90,7 +84,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_SearchSettings,
                     ImageGlyph = "b",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_SearchSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.SearchSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -103,7 +97,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_ReleaseNote_FilterSettings,
                     ImageGlyph = "I",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_ReleaseNote_FilterSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.ReleaseNoteFilterSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -116,7 +110,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_Stock,
                     ImageGlyph = "s",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_StockSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.StockSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -131,7 +125,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_Common_Branch,
                     ImageGlyph = "S",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_BranchSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.BranchSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };
@@ -146,7 +140,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_Inventory_IncrementalMode,
                     ImageGlyph = "M",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_AppearanceSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.Settings_Application,
                     ValueText = string.Empty,
                     SwitchCheckedBool = IncrementMode_Enabled,
                     SwitchEnabledBool = true
@@ -160,7 +154,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_Settings_ExtendedItemLayout,
                     ImageGlyph = "R",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_ReleaseNoteSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.ReleaseNoteSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = ExtendedItemLayout,
                     SwitchEnabledBool = true
@@ -175,7 +169,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     Caption = AppResources.lbl_ReleaseNote_FastStockOutMode,
                     ImageGlyph = "H",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)enm_IXVOTRO_PageNumbers.IDS_IXVOTRO_Page_ReleaseNoteSettings,
+                    ValueInt = (int)enm_IXVOTRO_PageNumbers.ReleaseNoteSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = FastStockOutMode,
                     SwitchEnabledBool = true

@@ -4,24 +4,15 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
 using IXVOTRO.AppEngine.AppEngineClasses;
-using IXVOTRO.Models.Common.DocumentData;
+using RunTimeDataClasses = IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses;
 using IXVOTRO.Models.Common.Shipping;
 using Solletia.Basic.Exceptions;
-using Solletia.OBERON.Shared.Common.CompanyAndTrades;
-using Solletia.OBERON.Shared.Common.Contacts;
-using Solletia.OBERON.Shared.Common.Currencies.Enums;
-using Solletia.OBERON.Shared.Common.Documents.FlagIcons;
-using Solletia.OBERON.Shared.Common.Local;
 using Solletia.OBERON.Stock.ReleaseNotes;
-using Solletia.OBERON.Stock.Shipping;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.UI.CommonPages.Shipping;
 using IXVOTRO.Messages.Common.Shipping;
 using System.Threading.Tasks;
-using IXVOTRO.Models.Common.Attachments;
-using IXVOTRO.Models.Common.Sellers;
-using IXVOTRO.Models.Common.DocumentPayment;
 using Solletia.OBERON.Shared.Common.Shipping;
 using Xamarin.Forms;
 using Application = Xamarin.Forms.Application;
@@ -470,8 +461,10 @@ namespace IXVOTRO.UI.CommonViewModels.Shipping
         {
             // The registration happens on every appearance so that messages sent after the edit
             // page pops are received. The messenger holds this recipient weakly, and Dispose
-            // unregisters it.
-            WeakReferenceMessenger.Default.Register<PackageEditMessage>(this);
+            // unregisters it. A second registration would throw, so an appearance after the first
+            // (back from the edit page) keeps the registration it has.
+            if (!WeakReferenceMessenger.Default.IsRegistered<PackageEditMessage>(this))
+                WeakReferenceMessenger.Default.Register<PackageEditMessage>(this);
         }
 
         #endregion OnAppearing-OnDisappering
