@@ -1,0 +1,108 @@
+using System.Linq;
+using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
+using IXVOTRO.Tests.Core;
+using IXVOTRO.UI.CommonViewModels.Popup;
+using IXVOTRO.UI.OrderReceivedPages;
+using IXVOTRO.UI.OrderReceivedViewModels;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xunit;
+
+namespace IXVOTRO.Tests.UI.OrdersReceived
+{
+    /// <summary>The orders-received module behind the licence check: the list from the OBERON stand-in, an order
+    /// opened, its amounts verified by the scanned code and by a typed amount, and read back from the server.</summary>
+    [Collection("Core")]
+    public class OrdersReceivedTests
+    {
+        private readonly CoreServerFixture prp_Fixture;
+
+        public OrdersReceivedTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
+
+        private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
+
+        /// <summary>App started, logged in and loaded as LoginViewModel does, then the module's list page.</summary>
+        private OrdersReceivedViewModel z_OpenList(bool u_VerifyMode)
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_VerifyMode = u_VerifyMode;
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_IncrementalMode = u_VerifyMode;
+            lc_Engine.AppConfigurationIXVOTRO.Save();
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            Assert.True(lc_Engine.Connect().Result.Result);
+            Assert.True(lc_Engine.Login("1234").Result);
+            Assert.True(lc_Engine.AppDataLoad(true, true).Result);
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings.Stock = lc_Engine.RunTimeData.StockFeatures.Stock_List.First(x => x.Name == "Hlavný sklad");
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings.Branch = lc_Engine.AppConfigurationIXVOTRO.ObjectsOBERON.CompanyBranchList.First(x => x.BranchName == "Centrála");
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedPeriod_Key = "lbl_ReleaseNote_Period_All";
+            lc_Engine.IXVOTRONavigation.GoPage(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.OrdersReceived, false).Wait();
+            CoreHost.WaitFor(() => z_Current() is OrdersReceivedPage, "the orders-received list");
+            OrdersReceivedViewModel lc_VM = CoreHost.Run(() => (OrdersReceivedViewModel)z_Current().BindingContext);
+            CoreHost.WaitFor(() => lc_VM.OrderReceived_List != null && lc_VM.OrderReceived_List.Any(x => x.Number == "OP202600001"), "the order from the server");
+            return lc_VM;
+        }
+
+        private static OrderReceivedViewModel z_OpenOrder(OrdersReceivedViewModel u_List, string u_Number)
+        {
+            CoreHost.Run(() => { u_List.OrderReceivedSelectedCommand.Execute(u_List.OrderReceived_List.First(x => x.Number == u_Number)); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the order page");
+            OrderReceivedViewModel lc_VM = CoreHost.Run(() => (OrderReceivedViewModel)z_Current().BindingContext);
+            CoreHost.WaitFor(() => lc_VM.OrderReceivedItemModel_List != null && lc_VM.OrderReceivedItemModel_List.Count == 2, "the order's items");
+            return lc_VM;
+        }
+
+        [Fact]
+        public void List_FromTheServer_SearchedByPartner()
+        {
+            OrdersReceivedViewModel lc_VM = z_OpenList(false);
+
+            CoreHost.Run(() => { lc_VM.SearchText = "horak"; return true; });
+
+            var lc_Shown = CoreHost.Run(() => (System.Collections.Generic.IEnumerable<Models.OrderReceived.OrdersReceived.OrderReceivedModel>)((CollectionView)typeof(OrdersReceivedPage)
+                .GetField("fro_SfListView_OrdersReceived", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(z_Current())).ItemsSource);
+            Assert.NotEmpty(lc_Shown);
+            Assert.All(lc_Shown, x => Assert.Equal("Stavebniny Horák s.r.o.", x.BusinessPartner_Name));
+        }
+
+        [Fact]
+        public void Order_TypedAmountVerified_IsSentAndReadBackOnReopen()
+        {
+            OrdersReceivedViewModel lc_List = z_OpenList(false);
+            OrderReceivedViewModel lc_VM = z_OpenOrder(lc_List, "OP202600001");
+            OrderReceivedItemModel lc_Item = lc_VM.OrderReceivedItemModel_List.First(x => x.Number == "000101");
+            Assert.Equal(50m, lc_Item.Amount_Unit);
+
+            CoreHost.Run(() =>
+            {
+                lc_VM.OrderReceivedItemModel_Swiped = lc_Item;
+                lc_VM.VerifyPopupNumericUpDownValue = 30m;
+                lc_VM.VerifyButtonPressedPopupCommand.Execute(null);
+                return true;
+            });
+            CoreHost.WaitFor(() => !lc_VM.IsRunning, "the verify");
+
+            CoreHost.Run(() => { lc_VM.BackCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the leave question");
+            CoreHost.Run(() => { ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).LeftButtonCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrdersReceivedPage, "the list again");
+            OrderReceivedViewModel lc_Reopened = z_OpenOrder(lc_List, "OP202600001");
+            Assert.Equal(30m, lc_Reopened.OrderReceivedItemModel_List.First(x => x.Number == "000101").AmountVerify);
+        }
+
+        [Fact]
+        public void Order_ScannedCodeVerifiesOnePiece_AnUnknownCodeIsReported()
+        {
+            OrderReceivedViewModel lc_VM = z_OpenOrder(z_OpenList(true), "OP202600001");
+
+            CoreHost.WaitFor(() => !lc_VM.IsRunning, "the order loaded");
+            CoreHost.Run(() => { lc_VM.SearchText_Popup = "8580000000103"; lc_VM.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_VM.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000103").AmountVerified == 1m || PopupNavigation.Instance.PopupStack.Count > 0, "one piece verified");
+            Assert.Empty(CoreHost.Run(() => PopupNavigation.Instance.PopupStack.Select(p => ((IxvotroPopupViewModel)p.BindingContext).Description).ToList()));
+
+            CoreHost.Run(() => { lc_VM.SearchText_Popup = "0000000000000"; lc_VM.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the message");
+            Assert.False(string.IsNullOrEmpty(CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description)));
+        }
+    }
+}
