@@ -25,7 +25,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
         private OrdersReceivedViewModel z_OpenList(bool u_VerifyMode)
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
-            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_VerifyMode = u_VerifyMode;
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save_OrderReceivedVerifyMode(u_VerifyMode);
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_IncrementalMode = u_VerifyMode;
             lc_Engine.AppConfigurationIXVOTRO.Save();
             CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
