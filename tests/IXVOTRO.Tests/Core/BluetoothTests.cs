@@ -28,7 +28,7 @@ namespace IXVOTRO.Tests.Core
         {
             BluetoothLE lc_Phone = (BluetoothLE)CrossBluetoothLE.Current;
             lc_Phone.State = BluetoothState.On;
-            BleDevice lc_Scanner = new BleDevice { Id = new Guid("00000000-0000-0000-1234-56789abcdef0"), Name = "Scanner", NativeDevice = "AA:BB:CC:DD:EE:FF" };
+            BleDevice lc_Scanner = new BleDevice { Id = new Guid("00000000-0000-0000-1234-56789abcdef0"), NativeDevice = "AA:BB:CC:DD:EE:FF" };
             lc_Phone.BleAdapter.Devices.Add(lc_Scanner);
             DependencyService.Register<IBluetoothNativeDevice, AddressRecognizer>();
             AppEngine.AppEngine lc_Engine = CoreEngine.New(true, "");

@@ -12,7 +12,7 @@ namespace IXVOTRO.Tests.Core
         private static List<string> z_Type(string u_Text, int u_MsPerChar)
         {
             List<string> lc_Scanned = new List<string>();
-            InputRecognizer lc_Recognizer = new InputRecognizer(null);
+            InputRecognizer lc_Recognizer = new InputRecognizer(new AppEngine.AppEngine());
             lc_Recognizer._BarcodeScanned += e => { lock (lc_Scanned) lc_Scanned.Add(e.Barcode); };
             for (int i = 1; i <= u_Text.Length; i++)
             {

@@ -24,6 +24,15 @@ namespace IXVOTRO.Tests.Core
 
         public static HostActivity Activity { get; private set; }
 
+        /// <summary>Plays the phone's toast and sound services (005's MessageRenderer and SoundPlay) for the pages.</summary>
+        public sealed class PhoneMessages : IXVOTRO.Interfaces.Message.IMessage, IXVOTRO.Helpers.Sound.ISound
+        {
+            public static readonly System.Collections.Concurrent.ConcurrentQueue<string> Shown = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            public void LongAlert(string u_Message) { Shown.Enqueue(u_Message); }
+            public void ShortAlert(string u_Message) { Shown.Enqueue(u_Message); }
+            public void PlayAudioFile(string fileName) { Shown.Enqueue(fileName); }
+        }
+
         private static readonly object s_Lock = new object();
         private static bool s_Started;
 
@@ -39,6 +48,8 @@ namespace IXVOTRO.Tests.Core
                     lc_Ready.Wait();
                 }
                 Run(() => { Activity = new HostActivity(); Forms.Init(Activity, null); return true; });
+                DependencyService.Register<IXVOTRO.Interfaces.Message.IMessage, PhoneMessages>();
+                DependencyService.Register<IXVOTRO.Helpers.Sound.ISound, PhoneMessages>();
                 s_Started = true;
             }
         }
