@@ -40,6 +40,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             AppEngine.AppEngine lc_Engine = s_Engine;
             CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            // the company data as after a login (a new App reloads the configuration)
+            Assert.True(lc_Engine.AppDataLoad(true, true).Result);
             var lc_Settings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings;
             lc_Settings.Stock = lc_Engine.RunTimeData.StockFeatures.Stock_List.First(x => x.Name == "Hlavný sklad");
             lc_Settings.Branch = lc_Engine.AppConfigurationIXVOTRO.ObjectsOBERON.CompanyBranchList.First(x => x.BranchName == "Centrála");

@@ -335,7 +335,7 @@ namespace IXVOTRO.Tests.UI.Settings
             }
         }
 
-        [Fact(Skip = "passes alone, fails after other tests of the run (shared culture and preferences state); to be found")]
+        [Fact(Skip = "flaky: passes alone, fails in some full runs (shared culture and preferences state); to be found")]
         public void LanguageSelect_English_ChangesThePageTexts_AndSlovakBack()
         {
             CoreEngine.New(true, "");
