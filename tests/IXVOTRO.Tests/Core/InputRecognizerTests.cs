@@ -26,7 +26,7 @@ namespace IXVOTRO.Tests.Core
         [Fact]
         public void FastLongInput_IsReportedOnceAsAScannedCode()
         {
-            Assert.Equal(new[] { "8580000000101" }, z_Type("8580000000101", 2));
+            Assert.Equal(new[] { "8580000000101" }, z_Type("8580000000101", 20));
         }
 
         [Fact]
