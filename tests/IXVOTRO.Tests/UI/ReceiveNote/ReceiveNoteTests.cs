@@ -81,8 +81,12 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         {
             ReceiveNoteItemViewModel lc_Item = z_VM<ReceiveNoteItemViewModel>();
             CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
-            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(u_Amount); return true; });
-            CoreHost.WaitFor(() => lc_Item.Amount == u_Amount && !lc_Item.IsRunning, "the amount");
+            // the page ignores input while it is busy (IsRunning), as a user would type again once it is not
+            CoreHost.WaitFor(() =>
+            {
+                if (lc_Item.Amount != u_Amount && !lc_Item.IsRunning) lc_Item.AmountChangedCommand.Execute(u_Amount);
+                return lc_Item.Amount == u_Amount && !lc_Item.IsRunning;
+            }, "the amount");
             CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
         }
 
