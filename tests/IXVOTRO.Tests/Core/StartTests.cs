@@ -80,6 +80,12 @@ namespace IXVOTRO.Tests.Core
             }
         }
 
+        /// <summary>The hardware scanner reads a code: its broadcast reaches 005's receiver, as on the phone.</summary>
+        public static void Scan(string u_Code)
+        {
+            Run(() => { new IXVOTRO.Droid.HardwareScannerReceiver().OnReceive(Activity, new Android.Content.Intent("scan.rcv.message").PutExtra("barocode", System.Text.Encoding.UTF8.GetBytes(u_Code))); return true; });
+        }
+
         public void Dispose() { }
     }
 

@@ -6,7 +6,7 @@ namespace IXVOTRO.Messages.HardwareScanner
     /// <summary>
     /// Message carrying a barcode already decoded from a scan.
     /// </summary>
-    class DecodedBarcodeMessage : ValueChangedMessage<Barcode>
+    public class DecodedBarcodeMessage : ValueChangedMessage<Barcode>
     {
         public DecodedBarcodeMessage(Barcode value) : base(value)
         {

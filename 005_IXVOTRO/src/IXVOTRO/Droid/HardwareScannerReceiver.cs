@@ -50,6 +50,7 @@ namespace IXVOTRO.Droid
             try
             {
                 WeakReferenceMessenger.Default.Send(new HardwareScannerCodeScannedMessage(Barcode));
+                WeakReferenceMessenger.Default.Send(new DecodedBarcodeMessage(new Solletia.OBERON.Devices.Barcode.Barcode(Barcode)));
             }
             catch (Exception ex)
             {

@@ -72,7 +72,7 @@ namespace IXVOTRO.Tests.UI.Common
 
         private static void z_Scan(string u_Code)
         {
-            CoreHost.Run(() => WeakReferenceMessenger.Default.Send(new HardwareScannerCodeScannedMessage(u_Code)));
+            CoreHost.Scan(u_Code);
         }
 
         [Fact]
