@@ -790,6 +790,7 @@ namespace IXVOTRO.UI.InventoryViewModels
                 return;
 
             ZalvonoException myEx = ZalvonoException.GetDefault();
+            bool lc_Picked = false;
             IsRunning = true;
 
             try
@@ -823,11 +824,7 @@ namespace IXVOTRO.UI.InventoryViewModels
                 else if (_AppEngine.RunTimeData.StockCardsInventoryFeatures.StockCardsInventory.Count == 1)
                 {
                     _AppEngine.RunTimeData.StockCardsInventoryFeatures.StockCardInventory_Selected = _AppEngine.RunTimeData.StockCardsInventoryFeatures.StockCardsInventory[0];
-                    // This message is received by this same instance through
-                    // IRecipient<StockCardInventoryPickedMessage>, which continues in
-                    // z_StockCardInventoryPicked. The selection must be stored before sending,
-                    // because the handler reads it from runtime data.
-                    WeakReferenceMessenger.Default.Send(new StockCardInventoryPickedMessage(null));
+                    lc_Picked = true;
                 }
 
                 try
@@ -847,6 +844,14 @@ namespace IXVOTRO.UI.InventoryViewModels
             {
                 IsRunning = false;
             }
+
+            // This message is received by this same instance through
+            // IRecipient<StockCardInventoryPickedMessage>, which continues in
+            // z_StockCardInventoryPicked. The selection must be stored before sending, because the
+            // handler reads it from runtime data, and IsRunning released, because with autosend the
+            // handler saves the count at once.
+            if (lc_Picked)
+                WeakReferenceMessenger.Default.Send(new StockCardInventoryPickedMessage(null));
         }
 
         private async Task PhysicalAmount_Update()
@@ -1184,10 +1189,11 @@ namespace IXVOTRO.UI.InventoryViewModels
                 z_RefreshStockCardsProperties();
 
                 // With autosend on, the amount prepared by z_RefreshStockCardsProperties is saved
-                // immediately instead of focusing the entry.
+                // immediately instead of focusing the entry: posted after its main-thread part, which
+                // selects the unit the save needs.
                 if (_AppEngine.AppConfigurationIXVOTRO.UserSettings.InventorySettings.Autosend_Enabled)
                 {
-                    await PhysicalAmount_Update();
+                    Device.BeginInvokeOnMainThread(async () => await PhysicalAmount_Update());
                     return;
                 }
 

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using IXVOTRO.Models.Inventory.StockCardInventoryPickerPage;
+using CommunityToolkit.Mvvm.Messaging;
+using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Tests.Core;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.InventoryPages;
@@ -45,11 +47,16 @@ namespace IXVOTRO.Tests.UI.Inventory
 
         private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
 
-        private static T z_Find<T>(Element u_Element) where T : Element
+        private static IEnumerable<T> z_All<T>(Element u_Element) where T : Element
         {
-            if (u_Element is T lc_Found)
-                return lc_Found;
-            return ((IElementController)u_Element).LogicalChildren.Select(z_Find<T>).FirstOrDefault(x => x != null);
+            return (u_Element is T lc_Found ? new[] { lc_Found } : Enumerable.Empty<T>()).Concat(((IElementController)u_Element).LogicalChildren.SelectMany(z_All<T>));
+        }
+
+        /// <summary>Scans once the shown page's view model listens to the scanner (the page has appeared).</summary>
+        private static void z_Scan(object u_VM, string u_Code)
+        {
+            CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<DecodedBarcodeMessage>(u_VM), "the page listening to the scanner");
+            CoreHost.Scan(u_Code);
         }
 
         private static void z_ClosePopups()
@@ -84,23 +91,70 @@ namespace IXVOTRO.Tests.UI.Inventory
         public void Inventory_CardFoundByAScan_ByATypedNameThroughThePicker_AndAnUnknownScanReported()
         {
             InventoryViewModel lc_VM = (InventoryViewModel)z_Open<InventoryPage>(enm_IXVOTRO_PageNumbers.Inventory).BindingContext;
-            CoreHost.Scan("8580000000101");
+            z_Scan(lc_VM, "8580000000101");
             CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the scanned card");
             Assert.Equal(("Skrutka M6x20", "8580000000101"), (lc_VM.StockCardInventoryModel.Name, lc_VM.SearchText));
 
             // "M6" names two cards of the stock: the picker lists both, the one picked is shown.
             CoreHost.Run(() => { lc_VM.SearchText = "m6"; lc_VM.SearchCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is StockCardInventoryPickerPage, "the card picker");
-            CollectionView lc_List = CoreHost.Run(() => z_Find<CollectionView>(z_Current()));
+            CollectionView lc_List = CoreHost.Run(() => z_All<CollectionView>(z_Current()).First());
             CoreHost.Run(() => { lc_List.SelectedItem = ((IEnumerable<StockCardInventoryPickerModel>)lc_List.ItemsSource).Single(x => x.Name == "Matica M6"); return true; });
             CoreHost.WaitFor(() => z_Current() is InventoryPage && lc_VM.IsStockCardVisible, "the picked card");
             Assert.Equal(2, ((IEnumerable<StockCardInventoryPickerModel>)lc_List.ItemsSource).Count());
             Assert.Equal("Matica M6", lc_VM.StockCardInventoryModel.Name);
 
-            CoreHost.Scan("9999999999999");
+            z_Scan(lc_VM, "9999999999999");
             Assert.Contains("9999999999999", z_Message());
             Assert.False(lc_VM.IsStockCardVisible);
             z_ClosePopups();
+        }
+
+        /// <summary>A tap on the switch of the settings row with that ID, in the row the list shows for it.</summary>
+        private static void z_TapSwitch(int u_ID)
+        {
+            CoreHost.Run(() =>
+            {
+                CollectionView lc_List = z_All<CollectionView>(z_Current()).First();
+                View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
+                lc_Row.BindingContext = lc_List.ItemsSource.Cast<Helpers.MenuItem.MenuItem>().First(x => x.ID == u_ID);
+                ((TapGestureRecognizer)z_All<Syncfusion.XForms.Buttons.SfSwitch>(lc_Row).First().GestureRecognizers[0]).Command.Execute(null);
+                return true;
+            });
+        }
+
+        private decimal z_Counted(long u_Card) => prp_Fixture.Server.Store.InventoryAmounts.TryGetValue("1/" + u_Card, out decimal lc_Amount) ? lc_Amount : 0;
+
+        [Fact]
+        public void InventorySettings_IncrementAndSendAfterScan_AreKept_AndAScanThenCountsOneMore()
+        {
+            InventoryViewModel lc_VM = (InventoryViewModel)z_Open<InventoryPage>(enm_IXVOTRO_PageNumbers.Inventory).BindingContext;
+            CoreHost.Run(() => { lc_VM.OpenInventorySettingsCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is InventorySettingsPage, "the inventory settings");
+            InventorySettingsViewModel lc_Settings = CoreHost.Run(() => (InventorySettingsViewModel)z_Current().BindingContext);
+            try
+            {
+                z_TapSwitch(3);
+                CoreHost.WaitFor(() => lc_Settings.IncrementMode_Enabled && !lc_Settings.IsRunning, "incremental mode on");
+                z_TapSwitch(4);
+                CoreHost.WaitFor(() => lc_Settings.Autosend_Enabled && !lc_Settings.IsRunning, "send after scan on");
+                AppEngine.AppConfiguration.InventorySettings lc_Saved = new AppEngine.AppConfiguration.InventorySettings(lc_VM._AppEngine);
+                lc_Saved.Load();
+                Assert.True(lc_Saved.IncrementMode_Enabled && lc_Saved.Autosend_Enabled);
+
+                CoreHost.Run(() => { lc_Settings.BackCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is InventoryPage, "the inventory page");
+                decimal lc_Before = z_Counted(101);
+                z_Scan(lc_VM, "8580000000101");
+                CoreHost.WaitFor(() => z_Counted(101) == lc_Before + 1, "one more counted on the server");
+            }
+            finally
+            {
+                lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.InventorySettings.IncrementMode_Enabled = false;
+                lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.InventorySettings.Autosend_Enabled = false;
+                lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.InventorySettings.Save();
+                z_ClosePopups();
+            }
         }
 
         [Fact]
