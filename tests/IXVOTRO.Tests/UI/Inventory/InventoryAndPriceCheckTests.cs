@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using IXVOTRO.Models.Inventory.StockCardInventoryPickerPage;
@@ -110,15 +111,16 @@ namespace IXVOTRO.Tests.UI.Inventory
             z_ClosePopups();
         }
 
-        /// <summary>A tap on the switch of the settings row with that ID, in the row the list shows for it.</summary>
-        private static void z_TapSwitch(int u_ID)
+        /// <summary>A tap on a view of the settings row the list shows for the first menu item that fits (an SfSwitch
+        /// toggles, an SfEffectsView runs its command).</summary>
+        private static void z_TapRow<TView>(Func<Helpers.MenuItem.MenuItem, bool> u_Item) where TView : View
         {
             CoreHost.Run(() =>
             {
                 CollectionView lc_List = z_All<CollectionView>(z_Current()).First();
                 View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
-                lc_Row.BindingContext = lc_List.ItemsSource.Cast<Helpers.MenuItem.MenuItem>().First(x => x.ID == u_ID);
-                ((TapGestureRecognizer)z_All<Syncfusion.XForms.Buttons.SfSwitch>(lc_Row).First().GestureRecognizers[0]).Command.Execute(null);
+                lc_Row.BindingContext = lc_List.ItemsSource.Cast<Helpers.MenuItem.MenuItem>().First(u_Item);
+                ((TapGestureRecognizer)z_All<TView>(lc_Row).First().GestureRecognizers[0]).Command.Execute(null);
                 return true;
             });
         }
@@ -134,9 +136,9 @@ namespace IXVOTRO.Tests.UI.Inventory
             InventorySettingsViewModel lc_Settings = CoreHost.Run(() => (InventorySettingsViewModel)z_Current().BindingContext);
             try
             {
-                z_TapSwitch(3);
+                z_TapRow<Syncfusion.XForms.Buttons.SfSwitch>(x => x.ID == 3);
                 CoreHost.WaitFor(() => lc_Settings.IncrementMode_Enabled && !lc_Settings.IsRunning, "incremental mode on");
-                z_TapSwitch(4);
+                z_TapRow<Syncfusion.XForms.Buttons.SfSwitch>(x => x.ID == 4);
                 CoreHost.WaitFor(() => lc_Settings.Autosend_Enabled && !lc_Settings.IsRunning, "send after scan on");
                 AppEngine.AppConfiguration.InventorySettings lc_Saved = new AppEngine.AppConfiguration.InventorySettings(lc_VM._AppEngine);
                 lc_Saved.Load();
@@ -169,6 +171,42 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.Run(() => { lc_VM.SearchText = "9999999999999"; lc_VM.SearchCommand.Execute(null); return true; });
             Assert.False(string.IsNullOrEmpty(z_Message()));
             Assert.False(lc_VM.IsStockCardVisible);
+        }
+
+        [Fact]
+        public void PriceCheck_ScannedCard_ShowsThePreferredPriceChosenInTheSettings_WhichIsKept()
+        {
+            OBERONServiceGen2.StockCardPricesInfo lc_Prices = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 103).PricesInfo;
+            lc_Prices.PriceWithVAT2 = 95m;
+            PricesCheckMainViewModel lc_VM = (PricesCheckMainViewModel)z_Open<PricesCheckMainPage>(enm_IXVOTRO_PageNumbers.PricesCheckMain).BindingContext;
+            try
+            {
+                z_Scan(lc_VM, "8580000000103");
+                CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the scanned card");
+                Assert.Equal(("Vŕtačka príklepová 710 W", 95m), (lc_VM.StockCardModel.Name, lc_VM.StockCardModel.PriceWithVAT));
+
+                CoreHost.Run(() => { lc_VM.OpenSettingsCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is PricesCheckSettingsPage, "the price check settings");
+                z_TapRow<Syncfusion.XForms.EffectsView.SfEffectsView>(x => x.ValueInt == (int)enm_IXVOTRO_PageNumbers.PriceCheckPreferredPricePicker);
+                CoreHost.WaitFor(() => z_Current() is PriceCheckPreferredPricePickerPage, "the preferred price picker");
+                PriceCheckPreferredPricePickerPage lc_Picker = CoreHost.Run(() => (PriceCheckPreferredPricePickerPage)z_Current());
+                CoreHost.Run(() => { lc_Picker.FindByName<Picker>("fro_Picker_Price").SelectedItem = "Cena 1"; return true; });
+                AppEngine.AppConfiguration.PriceCheckSettings lc_Saved = new AppEngine.AppConfiguration.PriceCheckSettings(lc_VM._AppEngine);
+                lc_Saved.Load();
+                Assert.Equal(AppEngine.AppConfiguration.PriceCheckSettings.enm_PriceCheckPreferredPrice.Price1, lc_Saved.PreferredPrice);
+
+                CoreHost.Run(() => { CoreHost.Activity.OnBackPressed(); return true; });
+                CoreHost.WaitFor(() => z_Current() is PricesCheckSettingsPage, "the price check settings again");
+                CoreHost.Run(() => { CoreHost.Activity.OnBackPressed(); return true; });
+                z_Scan(lc_VM, "8580000000103");
+                CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning && lc_VM.StockCardModel.PriceWithVAT == 80m, "the card at price 1");
+            }
+            finally
+            {
+                lc_Prices.PriceWithVAT2 = null;
+                lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.PriceCheckSettings.PreferredPriceKey = "Automaticky najvyššiu cenu";
+                lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.PriceCheckSettings.Save();
+            }
         }
     }
 }
