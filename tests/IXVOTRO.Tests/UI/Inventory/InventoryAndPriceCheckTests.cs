@@ -10,6 +10,9 @@ using IXVOTRO.UI.InventoryPages;
 using IXVOTRO.UI.InventoryViewModels;
 using IXVOTRO.UI.PricesCheckPages;
 using IXVOTRO.UI.PricesCheckViewModels;
+using Plugin.BLE;
+using Plugin.BLE.Abstractions;
+using Plugin.BLE.Abstractions.Contracts;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
@@ -26,11 +29,12 @@ namespace IXVOTRO.Tests.UI.Inventory
 
         public InventoryAndPriceCheckTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
 
-        private T z_Open<T>(enm_IXVOTRO_PageNumbers u_Page) where T : Page
+        private T z_Open<T>(enm_IXVOTRO_PageNumbers u_Page, Action<AppEngine.AppEngine> u_Before = null) where T : Page
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            z_ClosePopups();
+            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             Assert.True(lc_Engine.Connect().Result.Result);
             Assert.True(lc_Engine.Login("1234").Result);
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
@@ -41,6 +45,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.InventorySettings.Autosend_Enabled = false;
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.PriceCheckSettings.PreferredPriceKey = "Automaticky najvyššiu cenu";
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.PriceCheckSettings.PreferredPrice = AppEngine.AppConfiguration.PriceCheckSettings.enm_PriceCheckPreferredPrice.Automatic;
+            u_Before?.Invoke(lc_Engine);
             lc_Engine.IXVOTRONavigation.GoPage(u_Page, false).Wait();
             CoreHost.WaitFor(() => z_Current() is T, typeof(T).Name);
             return CoreHost.Run(() => (T)z_Current());
@@ -60,9 +65,12 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.Scan(u_Code);
         }
 
+        /// <summary>Closes the messages as the user does (their close button): a message removed otherwise keeps its
+        /// auto-close timer, which then closes whatever message is on top.</summary>
         private static void z_ClosePopups()
         {
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => ((IxvotroPopupViewModel)p.BindingContext).ClosePopupCommand.Execute(null)); return true; });
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0, "the messages closed");
         }
 
         private static string z_Message()
@@ -86,6 +94,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.Run(() => { lc_VM.SearchText = "8580000000102"; lc_VM.SearchCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the stock card again");
             Assert.Equal(7, lc_VM.StockCardInventory_Selected.AmountPhysical);
+            z_ClosePopups();
         }
 
         [Fact]
@@ -149,6 +158,7 @@ namespace IXVOTRO.Tests.UI.Inventory
                 decimal lc_Before = z_Counted(101);
                 z_Scan(lc_VM, "8580000000101");
                 CoreHost.WaitFor(() => z_Counted(101) == lc_Before + 1, "one more counted on the server");
+                Assert.Equal(IXVOTRO.Resources.Language.AppResources.lbl_Inventory_SuccessUpdate, z_Message());
             }
             finally
             {
@@ -171,6 +181,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.Run(() => { lc_VM.SearchText = "9999999999999"; lc_VM.SearchCommand.Execute(null); return true; });
             Assert.False(string.IsNullOrEmpty(z_Message()));
             Assert.False(lc_VM.IsStockCardVisible);
+            z_ClosePopups();
         }
 
         [Fact]
@@ -206,6 +217,42 @@ namespace IXVOTRO.Tests.UI.Inventory
                 lc_Prices.PriceWithVAT2 = null;
                 lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.PriceCheckSettings.PreferredPriceKey = "Automaticky najvyššiu cenu";
                 lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.PriceCheckSettings.Save();
+            }
+        }
+
+        [Fact]
+        public void PriceCheck_ACodeFromTheBluetoothScanner_FindsTheCardAsAScanDoes()
+        {
+            BluetoothLE lc_Phone = (BluetoothLE)CrossBluetoothLE.Current;
+            lc_Phone.State = BluetoothState.On;
+            BleCharacteristic lc_Measure = new BleCharacteristic { Id = new Guid("00002aa1-0000-1000-8000-00805f9b34fb") };
+            BleService lc_Service = new BleService { Id = new Guid("0000feea-0000-1000-8000-00805f9b34fb") };
+            lc_Service.Characteristics.Add(lc_Measure);
+            BleDevice lc_Scanner = new BleDevice { Id = new Guid("00000000-0000-0000-1234-56789abcdef0"), NativeDevice = "AA:BB:CC:DD:EE:FF" };
+            lc_Scanner.Services.Add(lc_Service);
+            lc_Phone.BleAdapter.Devices.Add(lc_Scanner);
+            DependencyService.Register<IXVOTRO.Interfaces.Bluetooth.IBluetoothNativeDevice, BluetoothTests.AddressRecognizer>();
+            int lc_Shown = CoreHost.PhoneMessages.Shown.Count;
+            PricesCheckMainViewModel lc_VM = null;
+            try
+            {
+                // The scanner paired and connected in the settings before; the page connects to it again.
+                lc_VM = (PricesCheckMainViewModel)z_Open<PricesCheckMainPage>(enm_IXVOTRO_PageNumbers.PricesCheckMain, e =>
+                {
+                    e.AppConfigurationIXVOTRO.UserSettings.BTDevice_Identifier = "12-34-56-78-9A-BC-DE-F0";
+                    e.AppConfigurationIXVOTRO.UserSettings.BTDevice_Address = "AA:BB:CC:DD:EE:FF";
+                    Assert.True(e.BTEngine.ConnectToPairedDevice().Result.Result);
+                }).BindingContext;
+                CoreHost.WaitFor(() => CoreHost.PhoneMessages.Shown.Skip(lc_Shown).Any(x => x.Contains("obnovené")), "the scanner connected again");
+
+                lc_Measure.SetValue(System.Text.Encoding.UTF8.GetBytes("8580000000102\r"));
+                CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the card of the code");
+                Assert.Equal(("Matica M6", "8580000000102"), (lc_VM.StockCardModel.Name, lc_VM.SearchText));
+            }
+            finally
+            {
+                lc_VM?._AppEngine.BTEngine.Dispose();
+                lc_Phone.BleAdapter.Devices.Remove(lc_Scanner);
             }
         }
     }
