@@ -170,6 +170,36 @@ namespace IXVOTRO.Tests.UI.Inventory
         }
 
         [Fact]
+        public void Inventory_CountedInAPackageUnit_IsSavedInTheCardsUnit_AndShownInThePackageUnitAgain()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 101);
+            lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 0 } };
+            try
+            {
+                InventoryPage lc_Page = z_Open<InventoryPage>(enm_IXVOTRO_PageNumbers.Inventory);
+                InventoryViewModel lc_VM = (InventoryViewModel)lc_Page.BindingContext;
+                Syncfusion.XForms.ComboBox.SfComboBox lc_Units = lc_Page.FindByName<Syncfusion.XForms.ComboBox.SfComboBox>("fro_combobox_Units");
+                CoreHost.Run(() => { lc_VM.SearchText = "101"; lc_VM.SearchCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning && lc_VM.AvailableUnit_Selected != null, "the card in its unit");
+                Assert.Equal(new[] { "ks", "bal" }, lc_VM.StockCardInventoryModel.AvailableUnits.Select(x => x.UnitName));
+
+                CoreHost.Run(() => { lc_Units.SelectedItem = lc_VM.StockCardInventoryModel.AvailableUnits[1]; lc_VM.AmountPhysical = 2; lc_VM.PhysicalAmountReturnCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Counted(101) == 200, "200 ks counted on the server");
+                CoreHost.WaitFor(() => !lc_VM.IsRunning, "the save");
+                z_ClosePopups();
+
+                CoreHost.Run(() => { lc_VM.SearchText = "101"; lc_VM.SearchCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning && lc_VM.AmountPhysical == 200, "the card again");
+                CoreHost.Run(() => { lc_Units.SelectedItem = lc_VM.StockCardInventoryModel.AvailableUnits[1]; return true; });
+                Assert.Equal(2, lc_VM.AmountPhysical);
+            }
+            finally
+            {
+                lc_Card.UnitOthers = null;
+            }
+        }
+
+        [Fact]
         public void PriceCheck_PricesOfTheFoundCard_AndAnUnknownCodeReported()
         {
             PricesCheckMainViewModel lc_VM = (PricesCheckMainViewModel)z_Open<PricesCheckMainPage>(enm_IXVOTRO_PageNumbers.PricesCheckMain).BindingContext;
