@@ -349,6 +349,11 @@ namespace OBERONServer
                 AmountEvidence = lc_Evidence, AmountEvidenceActual = lc_Evidence, AmountPhysical = lc_Physical, AmountPhysicalIsSet = lc_IsSet,
                 AmountDeficit = lc_IsSet && lc_Physical < lc_Evidence ? lc_Evidence - lc_Physical : 0,
                 AmountSurplus = lc_IsSet && lc_Physical > lc_Evidence ? lc_Physical - lc_Evidence : 0,
+                Variants = u_Card.Variants?.Select(v => new StockCardInventoryVariantItem
+                {
+                    IDNum = v.IDNum, Name = v.Name, Barcode = v.Barcode, SortOrder = v.SortOrder, Disabled = v.Disabled, AmountEvidence = v.Amount,
+                    AmountPhysicalIsSet = Store.InventoryAmounts.TryGetValue(u_Stock.IDNum + "/" + u_Card.IDNum + "/" + v.IDNum, out decimal lc_Counted), AmountPhysical = lc_Counted,
+                }).ToArray(),
             };
         }
 
@@ -377,6 +382,13 @@ namespace OBERONServer
             string lc_Key = lc_Stock.IDNum + "/" + lc_Item.IDNum;
             Store.InventoryAmounts.TryGetValue(lc_Key, out decimal lc_Before);
             Store.InventoryAmounts[lc_Key] = (stockCardInventoryUpdateArg.Increment ? lc_Before : 0) + lc_Item.AmountPhysical;
+            // The variants sent are counted each under "stock IDNum/card IDNum/variant IDNum"; the card's count is then their sum.
+            foreach (StockCardInventoryVariantItem lc_Variant in lc_Item.Variants ?? new StockCardInventoryVariantItem[0])
+            {
+                Store.InventoryAmounts.TryGetValue(lc_Key + "/" + lc_Variant.IDNum, out decimal lc_VariantBefore);
+                Store.InventoryAmounts[lc_Key + "/" + lc_Variant.IDNum] = (stockCardInventoryUpdateArg.Increment ? lc_VariantBefore : 0) + lc_Variant.AmountPhysical;
+                Store.InventoryAmounts[lc_Key] = Store.InventoryAmounts.Where(x => x.Key.StartsWith(lc_Key + "/", StringComparison.Ordinal)).Sum(x => x.Value);
+            }
             return Ok<ResultValueOfstring>(Store.InventoryAmounts[lc_Key].ToString(CultureInfo.InvariantCulture));
         }
 

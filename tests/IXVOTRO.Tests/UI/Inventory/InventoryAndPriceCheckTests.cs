@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using IXVOTRO.Models.Inventory.StockCardInventoryPickerPage;
+using IXVOTRO.Models.Inventory.StockCardInventoryVariantPickerPage;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Tests.Core;
@@ -108,10 +109,9 @@ namespace IXVOTRO.Tests.UI.Inventory
             // "M6" names two cards of the stock: the picker lists both, the one picked is shown.
             CoreHost.Run(() => { lc_VM.SearchText = "m6"; lc_VM.SearchCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is StockCardInventoryPickerPage, "the card picker");
-            CollectionView lc_List = CoreHost.Run(() => z_All<CollectionView>(z_Current()).First());
-            CoreHost.Run(() => { lc_List.SelectedItem = ((IEnumerable<StockCardInventoryPickerModel>)lc_List.ItemsSource).Single(x => x.Name == "Matica M6"); return true; });
+            Assert.Equal(2, CoreHost.Run(() => z_All<CollectionView>(z_Current()).First().ItemsSource.Cast<StockCardInventoryPickerModel>().Count()));
+            z_Pick<StockCardInventoryPickerModel>(x => x.Name == "Matica M6");
             CoreHost.WaitFor(() => z_Current() is InventoryPage && lc_VM.IsStockCardVisible, "the picked card");
-            Assert.Equal(2, ((IEnumerable<StockCardInventoryPickerModel>)lc_List.ItemsSource).Count());
             Assert.Equal("Matica M6", lc_VM.StockCardInventoryModel.Name);
 
             z_Scan(lc_VM, "9999999999999");
@@ -134,7 +134,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             });
         }
 
-        private decimal z_Counted(long u_Card) => prp_Fixture.Server.Store.InventoryAmounts.TryGetValue("1/" + u_Card, out decimal lc_Amount) ? lc_Amount : 0;
+        private decimal z_Counted(long u_Card, string u_Variant = "") => prp_Fixture.Server.Store.InventoryAmounts.TryGetValue("1/" + u_Card + u_Variant, out decimal lc_Amount) ? lc_Amount : 0;
 
         [Fact]
         public void InventorySettings_IncrementAndSendAfterScan_AreKept_AndAScanThenCountsOneMore()
@@ -196,6 +196,47 @@ namespace IXVOTRO.Tests.UI.Inventory
             finally
             {
                 lc_Card.UnitOthers = null;
+            }
+        }
+
+        /// <summary>Picks the item of that name in the picker page's list, as the user taps it.</summary>
+        private static void z_Pick<TModel>(Func<TModel, bool> u_Item)
+        {
+            CoreHost.Run(() => { CollectionView lc_List = z_All<CollectionView>(z_Current()).First(); lc_List.SelectedItem = lc_List.ItemsSource.Cast<TModel>().First(u_Item); return true; });
+        }
+
+        [Fact]
+        public void Inventory_ACardWithVariants_IsCountedPerVariantPicked_AndTheCountShownForTheVariantAgain()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 102);
+            lc_Card.Variants = new[] { new OBERONServiceGen2.StockCard_Variant { IDNum = 10201, Name = "pozinkovaná", Amount = 500, SortOrder = 1 },
+                new OBERONServiceGen2.StockCard_Variant { IDNum = 10202, Name = "nerezová", Amount = 300, SortOrder = 2 } };
+            try
+            {
+                InventoryViewModel lc_VM = (InventoryViewModel)z_Open<InventoryPage>(enm_IXVOTRO_PageNumbers.Inventory).BindingContext;
+                CoreHost.Run(() => { lc_VM.SearchText = "102"; lc_VM.SearchCommand.Execute(null); return true; });
+                foreach ((string lc_Variant, decimal lc_Amount) in new[] { ("nerezová", 30m), ("pozinkovaná", 50m) })
+                {
+                    CoreHost.WaitFor(() => z_Current() is StockCardInventoryVariantPickerPage, "the variant picker");
+                    z_Pick<VariantModel>(x => x.Name == lc_Variant);
+                    CoreHost.WaitFor(() => z_Current() is InventoryPage && lc_VM.StockCardInventoryModel.Variant_Selected?.Name == lc_Variant, lc_Variant);
+                    CoreHost.Run(() => { lc_VM.AmountPhysical = lc_Amount; lc_VM.PhysicalAmountReturnCommand.Execute(null); return true; });
+                    // asked whether to count another variant: yes after the first, no after the second
+                    Assert.Equal(IXVOTRO.Resources.Language.AppResources.lbl_Inventory_VariantsSuccessUpdate, z_Message());
+                    IxvotroPopupViewModel lc_Question = CoreHost.Run(() => (IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext);
+                    CoreHost.Run(() => { (lc_Variant == "nerezová" ? lc_Question.LeftButtonCommand : lc_Question.RightButtonCommand).Execute(null); return true; });
+                }
+                CoreHost.WaitFor(() => !lc_VM.IsStockCardVisible && PopupNavigation.Instance.PopupStack.Count == 0, "the page cleared");
+                Assert.Equal((30m, 50m, 80m), (z_Counted(102, "/10202"), z_Counted(102, "/10201"), z_Counted(102)));
+
+                CoreHost.Run(() => { lc_VM.SearchText = "102"; lc_VM.SearchCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is StockCardInventoryVariantPickerPage, "the variant picker again");
+                z_Pick<VariantModel>(x => x.Name == "nerezová");
+                CoreHost.WaitFor(() => z_Current() is InventoryPage && lc_VM.IsStockCardVisible && lc_VM.AmountPhysical == 30, "the variant's count");
+            }
+            finally
+            {
+                lc_Card.Variants = null;
             }
         }
 
