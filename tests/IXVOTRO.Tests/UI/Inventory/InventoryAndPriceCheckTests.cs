@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IXVOTRO.Models.Inventory.StockCardInventoryPickerPage;
-using IXVOTRO.Models.Inventory.StockCardInventoryVariantPickerPage;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.Messages.HardwareScanner;
+using IXVOTRO.Models.Inventory.StockCardInventoryPickerPage;
+using IXVOTRO.Models.Inventory.StockCardInventoryVariantPickerPage;
 using IXVOTRO.Tests.Core;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.InventoryPages;
@@ -80,6 +80,29 @@ namespace IXVOTRO.Tests.UI.Inventory
             return CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description);
         }
 
+        /// <summary>A tap on a view of the settings row the list shows for the first menu item that fits (an SfSwitch
+        /// toggles, an SfEffectsView runs its command).</summary>
+        private static void z_TapRow<TView>(Func<Helpers.MenuItem.MenuItem, bool> u_Item) where TView : View
+        {
+            CoreHost.Run(() =>
+            {
+                CollectionView lc_List = z_All<CollectionView>(z_Current()).First();
+                View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
+                lc_Row.BindingContext = lc_List.ItemsSource.Cast<Helpers.MenuItem.MenuItem>().First(u_Item);
+                ((TapGestureRecognizer)z_All<TView>(lc_Row).First().GestureRecognizers[0]).Command.Execute(null);
+                return true;
+            });
+        }
+
+        /// <summary>Picks the first item that fits in the picker page's list, as the user taps it.</summary>
+        private static void z_Pick<TModel>(Func<TModel, bool> u_Item)
+        {
+            CoreHost.Run(() => { CollectionView lc_List = z_All<CollectionView>(z_Current()).First(); lc_List.SelectedItem = lc_List.ItemsSource.Cast<TModel>().First(u_Item); return true; });
+        }
+
+        /// <summary>The count the server holds for a card of the main stock (or for one of its variants).</summary>
+        private decimal z_Counted(long u_Card, string u_Variant = "") => prp_Fixture.Server.Store.InventoryAmounts.TryGetValue("1/" + u_Card + u_Variant, out decimal lc_Amount) ? lc_Amount : 0;
+
         [Fact]
         public void Inventory_CountedAmountSavedToTheServer_AndShownWhenTheCardIsFoundAgain()
         {
@@ -89,7 +112,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             Assert.Equal("Matica M6", lc_VM.StockCardInventoryModel.Name);
 
             CoreHost.Run(() => { lc_VM.AmountPhysical = 7; lc_VM.PhysicalAmountReturnCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => prp_Fixture.Server.Store.InventoryAmounts.TryGetValue("1/102", out decimal lc_Amount) && lc_Amount == 7, "the counted amount on the server");
+            CoreHost.WaitFor(() => z_Counted(102) == 7, "the counted amount on the server");
 
             CoreHost.WaitFor(() => !lc_VM.IsRunning, "the save");
             CoreHost.Run(() => { lc_VM.SearchText = "8580000000102"; lc_VM.SearchCommand.Execute(null); return true; });
@@ -119,22 +142,6 @@ namespace IXVOTRO.Tests.UI.Inventory
             Assert.False(lc_VM.IsStockCardVisible);
             z_ClosePopups();
         }
-
-        /// <summary>A tap on a view of the settings row the list shows for the first menu item that fits (an SfSwitch
-        /// toggles, an SfEffectsView runs its command).</summary>
-        private static void z_TapRow<TView>(Func<Helpers.MenuItem.MenuItem, bool> u_Item) where TView : View
-        {
-            CoreHost.Run(() =>
-            {
-                CollectionView lc_List = z_All<CollectionView>(z_Current()).First();
-                View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
-                lc_Row.BindingContext = lc_List.ItemsSource.Cast<Helpers.MenuItem.MenuItem>().First(u_Item);
-                ((TapGestureRecognizer)z_All<TView>(lc_Row).First().GestureRecognizers[0]).Command.Execute(null);
-                return true;
-            });
-        }
-
-        private decimal z_Counted(long u_Card, string u_Variant = "") => prp_Fixture.Server.Store.InventoryAmounts.TryGetValue("1/" + u_Card + u_Variant, out decimal lc_Amount) ? lc_Amount : 0;
 
         [Fact]
         public void InventorySettings_IncrementAndSendAfterScan_AreKept_AndAScanThenCountsOneMore()
@@ -197,12 +204,6 @@ namespace IXVOTRO.Tests.UI.Inventory
             {
                 lc_Card.UnitOthers = null;
             }
-        }
-
-        /// <summary>Picks the item of that name in the picker page's list, as the user taps it.</summary>
-        private static void z_Pick<TModel>(Func<TModel, bool> u_Item)
-        {
-            CoreHost.Run(() => { CollectionView lc_List = z_All<CollectionView>(z_Current()).First(); lc_List.SelectedItem = lc_List.ItemsSource.Cast<TModel>().First(u_Item); return true; });
         }
 
         [Fact]
