@@ -181,7 +181,10 @@ namespace OBERONServer
             return Ok<ResultValueOfOrdersReceivedStateDatafc5CCFc1>(new OrdersReceivedStateData { Items = Store.OrderStates.ToArray() });
         }
 
-        /// <summary>MovementType 0 gives all types, another value only the types of that movement.</summary>
+        /// <summary>The types' MovementType and Circulation are the numbers of 009's MovementDocument_Type enums (0 receipt,
+        /// 1 release, 2 transfer, 3 invoice received; circulation 0 partner, 1 stocks). The app asks with MovementType 0 for
+        /// all types (StockFeatures.Shared_MovementDocument_AllTypes) and sorts them into receipt and release types itself;
+        /// another value gives only the types of that movement.</summary>
         public ResultValueOfMovementDocumentTypeDataWI3S59Fe Stock_MovementDocumentTypes_List(MovementDocumentTypesArgs movementDocumentTypesArgs)
         {
             int lc_Type = movementDocumentTypesArgs?.MovementType ?? 0;
@@ -406,12 +409,15 @@ namespace OBERONServer
             }
         }
 
+        /// <summary>The branch the app offers for all branches (StockFeatures.CONST_DefaultBranch): no branch filter.</summary>
+        private const string CONST_AllBranches = "*** Všetky prevádzky ***";
+
         private List<THeader> z_List<TDoc, THeader>(List<TDoc> u_Book, string u_StockName, string u_BranchName, LoadSettingsArg u_Settings, bool u_IsOrder, out bool urf_IsLast)
             where THeader : new()
         {
             IEnumerable<TDoc> lc_Docs = u_Book.Where(d =>
                 (u_StockName == null || string.Equals((string)((dynamic)d).StockName, u_StockName, StringComparison.OrdinalIgnoreCase))
-                && (string.IsNullOrEmpty(u_BranchName) || string.Equals((string)((dynamic)d).BranchName, u_BranchName, StringComparison.OrdinalIgnoreCase)))
+                && (string.IsNullOrEmpty(u_BranchName) || u_BranchName == CONST_AllBranches || string.Equals((string)((dynamic)d).BranchName, u_BranchName, StringComparison.OrdinalIgnoreCase)))
                 .OrderByDescending(d => (long)((dynamic)d).IDNum);
             return OBERONStore.LoadPage(lc_Docs, u_Settings, (d, c) => z_Column(d, c, u_IsOrder), out urf_IsLast)
                 .Select(d => OBERONStore.CopyAs<THeader>(d)).ToList();
