@@ -861,7 +861,8 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 SearchNewStockCardCommand = new Command(async () => await FindStockCard());
                 SearchNewStockCardPhotoScanCommand = new Command(async () => await z_PhotoScanDecode());
                 OpenNewItemSearchCommand = new Command(async () => await OpenNewItemSearchPopup());
-                AddNonStockItemCommand = new Command(async () => await AddNonStockItem());
+                // A new non-stock item: the item selected before (the last one opened) is not the one to edit.
+                AddNonStockItemCommand = new Command(async () => { _AppEngine.RunTimeData.ReceiveNoteFeatures.ReceiveNoteItem_Selected = null; await AddNonStockItem(); });
                 SendReceiveNoteCommand = new Command(async () => await SaveReceiveNote());
                 OpenBussinessPartnerPageCommand = new Command(async () => await OpenBussinesPartnerPage());
                 ShowSearchBarCommand = new Command(() => ShowHideSearchBar());
@@ -1477,6 +1478,9 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 // The trailing 1 is passed to the price engine as the quantity used to pick the
                 // price.
                 ReceiveNote_Selected.PriceEngineSet(ref cls_PriceEngine, _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected, 1);
+                // The engine gives its prices in the item's input mode, and they are set below as
+                // prices without VAT (a new item starts in the with-VAT mode).
+                cls_ReceiveNoteItem.ItemValues._Price_UserInput_VATMode = DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT;
                 ReceiveNote_Selected.PriceEngineSetOutputMode(ref cls_PriceEngine, cls_ReceiveNoteItem.ItemValues);
 
                 // A negative index means no applicable price, and the item keeps the default price

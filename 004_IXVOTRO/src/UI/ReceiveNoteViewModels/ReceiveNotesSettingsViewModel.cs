@@ -208,7 +208,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     Caption = IXVOTRO.Resources.Language.AppResources.lbl_ReleaseNote_FilterSettings,
                     ImageGlyph = "I",
                     FontFamily = "IxvotroFont",
-                    ValueInt = (int)IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.ReleaseNoteFilterSettings,
+                    ValueInt = (int)IXVOTRO.AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.ReceiveNoteFilterSettings,
                     ValueText = string.Empty,
                     SwitchCheckedBool = false
                 };

@@ -4,6 +4,14 @@ using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.ReceiveNotePages;
 using IXVOTRO.UI.ReceiveNoteViewModels;
 using Rg.Plugins.Popup.Services;
+using IXVOTRO.Models.MultiselectList;
+using IXVOTRO.Resources.Language;
+using IXVOTRO.UI.CommonPages.SerialNumbers;
+using IXVOTRO.UI.CommonPages.StockCard;
+using IXVOTRO.UI.CommonViewModels.SerialNumbers;
+using IXVOTRO.UI.CommonViewModels.StockCard;
+using IXVOTRO.UI.SettingsPages;
+using IXVOTRO.UI.SettingsViewModels;
 using Xamarin.Forms;
 using Xunit;
 
@@ -25,9 +33,6 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             if (s_Engine == null)
             {
                 AppEngine.AppEngine lc_New = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
-                var lc_NoteSettings = lc_New.AppConfigurationIXVOTRO.UserSettings.ReceiveNoteSettings;
-                lc_NoteSettings.MovementTypeName_LastTimeSelected = "P-Faktúra";
-                lc_NoteSettings.ReceiveNoteMovementType_List = new System.Collections.Generic.List<string> { "P-Faktúra" };
                 Assert.True(lc_New.Connect().Result.Result);
                 Assert.True(lc_New.Login("1234").Result);
                 Assert.True(lc_New.AppDataLoad(true, true).Result);
@@ -41,6 +46,16 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             var lc_Settings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings;
             lc_Settings.Stock = lc_Engine.RunTimeData.StockFeatures.Stock_List.First(x => x.Name == "Hlavný sklad");
             lc_Settings.Branch = lc_Engine.AppConfigurationIXVOTRO.ObjectsOBERON.CompanyBranchList.First(x => x.BranchName == "Centrála");
+            lc_Settings.Save();
+            // the list filter, price and search settings as the module starts with them (a test may change them)
+            var lc_NoteSettings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.ReceiveNoteSettings;
+            lc_NoteSettings.MovementTypeName_LastTimeSelected = "P-Faktúra";
+            lc_NoteSettings.ReceiveNotesMovementDocument_Type = "[\"P-Faktúra\"]";
+            lc_NoteSettings.ReceiveNotesPeriod_Key = "lbl_ReleaseNote_Period_Month";
+            lc_NoteSettings.SelectedPriceType = IXVOTRO.AppEngine.AppConfiguration.ReceiveNoteSettings.enm_ReceiveNoteItem_VATType.With_VAT;
+            lc_NoteSettings.Save();
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.PreferredSearchKey = "Automaticky";
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.SearchSettings.Save();
             lc_Engine.IXVOTRONavigation.GoPage(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.ReceiveNotes, false).Wait();
             CoreHost.WaitFor(() => z_Current() is ReceiveNotesPage, "the receive notes");
             return lc_Engine;
@@ -116,6 +131,8 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             string lc_Number = z_SaveAndFindInList(lc_Note, lc_Before);
             var lc_OnServer = prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Number);
             Assert.Equal(5, Assert.Single(lc_OnServer.Items).Amount);
+            // the card's supply price 0.05 with 23 % VAT, as the default (with VAT) setting gives it
+            Assert.Equal(0.06m, lc_OnServer.Items[0].PriceWithVATUnit);
         }
 
         [Fact]
@@ -186,6 +203,206 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
 
             Assert.Contains("9999999999999", z_Message());
             Assert.Empty(lc_Note.ReceiveNoteItemModel_List);
+        }
+            /// <summary>Amount typed on the open item page, as z_SetAmountAndSave does without saving.</summary>
+        private static ReceiveNoteItemViewModel z_ItemWithAmount(decimal u_Amount)
+        {
+            ReceiveNoteItemViewModel lc_Item = z_VM<ReceiveNoteItemViewModel>();
+            CoreHost.WaitFor(() =>
+            {
+                if (lc_Item.Amount != u_Amount && !lc_Item.IsRunning) lc_Item.AmountChangedCommand.Execute(u_Amount);
+                return lc_Item.Amount == u_Amount && !lc_Item.IsRunning;
+            }, "the amount");
+            return lc_Item;
+        }
+
+        [Fact]
+        public void OpenNote_HardwareScanAddsTheItem_ANameOfTwoCardsOffersTheStockCardPicker()
+        {
+            z_OpenReceiveNotes();
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+
+            CoreHost.Scan("8580000000102");
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the scanned item");
+            z_SetAmountAndSave(3);
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 1, "the scanned item on the note");
+            Assert.Equal("Matica M6", lc_Note.ReceiveNoteItemModel_List[0].Name);
+
+            CoreHost.Run(() => { lc_Note.SearchText_Popup = "M6"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is StockCardPickerPage, "the stock card picker");
+            CoreHost.Run(() =>
+            {
+                Page lc_Picker = z_Current();
+                var lc_Cards = ((StockCardPickerViewModel)lc_Picker.BindingContext).StockCardModel_List;
+                Assert.Equal(2, lc_Cards.Count);
+                lc_Picker.FindByName<CollectionView>("fro_ListView_StockcardPicker").SelectedItem = lc_Cards.First(x => x.Name == "Skrutka M6x20");
+                return true;
+            });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the picked card's item");
+            z_SetAmountAndSave(4);
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 2, "the picked item on the note");
+            Assert.Equal(4, lc_Note.ReceiveNoteItemModel_List.Single(x => x.Name == "Skrutka M6x20").Amount_Unit);
+        }
+
+        /// <summary>A receive note put straight into the server's book (another user's, from another day or stock).</summary>
+        private string z_ServerNote(string u_Type, string u_Stock, string u_Branch, int u_DaysAgo)
+        {
+            OBERONServiceGen2.ReceiveNote lc_Note = new OBERONServiceGen2.ReceiveNote
+            {
+                IDNum = prp_Fixture.Server.Store.NextIDNum(), RecordGUID = System.Guid.NewGuid().ToString(), MovementDocumentType = u_Type,
+                StockName = u_Stock, BranchName = u_Branch, BusinessPartner = new OBERONServiceGen2.DocumentBusinessPartner(),
+                DateDocument = System.DateTime.Now.AddDays(-u_DaysAgo).ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
+                DocumentTotal = new OBERONServiceGen2.DocumentTotal(), Items = new OBERONServiceGen2.ReceiveNoteItem[0],
+            };
+            lc_Note.Number = "PRX" + lc_Note.IDNum;
+            prp_Fixture.Server.Store.ReceiveNotes.Add(lc_Note);
+            return lc_Note.Number;
+        }
+
+        private static void z_SettingsMenu(int u_ID, System.Type u_Page)
+        {
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotesSettingsPage, "the receive note settings");
+            ReceiveNotesSettingsViewModel lc_Settings = z_VM<ReceiveNotesSettingsViewModel>();
+            CoreHost.WaitFor(() => !lc_Settings.IsRunning, "the settings page");
+            CoreHost.Run(() => { lc_Settings.MenuItemPressedCommand.Execute(lc_Settings.MenuItems.First(x => x.ID == u_ID && (u_ID != 2 || x.Caption == (u_Page == typeof(StockSettingsPage) ? AppResources.lbl_Stock : AppResources.lbl_Common_Branch)))); return true; });
+            CoreHost.WaitFor(() => u_Page.IsInstanceOfType(z_Current()), u_Page.Name);
+        }
+
+        private static void z_Back()
+        {
+            Page lc_Page = CoreHost.Run(z_Current);
+            CoreHost.Run(() => { Application.Current.MainPage.Navigation.PopAsync(false); return true; });
+            CoreHost.WaitFor(() => z_Current() != lc_Page, "the page closed");
+        }
+
+        /// <summary>Which of these numbers the list shows (read on the main thread).</summary>
+        private static string[] z_Listed(ReceiveNotesViewModel u_List, string[] u_Numbers)
+        {
+            return u_List.ReceiveNote_List.Select(x => x.Document_Number).Where(u_Numbers.Contains).OrderBy(x => x).ToArray();
+        }
+
+        [Fact]
+        public void ListFilter_MovementTypeDatesBranchAndStock_ChosenOnTheSettingsPages_AndKept()
+        {
+            AppEngine.AppEngine lc_Engine = z_OpenReceiveNotes();
+            string lc_Cash = z_ServerNote("P-Hotovosť", "Hlavný sklad", "Centrála", 0);
+            string lc_Old = z_ServerNote("P-Faktúra", "Hlavný sklad", "Centrála", 200);
+            string lc_Branch = z_ServerNote("P-Faktúra", "Hlavný sklad", "Pobočka Žilina", 0);
+            string lc_Shop = z_ServerNote("P-Faktúra", "Predajňa", "Centrála", 0);
+            string[] lc_All = { lc_Cash, lc_Old, lc_Branch, lc_Shop };
+            ReceiveNotesViewModel lc_List = z_VM<ReceiveNotesViewModel>();
+            CoreHost.WaitFor(() => !lc_List.PullToRefreshIsRunning, "the list");
+            Assert.Empty(CoreHost.Run(() => z_Listed(lc_List, lc_All)));
+
+            CoreHost.Run(() => { lc_List.OpenReceiveNotesSettingsCommand.Execute(null); return true; });
+            z_SettingsMenu(1, typeof(ReceiveNoteFilterSettingsPage));
+            ReceiveNoteFilterSettingsViewModel lc_Filter = z_VM<ReceiveNoteFilterSettingsViewModel>();
+            CoreHost.Run(() => { lc_Filter.ReceiveNotesPeriod_Selected = lc_Filter.ReceiveNotesPeriod_Array.First(x => x.Key == "lbl_ReleaseNote_Period_All"); lc_Filter.OpenReceiveNoteMovementTypePickerPage.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteMovementTypePickerPage, "the movement types");
+            ReceiveNoteMovementTypePickerViewModel lc_Types = z_VM<ReceiveNoteMovementTypePickerViewModel>();
+            Assert.Equal(new[] { "P-Hotovosť", "P-Faktúra" }, lc_Types.MovementType_List.Cast<MultiselectListItemModel>().Select(x => x.Name));
+            CoreHost.Run(() => { lc_Types.MovementType_List.Cast<MultiselectListItemModel>().First(x => x.Name == "P-Hotovosť").SelectItemCommand.Execute(null); return true; });
+            z_Back();
+            z_Back();
+            z_SettingsMenu(2, typeof(BranchSettingsPage));
+            BranchSettingsViewModel lc_Branches = z_VM<BranchSettingsViewModel>();
+            CoreHost.Run(() => { lc_Branches.SelectedBranch = lc_Branches.Branch_List.Last(); return true; });
+            z_Back();
+            z_Back();
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotesPage && !lc_List.PullToRefreshIsRunning && z_Listed(lc_List, lc_All).Length == 3, "the notes of every branch, date and both types");
+            Assert.Equal(new[] { lc_Cash, lc_Old, lc_Branch }.OrderBy(x => x), CoreHost.Run(() => z_Listed(lc_List, lc_All)));
+
+            CoreHost.Run(() => { lc_List.OpenReceiveNotesSettingsCommand.Execute(null); return true; });
+            z_SettingsMenu(2, typeof(StockSettingsPage));
+            StockSettingsViewModel lc_Stocks = z_VM<StockSettingsViewModel>();
+            CoreHost.Run(() => { lc_Stocks.SelectedStock = lc_Stocks.Stock_List.First(x => x.Name == "Predajňa"); return true; });
+            z_Back();
+            z_Back();
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotesPage && !lc_List.PullToRefreshIsRunning && z_Listed(lc_List, lc_All).Length == 1, "the notes of the shop");
+            Assert.Equal(new[] { lc_Shop }, CoreHost.Run(() => z_Listed(lc_List, lc_All)));
+
+            // kept: read back as at the next start
+            var lc_Kept = lc_Engine.AppConfigurationIXVOTRO.UserSettings;
+            lc_Kept.ReceiveNoteSettings.Load();
+            lc_Kept.StockSettings.Load();
+            Assert.Equal(new[] { "P-Faktúra", "P-Hotovosť" }, lc_Kept.ReceiveNoteSettings.ReceiveNoteMovementType_List.OrderBy(x => x));
+            Assert.Equal("lbl_ReleaseNote_Period_All", lc_Kept.ReceiveNoteSettings.ReceiveNotesPeriod_Key);
+            Assert.Equal("Predajňa", lc_Kept.StockSettings.Stock.Name);
+            Assert.Equal("*** Všetky prevádzky ***", lc_Kept.StockSettings.Branch.BranchName);
+            CoreHost.Run(() => { lc_Stocks.SelectedStock = lc_Stocks.Stock_List.First(x => x.Name == "Hlavný sklad"); return true; });
+        }
+
+        [Fact]
+        public void NonStockItem_AfterAStockItem_NeedsItsBarcode_ThenAddedAndSavedWithoutACard()
+        {
+            z_OpenReceiveNotes();
+            int lc_Before = prp_Fixture.Server.Store.ReceiveNotes.Count;
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000101", 1);
+            CoreHost.Run(() => { lc_Note.AddNonStockItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteAddNonStockItemPage, "the non-stock item");
+            ReceiveNoteAddNonStockItemViewModel lc_Item = z_VM<ReceiveNoteAddNonStockItemViewModel>();
+
+            CoreHost.Run(() => { lc_Item.Name = "Paleta EUR"; lc_Item.SaveCommand.Execute(null); return true; });
+            Assert.Equal("Je potrebné zadať EAN neskladovej položky.", z_Message());
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+
+            CoreHost.Run(() => { lc_Item.Barcode = "2999000000017"; lc_Item.Amount = 2; lc_Item.SaveCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 2, "the non-stock item on the note");
+            string lc_Number = z_SaveAndFindInList(lc_Note, lc_Before);
+            var lc_Saved = prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Number).Items.Single(x => x.Name != "Skrutka M6x20");
+            Assert.Equal(("Paleta EUR", 2m, 0L), (lc_Saved.Name, lc_Saved.Amount, lc_Saved.IDNum_StockCard));
+        }
+
+        [Fact]
+        public void PriceWithoutVAT_AsTheSettingsSay_TheNoteTotalsInTheList()
+        {
+            AppEngine.AppEngine lc_Engine = z_OpenReceiveNotes();
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.ReceiveNoteSettings.SelectedPriceType = IXVOTRO.AppEngine.AppConfiguration.ReceiveNoteSettings.enm_ReceiveNoteItem_VATType.Without_VAT;
+            int lc_Before = prp_Fixture.Server.Store.ReceiveNotes.Count;
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000101"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the new item");
+            ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(10);
+            Assert.Equal((AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT, 0.05m), (lc_Item.PriceType, lc_Item.Price));
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 1, "the item on the note");
+            z_AddItem(lc_Note, "8580000000102", 10);
+
+            string lc_Number = z_SaveAndFindInList(lc_Note, lc_Before);
+            Assert.Equal(new[] { 0.05m, 0.02m }, prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Number).Items.Select(x => x.PriceWithoutVATUnit));
+            ReceiveNotesViewModel lc_List = z_VM<ReceiveNotesViewModel>();
+            var lc_Row = CoreHost.Run(() => lc_List.ReceiveNote_List.First(x => x.Document_Number == lc_Number));
+            // 10 x 0.05 + 10 x 0.02 without VAT; with 23 % VAT per line 0.62 + 0.25
+            System.Globalization.CultureInfo lc_SK = System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK");
+            Assert.Equal((0.87m.ToString("C2", lc_SK), 0.70m.ToString("C2", lc_SK)), (lc_Row.TotalPrice, lc_Row.PriceWithoutVAT));
+        }
+
+        [Fact]
+        public void SerialNumberCard_TheItemTakesItsScannedNumbers_SavedWithTheNote()
+        {
+            z_OpenReceiveNotes();
+            int lc_Before = prp_Fixture.Server.Store.ReceiveNotes.Count;
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000103"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the new item");
+            ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(2);
+            Assert.True(lc_Item.Show_SerialNumbers);
+
+            CoreHost.Run(() => { lc_Item.MenuItemPressedCommand.Execute(lc_Item.MenuItems.Single(x => x.Caption == AppResources.lbl_SerialNumbers)); return true; });
+            CoreHost.WaitFor(() => z_Current() is SerialNumbersPage, "the serial numbers");
+            SerialNumbersViewModel lc_Numbers = z_VM<SerialNumbersViewModel>();
+            CoreHost.Scan("SN-1001");
+            CoreHost.Scan("SN-1002");
+            CoreHost.WaitFor(() => lc_Numbers.SerialNumberModels.Count == 2, "two numbers");
+            CoreHost.Run(() => { lc_Numbers.SaveSerialNumbersCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage && lc_Item.SerialNumbers_SelectedCount == 2, "the numbers on the item");
+
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 1, "the item on the note");
+            string lc_Number = z_SaveAndFindInList(lc_Note, lc_Before);
+            var lc_Saved = Assert.Single(prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Number).Items);
+            Assert.Equal(new[] { "SN-1001", "SN-1002" }, lc_Saved.SerialNumbers.Select(x => x.SerialNumber).OrderBy(x => x));
         }
     }
 }
