@@ -92,7 +92,8 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && u_Note.ReceiveNoteItemModel_List.Count == lc_Count + 1, "the item on the note");
         }
 
-        private static void z_SetAmountAndSave(decimal u_Amount)
+        /// <summary>The amount typed on the open item page.</summary>
+        private static ReceiveNoteItemViewModel z_ItemWithAmount(decimal u_Amount)
         {
             ReceiveNoteItemViewModel lc_Item = z_VM<ReceiveNoteItemViewModel>();
             CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
@@ -102,6 +103,12 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
                 if (lc_Item.Amount != u_Amount && !lc_Item.IsRunning) lc_Item.AmountChangedCommand.Execute(u_Amount);
                 return lc_Item.Amount == u_Amount && !lc_Item.IsRunning;
             }, "the amount");
+            return lc_Item;
+        }
+
+        private static void z_SetAmountAndSave(decimal u_Amount)
+        {
+            ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(u_Amount);
             CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
         }
 
@@ -204,17 +211,6 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             Assert.Contains("9999999999999", z_Message());
             Assert.Empty(lc_Note.ReceiveNoteItemModel_List);
         }
-            /// <summary>Amount typed on the open item page, as z_SetAmountAndSave does without saving.</summary>
-        private static ReceiveNoteItemViewModel z_ItemWithAmount(decimal u_Amount)
-        {
-            ReceiveNoteItemViewModel lc_Item = z_VM<ReceiveNoteItemViewModel>();
-            CoreHost.WaitFor(() =>
-            {
-                if (lc_Item.Amount != u_Amount && !lc_Item.IsRunning) lc_Item.AmountChangedCommand.Execute(u_Amount);
-                return lc_Item.Amount == u_Amount && !lc_Item.IsRunning;
-            }, "the amount");
-            return lc_Item;
-        }
 
         [Fact]
         public void OpenNote_HardwareScanAddsTheItem_ANameOfTwoCardsOffersTheStockCardPicker()
@@ -259,12 +255,13 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             return lc_Note.Number;
         }
 
-        private static void z_SettingsMenu(int u_ID, System.Type u_Page)
+        /// <summary>Taps the entry of the receive-note settings page that opens this page.</summary>
+        private static void z_SettingsMenu(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers u_Number, System.Type u_Page)
         {
             CoreHost.WaitFor(() => z_Current() is ReceiveNotesSettingsPage, "the receive note settings");
             ReceiveNotesSettingsViewModel lc_Settings = z_VM<ReceiveNotesSettingsViewModel>();
             CoreHost.WaitFor(() => !lc_Settings.IsRunning, "the settings page");
-            CoreHost.Run(() => { lc_Settings.MenuItemPressedCommand.Execute(lc_Settings.MenuItems.First(x => x.ID == u_ID && (u_ID != 2 || x.Caption == (u_Page == typeof(StockSettingsPage) ? AppResources.lbl_Stock : AppResources.lbl_Common_Branch)))); return true; });
+            CoreHost.Run(() => { lc_Settings.MenuItemPressedCommand.Execute(lc_Settings.MenuItems.Single(x => x.ValueInt == (int)u_Number)); return true; });
             CoreHost.WaitFor(() => u_Page.IsInstanceOfType(z_Current()), u_Page.Name);
         }
 
@@ -295,7 +292,7 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             Assert.Empty(CoreHost.Run(() => z_Listed(lc_List, lc_All)));
 
             CoreHost.Run(() => { lc_List.OpenReceiveNotesSettingsCommand.Execute(null); return true; });
-            z_SettingsMenu(1, typeof(ReceiveNoteFilterSettingsPage));
+            z_SettingsMenu(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.ReceiveNoteFilterSettings, typeof(ReceiveNoteFilterSettingsPage));
             ReceiveNoteFilterSettingsViewModel lc_Filter = z_VM<ReceiveNoteFilterSettingsViewModel>();
             CoreHost.Run(() => { lc_Filter.ReceiveNotesPeriod_Selected = lc_Filter.ReceiveNotesPeriod_Array.First(x => x.Key == "lbl_ReleaseNote_Period_All"); lc_Filter.OpenReceiveNoteMovementTypePickerPage.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReceiveNoteMovementTypePickerPage, "the movement types");
@@ -304,7 +301,7 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             CoreHost.Run(() => { lc_Types.MovementType_List.Cast<MultiselectListItemModel>().First(x => x.Name == "P-Hotovosť").SelectItemCommand.Execute(null); return true; });
             z_Back();
             z_Back();
-            z_SettingsMenu(2, typeof(BranchSettingsPage));
+            z_SettingsMenu(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.BranchSettings, typeof(BranchSettingsPage));
             BranchSettingsViewModel lc_Branches = z_VM<BranchSettingsViewModel>();
             CoreHost.Run(() => { lc_Branches.SelectedBranch = lc_Branches.Branch_List.Last(); return true; });
             z_Back();
@@ -313,7 +310,7 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             Assert.Equal(new[] { lc_Cash, lc_Old, lc_Branch }.OrderBy(x => x), CoreHost.Run(() => z_Listed(lc_List, lc_All)));
 
             CoreHost.Run(() => { lc_List.OpenReceiveNotesSettingsCommand.Execute(null); return true; });
-            z_SettingsMenu(2, typeof(StockSettingsPage));
+            z_SettingsMenu(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.StockSettings, typeof(StockSettingsPage));
             StockSettingsViewModel lc_Stocks = z_VM<StockSettingsViewModel>();
             CoreHost.Run(() => { lc_Stocks.SelectedStock = lc_Stocks.Stock_List.First(x => x.Name == "Predajňa"); return true; });
             z_Back();
