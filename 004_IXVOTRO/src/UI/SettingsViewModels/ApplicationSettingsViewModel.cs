@@ -258,7 +258,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                 }
 
                 // ID selects the case in MenuItemPress, so a new or renumbered entry needs a
-                // matching case there. For Page items, ValueInt is cast to enm_IXVOTRO_PageNumbers
+                // matching case there. For Page and Select items, ValueInt is cast to enm_IXVOTRO_PageNumbers
                 // and must be a member of that enum.
                 MenuItem eintrag = new MenuItem()
                 {
@@ -275,8 +275,8 @@ namespace IXVOTRO.UI.SettingsViewModels
 
                 MenuItems.Add(eintrag);
 
-                // This is a Select item. MenuItemPress still waits the busy delay for ID 2, but
-                // only Page items navigate, so pressing it opens nothing here.
+                // This is a Select item: it shows the current language and, pressed, opens the
+                // language page (ValueInt) as the Page items do.
                 eintrag = new MenuItem()
                 {
                     ID = 2,
@@ -483,6 +483,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                                 {
                                     switch (u_MenuItem.MenuItemType)
                                     {
+                                        case MenuItemType.Select:
                                         case MenuItemType.Page:
                                             await _AppEngine.IXVOTRONavigation.GoPage((enm_IXVOTRO_PageNumbers)u_MenuItem.ValueInt, false);
                                             break;

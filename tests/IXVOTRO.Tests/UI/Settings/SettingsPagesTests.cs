@@ -335,20 +335,28 @@ namespace IXVOTRO.Tests.UI.Settings
             }
         }
 
-        [Fact(Skip = "flaky: passes alone, fails in some full runs (shared culture and preferences state); to be found")]
-        public void LanguageSelect_English_ChangesThePageTexts_AndSlovakBack()
+        [Fact]
+        public void LanguageSelect_OpenedFromTheApplicationSettings_English_ChangesThePageTexts_AndSlovakBack()
         {
-            CoreEngine.New(true, "");
-            LanguageSelectViewModel lc_VM = new LanguageSelectViewModel();
-            Xamarin.Forms.Label lc_Label = new Xamarin.Forms.Label();
-            lc_Label.SetBinding(Xamarin.Forms.Label.TextProperty, new IXVOTRO.Helpers.Language.TranslateExtension { Text = "lbl_Language" }.ProvideValue(null));
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            View lc_Row = z_ApplicationSettingsRow(lc_Engine, 2);
+            var lc_Menu = CoreHost.Run(() => z_Find<CollectionView>(z_Current()).ItemsSource.Cast<IXVOTRO.Helpers.MenuItem.MenuItem>());
+            z_Tap(z_Find<Syncfusion.XForms.EffectsView.SfEffectsView>(lc_Row));
+            CoreHost.WaitFor(() => z_Current() is LanguageSelectPage, "the language page");
+            LanguageSelectViewModel lc_VM = CoreHost.Run(() => (LanguageSelectViewModel)z_Current().BindingContext);
 
-            lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "en")).Wait();
-            Assert.Equal("Language", lc_Label.Text);
-            Assert.StartsWith("Language: ", lc_VM.ToolbarTitle);
-
-            lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "sk")).Wait();
-            Assert.Equal("Jazyk", lc_Label.Text);
+            // The switch runs off the main thread, so Forms applies the new texts there: read them there.
+            try
+            {
+                lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "en")).Wait();
+                CoreHost.WaitFor(() => z_Labels(z_Current()).Any(x => x.Text != null && x.Text.StartsWith("Language: ")), "the English title");
+                CoreHost.WaitFor(() => lc_Menu.Single(x => x.ID == 2).Caption == "Language", "the settings menu in English");
+            }
+            finally
+            {
+                lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "sk")).Wait();
+            }
+            CoreHost.WaitFor(() => lc_Menu.Single(x => x.ID == 2).Caption == "Jazyk", "the settings menu in Slovak");
         }
 
         [Fact]
