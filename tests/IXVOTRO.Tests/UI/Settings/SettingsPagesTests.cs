@@ -137,6 +137,8 @@ namespace IXVOTRO.Tests.UI.Settings
 
             lc_VM = new StockSettingsViewModel();
             lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Hlavný sklad");
+            lc_Branch = new BranchSettingsViewModel();
+            lc_Branch.SelectedBranch = lc_Branch.Branch_List.Last();
             new SearchSettingsViewModel().SelectedSearchKey = "Automaticky";
         }
 
@@ -155,10 +157,14 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
-        public void BusinessPartner_FoundByNumber()
+        public void BusinessPartner_FoundByNumber_AnUnknownNumberIsReported()
         {
             z_LoggedIn();
-            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "36222222" };
+            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "99999999" };
+            lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Any(p => ((IxvotroPopupViewModel)p.BindingContext).Description == "Obchodný partner '99999999' nebol nájdený."), "the not-found message");
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            lc_VM.SearchText = "36222222";
 
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
 
@@ -271,9 +277,11 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
-        public void Logging_SwitchedOnOnThePage_ForAnHour_WritesEntries()
+        public void Logging_SwitchedOnOnThePage_ForAnHour_WritesEntries_AndTheLogIsSent()
         {
+            // The demo client: OBERON's web service has no operation that takes a log (its client sends none).
             AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            Assert.True(lc_Engine.Connect().Result.Result);
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime = DateTime.MinValue;
             LoggingSettingsPage lc_Page = z_Open<LoggingSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_Logs);
             var lc_Switch = CoreHost.Run(() => z_Find<Syncfusion.XForms.Buttons.SfSwitch>(lc_Page));
@@ -285,6 +293,15 @@ namespace IXVOTRO.Tests.UI.Settings
             Assert.InRange(CoreEngine.New(true, "").AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime, DateTime.Now.AddMinutes(59), DateTime.Now.AddMinutes(61));
             string lc_Log = string.Concat(new System.IO.DirectoryInfo(lc_Engine.LogDirectory).GetFiles("*IXVOTROAppLog*").Select(f => System.IO.File.ReadAllText(f.FullName)));
             Assert.Contains(lc_Text, lc_Log);
+
+            // Send: the page asks first, the answer Yes uploads the log files and reports them sent.
+            int lc_Dialogs = CoreHost.Run(() => CoreHost.Activity.Dialogs.Count);
+            CoreHost.Run(() => { z_Find<Button>(lc_Page).Command.Execute(null); return true; });
+            CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > lc_Dialogs, "the question");
+            CoreHost.Run(() => { CoreHost.Activity.Dialogs.Last().Choose(Resources.Language.AppResources.msgBox_Yes); return true; });
+            CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > lc_Dialogs, "the answer");
+            Assert.Equal(Resources.Language.AppResources.UploadLogs_LogSendOK, CoreHost.Run(() => CoreHost.Activity.Dialogs.Last().Message));
+            CoreHost.Run(() => { CoreHost.Activity.Dialogs.Last().Choose("OK"); return true; });
 
             z_Tap(lc_Switch);
             Assert.Equal(DateTime.MinValue, lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime);
@@ -332,6 +349,8 @@ namespace IXVOTRO.Tests.UI.Settings
             {
                 lc_Phone.BleAdapter.StopScanningForDevicesAsync().Wait();
                 lc_Phone.BleAdapter.Devices.Remove(lc_Scanner);
+                lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Identifier = lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Address = "";
+                lc_Engine.AppConfigurationIXVOTRO.UserSettings.Save();
             }
         }
 
@@ -369,7 +388,16 @@ namespace IXVOTRO.Tests.UI.Settings
 
             CoreHost.Run(() => { lc_VM.OpenQRCodePageCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is WebServiceQRCodePage, "the QR code page");
-            string lc_Code = CoreHost.Run(() => ((WebServiceQRCodeViewModel)z_Current().BindingContext).QRCodeString);
+            // The code the page shows (the image view's BMP of BGRA pixels), read as a camera reads it.
+            byte[] lc_Bmp = CoreHost.Run(() =>
+            {
+                var lc_Image = (StreamImageSource)z_Current().FindByName<ZXing.Net.Mobile.Forms.ZXingBarcodeImageView>("fro_QRCodeView").Source;
+                System.IO.MemoryStream lc_Stream = new System.IO.MemoryStream();
+                lc_Image.Stream(CancellationToken.None).Result.CopyTo(lc_Stream);
+                return lc_Stream.ToArray();
+            });
+            string lc_Code = new ZXing.BarcodeReaderGeneric().Decode(new ZXing.RGBLuminanceSource(lc_Bmp.Skip(54).ToArray(),
+                BitConverter.ToInt32(lc_Bmp, 18), -BitConverter.ToInt32(lc_Bmp, 22), ZXing.RGBLuminanceSource.BitmapFormat.BGRA32))?.Text;
             Assert.False(string.IsNullOrEmpty(lc_Code));
             lc_Engine.IXVOTRONavigation.GoBack(false).Wait();
             CoreHost.WaitFor(() => z_Current() == lc_Page, "the settings page again");
