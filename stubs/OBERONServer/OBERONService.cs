@@ -406,12 +406,15 @@ namespace OBERONServer
             }
         }
 
+        // The clients' "all branches" entry of their branch list (sent as the branch name) filters no branch.
+        private const string CONST_AllBranches = "*** Všetky prevádzky ***";
+
         private List<THeader> z_List<TDoc, THeader>(List<TDoc> u_Book, string u_StockName, string u_BranchName, LoadSettingsArg u_Settings, bool u_IsOrder, out bool urf_IsLast)
             where THeader : new()
         {
             IEnumerable<TDoc> lc_Docs = u_Book.Where(d =>
                 (u_StockName == null || string.Equals((string)((dynamic)d).StockName, u_StockName, StringComparison.OrdinalIgnoreCase))
-                && (string.IsNullOrEmpty(u_BranchName) || string.Equals((string)((dynamic)d).BranchName, u_BranchName, StringComparison.OrdinalIgnoreCase)))
+                && (string.IsNullOrEmpty(u_BranchName) || u_BranchName == CONST_AllBranches || string.Equals((string)((dynamic)d).BranchName, u_BranchName, StringComparison.OrdinalIgnoreCase)))
                 .OrderByDescending(d => (long)((dynamic)d).IDNum);
             return OBERONStore.LoadPage(lc_Docs, u_Settings, (d, c) => z_Column(d, c, u_IsOrder), out urf_IsLast)
                 .Select(d => OBERONStore.CopyAs<THeader>(d)).ToList();

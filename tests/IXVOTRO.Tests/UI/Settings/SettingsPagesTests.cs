@@ -143,6 +143,18 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
+        public void BranchSettings_AllBranches_TheOrdersListFiltersNoBranch()
+        {
+            AppEngine.AppEngine lc_Engine = z_LoggedIn();
+            BranchSettingsViewModel lc_Branch = new BranchSettingsViewModel();
+            lc_Branch.SelectedBranch = lc_Branch.Branch_List.Last();
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedPeriod_Key = "lbl_ReleaseNote_Period_All";
+
+            Assert.True(lc_Engine.RunTimeData.OrderReceivedFeatures.OrdersReceived_Load().Result);
+            Assert.Contains(lc_Engine.RunTimeData.OrderReceivedFeatures.OrdersReceived, x => x.Number == "OP202600001");
+        }
+
+        [Fact]
         public void BusinessPartner_FoundByName_ShowsItsDetailCreditLimitAndBranches()
         {
             z_LoggedIn();
