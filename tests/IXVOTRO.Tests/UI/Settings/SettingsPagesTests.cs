@@ -171,7 +171,9 @@ namespace IXVOTRO.Tests.UI.Settings
         [Fact]
         public void BusinessPartner_FoundByNumber_AnUnknownNumberIsReported()
         {
-            z_LoggedIn();
+            // The App on screen: the message is a popup over its page.
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
             BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "99999999" };
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Any(p => ((IxvotroPopupViewModel)p.BindingContext).Description == "Obchodný partner '99999999' nebol nájdený."), "the not-found message");
@@ -189,6 +191,8 @@ namespace IXVOTRO.Tests.UI.Settings
         {
             AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
             Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            // Opened as a new note opens it: with the note's (still empty) partner.
+            lc_Engine.RunTimeData.BusinessPartnerFeatures.Document_BusinessPartner_Selected = new Solletia.OBERON.Shared.Common.Document.DocumentBusinessPartner();
             BusinessPartnerPage lc_Page = z_Open<BusinessPartnerPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.BusinessPartner);
             BusinessPartnerViewModel lc_VM = (BusinessPartnerViewModel)lc_Page.BindingContext;
             CoreHost.Run(() => { lc_Page.FindByName<SearchBar>("fro_SearchBar_BusinessPartner").Text = "s"; return true; });
