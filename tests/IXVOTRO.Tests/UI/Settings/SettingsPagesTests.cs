@@ -137,7 +137,21 @@ namespace IXVOTRO.Tests.UI.Settings
 
             lc_VM = new StockSettingsViewModel();
             lc_VM.SelectedStock = lc_VM.Stock_List.First(x => x.Name == "Hlavný sklad");
+            lc_Branch = new BranchSettingsViewModel();
+            lc_Branch.SelectedBranch = lc_Branch.Branch_List.Last();
             new SearchSettingsViewModel().SelectedSearchKey = "Automaticky";
+        }
+
+        [Fact]
+        public void BranchSettings_AllBranches_TheOrdersListFiltersNoBranch()
+        {
+            AppEngine.AppEngine lc_Engine = z_LoggedIn();
+            BranchSettingsViewModel lc_Branch = new BranchSettingsViewModel();
+            lc_Branch.SelectedBranch = lc_Branch.Branch_List.Last();
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedPeriod_Key = "lbl_ReleaseNote_Period_All";
+
+            Assert.True(lc_Engine.RunTimeData.OrderReceivedFeatures.OrdersReceived_Load().Result);
+            Assert.Contains(lc_Engine.RunTimeData.OrderReceivedFeatures.OrdersReceived, x => x.Number == "OP202600001");
         }
 
         [Fact]
@@ -155,10 +169,16 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
-        public void BusinessPartner_FoundByNumber()
+        public void BusinessPartner_FoundByNumber_AnUnknownNumberIsReported()
         {
-            z_LoggedIn();
-            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "36222222" };
+            // The App on screen: the message is a popup over its page.
+            AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
+            Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "99999999" };
+            lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Any(p => ((IxvotroPopupViewModel)p.BindingContext).Description == "Obchodný partner '99999999' nebol nájdený."), "the not-found message");
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            lc_VM.SearchText = "36222222";
 
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
 
@@ -171,6 +191,8 @@ namespace IXVOTRO.Tests.UI.Settings
         {
             AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
             Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
+            // Opened as a new note opens it: with the note's (still empty) partner.
+            lc_Engine.RunTimeData.BusinessPartnerFeatures.Document_BusinessPartner_Selected = new Solletia.OBERON.Shared.Common.Document.DocumentBusinessPartner();
             BusinessPartnerPage lc_Page = z_Open<BusinessPartnerPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.BusinessPartner);
             BusinessPartnerViewModel lc_VM = (BusinessPartnerViewModel)lc_Page.BindingContext;
             CoreHost.Run(() => { lc_Page.FindByName<SearchBar>("fro_SearchBar_BusinessPartner").Text = "s"; return true; });
@@ -271,9 +293,11 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
-        public void Logging_SwitchedOnOnThePage_ForAnHour_WritesEntries()
+        public void Logging_SwitchedOnOnThePage_ForAnHour_WritesEntries_AndTheLogIsSent()
         {
+            // The demo client: OBERON's web service has no operation that takes a log (its client sends none).
             AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            Assert.True(lc_Engine.Connect().Result.Result);
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime = DateTime.MinValue;
             LoggingSettingsPage lc_Page = z_Open<LoggingSettingsPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_Logs);
             var lc_Switch = CoreHost.Run(() => z_Find<Syncfusion.XForms.Buttons.SfSwitch>(lc_Page));
@@ -285,6 +309,15 @@ namespace IXVOTRO.Tests.UI.Settings
             Assert.InRange(CoreEngine.New(true, "").AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime, DateTime.Now.AddMinutes(59), DateTime.Now.AddMinutes(61));
             string lc_Log = string.Concat(new System.IO.DirectoryInfo(lc_Engine.LogDirectory).GetFiles("*IXVOTROAppLog*").Select(f => System.IO.File.ReadAllText(f.FullName)));
             Assert.Contains(lc_Text, lc_Log);
+
+            // Send: the page asks first, the answer Yes uploads the log files and reports them sent.
+            int lc_Dialogs = CoreHost.Run(() => CoreHost.Activity.Dialogs.Count);
+            CoreHost.Run(() => { z_Find<Button>(lc_Page).Command.Execute(null); return true; });
+            CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > lc_Dialogs, "the question");
+            CoreHost.Run(() => { CoreHost.Activity.Dialogs.Last().Choose(Resources.Language.AppResources.msgBox_Yes); return true; });
+            CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > lc_Dialogs, "the answer");
+            Assert.Equal(Resources.Language.AppResources.UploadLogs_LogSendOK, CoreHost.Run(() => CoreHost.Activity.Dialogs.Last().Message));
+            CoreHost.Run(() => { CoreHost.Activity.Dialogs.Last().Choose("OK"); return true; });
 
             z_Tap(lc_Switch);
             Assert.Equal(DateTime.MinValue, lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime);
@@ -332,23 +365,33 @@ namespace IXVOTRO.Tests.UI.Settings
             {
                 lc_Phone.BleAdapter.StopScanningForDevicesAsync().Wait();
                 lc_Phone.BleAdapter.Devices.Remove(lc_Scanner);
+                lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Identifier = lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Address = "";
+                lc_Engine.AppConfigurationIXVOTRO.UserSettings.Save();
             }
         }
 
-        [Fact(Skip = "flaky: passes alone, fails in some full runs (shared culture and preferences state); to be found")]
-        public void LanguageSelect_English_ChangesThePageTexts_AndSlovakBack()
+        [Fact]
+        public void LanguageSelect_OpenedFromTheApplicationSettings_English_ChangesThePageTexts_AndSlovakBack()
         {
-            CoreEngine.New(true, "");
-            LanguageSelectViewModel lc_VM = new LanguageSelectViewModel();
-            Xamarin.Forms.Label lc_Label = new Xamarin.Forms.Label();
-            lc_Label.SetBinding(Xamarin.Forms.Label.TextProperty, new IXVOTRO.Helpers.Language.TranslateExtension { Text = "lbl_Language" }.ProvideValue(null));
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            View lc_Row = z_ApplicationSettingsRow(lc_Engine, 2);
+            var lc_Menu = CoreHost.Run(() => z_Find<CollectionView>(z_Current()).ItemsSource.Cast<IXVOTRO.Helpers.MenuItem.MenuItem>());
+            z_Tap(z_Find<Syncfusion.XForms.EffectsView.SfEffectsView>(lc_Row));
+            CoreHost.WaitFor(() => z_Current() is LanguageSelectPage, "the language page");
+            LanguageSelectViewModel lc_VM = CoreHost.Run(() => (LanguageSelectViewModel)z_Current().BindingContext);
 
-            lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "en")).Wait();
-            Assert.Equal("Language", lc_Label.Text);
-            Assert.StartsWith("Language: ", lc_VM.ToolbarTitle);
-
-            lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "sk")).Wait();
-            Assert.Equal("Jazyk", lc_Label.Text);
+            // The switch runs off the main thread, so Forms applies the new texts there: read them there.
+            try
+            {
+                lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "en")).Wait();
+                CoreHost.WaitFor(() => z_Labels(z_Current()).Any(x => x.Text != null && x.Text.StartsWith("Language: ")), "the English title");
+                CoreHost.WaitFor(() => lc_Menu.Single(x => x.ID == 2).Caption == "Language", "the settings menu in English");
+            }
+            finally
+            {
+                lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "sk")).Wait();
+            }
+            CoreHost.WaitFor(() => lc_Menu.Single(x => x.ID == 2).Caption == "Jazyk", "the settings menu in Slovak");
         }
 
         [Fact]
@@ -361,7 +404,16 @@ namespace IXVOTRO.Tests.UI.Settings
 
             CoreHost.Run(() => { lc_VM.OpenQRCodePageCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is WebServiceQRCodePage, "the QR code page");
-            string lc_Code = CoreHost.Run(() => ((WebServiceQRCodeViewModel)z_Current().BindingContext).QRCodeString);
+            // The code the page shows (the image view's BMP of BGRA pixels), read as a camera reads it.
+            byte[] lc_Bmp = CoreHost.Run(() =>
+            {
+                var lc_Image = (StreamImageSource)z_Current().FindByName<ZXing.Net.Mobile.Forms.ZXingBarcodeImageView>("fro_QRCodeView").Source;
+                System.IO.MemoryStream lc_Stream = new System.IO.MemoryStream();
+                lc_Image.Stream(CancellationToken.None).Result.CopyTo(lc_Stream);
+                return lc_Stream.ToArray();
+            });
+            string lc_Code = new ZXing.BarcodeReaderGeneric().Decode(new ZXing.RGBLuminanceSource(lc_Bmp.Skip(54).ToArray(),
+                BitConverter.ToInt32(lc_Bmp, 18), -BitConverter.ToInt32(lc_Bmp, 22), ZXing.RGBLuminanceSource.BitmapFormat.BGRA32))?.Text;
             Assert.False(string.IsNullOrEmpty(lc_Code));
             lc_Engine.IXVOTRONavigation.GoBack(false).Wait();
             CoreHost.WaitFor(() => z_Current() == lc_Page, "the settings page again");
