@@ -1,49 +1,17 @@
-using IXVOTRO.Events;
-using IXVOTRO.Languages;
 using IXVOTRO.Models.PriceCheck.PriceCheckPage;
-using IXVOTRO.UI.Controls;
 using IXVOTRO.UI.PricesCheckViewModels;
-using IXVOTRO.UI.PricesCheckPages.Dialogs;
 using System;
-using IXVOTRO.Settings;
 using IXVOTRO.Models;
-using Solletia.OBERON.View.UI.Dialog;
-using Solletia.OBERON.View.UI.Popup;
-using Solletia.OBERON.View.UI.Handlers;
-using Solletia.OBERON.View.UI.Basic;
-using Solletia.OBERON.View.UI.Extensions;
-using Solletia.OBERON.View.UI.Events;
 using static System.String;
-using Solletia.OBERON.View.UI.RestClient.Common;
-using Solletia.OBERON.View.UI.Settings.StockCard.Defaults;
-using Solletia.OBERON.View.UI.Messages.StockCard;
-using Solletia.OBERON.View.UI.SystemData;
-using Solletia.OBERON.View.UI.Watchers.Common;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace IXVOTRO.UI.PricesCheckPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PricesCheckMainPage : ContentPage, IDisposable
     {
-        #region Constructors
-        public PricesCheckMainPage()
-        {
-            // Any failure in InitializeComponent or BuildLayout is passed to the exception manager
-            // instead of escaping the constructor, so the page can still be created with a partial
-            // or empty layout.
-            try
-            {
-                InitializeComponent();
-                BuildLayout();
-            }
-            catch (Exception exception)
-            {
-                ExceptionManager.Default.HandleException(exception);
-            }
-        }
-        #endregion
+        /// <summary>The search bar BuildLayout makes (the XAML names no element).</summary>
+        private SearchBar fro_SearchBarFindArticle;
 
         #region Layout
         /// <summary>

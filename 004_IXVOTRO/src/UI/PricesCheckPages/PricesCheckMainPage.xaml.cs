@@ -27,6 +27,8 @@ namespace IXVOTRO.UI.PricesCheckPages
         public PricesCheckMainPage()
         {
             InitializeComponent();
+            // The whole page built in code (PricesCheckMainPage.2); it replaces the XAML's content.
+            BuildLayout();
             // Resolved before the view model is built, so the error log in the appearing handler
             // has an engine to write to.
             _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();

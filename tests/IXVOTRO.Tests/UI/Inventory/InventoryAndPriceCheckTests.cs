@@ -242,15 +242,19 @@ namespace IXVOTRO.Tests.UI.Inventory
         }
 
         [Fact]
-        public void PriceCheck_PricesOfTheFoundCard_AndAnUnknownCodeReported()
+        public void PriceCheck_PricesOfTheCardTypedOnThePage_AndAnUnknownCodeReported()
         {
-            PricesCheckMainViewModel lc_VM = (PricesCheckMainViewModel)z_Open<PricesCheckMainPage>(enm_IXVOTRO_PageNumbers.PricesCheckMain).BindingContext;
-            CoreHost.Run(() => { lc_VM.SearchText = "8580000000103"; lc_VM.SearchCommand.Execute(null); return true; });
+            PricesCheckMainPage lc_Page = z_Open<PricesCheckMainPage>(enm_IXVOTRO_PageNumbers.PricesCheckMain);
+            PricesCheckMainViewModel lc_VM = (PricesCheckMainViewModel)lc_Page.BindingContext;
+            SearchBar lc_Search = CoreHost.Run(() => z_All<SearchBar>(lc_Page).First());
+            CoreHost.Run(() => { lc_Search.Text = "8580000000103"; ((ISearchBarController)lc_Search).OnSearchButtonPressed(); return true; });
             CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the stock card");
-            Assert.Equal("Vŕtačka príklepová 710 W", lc_VM.StockCardModel.Name);
-            Assert.True(lc_VM.StockCardModel.PriceWithVAT > 0);
+            string[] lc_Shown = CoreHost.Run(() => z_All<Label>(lc_Page).Select(x => x.Text).ToArray());
+            Assert.Contains("Vŕtačka príklepová 710 W", lc_Shown);
+            Assert.Contains(CoreHost.Run(() => lc_VM.StockCardModel.Show_PriceWithVAT), lc_Shown);
+            Assert.Equal(80m, lc_VM.StockCardModel.PriceWithVAT);
 
-            CoreHost.Run(() => { lc_VM.SearchText = "9999999999999"; lc_VM.SearchCommand.Execute(null); return true; });
+            CoreHost.Run(() => { lc_Search.Text = "9999999999999"; ((ISearchBarController)lc_Search).OnSearchButtonPressed(); return true; });
             Assert.False(string.IsNullOrEmpty(z_Message()));
             Assert.False(lc_VM.IsStockCardVisible);
             z_ClosePopups();
