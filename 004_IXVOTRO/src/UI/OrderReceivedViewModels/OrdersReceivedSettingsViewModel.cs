@@ -377,7 +377,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 await Task.Delay(0);
             }
             catch (Exception ex) { _AppEngine.TrackError(ex, TraceEventType.Error, 3, string.Format("{0} - SwitchToggled: {1}.", getClassName(), ex.Message)); }
-
+            finally { IsRunning = false; }
         }
 
 

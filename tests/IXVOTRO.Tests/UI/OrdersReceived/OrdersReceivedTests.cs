@@ -19,6 +19,10 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
 
         public OrdersReceivedTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
 
+        private static void z_ClosePopups() => CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+
+        private static T z_VM<T>() => CoreHost.Run(() => (T)z_Current().BindingContext);
+
         private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
 
         /// <summary>App started, logged in and loaded as LoginViewModel does, then the module's list page.</summary>
@@ -27,8 +31,10 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save_OrderReceivedVerifyMode(u_VerifyMode);
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_IncrementalMode = u_VerifyMode;
+            // every state picked, whatever an earlier test kept
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedStateList_Serialized = "[\"Nová objednávka\",\"Vybavuje sa\",\"Vybavená\"]";
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            z_ClosePopups();
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             Assert.True(lc_Engine.Connect().Result.Result);
             Assert.True(lc_Engine.Login("1234").Result);
@@ -65,7 +71,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             Assert.All(lc_Shown, x => Assert.Equal("Stavebniny Horák s.r.o.", x.BusinessPartner_Name));
         }
 
-        [Fact(Skip = "flaky: times out in some full runs (shared engine state); to be found")]
+        [Fact]
         public void Order_TypedAmountVerified_IsSentAndReadBackOnReopen()
         {
             OrdersReceivedViewModel lc_List = z_OpenList(false);
@@ -90,19 +96,53 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             Assert.Equal(30m, lc_Reopened.OrderReceivedItemModel_List.First(x => x.Number == "000101").AmountVerify);
         }
 
-        [Fact(Skip = "flaky: times out in some full runs (shared engine state); to be found")]
+        [Fact]
         public void Order_ScannedCodeVerifiesOnePiece_AnUnknownCodeIsReported()
         {
             OrderReceivedViewModel lc_VM = z_OpenOrder(z_OpenList(true), "OP202600001");
 
             CoreHost.WaitFor(() => !lc_VM.IsRunning, "the order loaded");
-            CoreHost.Run(() => { lc_VM.SearchText_Popup = "8580000000103"; lc_VM.SearchNewStockCardCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => lc_VM.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000103").AmountVerified == 1m || PopupNavigation.Instance.PopupStack.Count > 0, "one piece verified");
+            CoreHost.Scan("8580000000103");
+            // the page ignores a scan while it is busy (IsRunning): the next scan waits until it is not, as a user would
+            CoreHost.WaitFor(() => (lc_VM.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000103").AmountVerified == 1m && !lc_VM.IsRunning) || PopupNavigation.Instance.PopupStack.Count > 0, "one piece verified");
             Assert.Empty(CoreHost.Run(() => PopupNavigation.Instance.PopupStack.Select(p => ((IxvotroPopupViewModel)p.BindingContext).Description).ToList()));
 
-            CoreHost.Run(() => { lc_VM.SearchText_Popup = "0000000000000"; lc_VM.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.Scan("0000000000000");
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the message");
             Assert.False(string.IsNullOrEmpty(CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description)));
+            z_ClosePopups();
+        }
+
+        [Fact]
+        public void Filter_AStateUntickedInThePicker_HidesItsOrders_TheFilterAndSettingsAreKept()
+        {
+            OrdersReceivedViewModel lc_List = z_OpenList(false);
+            CoreHost.Run(() => { lc_List.OpenOrdersReceivedSettingsCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrdersReceivedSettingsPage, "the settings");
+            OrdersReceivedSettingsViewModel lc_Settings = z_VM<OrdersReceivedSettingsViewModel>();
+            CoreHost.Run(() => { Helpers.MenuItem.MenuItem m = lc_Settings.MenuItems.Single(x => x.ID == 7); m.SwitchCheckedBool = false; lc_Settings.SwitchToggleCommand.Execute(m); return true; });
+            CoreHost.WaitFor(() => !lc_Settings.IsRunning, "the switch saved");
+            CoreHost.Run(() => { lc_Settings.MenuItemPressedCommand.Execute(lc_Settings.MenuItems.Single(x => x.ValueInt == (int)AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.OrderReceivedFilterSettings)); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedFilterSettingsPage, "the filter");
+            OrderReceivedFilterSettingsViewModel lc_Filter = z_VM<OrderReceivedFilterSettingsViewModel>();
+            CoreHost.Run(() => { lc_Filter.OrdersReceivedPeriod_Selected = lc_Filter.OrdersReceivedPeriod_Array.Single(x => x.Key == "lbl_ReleaseNote_Period_All"); lc_Filter.OpenOrderStatePickerPage.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedStatePickerPage, "the state picker");
+            OrderReceivedStatePickerViewModel lc_States = z_VM<OrderReceivedStatePickerViewModel>();
+            Models.MultiselectList.MultiselectListItemModel lc_New = CoreHost.Run(() => lc_States.OrderState_List.Cast<Models.MultiselectList.MultiselectListItemModel>().Single(x => x.Name == "Nová objednávka"));
+            Assert.True(lc_New.IsSelected);
+            CoreHost.Run(() => { lc_New.SelectItemCommand.Execute(null); return true; });
+
+            foreach (System.Type lc_Page in new[] { typeof(OrderReceivedFilterSettingsPage), typeof(OrdersReceivedSettingsPage), typeof(OrdersReceivedPage) })
+            {
+                CoreHost.Run(() => { ((System.Windows.Input.ICommand)z_Current().BindingContext.GetType().GetProperty("BackCommand").GetValue(z_Current().BindingContext)).Execute(null); return true; });
+                CoreHost.WaitFor(() => lc_Page.IsInstanceOfType(z_Current()), lc_Page.Name);
+            }
+            CoreHost.WaitFor(() => !lc_List.OrderReceived_List.Any(x => x.Number == "OP202600001"), "the list without the new orders");
+
+            var lc_Kept = CoreEngine.New(false, prp_Fixture.Server.BaseAddress).AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings;
+            Assert.Equal(new[] { "Vybavuje sa", "Vybavená" }, lc_Kept.OrderStateSelected_List);
+            Assert.Equal("lbl_ReleaseNote_Period_All", lc_Kept.OrdersReceivedPeriod_Key);
+            Assert.False(lc_Kept.OrderReceived_FastVerifyMode);
         }
     }
 }
