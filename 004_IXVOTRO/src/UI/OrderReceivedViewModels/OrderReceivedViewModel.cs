@@ -1983,18 +1983,18 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 {
                     _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index = price_index_default;
 
-                    // With no discount, the net price is stored in the alternative unit. With a
-                    // discount, the price before discount and the discount are stored against the
-                    // base unit.
+                    // The price is stored in the VAT mode the engine gave it in (the item's). With
+                    // no discount it is stored in the alternative unit. With a discount, the price
+                    // before discount and the discount are stored against the base unit.
                     if (tmp_OrderReceivedItem.ItemValues.IsUnitOther)
                     {
                         if (tmp_PriceEngine.Prices[price_index_default].Discount == 0)
                         {
-                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].Price, tmp_OrderReceivedItem.ItemValues.UnitOther.Name, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT, true);
+                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].Price, tmp_OrderReceivedItem.ItemValues.UnitOther.Name, tmp_OrderReceivedItem.ItemValues._Price_UserInput_VATMode, true);
                         }
                         else
                         {
-                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].PriceBeforeDiscount, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT, true);
+                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].PriceBeforeDiscount, tmp_OrderReceivedItem.ItemValues.Unit, tmp_OrderReceivedItem.ItemValues._Price_UserInput_VATMode, true);
                             tmp_OrderReceivedItem.ItemValues.Discount = tmp_PriceEngine.Prices[price_index_default].Discount;
                         }
                     }
@@ -2002,11 +2002,11 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     {
                         if (tmp_PriceEngine.Prices[price_index_default].Discount == 0)
                         {
-                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].Price, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT, true);
+                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].Price, tmp_OrderReceivedItem.ItemValues.Unit, tmp_OrderReceivedItem.ItemValues._Price_UserInput_VATMode, true);
                         }
                         else
                         {
-                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].PriceBeforeDiscount, tmp_OrderReceivedItem.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT, true);
+                            tmp_OrderReceivedItem.ItemValues.PriceSET(tmp_PriceEngine.Prices[price_index_default].PriceBeforeDiscount, tmp_OrderReceivedItem.ItemValues.Unit, tmp_OrderReceivedItem.ItemValues._Price_UserInput_VATMode, true);
                             tmp_OrderReceivedItem.ItemValues.Discount = tmp_PriceEngine.Prices[price_index_default].Discount;
                         }
                     }

@@ -144,5 +144,48 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             Assert.Equal("lbl_ReleaseNote_Period_All", lc_Kept.OrdersReceivedPeriod_Key);
             Assert.False(lc_Kept.OrderReceived_FastVerifyMode);
         }
+
+        [Fact]
+        public void NewOrder_ItemFoundByBarcode_AmountAndPriceEdited_ZeroAmountReported_SavedToTheServer()
+        {
+            OrdersReceivedViewModel lc_List = z_OpenList(false);
+            int lc_Before = prp_Fixture.Server.Store.OrdersReceived.Count;
+            CoreHost.Run(() => { lc_List.NewOrderReceivedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the new order");
+            OrderReceivedViewModel lc_Order = z_VM<OrderReceivedViewModel>();
+            Assert.True(lc_Order.IsNew);
+            CoreHost.Run(() => { lc_Order.SearchText_Popup = "8580000000101"; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
+            OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+
+            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(0m); return true; });
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the amount");
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the message");
+            Assert.Equal("Je potrebné zadať množstvo.", CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description));
+            z_ClosePopups();
+
+            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(12m); return true; });
+            CoreHost.WaitFor(() => lc_Item.Amount == 12m && !lc_Item.IsRunning, "the amount");
+            CoreHost.Run(() => { lc_Item.PriceSelectedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is IXVOTRO.UI.CommonPages.DocumentItemPricePickerPage, "the price picker");
+            var lc_Prices = z_VM<IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker.DocumentItemPricePickerViewModel>();
+            // the item starts at the partner's default (sale) price
+            Assert.Equal(0.12m, CoreHost.Run(() => lc_Prices.Price));
+            CoreHost.Run(() => { ((CollectionView)z_Current().GetType().GetField("fro_ListView_PricePicker", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(z_Current())).SelectedItem = lc_Prices.DocumentItemPricePickerModel.PriceEnginePrice_List.First(x => x.Price == 0.06m); return true; });
+            CoreHost.WaitFor(() => lc_Prices.Price == 0.06m, "the picked price");
+            CoreHost.Run(() => { lc_Prices.SaveDocumentItemPriceCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage && lc_Item.Price == 0.06m, "the price on the item");
+
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage && lc_Order.OrderReceivedItemModel_List.Count == 1, "the item on the order");
+            CoreHost.Run(() => { lc_Order.SendOrderReceivedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrdersReceivedPage, "the list again");
+            Assert.Equal(lc_Before + 1, prp_Fixture.Server.Store.OrdersReceived.Count);
+            var lc_Saved = prp_Fixture.Server.Store.OrdersReceived.Last().Items.Single();
+            Assert.Equal(("000101", 12m, 0.06m), (lc_Saved.Number, lc_Saved.Amount, lc_Saved.PriceWithVATUnit));
+            z_ClosePopups();
+        }
     }
 }
