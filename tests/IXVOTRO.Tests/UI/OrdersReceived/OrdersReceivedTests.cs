@@ -4,6 +4,8 @@ using IXVOTRO.Tests.Core;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.OrderReceivedPages;
 using IXVOTRO.UI.OrderReceivedViewModels;
+using IXVOTRO.UI.CommonPages.Shipping;
+using IXVOTRO.UI.CommonViewModels.Shipping;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
@@ -185,6 +187,28 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             Assert.Equal(lc_Before + 1, prp_Fixture.Server.Store.OrdersReceived.Count);
             var lc_Saved = prp_Fixture.Server.Store.OrdersReceived.Last().Items.Single();
             Assert.Equal(("000101", 12m, 0.06m), (lc_Saved.Number, lc_Saved.Amount, lc_Saved.PriceWithVATUnit));
+            z_ClosePopups();
+        }
+
+        [Fact]
+        public void Shipping_APackageAddedToTheOrder_IsSavedWithItOnTheServer()
+        {
+            OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
+            CoreHost.Run(() => { lc_Order.MenuItemPressedCommand.Execute(lc_Order.MenuItems.Single()); return true; });
+            CoreHost.WaitFor(() => z_Current() is ShippingPage, "the shipping page");
+            ShippingViewModel lc_Shipping = z_VM<ShippingViewModel>();
+            CoreHost.Run(() => { lc_Shipping.NewPackageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is PackageEditPage, "a new package");
+            PackageEditViewModel lc_Edit = z_VM<PackageEditViewModel>();
+            CoreHost.Run(() => { lc_Edit.PackageType_Selected = lc_Edit.PackageTypeList.Single(x => x.Name == "Paleta"); lc_Edit.Weight = 12.5m; lc_Edit.SavePackageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ShippingPage && lc_Shipping.Package_Count == 1, "one package");
+
+            CoreHost.Run(() => { lc_Shipping.BackCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the order again");
+            CoreHost.Run(() => { lc_Order.SendOrderReceivedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrdersReceivedPage, "the list again");
+            var lc_Package = prp_Fixture.Server.Store.OrdersReceived.Single(x => x.Number == "OP202600001").ShippingInfo.Packaging.Single();
+            Assert.Equal((12.5m, "Paleta"), (lc_Package.WeightTotal, lc_Package.PackageType));
             z_ClosePopups();
         }
     }
