@@ -2358,7 +2358,8 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     
 
                     // Several matches open the item picker. A single match is sent by its
-                    // RecordGUID, which makes StockCardPicked verify that item.
+                    // RecordGUID, which makes StockCardPicked verify that item, on the main thread
+                    // as it changes the bound item list.
                     if (tmp_List.Count() > 1)
                     {
                         StockDocumentItemPickerPage tmp_StockDocumentItemPickerPage = null;
@@ -2378,7 +2379,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     }
                     else if (tmp_List.Count == 1)
                     {
-                        WeakReferenceMessenger.Default.Send(new StockCardPickedMessage(tmp_List[0].ItemValues.RecordGUID));
+                        Device.BeginInvokeOnMainThread(() => WeakReferenceMessenger.Default.Send(new StockCardPickedMessage(tmp_List[0].ItemValues.RecordGUID)));
                     }
 
                     myEx.Result = true;

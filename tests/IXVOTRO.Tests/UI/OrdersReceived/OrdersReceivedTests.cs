@@ -161,15 +161,22 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
             CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
 
+            // a zero changes nothing on the page: the busy indicator going off tells it was taken
+            int lc_Taken = 0;
+            lc_Item.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(lc_Item.IsRunning) && !lc_Item.IsRunning) lc_Taken++; };
             CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(0m); return true; });
-            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the amount");
+            CoreHost.WaitFor(() => lc_Taken > 0, "the zero amount");
             CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the message");
             Assert.Equal("Je potrebné zadať množstvo.", CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description));
             z_ClosePopups();
 
-            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(12m); return true; });
-            CoreHost.WaitFor(() => lc_Item.Amount == 12m && !lc_Item.IsRunning, "the amount");
+            // the page ignores input while it is busy (IsRunning): typed again once it is not, as a user would
+            CoreHost.WaitFor(() =>
+            {
+                if (lc_Item.Amount != 12m && !lc_Item.IsRunning) lc_Item.AmountChangedCommand.Execute(12m);
+                return lc_Item.Amount == 12m && !lc_Item.IsRunning;
+            }, "the amount");
             CoreHost.Run(() => { lc_Item.PriceSelectedCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is IXVOTRO.UI.CommonPages.DocumentItemPricePickerPage, "the price picker");
             var lc_Prices = z_VM<IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker.DocumentItemPricePickerViewModel>();
