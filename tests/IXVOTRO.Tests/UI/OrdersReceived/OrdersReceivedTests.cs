@@ -21,7 +21,13 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
 
         public OrdersReceivedTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
 
-        private static void z_ClosePopups() => CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+        /// <summary>Closes the open popups with their own close, as a user does (an auto-closing one left open would
+        /// otherwise, when its time is up, close whatever popup is on top then), and takes them off.</summary>
+        private static void z_ClosePopups() => CoreHost.Run(() =>
+        {
+            PopupNavigation.Instance.PopupStack.ToList().ForEach(p => { (p.BindingContext as IxvotroPopupViewModel)?.ClosePopupCommand.Execute(null); PopupNavigation.Instance.RemovePage(p); });
+            return true;
+        });
 
         private static T z_VM<T>() => CoreHost.Run(() => (T)z_Current().BindingContext);
 
