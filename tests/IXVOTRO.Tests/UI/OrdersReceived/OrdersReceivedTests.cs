@@ -12,8 +12,9 @@ using Xunit;
 
 namespace IXVOTRO.Tests.UI.OrdersReceived
 {
-    /// <summary>The orders-received module behind the licence check: the list from the OBERON stand-in, an order
-    /// opened, its amounts verified by the scanned code and by a typed amount, and read back from the server.</summary>
+    /// <summary>The orders-received module behind the licence check: the list from the OBERON stand-in and its filter,
+    /// an order opened, its amounts verified by the scanned code and by a typed amount and read back from the server,
+    /// a new order with an edited item, and a package shipped with an order.</summary>
     [Collection("Core")]
     public class OrdersReceivedTests
     {
