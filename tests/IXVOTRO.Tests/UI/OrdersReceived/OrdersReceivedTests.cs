@@ -18,6 +18,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
     [Collection("Core")]
     public class OrdersReceivedTests
     {
+        private const string CONST_AllStates = "[\"Nová objednávka\",\"Vybavuje sa\",\"Vybavená\"]";
         private readonly CoreServerFixture prp_Fixture;
 
         public OrdersReceivedTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
@@ -41,7 +42,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save_OrderReceivedVerifyMode(u_VerifyMode);
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_IncrementalMode = u_VerifyMode;
             // every state picked, whatever an earlier test kept
-            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedStateList_Serialized = "[\"Nová objednávka\",\"Vybavuje sa\",\"Vybavená\"]";
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedStateList_Serialized = CONST_AllStates;
             lc_Engine.AppConfigurationIXVOTRO.Save();
             z_ClosePopups();
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
@@ -149,9 +150,20 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.WaitFor(() => !lc_List.OrderReceived_List.Any(x => x.Number == "OP202600001"), "the list without the new orders");
 
             var lc_Kept = CoreEngine.New(false, prp_Fixture.Server.BaseAddress).AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings;
-            Assert.Equal(new[] { "Vybavuje sa", "Vybavená" }, lc_Kept.OrderStateSelected_List);
-            Assert.Equal("lbl_ReleaseNote_Period_All", lc_Kept.OrdersReceivedPeriod_Key);
-            Assert.False(lc_Kept.OrderReceived_FastVerifyMode);
+            try
+            {
+                Assert.Equal(new[] { "Vybavuje sa", "Vybavená" }, lc_Kept.OrderStateSelected_List);
+                Assert.Equal("lbl_ReleaseNote_Period_All", lc_Kept.OrdersReceivedPeriod_Key);
+                Assert.False(lc_Kept.OrderReceived_FastVerifyMode);
+            }
+            finally
+            {
+                // the settings' defaults again for the tests after this one
+                lc_Kept.OrdersReceivedStateList_Serialized = CONST_AllStates;
+                lc_Kept.OrdersReceivedPeriod_Key = "lbl_ReleaseNote_Period_Month";
+                lc_Kept.OrderReceived_FastVerifyMode = true;
+                lc_Kept.Save();
+            }
         }
 
         [Fact]
