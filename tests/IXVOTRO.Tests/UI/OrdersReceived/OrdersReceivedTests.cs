@@ -4,20 +4,34 @@ using IXVOTRO.Tests.Core;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.OrderReceivedPages;
 using IXVOTRO.UI.OrderReceivedViewModels;
+using IXVOTRO.UI.CommonPages.Shipping;
+using IXVOTRO.UI.CommonViewModels.Shipping;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
 
 namespace IXVOTRO.Tests.UI.OrdersReceived
 {
-    /// <summary>The orders-received module behind the licence check: the list from the OBERON stand-in, an order
-    /// opened, its amounts verified by the scanned code and by a typed amount, and read back from the server.</summary>
+    /// <summary>The orders-received module behind the licence check: the list from the OBERON stand-in and its filter,
+    /// an order opened, its amounts verified by the scanned code and by a typed amount and read back from the server,
+    /// a new order with an edited item, and a package shipped with an order.</summary>
     [Collection("Core")]
     public class OrdersReceivedTests
     {
+        private const string CONST_AllStates = "[\"Nová objednávka\",\"Vybavuje sa\",\"Vybavená\"]";
         private readonly CoreServerFixture prp_Fixture;
 
         public OrdersReceivedTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
+
+        /// <summary>Closes the open popups with their own close, as a user does (an auto-closing one left open would
+        /// otherwise, when its time is up, close whatever popup is on top then), and takes them off.</summary>
+        private static void z_ClosePopups() => CoreHost.Run(() =>
+        {
+            PopupNavigation.Instance.PopupStack.ToList().ForEach(p => { (p.BindingContext as IxvotroPopupViewModel)?.ClosePopupCommand.Execute(null); PopupNavigation.Instance.RemovePage(p); });
+            return true;
+        });
+
+        private static T z_VM<T>() => CoreHost.Run(() => (T)z_Current().BindingContext);
 
         private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
 
@@ -27,8 +41,10 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save_OrderReceivedVerifyMode(u_VerifyMode);
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_IncrementalMode = u_VerifyMode;
+            // every state picked, whatever an earlier test kept
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedStateList_Serialized = CONST_AllStates;
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            z_ClosePopups();
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             Assert.True(lc_Engine.Connect().Result.Result);
             Assert.True(lc_Engine.Login("1234").Result);
@@ -65,7 +81,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             Assert.All(lc_Shown, x => Assert.Equal("Stavebniny Horák s.r.o.", x.BusinessPartner_Name));
         }
 
-        [Fact(Skip = "flaky: times out in some full runs (shared engine state); to be found")]
+        [Fact]
         public void Order_TypedAmountVerified_IsSentAndReadBackOnReopen()
         {
             OrdersReceivedViewModel lc_List = z_OpenList(false);
@@ -90,19 +106,136 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             Assert.Equal(30m, lc_Reopened.OrderReceivedItemModel_List.First(x => x.Number == "000101").AmountVerify);
         }
 
-        [Fact(Skip = "flaky: times out in some full runs (shared engine state); to be found")]
+        [Fact]
         public void Order_ScannedCodeVerifiesOnePiece_AnUnknownCodeIsReported()
         {
             OrderReceivedViewModel lc_VM = z_OpenOrder(z_OpenList(true), "OP202600001");
 
             CoreHost.WaitFor(() => !lc_VM.IsRunning, "the order loaded");
-            CoreHost.Run(() => { lc_VM.SearchText_Popup = "8580000000103"; lc_VM.SearchNewStockCardCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => lc_VM.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000103").AmountVerified == 1m || PopupNavigation.Instance.PopupStack.Count > 0, "one piece verified");
+            CoreHost.Scan("8580000000103");
+            // the page ignores a scan while it is busy (IsRunning): the next scan waits until it is not, as a user would
+            CoreHost.WaitFor(() => (lc_VM.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000103").AmountVerified == 1m && !lc_VM.IsRunning) || PopupNavigation.Instance.PopupStack.Count > 0, "one piece verified");
             Assert.Empty(CoreHost.Run(() => PopupNavigation.Instance.PopupStack.Select(p => ((IxvotroPopupViewModel)p.BindingContext).Description).ToList()));
 
-            CoreHost.Run(() => { lc_VM.SearchText_Popup = "0000000000000"; lc_VM.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.Scan("0000000000000");
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the message");
             Assert.False(string.IsNullOrEmpty(CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description)));
+            z_ClosePopups();
+        }
+
+        [Fact]
+        public void Filter_AStateUntickedInThePicker_HidesItsOrders_TheFilterAndSettingsAreKept()
+        {
+            OrdersReceivedViewModel lc_List = z_OpenList(false);
+            CoreHost.Run(() => { lc_List.OpenOrdersReceivedSettingsCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrdersReceivedSettingsPage, "the settings");
+            OrdersReceivedSettingsViewModel lc_Settings = z_VM<OrdersReceivedSettingsViewModel>();
+            CoreHost.Run(() => { Helpers.MenuItem.MenuItem m = lc_Settings.MenuItems.Single(x => x.ID == 7); m.SwitchCheckedBool = false; lc_Settings.SwitchToggleCommand.Execute(m); return true; });
+            CoreHost.WaitFor(() => !lc_Settings.IsRunning, "the switch saved");
+            CoreHost.Run(() => { lc_Settings.MenuItemPressedCommand.Execute(lc_Settings.MenuItems.Single(x => x.ValueInt == (int)AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.OrderReceivedFilterSettings)); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedFilterSettingsPage, "the filter");
+            OrderReceivedFilterSettingsViewModel lc_Filter = z_VM<OrderReceivedFilterSettingsViewModel>();
+            CoreHost.Run(() => { lc_Filter.OrdersReceivedPeriod_Selected = lc_Filter.OrdersReceivedPeriod_Array.Single(x => x.Key == "lbl_ReleaseNote_Period_All"); lc_Filter.OpenOrderStatePickerPage.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedStatePickerPage, "the state picker");
+            OrderReceivedStatePickerViewModel lc_States = z_VM<OrderReceivedStatePickerViewModel>();
+            Models.MultiselectList.MultiselectListItemModel lc_New = CoreHost.Run(() => lc_States.OrderState_List.Cast<Models.MultiselectList.MultiselectListItemModel>().Single(x => x.Name == "Nová objednávka"));
+            Assert.True(lc_New.IsSelected);
+            CoreHost.Run(() => { lc_New.SelectItemCommand.Execute(null); return true; });
+
+            foreach (System.Type lc_Page in new[] { typeof(OrderReceivedFilterSettingsPage), typeof(OrdersReceivedSettingsPage), typeof(OrdersReceivedPage) })
+            {
+                CoreHost.Run(() => { ((System.Windows.Input.ICommand)z_Current().BindingContext.GetType().GetProperty("BackCommand").GetValue(z_Current().BindingContext)).Execute(null); return true; });
+                CoreHost.WaitFor(() => lc_Page.IsInstanceOfType(z_Current()), lc_Page.Name);
+            }
+            CoreHost.WaitFor(() => !lc_List.OrderReceived_List.Any(x => x.Number == "OP202600001"), "the list without the new orders");
+
+            var lc_Kept = CoreEngine.New(false, prp_Fixture.Server.BaseAddress).AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings;
+            try
+            {
+                Assert.Equal(new[] { "Vybavuje sa", "Vybavená" }, lc_Kept.OrderStateSelected_List);
+                Assert.Equal("lbl_ReleaseNote_Period_All", lc_Kept.OrdersReceivedPeriod_Key);
+                Assert.False(lc_Kept.OrderReceived_FastVerifyMode);
+            }
+            finally
+            {
+                // the settings' defaults again for the tests after this one
+                lc_Kept.OrdersReceivedStateList_Serialized = CONST_AllStates;
+                lc_Kept.OrdersReceivedPeriod_Key = "lbl_ReleaseNote_Period_Month";
+                lc_Kept.OrderReceived_FastVerifyMode = true;
+                lc_Kept.Save();
+            }
+        }
+
+        [Fact]
+        public void NewOrder_ItemFoundByBarcode_AmountAndPriceEdited_ZeroAmountReported_SavedToTheServer()
+        {
+            OrdersReceivedViewModel lc_List = z_OpenList(false);
+            int lc_Before = prp_Fixture.Server.Store.OrdersReceived.Count;
+            CoreHost.Run(() => { lc_List.NewOrderReceivedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the new order");
+            OrderReceivedViewModel lc_Order = z_VM<OrderReceivedViewModel>();
+            Assert.True(lc_Order.IsNew);
+            CoreHost.Run(() => { lc_Order.SearchText_Popup = "8580000000101"; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
+            OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+
+            // a zero changes nothing on the page: the busy indicator going off tells it was taken
+            int lc_Taken = 0;
+            lc_Item.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(lc_Item.IsRunning) && !lc_Item.IsRunning) lc_Taken++; };
+            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(0m); return true; });
+            CoreHost.WaitFor(() => lc_Taken > 0, "the zero amount");
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the message");
+            Assert.Equal("Je potrebné zadať množstvo.", CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description));
+            z_ClosePopups();
+
+            // the page ignores input while it is busy (IsRunning): typed again once it is not, as a user would
+            CoreHost.WaitFor(() =>
+            {
+                if (lc_Item.Amount != 12m && !lc_Item.IsRunning) lc_Item.AmountChangedCommand.Execute(12m);
+                return lc_Item.Amount == 12m && !lc_Item.IsRunning;
+            }, "the amount");
+            CoreHost.Run(() => { lc_Item.PriceSelectedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is IXVOTRO.UI.CommonPages.DocumentItemPricePickerPage, "the price picker");
+            var lc_Prices = z_VM<IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker.DocumentItemPricePickerViewModel>();
+            // the item starts at the partner's default (sale) price
+            Assert.Equal(0.12m, CoreHost.Run(() => lc_Prices.Price));
+            CoreHost.Run(() => { ((CollectionView)z_Current().GetType().GetField("fro_ListView_PricePicker", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(z_Current())).SelectedItem = lc_Prices.DocumentItemPricePickerModel.PriceEnginePrice_List.First(x => x.Price == 0.06m); return true; });
+            CoreHost.WaitFor(() => lc_Prices.Price == 0.06m, "the picked price");
+            CoreHost.Run(() => { lc_Prices.SaveDocumentItemPriceCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage && lc_Item.Price == 0.06m, "the price on the item");
+
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage && lc_Order.OrderReceivedItemModel_List.Count == 1, "the item on the order");
+            CoreHost.Run(() => { lc_Order.SendOrderReceivedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrdersReceivedPage, "the list again");
+            Assert.Equal(lc_Before + 1, prp_Fixture.Server.Store.OrdersReceived.Count);
+            var lc_Saved = prp_Fixture.Server.Store.OrdersReceived.Last().Items.Single();
+            Assert.Equal(("000101", 12m, 0.06m), (lc_Saved.Number, lc_Saved.Amount, lc_Saved.PriceWithVATUnit));
+            z_ClosePopups();
+        }
+
+        [Fact]
+        public void Shipping_APackageAddedToTheOrder_IsSavedWithItOnTheServer()
+        {
+            OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
+            CoreHost.Run(() => { lc_Order.MenuItemPressedCommand.Execute(lc_Order.MenuItems.Single()); return true; });
+            CoreHost.WaitFor(() => z_Current() is ShippingPage, "the shipping page");
+            ShippingViewModel lc_Shipping = z_VM<ShippingViewModel>();
+            CoreHost.Run(() => { lc_Shipping.NewPackageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is PackageEditPage, "a new package");
+            PackageEditViewModel lc_Edit = z_VM<PackageEditViewModel>();
+            CoreHost.Run(() => { lc_Edit.PackageType_Selected = lc_Edit.PackageTypeList.Single(x => x.Name == "Paleta"); lc_Edit.Weight = 12.5m; lc_Edit.SavePackageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ShippingPage && lc_Shipping.Package_Count == 1, "one package");
+
+            CoreHost.Run(() => { lc_Shipping.BackCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the order again");
+            CoreHost.Run(() => { lc_Order.SendOrderReceivedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrdersReceivedPage, "the list again");
+            var lc_Package = prp_Fixture.Server.Store.OrdersReceived.Single(x => x.Number == "OP202600001").ShippingInfo.Packaging.Single();
+            Assert.Equal((12.5m, "Paleta"), (lc_Package.WeightTotal, lc_Package.PackageType));
+            z_ClosePopups();
         }
     }
 }
