@@ -738,12 +738,13 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
         {
 			if (IsRunning)
 				return;
+			// Set before the task starts, so a Save tapped meanwhile is ignored instead of saving the old amount.
+			IsRunning = true;
 			
 			await Task.Run(async () => 
 			{
 				try
 				{
-					IsRunning = true;
 					lc_AmountEntered = u_Amount;
 					// Zero is only logged as a warning and does not change the item values.
 					// SaveItem later refuses to save while the entered amount is zero.

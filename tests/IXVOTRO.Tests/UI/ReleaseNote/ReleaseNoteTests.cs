@@ -38,7 +38,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 s_Engine = lc_New;
             }
             AppEngine.AppEngine lc_Engine = s_Engine;
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            z_ClosePopups();
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             // the company data as after a login (a new App reloads the configuration)
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
@@ -53,6 +53,9 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
 
         private static T z_VM<T>() => CoreHost.Run(() => (T)z_Current().BindingContext);
+
+        private static void z_ClosePopups() =>
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
 
         private static string z_Message()
         {
@@ -154,7 +157,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             Assert.Equal(lc_New, lc_Reloaded.ReleaseNote_FastStockOutMode);
         }
 
-        [Fact(Skip = "races with AmountChanged's background task: SaveItem returns while IsRunning is still set; to be reworked")]
+        [Fact]
         public void ZeroAmount_IsReported_AndTheItemStaysOpen()
         {
             z_OpenReleaseNotes();
@@ -170,9 +173,10 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => !lc_Item.IsRunning, "the amount");
             CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
 
-            Assert.False(string.IsNullOrEmpty(z_Message()));
+            Assert.Equal("Je potrebné zadať množstvo.", z_Message());
             Assert.IsType<ReleaseNoteItemPage>(CoreHost.Run(z_Current));
             Assert.Empty(lc_Note.ReleaseNoteItemModel_List);
+            z_ClosePopups();
         }
 
         [Fact]
@@ -188,6 +192,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
 
             Assert.False(string.IsNullOrEmpty(z_Message()));
             Assert.Empty(lc_Note.ReleaseNoteItemModel_List);
+            z_ClosePopups();
         }
 
         [Fact]
