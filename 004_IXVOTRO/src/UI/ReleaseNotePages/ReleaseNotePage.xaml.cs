@@ -26,6 +26,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             try
             {
                 InitializeComponent();
+                fro_Popup_StockOut.PopupView.ContentTemplate = new DataTemplate(CreateStockOutPopupContent);
 
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>(DependencyFetchTarget.GlobalInstance);
                 _ReleaseNoteViewModel = new ReleaseNoteViewModel();

@@ -1,12 +1,22 @@
 using System.Linq;
 using IXVOTRO.Tests.Core;
+using CommunityToolkit.Mvvm.Messaging;
+using IXVOTRO.Messages.HardwareScanner;
+using IXVOTRO.UI.CommonPages;
 using IXVOTRO.UI.CommonPages.Popup;
+using IXVOTRO.UI.CommonPages.SerialNumbers;
 using IXVOTRO.UI.CommonPages.Shipping;
+using IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker;
 using IXVOTRO.UI.CommonViewModels.Popup;
+using IXVOTRO.UI.CommonViewModels.SerialNumbers;
 using IXVOTRO.UI.CommonViewModels.Shipping;
 using IXVOTRO.UI.ReleaseNotePages;
 using IXVOTRO.UI.ReleaseNoteViewModels;
+using IXVOTRO.UI.SettingsPages;
+using IXVOTRO.UI.SettingsViewModels;
 using Rg.Plugins.Popup.Services;
+using Syncfusion.SfNumericUpDown.XForms;
+using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;
 using Xunit;
 
@@ -42,6 +52,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             // the company data as after a login (a new App reloads the configuration)
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
+            // the stock-out mode is kept on the phone: each test begins in the editing mode
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.ReleaseNoteSettings.Save_ReleaseNoteStockOutMode(false);
             var lc_Settings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings;
             lc_Settings.Stock = lc_Engine.RunTimeData.StockFeatures.Stock_List.First(x => x.Name == "Hlavný sklad");
             lc_Settings.Branch = lc_Engine.AppConfigurationIXVOTRO.ObjectsOBERON.CompanyBranchList.First(x => x.BranchName == "Centrála");
@@ -66,66 +78,232 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         [Fact]
         public void NewReleaseNote_ItemFoundByBarcode_SavedIntoTheListAndOnTheServer()
         {
-            AppEngine.AppEngine lc_Engine = z_OpenReleaseNotes();
-            int lc_Before = prp_Fixture.Server.Store.ReleaseNotes.Count;
-
-            ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
-            CoreHost.Run(() => { lc_List.NewReleaseNoteCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage, "the new release note");
-            ReleaseNoteViewModel lc_Note = z_VM<ReleaseNoteViewModel>();
+            ReleaseNoteViewModel lc_Note = z_NewNote();
             Assert.Equal("V-Hotovosť", lc_Note.ReleaseNotesMovementDocument_Type.Name);
 
             z_AddItem(lc_Note, "8580000000102", 3);
             Assert.Equal("Matica M6", lc_Note.ReleaseNoteItemModel_List[0].Name);
             Assert.Equal(3, lc_Note.ReleaseNoteItemModel_List[0].Amount_Unit);
 
-            CoreHost.Run(() => { lc_Note.SendReleaseNoteCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNotesPage, "the list again");
-            Assert.Equal(lc_Before + 1, prp_Fixture.Server.Store.ReleaseNotes.Count);
-            string lc_Number = prp_Fixture.Server.Store.ReleaseNotes.Last().Number;
+            string lc_Number = z_Send(lc_Note).Number;
             ReleaseNotesViewModel lc_Listed = z_VM<ReleaseNotesViewModel>();
             CoreHost.WaitFor(() => lc_Listed.ReleaseNote_List.Any(x => x.Document_Number == lc_Number), "the saved note in the list");
         }
 
-        /// <summary>Adds the stock card with this code (as scanned) with the amount, as the item page confirms it.</summary>
-        private static void z_AddItem(ReleaseNoteViewModel u_Note, string u_Code, decimal u_Amount)
-        {
-            int lc_Count = u_Note.ReleaseNoteItemModel_List.Count;
-            CoreHost.Run(() => { u_Note.SearchText_Popup = u_Code; u_Note.SearchNewStockCardCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage, "the new item");
-            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
-            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(u_Amount); return true; });
-            CoreHost.WaitFor(() => lc_Item.Amount == u_Amount && !lc_Item.IsRunning, "the amount");
-            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && u_Note.ReleaseNoteItemModel_List.Count == lc_Count + 1, "the item on the note");
-        }
-
-        [Fact]
-        public void SavedNote_OpenedFromTheList_ItemDeleted_SavedAgain()
+        private ReleaseNoteViewModel z_NewNote()
         {
             z_OpenReleaseNotes();
             ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
             CoreHost.Run(() => { lc_List.NewReleaseNoteCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReleaseNotePage, "the new release note");
-            ReleaseNoteViewModel lc_Note = z_VM<ReleaseNoteViewModel>();
-            z_AddItem(lc_Note, "8580000000101", 2);
-            z_AddItem(lc_Note, "8580000000102", 5);
-            CoreHost.Run(() => { lc_Note.SendReleaseNoteCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNotesPage, "the list again");
-            var lc_OnServer = prp_Fixture.Server.Store.ReleaseNotes.Last();
-            ReleaseNotesViewModel lc_Listed = z_VM<ReleaseNotesViewModel>();
-            CoreHost.WaitFor(() => lc_Listed.ReleaseNote_List.Any(x => x.Document_Number == lc_OnServer.Number), "the saved note in the list");
+            return z_VM<ReleaseNoteViewModel>();
+        }
 
-            CoreHost.Run(() => { lc_Listed.ReleaseNoteSelectedCommand.Execute(lc_Listed.ReleaseNote_List.First(x => x.Document_Number == lc_OnServer.Number)); return true; });
+        /// <summary>Adds the stock card with this code (typed in the search, or read by the hardware scanner) with the
+        /// amount, as the item page confirms it.</summary>
+        private static void z_AddItem(ReleaseNoteViewModel u_Note, string u_Code, decimal u_Amount, bool u_Scan = false)
+        {
+            int lc_Count = u_Note.ReleaseNoteItemModel_List.Count;
+            z_OpenItem(u_Note, u_Code, u_Scan);
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            z_Amount(lc_Item, u_Amount);
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && u_Note.ReleaseNoteItemModel_List.Count == lc_Count + 1, "the item on the note");
+        }
+
+        private static void z_OpenItem(ReleaseNoteViewModel u_Note, string u_Code, bool u_Scan = false)
+        {
+            if (u_Scan)
+            {
+                // the note page listens to the scanner once it is shown
+                CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<DecodedBarcodeMessage>(u_Note), "the note page shown");
+                CoreHost.Scan(u_Code);
+            }
+            else
+                CoreHost.Run(() => { u_Note.SearchText_Popup = u_Code; u_Note.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage, "the new item");
+        }
+
+        /// <summary>Types the amount into the item page's amount field (the page takes input once it is not busy).</summary>
+        private static void z_Type(ReleaseNoteItemViewModel u_Item, decimal u_Amount)
+        {
+            CoreHost.WaitFor(() => !u_Item.IsRunning, "the item page");
+            CoreHost.Run(() => z_Current().FindByName<SfNumericUpDown>("fro_NumericUpDown_PhysicalAmount").Value = u_Amount);
+            CoreHost.WaitFor(() => !u_Item.IsRunning, "the amount taken");
+        }
+
+        private static void z_Amount(ReleaseNoteItemViewModel u_Item, decimal u_Amount)
+        {
+            z_Type(u_Item, u_Amount);
+            Assert.Equal(u_Amount, u_Item.Amount);
+        }
+
+        /// <summary>Saves the note and waits for the list; returns the note as the server holds it.</summary>
+        private OBERONServiceGen2.ReleaseNote z_Send(ReleaseNoteViewModel u_Note)
+        {
+            int lc_Before = prp_Fixture.Server.Store.ReleaseNotes.Count;
+            string lc_Number = s_Engine.RunTimeData.ReleaseNoteFeatures.IsNew ? null : u_Note.ReleaseNote_Selected.Document_Number;
+            CoreHost.Run(() => { u_Note.SendReleaseNoteCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotesPage, "the list again");
+            return lc_Number == null ? prp_Fixture.Server.Store.ReleaseNotes.Skip(lc_Before).Single() : prp_Fixture.Server.Store.ReleaseNotes.Single(x => x.Number == lc_Number);
+        }
+
+        /// <summary>Opens the note with this number from the list.</summary>
+        private static ReleaseNoteViewModel z_OpenFromList(string u_Number)
+        {
+            ReleaseNotesViewModel lc_Listed = z_VM<ReleaseNotesViewModel>();
+            CoreHost.WaitFor(() => lc_Listed.ReleaseNote_List.Any(x => x.Document_Number == u_Number), "the saved note in the list");
+            CoreHost.Run(() => { lc_Listed.ReleaseNoteSelectedCommand.Execute(lc_Listed.ReleaseNote_List.First(x => x.Document_Number == u_Number)); return true; });
             CoreHost.WaitFor(() => z_Current() is ReleaseNotePage, "the opened note");
-            ReleaseNoteViewModel lc_Opened = z_VM<ReleaseNoteViewModel>();
-            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 2, "its two items");
+            return z_VM<ReleaseNoteViewModel>();
+        }
+
+        [Fact]
+        public void SavedNote_Opened_ItemAddedByTheScanner_AnotherDeleted_SavedAgain()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000101", 2);
+            string lc_Number = z_Send(lc_Note).Number;
+
+            ReleaseNoteViewModel lc_Opened = z_OpenFromList(lc_Number);
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
+            z_AddItem(lc_Opened, "8580000000102", 5, true);
             CoreHost.Run(() => { lc_Opened.ReleaseNoteItemModel_Swiped = lc_Opened.ReleaseNoteItemModel_List.First(x => x.Name == "Skrutka M6x20"); lc_Opened.RightSwipeTapCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1 && !lc_Opened.IsRunning, "one item left");
-            CoreHost.Run(() => { lc_Opened.SendReleaseNoteCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNotesPage, "the list again");
+            var lc_OnServer = z_Send(lc_Opened);
 
-            Assert.Equal("Matica M6", Assert.Single(prp_Fixture.Server.Store.ReleaseNotes.Single(x => x.Number == lc_OnServer.Number).Items).Name);
+            var lc_Item = Assert.Single(lc_OnServer.Items);
+            Assert.Equal(("Matica M6", 5m), (lc_Item.Name, lc_Item.Amount));
+        }
+
+        [Fact]
+        public void StockOut_TakenBack_TheScannedItemPickedInFull_ThenTheAmountTypedInThePopup()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000101", 3);
+            string lc_Number = z_Send(lc_Note).Number;
+            ReleaseNoteViewModel lc_Opened = z_OpenFromList(lc_Number);
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
+            OBERONServiceGen2.ReleaseNoteItem z_OnServer() => prp_Fixture.Server.Store.ReleaseNotes.Single(x => x.Number == lc_Number).Items.Single();
+
+            CoreHost.Run(() => { lc_Opened.StockOutToolbarButtonComand.Execute(null); return true; });
+            CoreHost.Run(() => { lc_Opened.SfListViewSwipeEndedCommand.Execute(new Syncfusion.ListView.XForms.SwipeEndedEventArgs(lc_Opened.ReleaseNoteItemModel_List[0])); return true; });
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_Swiped != null && !lc_Opened.IsRunning, "the swiped item");
+            // a new line is saved as picked in full: the right swipe takes the picking back
+            CoreHost.Run(() => { lc_Opened.RightSwipeTapCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List[0].AmountStockOut == 0 && !lc_Opened.IsRunning, "nothing picked");
+            Assert.Equal(0, z_OnServer().AmountStockOut);
+
+            CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<DecodedBarcodeMessage>(lc_Opened), "the note page shown");
+            CoreHost.Scan("8580000000101");
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List[0].AmountStockOut == 3 && !lc_Opened.IsRunning, "the item picked in full");
+            Assert.Equal(3, z_OnServer().AmountStockOut);
+
+            CoreHost.Run(() => { lc_Opened.LeftSwipeTapCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => ((SfPopupLayout)z_Current().FindByName("fro_Popup_StockOut")).IsOpen, "the stock-out popup");
+            CoreHost.Run(() => { lc_Opened.StockOutPopupNumericUpDownValue = 2; lc_Opened.StockOutButtonPressedPopupCommand.Execute(null); return true; });
+
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List[0].AmountStockOut == 2, "the typed amount");
+            Assert.Equal(2, z_OnServer().AmountStockOut);
+            Assert.False(CoreHost.Run(() => ((SfPopupLayout)z_Current().FindByName("fro_Popup_StockOut")).IsOpen));
+        }
+
+        /// <summary>Chooses the partner found by this name on the partner page, as the note's partner label opens it.</summary>
+        private static void z_ChoosePartner(ReleaseNoteViewModel u_Note, string u_Name)
+        {
+            CoreHost.Run(() => { u_Note.OpenBussinessPartnerPageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is BusinessPartnerPage, "the partner page");
+            BusinessPartnerViewModel lc_Partner = z_VM<BusinessPartnerViewModel>();
+            CoreHost.Run(() => { lc_Partner.SearchText = u_Name; lc_Partner.SearchBusinessPartnerCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_Partner.Document_BusinessPartner?.Name?.Contains(u_Name) == true && !lc_Partner.IsRunning, "the partner found");
+            CoreHost.Run(() => { lc_Partner.SaveBussinessPartnerCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && u_Note.ReleaseNoteModel.BusinessPartnerModel.Name.Contains(u_Name), "the partner on the note");
+        }
+
+        [Fact]
+        public void BusinessPartner_ChosenWithItsCreditLimit_AnItemOverTheLimitAsksFirst()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_ChoosePartner(lc_Note, "Horák");
+            // the partner's free credit limit is asked from the server when it is chosen
+            CoreHost.WaitFor(() => lc_Note.ReleaseNote_Selected.Document_BusinessPartner.CreditLimit_Test_FreeValue == 1000, "the credit limit");
+
+            z_OpenItem(lc_Note, "8580000000101");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            z_Amount(lc_Item, 9000);
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+
+            CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > 0, "the question");
+            Xamarin.Forms.Platform.Android.AlertDialog lc_Question = CoreHost.Run(() => CoreHost.Activity.Dialogs.Last());
+            Assert.Contains("kredit limit vo výške 1000", lc_Question.Message);
+            CoreHost.Run(() => { lc_Question.Choose(lc_Question.Buttons.Last()); return true; });
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the answer");
+            Assert.IsType<ReleaseNoteItemPage>(CoreHost.Run(z_Current));
+            Assert.Empty(lc_Note.ReleaseNoteItemModel_List);
+        }
+
+        [Fact]
+        public void Price_ThePartnersDiscountFromThePriceEngine_TheSellPricePicked_TotalWithVAT()
+        {
+            // the partner's discount as OBERON keeps it
+            var lc_Horak = prp_Fixture.Server.Store.BusinessPartners.Single(x => x.IDNum == 11);
+            lc_Horak.LSDiscountPercent = 10;
+            try
+            {
+                ReleaseNoteViewModel lc_Note = z_NewNote();
+                z_ChoosePartner(lc_Note, "Horák");
+                z_OpenItem(lc_Note, "8580000000101");
+                ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+                // the price engine offers the partner's discounted price first
+                Assert.Equal(10, lc_Item.ReleaseNoteItem_Selected.ItemValues.Discount);
+                Assert.True(lc_Item.ReleaseNoteItem_Selected.ItemValues.Price_WithVAT_Unit < 0.12m);
+
+                CoreHost.Run(() => { lc_Item.PriceSelectedCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is DocumentItemPricePickerPage, "the price picker");
+                DocumentItemPricePickerViewModel lc_Picker = z_VM<DocumentItemPricePickerViewModel>();
+                var lc_SellPrice = lc_Picker.DocumentItemPricePickerModel.PriceEnginePrice_List.Single(x => x.Price == 0.12m && x.Discount == 0);
+                CoreHost.Run(() => ((CollectionView)z_Current().GetType().GetField("fro_ListView_PricePicker", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(z_Current())).SelectedItem = lc_SellPrice);
+                CoreHost.WaitFor(() => lc_Picker.Price == 0.12m && !lc_Picker.IsRunning, "the picked price");
+                CoreHost.Run(() => { lc_Picker.SaveDocumentItemPriceCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage && lc_Item.ReleaseNoteItem_Selected.ItemValues.Discount == 0, "the price on the item");
+                Assert.Equal(0.12m, lc_Item.ReleaseNoteItem_Selected.ItemValues.Price_WithVAT_Unit);
+
+                z_Amount(lc_Item, 10);
+                CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1, "the item on the note");
+                Assert.Equal(1.20m, lc_Note.ReleaseNote_Selected.PriceValues.PriceTotal);
+                Assert.Equal(1.20m, z_Send(lc_Note).DocumentTotal.PriceTotal);
+            }
+            finally { lc_Horak.LSDiscountPercent = 0; }
+        }
+
+        [Fact]
+        public void SerialNumbers_TheCardNeedsThem_PickedFromTheAvailableList_SavedWithTheItem()
+        {
+            var lc_Drill = prp_Fixture.Server.Store.StockCards.Single(x => x.IDNum == 103);
+            lc_Drill.SerialNumbers = new[] { new OBERONServiceGen2.SerialNumber { Number = "SN-A", Amount = 1 }, new OBERONServiceGen2.SerialNumber { Number = "SN-B", Amount = 1 } };
+            try
+            {
+                ReleaseNoteViewModel lc_Note = z_NewNote();
+                z_OpenItem(lc_Note, "8580000000103");
+                ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+                CoreHost.Run(() => { lc_Item.MenuItemPressedCommand.Execute(lc_Item.MenuItems.Single()); return true; });
+                CoreHost.WaitFor(() => z_Current() is SerialNumbersPage, "the serial numbers");
+                SerialNumbersViewModel lc_Numbers = z_VM<SerialNumbersViewModel>();
+                CoreHost.Run(() => { lc_Numbers.NewSerialNumberCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is SerialNumberAvailableListPage, "the available numbers");
+                SerialNumberAvailableListViewModel lc_Available = z_VM<SerialNumberAvailableListViewModel>();
+                CoreHost.Run(() => { lc_Available.ItemSelectedCommand.Execute(lc_Available.SerialNumberModels.Single(x => x.SerialNumber == "SN-B")); return true; });
+                CoreHost.WaitFor(() => z_Current() is SerialNumbersPage && lc_Numbers.SerialNumberModels.Count == 1, "the picked number");
+                CoreHost.Run(() => { lc_Numbers.SaveSerialNumbersCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage && lc_Item.SerialNumbers_SelectedCount == 1, "the number on the item");
+
+                CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1, "the item on the note");
+                var lc_OnServer = Assert.Single(z_Send(lc_Note).Items);
+                Assert.Equal("SN-B", Assert.Single(lc_OnServer.SerialNumbers).SerialNumber);
+            }
+            finally { lc_Drill.SerialNumbers = null; }
         }
 
         [Fact]
@@ -160,17 +338,11 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         [Fact]
         public void ZeroAmount_IsReported_AndTheItemStaysOpen()
         {
-            z_OpenReleaseNotes();
-            ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
-            CoreHost.Run(() => { lc_List.NewReleaseNoteCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage, "the new release note");
-            ReleaseNoteViewModel lc_Note = z_VM<ReleaseNoteViewModel>();
-            CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000101"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage, "the new item");
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_OpenItem(lc_Note, "8580000000101");
             ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
 
-            CoreHost.Run(() => { lc_Item.AmountChangedCommand.Execute(0m); return true; });
-            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the amount");
+            z_Type(lc_Item, 0);
             CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
 
             Assert.Equal("Je potrebné zadať množstvo.", z_Message());
@@ -182,11 +354,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         [Fact]
         public void UnknownNumber_IsReported_AndNothingIsAdded()
         {
-            z_OpenReleaseNotes();
-            ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
-            CoreHost.Run(() => { lc_List.NewReleaseNoteCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage, "the new release note");
-            ReleaseNoteViewModel lc_Note = z_VM<ReleaseNoteViewModel>();
+            ReleaseNoteViewModel lc_Note = z_NewNote();
 
             CoreHost.Run(() => { lc_Note.SearchText_Popup = "999999999"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
 
