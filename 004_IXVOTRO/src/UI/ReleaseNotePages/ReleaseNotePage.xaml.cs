@@ -27,6 +27,10 @@ namespace IXVOTRO.UI.ReleaseNotePages
             {
                 InitializeComponent();
                 fro_Popup_StockOut.PopupView.ContentTemplate = new DataTemplate(CreateStockOutPopupContent);
+                // the swipe tiles of the item rows (ReleaseNotePage.12 and .13); the swiped row goes to the view model
+                fro_SfListView_ReleaseNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
+                fro_SfListView_ReleaseNoteItems.RightSwipeTemplate = CreateRightSwipeTemplate();
+                fro_SfListView_ReleaseNoteItems.SwipeEnded += (sender, e) => _ReleaseNoteViewModel.SfListViewSwipeEndedCommand.Execute(e);
 
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>(DependencyFetchTarget.GlobalInstance);
                 _ReleaseNoteViewModel = new ReleaseNoteViewModel();

@@ -158,6 +158,28 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             return z_VM<ReleaseNoteViewModel>();
         }
 
+        private static ContentView z_Row(object u_Item)
+        {
+            var lc_List = (Syncfusion.ListView.XForms.SfListView)z_Current().FindByName("fro_SfListView_ReleaseNoteItems");
+            return ((StackLayout)((ScrollView)lc_List.Content).Content).Children.Cast<ContentView>().Single(x => x.BindingContext == u_Item);
+        }
+
+        /// <summary>Swipes the item's row on the note page and taps the tile it shows (a swipe to the left shows the
+        /// right tile: delete, or in the stock-out mode nothing picked; to the right the left tile: the stock-out
+        /// popup).</summary>
+        private static void z_SwipeAndTap(ReleaseNoteViewModel u_Note, int u_Index, SwipeDirection u_Direction)
+        {
+            var lc_Item = CoreHost.Run(() => u_Note.ReleaseNoteItemModel_List[u_Index]);
+            CoreHost.Run(() => { z_Row(lc_Item).GestureRecognizers.OfType<SwipeGestureRecognizer>().Single(x => x.Direction == u_Direction).Command.Execute(null); return true; });
+            CoreHost.WaitFor(() => u_Note.ReleaseNoteItemModel_Swiped == lc_Item && !u_Note.IsRunning, "the swiped row");
+            CoreHost.Run(() =>
+            {
+                var lc_Tap = ((Grid)z_Row(lc_Item).Content).Children.OfType<Grid>().Single().GestureRecognizers.OfType<TapGestureRecognizer>().Single();
+                lc_Tap.Command.Execute(lc_Tap.CommandParameter);
+                return true;
+            });
+        }
+
         [Fact]
         public void SavedNote_Opened_ItemAddedByTheScanner_AnotherDeleted_SavedAgain()
         {
@@ -168,7 +190,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             ReleaseNoteViewModel lc_Opened = z_OpenFromList(lc_Number);
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
             z_AddItem(lc_Opened, "8580000000102", 5, true);
-            CoreHost.Run(() => { lc_Opened.ReleaseNoteItemModel_Swiped = lc_Opened.ReleaseNoteItemModel_List.First(x => x.Name == "Skrutka M6x20"); lc_Opened.RightSwipeTapCommand.Execute(null); return true; });
+            z_SwipeAndTap(lc_Opened, 0, SwipeDirection.Left);
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1 && !lc_Opened.IsRunning, "one item left");
             var lc_OnServer = z_Send(lc_Opened);
 
@@ -186,11 +208,10 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
             OBERONServiceGen2.ReleaseNoteItem z_OnServer() => prp_Fixture.Server.Store.ReleaseNotes.Single(x => x.Number == lc_Number).Items.Single();
 
-            CoreHost.Run(() => { lc_Opened.StockOutToolbarButtonComand.Execute(null); return true; });
-            CoreHost.Run(() => { lc_Opened.SfListViewSwipeEndedCommand.Execute(new Syncfusion.ListView.XForms.SwipeEndedEventArgs(lc_Opened.ReleaseNoteItemModel_List[0])); return true; });
-            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_Swiped != null && !lc_Opened.IsRunning, "the swiped item");
-            // a new line is saved as picked in full: the right swipe takes the picking back
-            CoreHost.Run(() => { lc_Opened.RightSwipeTapCommand.Execute(null); return true; });
+            CoreHost.Run(() => { ((TapGestureRecognizer)((Label)z_Current().FindByName("fro_Label_StockOut")).GestureRecognizers[0]).Command.Execute(null); return true; });
+            Assert.True(lc_Opened.ReleaseNoteModel.StockOutMode);
+            // a new line is saved as picked in full: the right tile takes the picking back
+            z_SwipeAndTap(lc_Opened, 0, SwipeDirection.Left);
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List[0].AmountStockOut == 0 && !lc_Opened.IsRunning, "nothing picked");
             Assert.Equal(0, z_OnServer().AmountStockOut);
 
@@ -199,9 +220,16 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List[0].AmountStockOut == 3 && !lc_Opened.IsRunning, "the item picked in full");
             Assert.Equal(3, z_OnServer().AmountStockOut);
 
-            CoreHost.Run(() => { lc_Opened.LeftSwipeTapCommand.Execute(null); return true; });
+            z_SwipeAndTap(lc_Opened, 0, SwipeDirection.Right);
             CoreHost.WaitFor(() => ((SfPopupLayout)z_Current().FindByName("fro_Popup_StockOut")).IsOpen, "the stock-out popup");
-            CoreHost.Run(() => { lc_Opened.StockOutPopupNumericUpDownValue = 2; lc_Opened.StockOutButtonPressedPopupCommand.Execute(null); return true; });
+            CoreHost.Run(() =>
+            {
+                Grid lc_Popup = ((StackLayout)((SfPopupLayout)z_Current().FindByName("fro_Popup_StockOut")).PopupView.Content).Children.OfType<Grid>().Single();
+                lc_Popup.FindByName<SfNumericUpDown>("fro_NumericUpDown_PhysicalAmount").Value = 2;
+                // the stock-out button (the other one, set and stock out, shows with the warning only)
+                ((System.Windows.Input.ICommand)lc_Popup.Children.OfType<Label>().Single(x => Grid.GetRow(x) == 3 && Grid.GetColumn(x) == 1).GetValue(Xamarin.CommunityToolkit.Effects.TouchEffect.CommandProperty)).Execute(null);
+                return true;
+            });
 
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List[0].AmountStockOut == 2, "the typed amount");
             Assert.Equal(2, z_OnServer().AmountStockOut);
