@@ -208,7 +208,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
             OBERONServiceGen2.ReleaseNoteItem z_OnServer() => prp_Fixture.Server.Store.ReleaseNotes.Single(x => x.Number == lc_Number).Items.Single();
 
-            CoreHost.Run(() => { ((TapGestureRecognizer)((Label)z_Current().FindByName("fro_Label_StockOut")).GestureRecognizers[0]).Command.Execute(null); return true; });
+            void z_StockOutMode() => CoreHost.Run(() => { ((TapGestureRecognizer)((Label)z_Current().FindByName("fro_Label_StockOut")).GestureRecognizers[0]).Command.Execute(null); return true; });
+            z_StockOutMode();
             Assert.True(lc_Opened.ReleaseNoteModel.StockOutMode);
             // a new line is saved as picked in full: the right tile takes the picking back
             z_SwipeAndTap(lc_Opened, 0, SwipeDirection.Left);
@@ -234,6 +235,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List[0].AmountStockOut == 2, "the typed amount");
             Assert.Equal(2, z_OnServer().AmountStockOut);
             Assert.False(CoreHost.Run(() => ((SfPopupLayout)z_Current().FindByName("fro_Popup_StockOut")).IsOpen));
+            z_StockOutMode();
+            Assert.False(lc_Opened.ReleaseNoteModel.StockOutMode);
         }
 
         /// <summary>Chooses the partner found by this name on the partner page, as the note's partner label opens it.</summary>
@@ -246,6 +249,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => lc_Partner.Document_BusinessPartner?.Name?.Contains(u_Name) == true && !lc_Partner.IsRunning, "the partner found");
             CoreHost.Run(() => { lc_Partner.SaveBussinessPartnerCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && u_Note.ReleaseNoteModel.BusinessPartnerModel.Name.Contains(u_Name), "the partner on the note");
+            // the partner's free credit limit is asked from the server when it is chosen (the stand-in's partner: 1000)
+            CoreHost.WaitFor(() => u_Note.ReleaseNote_Selected.Document_BusinessPartner.CreditLimit_Test_FreeValue == 1000, "the credit limit");
         }
 
         [Fact]
@@ -253,8 +258,6 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         {
             ReleaseNoteViewModel lc_Note = z_NewNote();
             z_ChoosePartner(lc_Note, "Horák");
-            // the partner's free credit limit is asked from the server when it is chosen
-            CoreHost.WaitFor(() => lc_Note.ReleaseNote_Selected.Document_BusinessPartner.CreditLimit_Test_FreeValue == 1000, "the credit limit");
 
             z_OpenItem(lc_Note, "8580000000101");
             ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
