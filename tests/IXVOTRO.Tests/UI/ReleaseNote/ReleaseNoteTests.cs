@@ -278,6 +278,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         {
             // the partner's discount as OBERON keeps it
             var lc_Horak = prp_Fixture.Server.Store.BusinessPartners.Single(x => x.IDNum == 11);
+            var lc_Kept = lc_Horak.LSDiscountPercent;
             lc_Horak.LSDiscountPercent = 10;
             try
             {
@@ -305,13 +306,15 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 Assert.Equal(1.20m, lc_Note.ReleaseNote_Selected.PriceValues.PriceTotal);
                 Assert.Equal(1.20m, z_Send(lc_Note).DocumentTotal.PriceTotal);
             }
-            finally { lc_Horak.LSDiscountPercent = 0; }
+            finally { lc_Horak.LSDiscountPercent = lc_Kept; }
         }
 
         [Fact]
         public void SerialNumbers_TheCardNeedsThem_PickedFromTheAvailableList_SavedWithTheItem()
         {
+            // the drill's serial numbers in stock, as OBERON keeps them
             var lc_Drill = prp_Fixture.Server.Store.StockCards.Single(x => x.IDNum == 103);
+            var lc_Kept = lc_Drill.SerialNumbers;
             lc_Drill.SerialNumbers = new[] { new OBERONServiceGen2.SerialNumber { Number = "SN-A", Amount = 1 }, new OBERONServiceGen2.SerialNumber { Number = "SN-B", Amount = 1 } };
             try
             {
@@ -334,7 +337,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 var lc_OnServer = Assert.Single(z_Send(lc_Note).Items);
                 Assert.Equal("SN-B", Assert.Single(lc_OnServer.SerialNumbers).SerialNumber);
             }
-            finally { lc_Drill.SerialNumbers = null; }
+            finally { lc_Drill.SerialNumbers = lc_Kept; }
         }
 
         [Fact]
