@@ -409,6 +409,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.Run(() => { lc_Note.MenuItemPressedCommand.Execute(lc_Note.MenuItems.Single()); return true; });
             CoreHost.WaitFor(() => z_Current() is ShippingPage, "the shipping page");
             ShippingViewModel lc_Shipping = z_VM<ShippingViewModel>();
+            // the page takes the edited packages once it is shown
+            CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<IXVOTRO.Messages.Common.Shipping.PackageEditMessage>(lc_Shipping), "the shipping page shown");
 
             CoreHost.Run(() => { lc_Shipping.NewPackageCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is PackageEditPage, "a new package");
