@@ -324,6 +324,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 CoreHost.Run(() => { lc_Item.MenuItemPressedCommand.Execute(lc_Item.MenuItems.Single()); return true; });
                 CoreHost.WaitFor(() => z_Current() is SerialNumbersPage, "the serial numbers");
                 SerialNumbersViewModel lc_Numbers = z_VM<SerialNumbersViewModel>();
+                // the page takes the picked numbers once it is shown
+                CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<IXVOTRO.Messages.Common.SerialNumbers.SerialNumberEditMessage>(lc_Numbers), "the serial numbers shown");
                 CoreHost.Run(() => { lc_Numbers.NewSerialNumberCommand.Execute(null); return true; });
                 CoreHost.WaitFor(() => z_Current() is SerialNumberAvailableListPage, "the available numbers");
                 SerialNumberAvailableListViewModel lc_Available = z_VM<SerialNumberAvailableListViewModel>();
