@@ -28,7 +28,7 @@ namespace Rg.Plugins.Popup.Contracts
         IReadOnlyList<PopupPage> PopupStack { get; }
         Task PushAsync(PopupPage u_Page, bool u_Animate = true);
         Task PopAsync(bool u_Animate = true);
-        void RemovePage(PopupPage u_Page);
+        Task RemovePageAsync(PopupPage u_Page, bool u_Animate = true);
     }
 }
 
@@ -62,17 +62,17 @@ namespace Rg.Plugins.Popup.Services
             {
                 if (lc_Stack.Count == 0)
                     throw new InvalidOperationException("No page in the popup stack.");
-                RemovePage(lc_Stack[lc_Stack.Count - 1]);
-                return Task.CompletedTask;
+                return RemovePageAsync(lc_Stack[lc_Stack.Count - 1]);
             }
 
-            public void RemovePage(PopupPage u_Page)
+            public Task RemovePageAsync(PopupPage u_Page, bool u_Animate = true)
             {
                 if (!lc_Stack.Remove(u_Page))
-                    return;
+                    return Task.CompletedTask;
                 u_Page.SendDisappearing();
                 if (u_Page.Parent == Application.Current)
                     u_Page.Parent = null;
+                return Task.CompletedTask;
             }
         }
     }

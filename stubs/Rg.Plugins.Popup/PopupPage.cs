@@ -20,7 +20,7 @@ namespace Rg.Plugins.Popup.Pages
         public void SendBackgroundClick()
         {
             if (CloseWhenBackgroundIsClicked)
-                PopupNavigation.Instance.RemovePage(this);
+                PopupNavigation.Instance.RemovePageAsync(this);
         }
     }
 }

@@ -181,7 +181,7 @@ namespace IXVOTRO.Tests.Core
 
         private static void z_ClosePopups()
         {
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
         }
     }
 }

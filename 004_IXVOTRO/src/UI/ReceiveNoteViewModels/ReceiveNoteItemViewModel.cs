@@ -769,16 +769,14 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
         {
             if (IsRunning)
                 return;
+            // Every handler first checks IsRunning and then sets it, here before the task starts, so a
+            // Save tapped meanwhile is dropped instead of saving the old amount; finally always clears it.
+            IsRunning = true;
 
             await Task.Run(async () =>
             {
                 try
                 {
-                    // Every handler first checks IsRunning and then sets it. A second tap or event
-                    // during running work is dropped, not queued, and finally always clears the
-                    // flag.
-                    IsRunning = true;
-
                     lc_AmountEntered = u_Amount;
 
                     // Zero is remembered but not pushed into the item, so the item keeps its last

@@ -39,7 +39,7 @@ namespace IXVOTRO.Tests.UI.Common
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             Solletia.Basic.Exceptions.ZalvonoException lc_Result = lc_Engine.Connect().Result;
             Assert.True(lc_Result.Result, lc_Result.Message);
             lc_Result = lc_Engine.Login("1234");

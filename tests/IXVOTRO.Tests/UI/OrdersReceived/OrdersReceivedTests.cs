@@ -27,7 +27,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
         /// otherwise, when its time is up, close whatever popup is on top then), and takes them off.</summary>
         private static void z_ClosePopups() => CoreHost.Run(() =>
         {
-            PopupNavigation.Instance.PopupStack.ToList().ForEach(p => { (p.BindingContext as IxvotroPopupViewModel)?.ClosePopupCommand.Execute(null); PopupNavigation.Instance.RemovePage(p); });
+            PopupNavigation.Instance.PopupStack.ToList().ForEach(p => { (p.BindingContext as IxvotroPopupViewModel)?.ClosePopupCommand.Execute(null); PopupNavigation.Instance.RemovePageAsync(p); });
             return true;
         });
 

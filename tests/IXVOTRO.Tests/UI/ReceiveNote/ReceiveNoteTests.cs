@@ -39,7 +39,7 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
                 s_Engine = lc_New;
             }
             AppEngine.AppEngine lc_Engine = s_Engine;
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             // the company data as after a login (a new App reloads the configuration)
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
@@ -342,7 +342,7 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
 
             CoreHost.Run(() => { lc_Item.Name = "Paleta EUR"; lc_Item.SaveCommand.Execute(null); return true; });
             Assert.Equal("Je potrebné zadať EAN neskladovej položky.", z_Message());
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
 
             CoreHost.Run(() => { lc_Item.Barcode = "2999000000017"; lc_Item.Amount = 2; lc_Item.SaveCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 2, "the non-stock item on the note");

@@ -67,7 +67,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         private static T z_VM<T>() => CoreHost.Run(() => (T)z_Current().BindingContext);
 
         private static void z_ClosePopups() =>
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
 
         private static string z_Message()
         {

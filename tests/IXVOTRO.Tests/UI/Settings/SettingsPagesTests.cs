@@ -32,7 +32,7 @@ namespace IXVOTRO.Tests.UI.Settings
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(u_Demo, u_Address);
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             return lc_Engine;
         }
@@ -177,7 +177,7 @@ namespace IXVOTRO.Tests.UI.Settings
             BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "99999999" };
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Any(p => ((IxvotroPopupViewModel)p.BindingContext).Description == "Obchodný partner '99999999' nebol nájdený."), "the not-found message");
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePage(p)); return true; });
+            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
             lc_VM.SearchText = "36222222";
 
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();

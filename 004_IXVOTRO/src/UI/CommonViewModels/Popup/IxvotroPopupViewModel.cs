@@ -371,11 +371,12 @@ namespace IXVOTRO.UI.CommonViewModels.Popup
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         isPopupOpen = false;
-                        // Pops only when something is on the popup stack, so a close after the
-                        // page was dismissed elsewhere does nothing.
-                        if (PopupNavigation.Instance.PopupStack.Any())
+                        // Removes only this popup's own page while it is on the popup stack, so a close after the
+                        // page was dismissed elsewhere does nothing and a popup shown over it stays.
+                        var lc_Page = PopupNavigation.Instance.PopupStack.FirstOrDefault(p => p.BindingContext == this);
+                        if (lc_Page != null)
                         {
-                            await PopupNavigation.Instance.PopAsync(true);
+                            await PopupNavigation.Instance.RemovePageAsync(lc_Page, true);
                         }
                     });
                 }
