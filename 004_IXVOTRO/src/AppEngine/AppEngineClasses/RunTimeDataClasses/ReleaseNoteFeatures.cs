@@ -482,7 +482,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     // The "all branches" entry is only a filter choice in the interface, so it is
                     // never sent as a branch name. In that case the note keeps the branch copied
                     // from the note itself.
-                    if(_AppEngine.RunTimeData.StockFeatures.Branch.BranchName != IXVOTRO.Resources.Language.AppResources.lbl_DocumentFilterView_AllBranches)
+                    if(_AppEngine.RunTimeData.StockFeatures.Branch.BranchName != StockFeatures.CONST_DefaultBranch)
                     {
                         objWS_ReleaseNote.BranchName = _AppEngine.RunTimeData.StockFeatures.Branch.BranchName;
                     }
