@@ -103,7 +103,9 @@ namespace IXVOTRO.Tests.Core
             AppEngine.AppEngine lc_Engine = CoreEngine.New(u_Demo, u_Address);
             lc_Engine.AppConfigurationIXVOTRO.Save();
             z_ClosePopups();
-            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            // a new App, as a new start of the phone: no page of an earlier test (of another engine, never disposed by
+            // this one's navigation) still takes the messages (a scan, a picked card) meant for this test's pages
+            CoreHost.Run(() => { CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default.Reset(); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             return lc_Engine;
         }
 

@@ -1,6 +1,7 @@
 using System.Linq;
 using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
 using IXVOTRO.Tests.Core;
+using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.OrderReceivedPages;
 using IXVOTRO.UI.OrderReceivedViewModels;
@@ -45,7 +46,9 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedStateList_Serialized = CONST_AllStates;
             lc_Engine.AppConfigurationIXVOTRO.Save();
             z_ClosePopups();
-            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            // a new App, as a new start of the phone: no page of an earlier test (of another engine, never disposed by
+            // this one's navigation) still takes the messages (a scan, a picked card) meant for this test's pages
+            CoreHost.Run(() => { WeakReferenceMessenger.Default.Reset(); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             Assert.True(lc_Engine.Connect().Result.Result);
             Assert.True(lc_Engine.Login("1234").Result);
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
@@ -111,7 +114,8 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
         {
             OrderReceivedViewModel lc_VM = z_OpenOrder(z_OpenList(true), "OP202600001");
 
-            CoreHost.WaitFor(() => !lc_VM.IsRunning, "the order loaded");
+            // the order page listens to the scanner once it is shown
+            CoreHost.WaitFor(() => !lc_VM.IsRunning && WeakReferenceMessenger.Default.IsRegistered<Messages.HardwareScanner.DecodedBarcodeMessage>(lc_VM), "the order shown");
             CoreHost.Scan("8580000000103");
             // the page ignores a scan while it is busy (IsRunning): the next scan waits until it is not, as a user would
             CoreHost.WaitFor(() => (lc_VM.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000103").AmountVerified == 1m && !lc_VM.IsRunning) || PopupNavigation.Instance.PopupStack.Count > 0, "one piece verified");
@@ -138,6 +142,8 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.Run(() => { lc_Filter.OrdersReceivedPeriod_Selected = lc_Filter.OrdersReceivedPeriod_Array.Single(x => x.Key == "lbl_ReleaseNote_Period_All"); lc_Filter.OpenOrderStatePickerPage.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is OrderReceivedStatePickerPage, "the state picker");
             OrderReceivedStatePickerViewModel lc_States = z_VM<OrderReceivedStatePickerViewModel>();
+            // the picker takes a ticked state once it is shown (it listens from when it appears)
+            CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<Messages.Settings.MultiselectListItemMessage>(lc_States), "the state picker shown");
             Models.MultiselectList.MultiselectListItemModel lc_New = CoreHost.Run(() => lc_States.OrderState_List.Cast<Models.MultiselectList.MultiselectListItemModel>().Single(x => x.Name == "Nová objednávka"));
             Assert.True(lc_New.IsSelected);
             CoreHost.Run(() => { lc_New.SelectItemCommand.Execute(null); return true; });

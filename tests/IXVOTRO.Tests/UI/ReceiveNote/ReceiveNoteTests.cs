@@ -1,5 +1,7 @@
 using System.Linq;
 using IXVOTRO.Tests.Core;
+using CommunityToolkit.Mvvm.Messaging;
+using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.ReceiveNotePages;
 using IXVOTRO.UI.ReceiveNoteViewModels;
@@ -40,7 +42,9 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             }
             AppEngine.AppEngine lc_Engine = s_Engine;
             CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
-            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            // a new App, as a new start of the phone: no page of an earlier test (of another engine, never disposed by
+            // this one's navigation) still takes the messages (a scan, a picked card) meant for this test's pages
+            CoreHost.Run(() => { WeakReferenceMessenger.Default.Reset(); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             // the company data as after a login (a new App reloads the configuration)
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
             var lc_Settings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings;
@@ -218,6 +222,8 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             z_OpenReceiveNotes();
             ReceiveNoteViewModel lc_Note = z_NewNote();
 
+            // the note page listens to the scanner once it is shown
+            CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<DecodedBarcodeMessage>(lc_Note), "the note page shown");
             CoreHost.Scan("8580000000102");
             CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the scanned item");
             z_SetAmountAndSave(3);
@@ -297,6 +303,8 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             CoreHost.Run(() => { lc_Filter.ReceiveNotesPeriod_Selected = lc_Filter.ReceiveNotesPeriod_Array.First(x => x.Key == "lbl_ReleaseNote_Period_All"); lc_Filter.OpenReceiveNoteMovementTypePickerPage.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReceiveNoteMovementTypePickerPage, "the movement types");
             ReceiveNoteMovementTypePickerViewModel lc_Types = z_VM<ReceiveNoteMovementTypePickerViewModel>();
+            // the picker takes a ticked type once it is shown (it listens from when it appears)
+            CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<IXVOTRO.Messages.Settings.MultiselectListItemMessage>(lc_Types), "the movement types shown");
             Assert.Equal(new[] { "P-Hotovosť", "P-Faktúra" }, lc_Types.MovementType_List.Cast<MultiselectListItemModel>().Select(x => x.Name));
             CoreHost.Run(() => { lc_Types.MovementType_List.Cast<MultiselectListItemModel>().First(x => x.Name == "P-Hotovosť").SelectItemCommand.Execute(null); return true; });
             z_Back();
@@ -389,6 +397,8 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             CoreHost.Run(() => { lc_Item.MenuItemPressedCommand.Execute(lc_Item.MenuItems.Single(x => x.Caption == AppResources.lbl_SerialNumbers)); return true; });
             CoreHost.WaitFor(() => z_Current() is SerialNumbersPage, "the serial numbers");
             SerialNumbersViewModel lc_Numbers = z_VM<SerialNumbersViewModel>();
+            // the page listens to the scanner once it is shown
+            CoreHost.WaitFor(() => WeakReferenceMessenger.Default.IsRegistered<HardwareScannerCodeScannedMessage>(lc_Numbers), "the serial numbers shown");
             CoreHost.Scan("SN-1001");
             CoreHost.Scan("SN-1002");
             CoreHost.WaitFor(() => lc_Numbers.SerialNumberModels.Count == 2, "two numbers");

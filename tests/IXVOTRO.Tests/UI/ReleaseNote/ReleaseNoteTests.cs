@@ -49,7 +49,9 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             }
             AppEngine.AppEngine lc_Engine = s_Engine;
             z_ClosePopups();
-            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            // a new App, as a new start of the phone: no page of an earlier test (of another engine, never disposed by
+            // this one's navigation) still takes the messages (a scan, a picked card) meant for this test's pages
+            CoreHost.Run(() => { WeakReferenceMessenger.Default.Reset(); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             // the company data as after a login (a new App reloads the configuration)
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
             // the stock-out mode is kept on the phone: each test begins in the editing mode
