@@ -9,7 +9,7 @@ namespace IXVOTRO.Tests.Core
     /// characters is reported once as a scanned code; short codes and hand typing are not.</summary>
     public class InputRecognizerTests
     {
-        private static List<string> z_Type(string u_Text, int u_MsPerChar)
+        private static List<string> z_Type(string u_Text, int u_MsPerChar, bool u_Reported = false)
         {
             List<string> lc_Scanned = new List<string>();
             InputRecognizer lc_Recognizer = new InputRecognizer(new AppEngine.AppEngine());
@@ -19,14 +19,15 @@ namespace IXVOTRO.Tests.Core
                 lc_Recognizer.Set_Input(u_Text.Substring(0, i));
                 Thread.Sleep(u_MsPerChar);
             }
-            Thread.Sleep(400);
+            // the timer reports on a pool thread, which a busy pool runs late: a code to come is waited for
+            SpinWait.SpinUntil(() => { lock (lc_Scanned) return lc_Scanned.Count > 0; }, u_Reported ? 30000 : 400);
             lock (lc_Scanned) return new List<string>(lc_Scanned);
         }
 
         [Fact]
         public void FastLongInput_IsReportedOnceAsAScannedCode()
         {
-            Assert.Equal(new[] { "8580000000101" }, z_Type("8580000000101", 20));
+            Assert.Equal(new[] { "8580000000101" }, z_Type("8580000000101", 20, true));
         }
 
         [Fact]

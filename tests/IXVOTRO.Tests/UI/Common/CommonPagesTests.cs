@@ -64,6 +64,15 @@ namespace IXVOTRO.Tests.UI.Common
             return lc_Card;
         }
 
+        /// <summary>Pushes the page as the document pages do and waits until it is shown: it has appeared, so its view
+        /// model listens to the scanner and to the pages it opens (a scan or a return before that is lost).</summary>
+        private static void z_Show(Page u_Page)
+        {
+            bool lc_Shown = false;
+            CoreHost.Run(() => { u_Page.Appearing += (s, e) => lc_Shown = true; z_Nav().PushAsync(u_Page); return true; });
+            CoreHost.WaitFor(() => lc_Shown && z_Current() == u_Page, u_Page.GetType().Name + " shown");
+        }
+
         private static void z_Open(enm_IXVOTRO_PageNumbers u_Page, System.Type u_Type)
         {
             s_Engine.IXVOTRONavigation.GoPage(u_Page).Wait();
@@ -85,8 +94,7 @@ namespace IXVOTRO.Tests.UI.Common
             Assert.Equal(2, lc_Models.Count);
 
             StockCardPickerPage lc_Page = CoreHost.Run(() => new StockCardPickerPage(lc_Models));
-            CoreHost.Run(() => { z_Nav().PushAsync(lc_Page); return true; });
-            CoreHost.WaitFor(() => z_Current() == lc_Page, "the picker");
+            z_Show(lc_Page);
             Assert.Equal("[2]", CoreHost.Run(() => ((StockCardPickerViewModel)lc_Page.BindingContext).StockCard_Count));
 
             CoreHost.Run(() => lc_Page.FindByName<CollectionView>("fro_ListView_StockcardPicker").SelectedItem = lc_Models[1]);
@@ -151,8 +159,7 @@ namespace IXVOTRO.Tests.UI.Common
             z_Start();
             StockCard lc_Card = z_SelectCard("Vŕtačka", 103);
             SerialNumbersPage lc_Page = CoreHost.Run(() => new SerialNumbersPage(lc_Card.SerialNumbers ?? new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 3));
-            CoreHost.Run(() => { z_Nav().PushAsync(lc_Page); return true; });
-            CoreHost.WaitFor(() => z_Current() == lc_Page, "the serial numbers");
+            z_Show(lc_Page);
             SerialNumbersViewModel lc_VM = CoreHost.Run(() => (SerialNumbersViewModel)lc_Page.BindingContext);
 
             z_Scan("SN-0001");
@@ -172,8 +179,7 @@ namespace IXVOTRO.Tests.UI.Common
             z_Start();
             StockCard lc_Card = z_SelectCard("Vŕtačka", 103);
             SerialNumbersPage lc_List = CoreHost.Run(() => new SerialNumbersPage(lc_Card.SerialNumbers ?? new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 1));
-            CoreHost.Run(() => { z_Nav().PushAsync(lc_List); return true; });
-            CoreHost.WaitFor(() => z_Current() == lc_List, "the serial numbers");
+            z_Show(lc_List);
             SerialNumbersViewModel lc_ListVM = CoreHost.Run(() => (SerialNumbersViewModel)lc_List.BindingContext);
 
             CoreHost.Run(() => { lc_ListVM.NewSerialNumberCommand.Execute(null); return true; });
@@ -204,8 +210,7 @@ namespace IXVOTRO.Tests.UI.Common
             z_SelectCard("Vŕtačka", 103);
             List<SerialNumber> lc_InStock = new List<SerialNumber> { new SerialNumber { Number = "SN-A", Amount = 1 }, new SerialNumber { Number = "SN-B", Amount = 1 } };
             SerialNumbersPage lc_List = CoreHost.Run(() => new SerialNumbersPage(lc_InStock, new List<SerialNumberItem>(), enm_MovementTypes.Expenditure, 1));
-            CoreHost.Run(() => { z_Nav().PushAsync(lc_List); return true; });
-            CoreHost.WaitFor(() => z_Current() == lc_List, "the serial numbers");
+            z_Show(lc_List);
             SerialNumbersViewModel lc_ListVM = CoreHost.Run(() => (SerialNumbersViewModel)lc_List.BindingContext);
 
             CoreHost.Run(() => { lc_ListVM.NewSerialNumberCommand.Execute(null); return true; });
@@ -224,8 +229,7 @@ namespace IXVOTRO.Tests.UI.Common
             z_Start();
             z_SelectCard("Vŕtačka", 103);
             ProductionNumbersPage lc_Page = CoreHost.Run(() => new ProductionNumbersPage(new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 2));
-            CoreHost.Run(() => { z_Nav().PushAsync(lc_Page); return true; });
-            CoreHost.WaitFor(() => z_Current() == lc_Page, "the production numbers");
+            z_Show(lc_Page);
             ProductionNumbersViewModel lc_VM = CoreHost.Run(() => (ProductionNumbersViewModel)lc_Page.BindingContext);
 
             z_Scan("P-01");
@@ -245,8 +249,7 @@ namespace IXVOTRO.Tests.UI.Common
             foreach (long lc_IDNum in new long[] { 101, 102 })
                 lc_Items.Add(new Solletia.OBERON.Stock.StockDocumentItems.StockDocumentItem { StockCard = z_SelectCard("M6", lc_IDNum), ItemValues = new DocumentItem(lc_Engine.AppConfigurationIXVOTRO._AppConfiguration) });
             IXVOTRO.UI.CommonPages.StockDocumentItemPicker.StockDocumentItemPickerPage lc_Page = CoreHost.Run(() => new IXVOTRO.UI.CommonPages.StockDocumentItemPicker.StockDocumentItemPickerPage(lc_Items));
-            CoreHost.Run(() => { z_Nav().PushAsync(lc_Page); return true; });
-            CoreHost.WaitFor(() => z_Current() == lc_Page, "the item picker");
+            z_Show(lc_Page);
             IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker.StockDocumentItemPickerViewModel lc_VM = CoreHost.Run(() => (IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker.StockDocumentItemPickerViewModel)lc_Page.BindingContext);
             Assert.Equal("[2]", lc_VM.StockDocumentItem_Count);
 
