@@ -35,6 +35,8 @@ namespace IXVOTRO.Tests.UI.Inventory
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
             lc_Engine.AppConfigurationIXVOTRO.Save();
             z_ClosePopups();
+            // view models of earlier tests' apps still listen until collected (to scans, picked cards): drop them
+            WeakReferenceMessenger.Default.Reset();
             CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
             Assert.True(lc_Engine.Connect().Result.Result);
             Assert.True(lc_Engine.Login("1234").Result);
