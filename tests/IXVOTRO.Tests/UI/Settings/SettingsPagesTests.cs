@@ -158,7 +158,8 @@ namespace IXVOTRO.Tests.UI.Settings
         public void BusinessPartner_FoundByName_ShowsItsDetailCreditLimitAndBranches()
         {
             z_LoggedIn();
-            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "horák" };
+            // disposed at the end: it listens to picked partners from its construction, and later tests pick some
+            using BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "horák" };
 
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.NameContains).Wait();
 
@@ -174,7 +175,7 @@ namespace IXVOTRO.Tests.UI.Settings
             // The App on screen: the message is a popup over its page.
             AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
             Assert.True(lc_Engine.Connect().Result.Result && lc_Engine.Login("1234").Result && lc_Engine.AppDataLoad(true, true).Result);
-            BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "99999999" };
+            using BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "99999999" };
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Any(p => ((IxvotroPopupViewModel)p.BindingContext).Description == "Obchodný partner '99999999' nebol nájdený."), "the not-found message");
             CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
