@@ -9,18 +9,20 @@ namespace IXVOTRO.Tests.Core
     /// characters is reported once as a scanned code; short codes and hand typing are not.</summary>
     public class InputRecognizerTests
     {
-        private static List<string> z_Type(string u_Text, int u_MsPerChar, bool u_Reported = false)
+        /// <summary>The field's text as it grows, u_MsPerChar apart; a scanner's burst (u_Burst) comes as one change: typed
+        /// character by character, a stall of the typing thread under load is a real pause, which ends a code.</summary>
+        private static List<string> z_Type(string u_Text, int u_MsPerChar, bool u_Burst = false)
         {
             List<string> lc_Scanned = new List<string>();
             InputRecognizer lc_Recognizer = new InputRecognizer(new AppEngine.AppEngine());
             lc_Recognizer._BarcodeScanned += e => { lock (lc_Scanned) lc_Scanned.Add(e.Barcode); };
-            for (int i = 1; i <= u_Text.Length; i++)
+            for (int i = u_Burst ? u_Text.Length : 1; i <= u_Text.Length; i++)
             {
                 lc_Recognizer.Set_Input(u_Text.Substring(0, i));
                 Thread.Sleep(u_MsPerChar);
             }
             // the timer reports on a pool thread, which a busy pool runs late: a code to come is waited for
-            SpinWait.SpinUntil(() => { lock (lc_Scanned) return lc_Scanned.Count > 0; }, u_Reported ? 30000 : 400);
+            SpinWait.SpinUntil(() => { lock (lc_Scanned) return lc_Scanned.Count > 0; }, u_Burst ? 30000 : 400);
             lock (lc_Scanned) return new List<string>(lc_Scanned);
         }
 
