@@ -352,8 +352,10 @@ namespace IXVOTRO.Tests.UI.Settings
                 BluetoothDeviceListViewModel lc_List = (BluetoothDeviceListViewModel)lc_ListPage.BindingContext;
                 CoreHost.WaitFor(() => lc_List.BluetoothDevice_List.Count == 1, "the scanner in the list");
 
-                CoreHost.Run(() => { lc_List.BluetoothDevice_Selected = lc_List.BluetoothDevice_List[0]; return true; });
-                CoreHost.WaitFor(() => z_Current() is BluetoothDevicePage, "the scanner's page");
+                // The page listens to the scanner once it has appeared (the stand-in's connect ends at once).
+                bool lc_Appeared = false;
+                CoreHost.Run(() => { Application.Current.PageAppearing += (s, p) => lc_Appeared |= p is BluetoothDevicePage; lc_List.BluetoothDevice_Selected = lc_List.BluetoothDevice_List[0]; return true; });
+                CoreHost.WaitFor(() => z_Current() is BluetoothDevicePage && lc_Appeared, "the scanner's page");
                 BluetoothDeviceViewModel lc_Device = CoreHost.Run(() => (BluetoothDeviceViewModel)z_Current().BindingContext);
                 z_Run(lc_Device, lc_Device.ConnectCommand);
                 Assert.True(lc_Device.IsBluetoothDeviceConnected);
