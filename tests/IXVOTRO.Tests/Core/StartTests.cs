@@ -80,6 +80,20 @@ namespace IXVOTRO.Tests.Core
             }
         }
 
+        private sealed class IdleSignal : MessageQueue.IIdleHandler
+        {
+            public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+            public bool QueueIdle() { Done.Set(); return false; }
+        }
+
+        /// <summary>Waits until the main thread has been idle once: the activity shows (appears) the pages that became current.</summary>
+        public static void Idle()
+        {
+            IdleSignal lc_Signal = new IdleSignal();
+            Run(() => { Looper.MainLooper.Queue.AddIdleHandler(lc_Signal); return true; });
+            Assert.True(lc_Signal.Done.Wait(TimeSpan.FromSeconds(30)), "main thread never idle");
+        }
+
         /// <summary>The hardware scanner reads a code: its broadcast reaches 005's receiver, as on the phone.</summary>
         public static void Scan(string u_Code)
         {
