@@ -94,6 +94,24 @@ namespace IXVOTRO.Tests.Core
             Assert.True(lc_Signal.Done.Wait(TimeSpan.FromSeconds(30)), "main thread never idle");
         }
 
+        /// <summary>Loads the App as MainActivity does, on an empty messenger as a new start of the phone: no page of an
+        /// earlier test (of another engine, never disposed by this one's navigation) still takes the messages (a scan,
+        /// a picked card) meant for this test's pages.</summary>
+        public static void Load(AppEngine.AppEngine u_Engine)
+        {
+            Run(() => { CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default.Reset(); Activity.Load(new App(u_Engine, "Normal")); return true; });
+        }
+
+        /// <summary>Closes the open popups with their own close, as a user does, and takes them off.</summary>
+        public static void ClosePopups()
+        {
+            Run(() =>
+            {
+                PopupNavigation.Instance.PopupStack.ToList().ForEach(p => { (p.BindingContext as IxvotroPopupViewModel)?.ClosePopupCommand.Execute(null); PopupNavigation.Instance.RemovePageAsync(p); });
+                return true;
+            });
+        }
+
         /// <summary>The hardware scanner reads a code: its broadcast reaches 005's receiver, as on the phone.</summary>
         public static void Scan(string u_Code)
         {
@@ -116,10 +134,8 @@ namespace IXVOTRO.Tests.Core
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(u_Demo, u_Address);
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            z_ClosePopups();
-            // a new App, as a new start of the phone: no page of an earlier test (of another engine, never disposed by
-            // this one's navigation) still takes the messages (a scan, a picked card) meant for this test's pages
-            CoreHost.Run(() => { CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default.Reset(); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            CoreHost.ClosePopups();
+            CoreHost.Load(lc_Engine);
             return lc_Engine;
         }
 
@@ -157,9 +173,9 @@ namespace IXVOTRO.Tests.Core
             z_StartApp(false, prp_Fixture.Server.BaseAddress);
 
             Assert.Equal(IXVOTRO.Resources.Language.AppResources.msg_Login_PIN_Required, z_LoginWith(""));
-            z_ClosePopups();
+            CoreHost.ClosePopups();
             Assert.Equal(IXVOTRO.Resources.Language.AppResources.msg_WaiterLogin_WrongPIN, z_LoginWith("9999"));
-            z_ClosePopups();
+            CoreHost.ClosePopups();
             Assert.Contains("Licenciu", z_LoginWith("1234"));
             CoreHost.WaitFor(() => z_Current() is LoginPage && ((NavigationPage)Application.Current.MainPage).Navigation.NavigationStack.Count == 1, "the login page alone");
         }
@@ -193,11 +209,6 @@ namespace IXVOTRO.Tests.Core
             CoreHost.Run(() => { ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).LeftButtonCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is LoginPage, "the login page");
             Assert.False(lc_Engine.IsLogin);
-        }
-
-        private static void z_ClosePopups()
-        {
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
         }
     }
 }

@@ -39,9 +39,8 @@ namespace IXVOTRO.Tests.UI.Common
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            // view models of earlier tests' apps still listen until collected (to scans, picked cards, edited numbers): drop them
-            WeakReferenceMessenger.Default.Reset();
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            CoreHost.ClosePopups();
+            CoreHost.Load(lc_Engine);
             Solletia.Basic.Exceptions.ZalvonoException lc_Result = lc_Engine.Connect().Result;
             Assert.True(lc_Result.Result, lc_Result.Message);
             lc_Result = lc_Engine.Login("1234");

@@ -34,10 +34,8 @@ namespace IXVOTRO.Tests.UI.Inventory
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            z_ClosePopups();
-            // view models of earlier tests' apps still listen until collected (to scans, picked cards): drop them
-            WeakReferenceMessenger.Default.Reset();
-            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            CoreHost.ClosePopups();
+            CoreHost.Load(lc_Engine);
             Assert.True(lc_Engine.Connect().Result.Result);
             Assert.True(lc_Engine.Login("1234").Result);
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
@@ -68,13 +66,6 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.Scan(u_Code);
         }
 
-        /// <summary>Closes the messages as the user does (their close button): a message removed otherwise keeps its
-        /// auto-close timer, which then closes whatever message is on top.</summary>
-        private static void z_ClosePopups()
-        {
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => ((IxvotroPopupViewModel)p.BindingContext).ClosePopupCommand.Execute(null)); return true; });
-            CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0, "the messages closed");
-        }
 
         private static string z_Message()
         {
@@ -120,7 +111,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.Run(() => { lc_VM.SearchText = "8580000000102"; lc_VM.SearchCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the stock card again");
             Assert.Equal(7, lc_VM.StockCardInventory_Selected.AmountPhysical);
-            z_ClosePopups();
+            CoreHost.ClosePopups();
         }
 
         [Fact]
@@ -142,7 +133,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             z_Scan(lc_VM, "9999999999999");
             Assert.Contains("9999999999999", z_Message());
             Assert.False(lc_VM.IsStockCardVisible);
-            z_ClosePopups();
+            CoreHost.ClosePopups();
         }
 
         [Fact]
@@ -174,7 +165,7 @@ namespace IXVOTRO.Tests.UI.Inventory
                 lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.InventorySettings.IncrementMode_Enabled = false;
                 lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.InventorySettings.Autosend_Enabled = false;
                 lc_VM._AppEngine.AppConfigurationIXVOTRO.UserSettings.InventorySettings.Save();
-                z_ClosePopups();
+                CoreHost.ClosePopups();
             }
         }
 
@@ -195,7 +186,7 @@ namespace IXVOTRO.Tests.UI.Inventory
                 CoreHost.Run(() => { lc_Units.SelectedItem = lc_VM.StockCardInventoryModel.AvailableUnits[1]; lc_VM.AmountPhysical = 2; lc_VM.PhysicalAmountReturnCommand.Execute(null); return true; });
                 CoreHost.WaitFor(() => z_Counted(101) == 200, "200 ks counted on the server");
                 CoreHost.WaitFor(() => !lc_VM.IsRunning, "the save");
-                z_ClosePopups();
+                CoreHost.ClosePopups();
 
                 CoreHost.Run(() => { lc_VM.SearchText = "101"; lc_VM.SearchCommand.Execute(null); return true; });
                 CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning && lc_VM.AmountPhysical == 200, "the card again");
@@ -259,7 +250,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.Run(() => { lc_Search.Text = "9999999999999"; ((ISearchBarController)lc_Search).OnSearchButtonPressed(); return true; });
             Assert.False(string.IsNullOrEmpty(z_Message()));
             Assert.False(lc_VM.IsStockCardVisible);
-            z_ClosePopups();
+            CoreHost.ClosePopups();
         }
 
         [Fact]

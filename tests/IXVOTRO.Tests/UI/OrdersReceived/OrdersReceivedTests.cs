@@ -24,14 +24,6 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
 
         public OrdersReceivedTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; CoreHost.Start(); }
 
-        /// <summary>Closes the open popups with their own close, as a user does (an auto-closing one left open would
-        /// otherwise, when its time is up, close whatever popup is on top then), and takes them off.</summary>
-        private static void z_ClosePopups() => CoreHost.Run(() =>
-        {
-            PopupNavigation.Instance.PopupStack.ToList().ForEach(p => { (p.BindingContext as IxvotroPopupViewModel)?.ClosePopupCommand.Execute(null); PopupNavigation.Instance.RemovePageAsync(p); });
-            return true;
-        });
-
         private static T z_VM<T>() => CoreHost.Run(() => (T)z_Current().BindingContext);
 
         private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
@@ -45,10 +37,8 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             // every state picked, whatever an earlier test kept
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrdersReceivedStateList_Serialized = CONST_AllStates;
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            z_ClosePopups();
-            // a new App, as a new start of the phone: no page of an earlier test (of another engine, never disposed by
-            // this one's navigation) still takes the messages (a scan, a picked card) meant for this test's pages
-            CoreHost.Run(() => { WeakReferenceMessenger.Default.Reset(); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            CoreHost.ClosePopups();
+            CoreHost.Load(lc_Engine);
             Assert.True(lc_Engine.Connect().Result.Result);
             Assert.True(lc_Engine.Login("1234").Result);
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
@@ -124,7 +114,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.Scan("0000000000000");
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the message");
             Assert.False(string.IsNullOrEmpty(CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description)));
-            z_ClosePopups();
+            CoreHost.ClosePopups();
         }
 
         [Fact]
@@ -194,7 +184,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Count > 0, "the message");
             Assert.Equal("Je potrebné zadať množstvo.", CoreHost.Run(() => ((IxvotroPopupViewModel)PopupNavigation.Instance.PopupStack.Last().BindingContext).Description));
-            z_ClosePopups();
+            CoreHost.ClosePopups();
 
             // the page ignores input while it is busy (IsRunning): typed again once it is not, as a user would
             CoreHost.WaitFor(() =>
@@ -219,7 +209,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             Assert.Equal(lc_Before + 1, prp_Fixture.Server.Store.OrdersReceived.Count);
             var lc_Saved = prp_Fixture.Server.Store.OrdersReceived.Last().Items.Single();
             Assert.Equal(("000101", 12m, 0.06m), (lc_Saved.Number, lc_Saved.Amount, lc_Saved.PriceWithVATUnit));
-            z_ClosePopups();
+            CoreHost.ClosePopups();
         }
 
         [Fact]
@@ -241,7 +231,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.WaitFor(() => z_Current() is OrdersReceivedPage, "the list again");
             var lc_Package = prp_Fixture.Server.Store.OrdersReceived.Single(x => x.Number == "OP202600001").ShippingInfo.Packaging.Single();
             Assert.Equal((12.5m, "Paleta"), (lc_Package.WeightTotal, lc_Package.PackageType));
-            z_ClosePopups();
+            CoreHost.ClosePopups();
         }
     }
 }

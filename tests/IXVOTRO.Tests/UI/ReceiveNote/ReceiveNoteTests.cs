@@ -41,10 +41,8 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
                 s_Engine = lc_New;
             }
             AppEngine.AppEngine lc_Engine = s_Engine;
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
-            // a new App, as a new start of the phone: no page of an earlier test (of another engine, never disposed by
-            // this one's navigation) still takes the messages (a scan, a picked card) meant for this test's pages
-            CoreHost.Run(() => { WeakReferenceMessenger.Default.Reset(); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            CoreHost.ClosePopups();
+            CoreHost.Load(lc_Engine);
             // the company data as after a login (a new App reloads the configuration)
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
             var lc_Settings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.StockSettings;
@@ -351,7 +349,7 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
 
             CoreHost.Run(() => { lc_Item.Name = "Paleta EUR"; lc_Item.SaveCommand.Execute(null); return true; });
             Assert.Equal("Je potrebné zadať EAN neskladovej položky.", z_Message());
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
+            CoreHost.ClosePopups();
 
             CoreHost.Run(() => { lc_Item.Barcode = "2999000000017"; lc_Item.Amount = 2; lc_Item.SaveCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 2, "the non-stock item on the note");

@@ -48,10 +48,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 s_Engine = lc_New;
             }
             AppEngine.AppEngine lc_Engine = s_Engine;
-            z_ClosePopups();
-            // a new App, as a new start of the phone: no page of an earlier test (of another engine, never disposed by
-            // this one's navigation) still takes the messages (a scan, a picked card) meant for this test's pages
-            CoreHost.Run(() => { WeakReferenceMessenger.Default.Reset(); CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            CoreHost.ClosePopups();
+            CoreHost.Load(lc_Engine);
             // the company data as after a login (a new App reloads the configuration)
             Assert.True(lc_Engine.AppDataLoad(true, true).Result);
             // the stock-out mode is kept on the phone: each test begins in the editing mode
@@ -67,9 +65,6 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
 
         private static T z_VM<T>() => CoreHost.Run(() => (T)z_Current().BindingContext);
-
-        private static void z_ClosePopups() =>
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
 
         private static string z_Message()
         {
@@ -386,7 +381,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             Assert.Equal("Je potrebné zadať množstvo.", z_Message());
             Assert.IsType<ReleaseNoteItemPage>(CoreHost.Run(z_Current));
             Assert.Empty(lc_Note.ReleaseNoteItemModel_List);
-            z_ClosePopups();
+            CoreHost.ClosePopups();
         }
 
         [Fact]
@@ -398,7 +393,7 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
 
             Assert.False(string.IsNullOrEmpty(z_Message()));
             Assert.Empty(lc_Note.ReleaseNoteItemModel_List);
-            z_ClosePopups();
+            CoreHost.ClosePopups();
         }
 
         [Fact]

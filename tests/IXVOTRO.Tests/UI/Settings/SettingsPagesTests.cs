@@ -32,8 +32,8 @@ namespace IXVOTRO.Tests.UI.Settings
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(u_Demo, u_Address);
             lc_Engine.AppConfigurationIXVOTRO.Save();
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
-            CoreHost.Run(() => { CoreHost.Activity.Load(new App(lc_Engine, "Normal")); return true; });
+            CoreHost.ClosePopups();
+            CoreHost.Load(lc_Engine);
             return lc_Engine;
         }
 
@@ -178,7 +178,7 @@ namespace IXVOTRO.Tests.UI.Settings
             using BusinessPartnerViewModel lc_VM = new BusinessPartnerViewModel { SearchText = "99999999" };
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
             CoreHost.WaitFor(() => PopupNavigation.Instance.PopupStack.Any(p => ((IxvotroPopupViewModel)p.BindingContext).Description == "Obchodný partner '99999999' nebol nájdený."), "the not-found message");
-            CoreHost.Run(() => { PopupNavigation.Instance.PopupStack.ToList().ForEach(p => PopupNavigation.Instance.RemovePageAsync(p)); return true; });
+            CoreHost.ClosePopups();
             lc_VM.SearchText = "36222222";
 
             lc_VM.BusinessPartner_Find(BusinessPartnerFeatures.enm_BusinessPartnerFindMethod.IdentificationNumber).Wait();
