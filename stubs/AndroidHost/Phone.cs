@@ -1,7 +1,7 @@
 // Stands in for the Android phone: the main thread (a looper), the launcher that starts the app's activity and
 // calls its lifecycle as Android does (OnCreate, OnStart, OnResume; on leaving OnPause, OnStop, OnDestroy), the
 // screen (the shown page written out whenever it settles on something new, and after each command), the touch
-// screen and keyboard (tap, type), the back key and the hardware barcode scanner (a broadcast).
+// screen and keyboard (tap, type, pick in a picker's dialog), the back key and the hardware barcode scanner (a broadcast).
 using System;
 using System.IO;
 using System.Linq;
@@ -130,8 +130,11 @@ namespace AndroidHost
                 case "type":
                     string[] lc_NameText = lc_Rest.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
                     return lc_NameText.Length == 0 ? "type NAME TEXT" : ReadScreen().TypeInto(lc_NameText[0], lc_NameText.Length > 1 ? lc_NameText[1] : string.Empty);
+                case "pick":
+                    string[] lc_NameChoice = lc_Rest.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                    return lc_NameChoice.Length < 2 ? "pick NAME CHOICE" : ReadScreen().Pick(lc_NameChoice[0], lc_NameChoice[1]);
                 default:
-                    return "Commands: tap TEXT-or-NAME | type NAME TEXT | scan CODE | back | quit";
+                    return "Commands: tap TEXT-or-NAME | type NAME TEXT | pick NAME CHOICE | scan CODE | back | quit";
             }
         }
 

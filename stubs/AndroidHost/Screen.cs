@@ -30,6 +30,7 @@ namespace AndroidHost
             public Element Element;
             public Action Tap;
             public Action<string> Type;
+            public Action<string> Pick;
         }
 
         public static Screen Read(Application u_Application, IReadOnlyList<AlertDialog> u_Dialogs)
@@ -87,6 +88,16 @@ namespace AndroidHost
             if (lc_Line == null)
                 return "No field to type into: " + u_Name;
             lc_Line.Type(u_Text);
+            return null;
+        }
+
+        /// <summary>Chooses an item of the picker of that name (or shown choice), as the picker's dialog does.</summary>
+        public string Pick(string u_Name, string u_Choice)
+        {
+            Line lc_Line = Find(u_Name, l => l.Pick != null);
+            if (lc_Line == null)
+                return "No picker: " + u_Name;
+            lc_Line.Pick(u_Choice);
             return null;
         }
 
@@ -186,6 +197,21 @@ namespace AndroidHost
                 case SearchBar lc_Search:
                     Add("entry", lc_Search, FieldText(lc_Search.Text, lc_Search.Placeholder, false), u_Depth, TapOf(lc_Search),
                         t => { lc_Search.Text = t; ((ISearchBarController)lc_Search).OnSearchButtonPressed(); });
+                    return;
+                case Picker lc_Picker:
+                    string lc_Shown = lc_Picker.SelectedIndex >= 0 && lc_Picker.SelectedIndex < lc_Picker.Items.Count ? lc_Picker.Items[lc_Picker.SelectedIndex] : FieldText(null, lc_Picker.Title, false);
+                    Add("picker", lc_Picker, lc_Shown + " [" + string.Join(" | ", lc_Picker.Items) + "]", u_Depth);
+                    _Lines[_Lines.Count - 1].Pick = t => InDialog(lc_Picker, () =>
+                    {
+                        int lc_Index = lc_Picker.Items.IndexOf(lc_Picker.Items.FirstOrDefault(i => string.Equals(i?.Trim(), t, StringComparison.OrdinalIgnoreCase))
+                            ?? lc_Picker.Items.FirstOrDefault(i => i != null && i.IndexOf(t, StringComparison.OrdinalIgnoreCase) >= 0));
+                        if (lc_Index >= 0)
+                            lc_Picker.SelectedIndex = lc_Index;
+                    });
+                    return;
+                case DatePicker lc_Date:
+                    Add("picker", lc_Date, lc_Date.Date.ToString(string.IsNullOrEmpty(lc_Date.Format) ? "d" : lc_Date.Format), u_Depth);
+                    _Lines[_Lines.Count - 1].Pick = t => InDialog(lc_Date, () => { if (DateTime.TryParse(t, out DateTime lc_Day)) lc_Date.Date = lc_Day.Date; });
                     return;
                 case Button lc_Button:
                     Add("button", lc_Button, lc_Button.Text, u_Depth, lc_Button.IsEnabled ? (Action)lc_Button.SendClicked : null);
@@ -390,6 +416,14 @@ namespace AndroidHost
             EntryCell lc_Entry => lc_Entry.Label + " | " + lc_Entry.Text,
             _ => u_Cell.ToString(),
         };
+
+        /// <summary>A picker's dialog: the picker is focused while it is open, the choice is made, then it closes.</summary>
+        private static void InDialog(VisualElement u_Picker, Action u_Choose)
+        {
+            ((IElementController)u_Picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            u_Choose();
+            ((IElementController)u_Picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+        }
 
         private static string FieldText(string u_Text, string u_Placeholder, bool u_Password) =>
             string.IsNullOrEmpty(u_Text) ? (string.IsNullOrEmpty(u_Placeholder) ? "" : "(" + u_Placeholder + ")") : u_Password ? new string('*', u_Text.Length) : u_Text;
