@@ -323,6 +323,22 @@ namespace IXVOTRO.UI.SettingsViewModels
 
                 MenuItems.Add(eintrag);
 
+                // ID 7 opens the logging page (file logging, send log) as the other Page items do.
+                eintrag = new MenuItem()
+                {
+                    ID = 7,
+                    MenuItemType = MenuItemType.Page,
+                    Caption = AppResources.lbl_Debug,
+                    ImageGlyph = "0",
+                    FontFamily = "ZalvonoCommonFont",
+                    ValueInt = 12,
+                    ValueText = string.Empty,
+                    SwitchCheckedBool = false,
+                    SwitchEnabledBool = false
+                };
+
+                MenuItems.Add(eintrag);
+
                 eintrag = new MenuItem()
                 {
                     ID = 5,
@@ -471,6 +487,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                             case 2:
                             case 4:
                             case 5:
+                            case 7:
                                 #region [Normale Eigenschaften anzeigen]
                                 // The delay gives the busy indicator time to appear. The finally
                                 // block clears IsRunning as soon as navigation is queued, not when

@@ -294,6 +294,16 @@ namespace IXVOTRO.Tests.UI.Settings
         }
 
         [Fact]
+        public void ApplicationSettings_LoggingEntry_OpensTheLoggingPage()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+
+            z_Tap(z_Find<Syncfusion.XForms.EffectsView.SfEffectsView>(z_ApplicationSettingsRow(lc_Engine, 7)));
+
+            CoreHost.WaitFor(() => z_Current() is LoggingSettingsPage, "the logging page");
+        }
+
+        [Fact]
         public void Logging_SwitchedOnOnThePage_ForAnHour_WritesEntries_AndTheLogIsSent()
         {
             // The demo client: OBERON's web service has no operation that takes a log (its client sends none).
