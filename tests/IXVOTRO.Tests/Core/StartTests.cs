@@ -112,6 +112,12 @@ namespace IXVOTRO.Tests.Core
             });
         }
 
+        /// <summary>The element and all of its children (the page's visual tree) that are a T.</summary>
+        public static System.Collections.Generic.IEnumerable<T> All<T>(Element u_Element) where T : Element
+        {
+            return (u_Element is T lc_Found ? new[] { lc_Found } : Enumerable.Empty<T>()).Concat(((IElementController)u_Element).LogicalChildren.SelectMany(All<T>));
+        }
+
         /// <summary>The hardware scanner reads a code: its broadcast reaches 005's receiver, as on the phone.</summary>
         public static void Scan(string u_Code)
         {

@@ -205,6 +205,25 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void StockCardDetailAndSerialNumbers_ShowTheirCaptions_TheAddButtonItsGlyph()
+        {
+            z_Start();
+            StockCard lc_Card = z_SelectCard("Vŕtačka", 103);
+            z_Open(enm_IXVOTRO_PageNumbers.StockCardDetail, typeof(StockCardDetailPage));
+            string[] lc_Shown = CoreHost.Run(() => CoreHost.All<Label>(z_Current()).Select(x => x.Text).ToArray());
+            Assert.Subset(new HashSet<string>(lc_Shown), new HashSet<string> { "Detail skladovej karty", "Aktuálne množstvo", "Ceny", "Cena s DPH", "Varianty", "Doklady" });
+            s_Engine.IXVOTRONavigation.GoBack(false).Wait();
+
+            SerialNumbersPage lc_List = CoreHost.Run(() => new SerialNumbersPage(lc_Card.SerialNumbers ?? new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 1));
+            z_Show(lc_List);
+            Button lc_Add = CoreHost.Run(() => CoreHost.All<Syncfusion.XForms.Buttons.SfButton>(lc_List).Single());
+            Assert.Equal("+", CoreHost.Run(() => lc_Add.Text));
+            CoreHost.Run(() => { ((IButtonController)lc_Add).SendClicked(); return true; });
+            CoreHost.WaitFor(() => z_Current() is SerialNumberEditPage, "the edit page");
+            Assert.Contains("Dátum výroby", CoreHost.Run(() => CoreHost.All<Label>(z_Current()).Select(x => x.Text).ToArray()));
+        }
+
+        [Fact]
         public void SerialNumbersOut_PickedFromTheAvailableList()
         {
             z_Start();

@@ -54,11 +54,6 @@ namespace IXVOTRO.Tests.UI.Inventory
 
         private static Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
 
-        private static IEnumerable<T> z_All<T>(Element u_Element) where T : Element
-        {
-            return (u_Element is T lc_Found ? new[] { lc_Found } : Enumerable.Empty<T>()).Concat(((IElementController)u_Element).LogicalChildren.SelectMany(z_All<T>));
-        }
-
         /// <summary>Scans once the shown page's view model listens to the scanner (the page has appeared).</summary>
         private static void z_Scan(object u_VM, string u_Code)
         {
@@ -79,10 +74,10 @@ namespace IXVOTRO.Tests.UI.Inventory
         {
             CoreHost.Run(() =>
             {
-                CollectionView lc_List = z_All<CollectionView>(z_Current()).First();
+                CollectionView lc_List = CoreHost.All<CollectionView>(z_Current()).First();
                 View lc_Row = (View)lc_List.ItemTemplate.CreateContent();
                 lc_Row.BindingContext = lc_List.ItemsSource.Cast<Helpers.MenuItem.MenuItem>().First(u_Item);
-                ((TapGestureRecognizer)z_All<TView>(lc_Row).First().GestureRecognizers[0]).Command.Execute(null);
+                ((TapGestureRecognizer)CoreHost.All<TView>(lc_Row).First().GestureRecognizers[0]).Command.Execute(null);
                 return true;
             });
         }
@@ -90,7 +85,7 @@ namespace IXVOTRO.Tests.UI.Inventory
         /// <summary>Picks the first item that fits in the picker page's list, as the user taps it.</summary>
         private static void z_Pick<TModel>(Func<TModel, bool> u_Item)
         {
-            CoreHost.Run(() => { CollectionView lc_List = z_All<CollectionView>(z_Current()).First(); lc_List.SelectedItem = lc_List.ItemsSource.Cast<TModel>().First(u_Item); return true; });
+            CoreHost.Run(() => { CollectionView lc_List = CoreHost.All<CollectionView>(z_Current()).First(); lc_List.SelectedItem = lc_List.ItemsSource.Cast<TModel>().First(u_Item); return true; });
         }
 
         /// <summary>The count the server holds for a card of the main stock (or for one of its variants).</summary>
@@ -125,7 +120,7 @@ namespace IXVOTRO.Tests.UI.Inventory
             // "M6" names two cards of the stock: the picker lists both, the one picked is shown.
             CoreHost.Run(() => { lc_VM.SearchText = "m6"; lc_VM.SearchCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is StockCardInventoryPickerPage, "the card picker");
-            Assert.Equal(2, CoreHost.Run(() => z_All<CollectionView>(z_Current()).First().ItemsSource.Cast<StockCardInventoryPickerModel>().Count()));
+            Assert.Equal(2, CoreHost.Run(() => CoreHost.All<CollectionView>(z_Current()).First().ItemsSource.Cast<StockCardInventoryPickerModel>().Count()));
             z_Pick<StockCardInventoryPickerModel>(x => x.Name == "Matica M6");
             CoreHost.WaitFor(() => z_Current() is InventoryPage && lc_VM.IsStockCardVisible, "the picked card");
             Assert.Equal("Matica M6", lc_VM.StockCardInventoryModel.Name);
@@ -239,10 +234,10 @@ namespace IXVOTRO.Tests.UI.Inventory
         {
             PricesCheckMainPage lc_Page = z_Open<PricesCheckMainPage>(enm_IXVOTRO_PageNumbers.PricesCheckMain);
             PricesCheckMainViewModel lc_VM = (PricesCheckMainViewModel)lc_Page.BindingContext;
-            SearchBar lc_Search = CoreHost.Run(() => z_All<SearchBar>(lc_Page).First());
+            SearchBar lc_Search = CoreHost.Run(() => CoreHost.All<SearchBar>(lc_Page).First());
             CoreHost.Run(() => { lc_Search.Text = "8580000000103"; ((ISearchBarController)lc_Search).OnSearchButtonPressed(); return true; });
             CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the stock card");
-            string[] lc_Shown = CoreHost.Run(() => z_All<Label>(lc_Page).Select(x => x.Text).ToArray());
+            string[] lc_Shown = CoreHost.Run(() => CoreHost.All<Label>(lc_Page).Select(x => x.Text).ToArray());
             Assert.Contains("Vŕtačka príklepová 710 W", lc_Shown);
             Assert.Contains(CoreHost.Run(() => lc_VM.StockCardModel.Show_PriceWithVAT), lc_Shown);
             Assert.Equal(80m, lc_VM.StockCardModel.PriceWithVAT);

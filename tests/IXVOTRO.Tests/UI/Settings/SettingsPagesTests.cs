@@ -220,12 +220,8 @@ namespace IXVOTRO.Tests.UI.Settings
             CoreHost.Run(() => { lc_VM.MenuItemPressedCommand.Execute(lc_VM.MenuItems.Single(x => x.ValueInt == (int)AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.CompanyInfo)); return true; });
             CoreHost.WaitFor(() => z_Current() is CompanySettingsPage, "the company page");
 
-            Assert.True(CoreHost.Run(() => z_Labels(z_Current()).Any(x => x.Text == "Sklad Vzor s.r.o.")));
+            Assert.True(CoreHost.Run(() => CoreHost.All<Label>(z_Current()).Any(x => x.Text == "Sklad Vzor s.r.o.")));
         }
-
-        private static System.Collections.Generic.IEnumerable<Label> z_Labels(Element u_Element) =>
-            (u_Element is Label lc_Label ? new[] { lc_Label } : Enumerable.Empty<Label>())
-                .Concat(((IElementController)u_Element).LogicalChildren.SelectMany(z_Labels));
 
         [Fact]
         public void VersionInfoAndAbout_ShowTheAppServiceAndInterfaceVersionsAndDates()
@@ -235,11 +231,11 @@ namespace IXVOTRO.Tests.UI.Settings
             string lc_AppVersion = Xamarin.Essentials.VersionTracking.CurrentVersion;
 
             var lc_Info = z_Open<IXVOTRO.UI.CommonPages.VersionInfo.VersionInfoPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.VersionInfo);
-            string[] lc_Shown = CoreHost.Run(() => z_Labels(lc_Info).Select(x => x.Text).ToArray());
+            string[] lc_Shown = CoreHost.Run(() => CoreHost.All<Label>(lc_Info).Select(x => x.Text).ToArray());
             Assert.Subset(new System.Collections.Generic.HashSet<string>(lc_Shown), new System.Collections.Generic.HashSet<string> { lc_AppVersion, "Gen2 2.4", "15.03.2024", "2.4.1", "01.01.2024" });
 
             var lc_About = z_Open<AboutPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_AboutBox);
-            lc_Shown = CoreHost.Run(() => z_Labels(lc_About).Select(x => x.Text).ToArray());
+            lc_Shown = CoreHost.Run(() => CoreHost.All<Label>(lc_About).Select(x => x.Text).ToArray());
             Assert.Subset(new System.Collections.Generic.HashSet<string>(lc_Shown), new System.Collections.Generic.HashSet<string> { lc_AppVersion, "01.01.2024", lc_Engine.ThisDevice.DeviceIdentifier });
         }
 
@@ -387,7 +383,7 @@ namespace IXVOTRO.Tests.UI.Settings
             try
             {
                 lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "en")).Wait();
-                CoreHost.WaitFor(() => z_Labels(z_Current()).Any(x => x.Text != null && x.Text.StartsWith("Language: ")), "the English title");
+                CoreHost.WaitFor(() => CoreHost.All<Label>(z_Current()).Any(x => x.Text != null && x.Text.StartsWith("Language: ")), "the English title");
                 CoreHost.WaitFor(() => lc_Menu.Single(x => x.ID == 2).Caption == "Language", "the settings menu in English");
             }
             finally
