@@ -948,8 +948,11 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             ReleaseNoteModel.From_ReleaseNote(ReleaseNote_Selected);
 
             // The backing fields are set directly, so loading does not run the setters. That keeps
-            // load from marking the document as changed and from showing the Received popup.
+            // load from marking the document as changed and from showing the Received popup. The
+            // note takes the type shown, as the setter would write it: a name that is no release
+            // type (the settings' default on a new install) becomes the first release type.
             prp_ReleaseNotesMovementDocument_Type = ReleaseNote_Selected.MovementDocument_Type_Object;
+            ReleaseNote_Selected.MovementDocumentType = prp_ReleaseNotesMovementDocument_Type.Name;
             // The currency is only loaded when the movement type allows a foreign currency.
             // Otherwise prp_ForeignCurrency stays null until ShowForeignCurrency or the picker
             // sets it.

@@ -73,18 +73,35 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
-        public void NewReleaseNote_ItemFoundByBarcode_SavedIntoTheListAndOnTheServer()
+        public void NewReleaseNote_ItemFoundByBarcode_PartnerChosen_ListedWithPartnerAndTotal_OpensWithItsItem()
         {
-            ReleaseNoteViewModel lc_Note = z_NewNote();
-            Assert.Equal("V-Hotovosť", lc_Note.ReleaseNotesMovementDocument_Type.Name);
+            // the type of a new install (the settings' default, which this OBERON does not have), once the engine is made:
+            // the note shows the first release type
+            z_OpenReleaseNotes();
+            Xamarin.Essentials.Preferences.Set("ReleaseNote.MovementTypeName_Selected", null);
+            try
+            {
+                ReleaseNoteViewModel lc_Note = z_NewNote();
+                Assert.Equal("V-Hotovosť", lc_Note.ReleaseNotesMovementDocument_Type.Name);
 
-            z_AddItem(lc_Note, "8580000000102", 3);
-            Assert.Equal("Matica M6", lc_Note.ReleaseNoteItemModel_List[0].Name);
-            Assert.Equal(3, lc_Note.ReleaseNoteItemModel_List[0].Amount_Unit);
+                z_AddItem(lc_Note, "8580000000102", 3);
+                Assert.Equal("Matica M6", lc_Note.ReleaseNoteItemModel_List[0].Name);
+                Assert.Equal(3, lc_Note.ReleaseNoteItemModel_List[0].Amount_Unit);
+                z_ChoosePartner(lc_Note, "Horák");
 
-            string lc_Number = z_Send(lc_Note).Number;
-            ReleaseNotesViewModel lc_Listed = z_VM<ReleaseNotesViewModel>();
-            CoreHost.WaitFor(() => lc_Listed.ReleaseNote_List.Any(x => x.Document_Number == lc_Number), "the saved note in the list");
+                var lc_OnServer = z_Send(lc_Note);
+                Assert.Equal("V-Hotovosť", lc_OnServer.MovementDocumentType);
+                ReleaseNotesViewModel lc_Listed = z_VM<ReleaseNotesViewModel>();
+                CoreHost.WaitFor(() => lc_Listed.ReleaseNote_List.Any(x => x.Document_Number == lc_OnServer.Number), "the saved note in the list");
+                var lc_Row = CoreHost.Run(() => lc_Listed.ReleaseNote_List.Single(x => x.Document_Number == lc_OnServer.Number));
+                Assert.Equal("Stavebniny Horák s.r.o.", lc_Row.BusinessPartner_Name);
+                Assert.StartsWith("0,18", lc_Row.TotalPrice);
+
+                ReleaseNoteViewModel lc_Opened = z_OpenFromList(lc_OnServer.Number);
+                CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
+                Assert.Equal(("Matica M6", 3m), (lc_Opened.ReleaseNoteItemModel_List[0].Name, lc_Opened.ReleaseNoteItemModel_List[0].Amount_Unit));
+            }
+            finally { Xamarin.Essentials.Preferences.Set("ReleaseNote.MovementTypeName_Selected", "V-Hotovosť"); }
         }
 
         private ReleaseNoteViewModel z_NewNote()
