@@ -143,6 +143,12 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             Assert.Equal(5, Assert.Single(lc_OnServer.Items).Amount);
             // the card's supply price 0.05 with 23 % VAT, as the default (with VAT) setting gives it
             Assert.Equal(0.06m, lc_OnServer.Items[0].PriceWithVATUnit);
+
+            // a week later it is still listed under the period a fresh install sets (the last month)
+            lc_OnServer.DateDocument = System.DateTime.Now.AddDays(-7).ToString("s");
+            z_OpenReceiveNotes();
+            ReceiveNotesViewModel lc_List = z_VM<ReceiveNotesViewModel>();
+            CoreHost.WaitFor(() => lc_List.ReceiveNote_List.Any(x => x.Document_Number == lc_Number), "the note of last week");
         }
 
         [Fact]
