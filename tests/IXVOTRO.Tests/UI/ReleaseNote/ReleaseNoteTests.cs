@@ -96,6 +96,16 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 var lc_Row = CoreHost.Run(() => lc_Listed.ReleaseNote_List.Single(x => x.Document_Number == lc_OnServer.Number));
                 Assert.Equal("Stavebniny Horák s.r.o.", lc_Row.BusinessPartner_Name);
                 Assert.StartsWith("0,18", lc_Row.TotalPrice);
+                // the row the list makes for it shows them
+                var lc_Shown = CoreHost.Run(() =>
+                {
+                    View lc_View = (View)CoreHost.All<CollectionView>(z_Current()).Single().ItemTemplate.CreateContent();
+                    lc_View.BindingContext = lc_Row;
+                    return CoreHost.All<Label>(lc_View).Select(l => l.Text ?? l.FormattedText?.ToString()).ToList();
+                });
+                Assert.Contains(lc_OnServer.Number, lc_Shown);
+                Assert.Contains("Stavebniny Horák s.r.o.", lc_Shown);
+                Assert.Contains(lc_Row.TotalPrice, lc_Shown);
 
                 ReleaseNoteViewModel lc_Opened = z_OpenFromList(lc_OnServer.Number);
                 CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
