@@ -1,8 +1,8 @@
 // Stand-in for Syncfusion's SfListView (assembly Syncfusion.SfListView.XForms), which the tree cannot get here.
 // A ScrollView holding one view per item of ItemsSource, made from ItemTemplate (or its selector). A tap on an
 // item selects it as SelectionMode says and raises SelectionChanged; a left or right swipe shows the swipe template of
-// that side (RightSwipeTemplate for a swipe to the left, LeftSwipeTemplate for one to the right) beside the item and
-// raises SwipeEnded.
+// that side (RightSwipeTemplate for a swipe to the left, LeftSwipeTemplate for one to the right) beside the item (one
+// row at a time) and raises SwipeEnded.
 // Setting SelectedItem from code selects without raising SelectionChanged.
 using System;
 using System.Collections;
@@ -94,6 +94,7 @@ namespace Syncfusion.ListView.XForms
         private readonly ScrollView lc_ScrollView;
         private readonly StackLayout lc_Items = new StackLayout { Spacing = 0 };
         private readonly List<KeyValuePair<object, View>> lc_ItemViews = new List<KeyValuePair<object, View>>();
+        private Action lc_CloseSwiped;
 
         public event EventHandler<ItemSelectionChangedEventArgs> SelectionChanged;
         public event EventHandler<SwipeEndedEventArgs> SwipeEnded;
@@ -148,6 +149,7 @@ namespace Syncfusion.ListView.XForms
         {
             lc_Items.Children.Clear();
             lc_ItemViews.Clear();
+            lc_CloseSwiped = null;
             if (ItemsSource == null)
                 return;
             foreach (object mde_Item in ItemsSource.Cast<object>().ToList())
@@ -178,24 +180,30 @@ namespace Syncfusion.ListView.XForms
             return lc_Container;
         }
 
-        // The swiped row shows the swipe template's view beside the item content until the next swipe on it or a new
-        // list; then SwipeEnded is raised.
+        // The swiped row shows the swipe template's view beside the item content until the next swipe (on it or on
+        // another row: one row is open at a time) or a new list; then SwipeEnded is raised. The item content has one
+        // parent at a time: the container, or the row while it is open.
         private void OnSwiped(ContentView u_Container, View u_ItemContent, object u_Item, DataTemplate u_SwipeTemplate, bool u_AtLeft)
         {
-            if (u_Container.Content is Grid lc_OldRow)
-                lc_OldRow.Children.Clear();
-            u_Container.Content = u_ItemContent;
+            lc_CloseSwiped?.Invoke();
+            lc_CloseSwiped = null;
             object lc_Content = u_SwipeTemplate?.CreateContent();
             View lc_SwipeView = lc_Content is ViewCell lc_Cell ? lc_Cell.View : lc_Content as View;
             if (lc_SwipeView != null)
             {
                 lc_SwipeView.BindingContext = u_Item;
+                u_Container.Content = null;
                 Grid lc_Row = new Grid { ColumnSpacing = 0 };
                 lc_Row.ColumnDefinitions.Add(new ColumnDefinition { Width = u_AtLeft ? new GridLength(80) : GridLength.Star });
                 lc_Row.ColumnDefinitions.Add(new ColumnDefinition { Width = u_AtLeft ? GridLength.Star : new GridLength(80) });
                 lc_Row.Children.Add(u_AtLeft ? lc_SwipeView : u_ItemContent, 0, 0);
                 lc_Row.Children.Add(u_AtLeft ? u_ItemContent : lc_SwipeView, 1, 0);
                 u_Container.Content = lc_Row;
+                lc_CloseSwiped = () =>
+                {
+                    lc_Row.Children.Clear();
+                    u_Container.Content = u_ItemContent;
+                };
             }
             SwipeEnded?.Invoke(this, new SwipeEndedEventArgs(u_Item));
         }
