@@ -37,6 +37,10 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 // Šablóny zoznamu položiek a okna overenia množstva sú postavené v kóde
                 fro_SfListView_OrderReceivedItems.ItemTemplate = new DataTemplate(CreateOrderReceivedItemView);
                 fro_Popup_Verify.ContentTemplate = new DataTemplate(new VerifyPopupTemplate(this).LoadDataTemplate);
+                // Dlaždice potiahnutia položiek (OrderReceivedPage.11 a .12); potiahnutá položka ide do view modelu
+                fro_SfListView_OrderReceivedItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
+                fro_SfListView_OrderReceivedItems.RightSwipeTemplate = CreateRightSwipeTemplate();
+                fro_SfListView_OrderReceivedItems.SwipeEnded += (sender, e) => _VM.SfListViewSwipeEndedCommand.Execute(e);
 
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
 
