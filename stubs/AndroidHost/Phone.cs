@@ -1,16 +1,20 @@
 // Stands in for the Android phone: the main thread (a looper), the launcher that starts the app's activity and
 // calls its lifecycle as Android does (OnCreate, OnStart, OnResume; on leaving OnPause, OnStop, OnDestroy), the
 // screen (the shown page written out whenever it settles on something new, and after each command), the touch
-// screen and keyboard (tap, type, pick in a picker's dialog), the back key and the hardware barcode scanner (a broadcast).
+// screen and keyboard (tap, type, pick in a picker's dialog, swipe a list row), the back key, the hardware barcode
+// scanner (a broadcast), the camera (a code held in front of it) and a Bluetooth barcode scanner in reach.
 using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Plugin.BLE;
+using Plugin.BLE.Abstractions;
 using Xamarin.Forms.Platform.Android;
 
 namespace AndroidHost
@@ -19,6 +23,10 @@ namespace AndroidHost
     {
         /// <summary>The action of the broadcast the hardware scanner sends, with the code as bytes in the extra "barocode".</summary>
         public const string SCAN_ACTION = "scan.rcv.message";
+
+        /// <summary>The phone's commands, as its help line shows them.</summary>
+        public const string COMMANDS = "Commands: tap TEXT-or-NAME | type NAME TEXT | pick NAME CHOICE | swipe TEXT-or-NAME left|right | scan CODE"
+            + " | camera CODE | btscan CODE | back | quit";
 
         private const int CONST_POLL_MS = 150;
         private const int CONST_SETTLED_POLLS = 3;
@@ -34,7 +42,28 @@ namespace AndroidHost
         private int _Requests;
         private string _LastPrinted;
 
-        public Phone(TextWriter u_Output) => _Output = u_Output;
+        /// <summary>
+        /// The Bluetooth barcode scanner in reach (Plugin.BLE's device): it advertises the scanner service (16-bit
+        /// UUID FE-E7) and its address in the manufacturer data, of which the device id is made (as Plugin.BLE makes it
+        /// from the address on Android); each code it reads goes out, ended by CR, on its measure characteristic.
+        /// </summary>
+        private readonly BleDevice _BluetoothScanner = new BleDevice
+        {
+            Id = new Guid("00000000-0000-0000-0000-00a0c0ffee01"),
+            NativeDevice = new Android.Bluetooth.BluetoothDevice("00:A0:C0:FF:EE:01", "Barcode Scanner", Android.Bluetooth.Bond.None),
+        };
+        private readonly BleCharacteristic _BluetoothScannerOut = new BleCharacteristic { Id = new Guid("00002aa1-0000-1000-8000-00805f9b34fb") };
+
+        public Phone(TextWriter u_Output)
+        {
+            _Output = u_Output;
+            BleService lc_Measure = new BleService { Id = new Guid("0000feea-0000-1000-8000-00805f9b34fb") };
+            lc_Measure.Characteristics.Add(_BluetoothScannerOut);
+            _BluetoothScanner.Services.Add(lc_Measure);
+            _BluetoothScanner.Records.Add(new AdvertisementRecord(AdvertisementRecordType.UuidsComplete16Bit, new byte[] { 0xFE, 0xE7 }));
+            _BluetoothScanner.Records.Add(new AdvertisementRecord(AdvertisementRecordType.ManufacturerSpecificData, new byte[] { 0x00, 0x00, 0x00, 0xA0, 0xC0, 0xFF, 0xEE, 0x01 }));
+            ((BluetoothLE)CrossBluetoothLE.Current).BleAdapter.Devices.Add(_BluetoothScanner);
+        }
 
         /// <summary>The activity the launcher starts: the one marked [Activity(MainLauncher = true)].</summary>
         public static Type FindLauncherActivity(Assembly u_App) =>
@@ -125,6 +154,19 @@ namespace AndroidHost
                 case "scan":
                     Application.Context.SendBroadcast(new Intent(SCAN_ACTION).PutExtra("barocode", Encoding.UTF8.GetBytes(lc_Rest)));
                     return null;
+                case "camera":
+                    ZXing.Mobile.MobileBarcodeScanner.PresentCode(lc_Rest);
+                    return null;
+                case "btscan":
+                    if (_BluetoothScanner.State != DeviceState.Connected)
+                        return "The Bluetooth scanner is not connected.";
+                    // The scanner sends from its own radio thread, not the phone's main thread.
+                    Task.Run(() => _BluetoothScannerOut.SetValue(Encoding.UTF8.GetBytes(lc_Rest + "\r")));
+                    return null;
+                case "swipe":
+                    int lc_Last = lc_Rest.LastIndexOf(' ');
+                    return lc_Last < 0 || !Enum.TryParse(lc_Rest.Substring(lc_Last + 1), true, out Xamarin.Forms.SwipeDirection lc_Direction)
+                        ? "swipe TEXT-or-NAME left|right" : ReadScreen().Swipe(lc_Rest.Substring(0, lc_Last).Trim(), lc_Direction);
                 case "tap":
                     return ReadScreen().Tap(lc_Rest);
                 case "type":
@@ -134,7 +176,7 @@ namespace AndroidHost
                     string[] lc_NameChoice = lc_Rest.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
                     return lc_NameChoice.Length < 2 ? "pick NAME CHOICE" : ReadScreen().Pick(lc_NameChoice[0], lc_NameChoice[1]);
                 default:
-                    return "Commands: tap TEXT-or-NAME | type NAME TEXT | pick NAME CHOICE | scan CODE | back | quit";
+                    return COMMANDS;
             }
         }
 

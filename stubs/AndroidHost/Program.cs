@@ -15,7 +15,7 @@ namespace AndroidHost
                 Console.Error.WriteLine("IXVOTRO.Android has no launcher activity ([Activity(MainLauncher = true)]) in its build.");
                 return 1;
             }
-            Console.WriteLine("Commands: tap TEXT-or-NAME | type NAME TEXT | pick NAME CHOICE | scan CODE | back | quit");
+            Console.WriteLine(Phone.COMMANDS);
             return new Phone(Console.Out).Run(lc_Launcher, Console.In);
         }
     }

@@ -1,5 +1,5 @@
 // Stands in for the phone's screen: what the shown page (or the popup or alert over it) displays, as lines of
-// text, and the touches and typing that reach its views. A list shows one view per item, made from its item
+// text, and the touches, swipes and typing that reach its views. A list shows one view per item, made from its item
 // template, as the platform's list views do.
 using System;
 using System.Collections;
@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using ZXing.Net.Mobile.Forms;
 
 namespace AndroidHost
 {
@@ -31,6 +32,7 @@ namespace AndroidHost
             public Action Tap;
             public Action<string> Type;
             public Action<string> Pick;
+            public Action<SwipeDirection> Swipe;
         }
 
         public static Screen Read(Application u_Application, IReadOnlyList<AlertDialog> u_Dialogs)
@@ -49,8 +51,10 @@ namespace AndroidHost
             }
             if (lc_Page != null)
             {
+                // A toolbar item shows its text, or else its icon.
                 foreach (ToolbarItem lc_Item in lc_Page.ToolbarItems)
-                    lc_Screen.Add("toolbar", lc_Item, lc_Item.Text, 0, () => ((IMenuItemController)lc_Item).Activate());
+                    lc_Screen.Add("toolbar", lc_Item, string.IsNullOrEmpty(lc_Item.Text) && lc_Item.IconImageSource != null ? ImageText(lc_Item.IconImageSource) : lc_Item.Text,
+                        0, () => ((IMenuItemController)lc_Item).Activate());
                 lc_Screen.Walk(lc_Page, 0);
             }
             foreach (AlertDialog lc_Dialog in u_Dialogs ?? new AlertDialog[0])
@@ -59,7 +63,30 @@ namespace AndroidHost
                 foreach (string lc_Button in lc_Dialog.Buttons)
                     lc_Screen._Lines.Add(new Line { Kind = "button", Text = lc_Button, Depth = 1, Tap = () => lc_Dialog.Choose(lc_Button) });
             }
+            lc_Screen.NameByPlace();
             return lc_Screen;
+        }
+
+        /// <summary>
+        /// Names each control with no name that its text does not tell apart (it has none, or an earlier control shows
+        /// the same; an alert takes the touches alone) by its kind and its place among those of its kind.
+        /// </summary>
+        private void NameByPlace()
+        {
+            HashSet<string> lc_Shown = new HashSet<string>(StringComparer.Ordinal);
+            Dictionary<string, int> lc_Places = new Dictionary<string, int>();
+            foreach (Line lc_Line in _Lines)
+            {
+                if (lc_Line.Kind == "alert")
+                    lc_Shown.Clear();
+                string lc_Text = lc_Line.Text?.Trim() ?? string.Empty;
+                if ((lc_Line.Tap != null || lc_Line.Type != null || lc_Line.Pick != null) && (!lc_Shown.Add(lc_Text) || lc_Text.Length == 0) && lc_Line.Name == null)
+                {
+                    lc_Places.TryGetValue(lc_Line.Kind, out int lc_Place);
+                    lc_Line.Name = lc_Line.Kind + "[" + lc_Place + "]";
+                    lc_Places[lc_Line.Kind] = lc_Place + 1;
+                }
+            }
         }
 
         public override string ToString()
@@ -82,22 +109,20 @@ namespace AndroidHost
         }
 
         /// <summary>Types the text into the field of that name (or placeholder), then presses Done.</summary>
-        public string TypeInto(string u_Name, string u_Text)
-        {
-            Line lc_Line = Find(u_Name, l => l.Type != null);
-            if (lc_Line == null)
-                return "No field to type into: " + u_Name;
-            lc_Line.Type(u_Text);
-            return null;
-        }
+        public string TypeInto(string u_Name, string u_Text) => Use(u_Name, l => l.Type, u_Text, "No field to type into: ");
 
         /// <summary>Chooses an item of the picker of that name (or shown choice), as the picker's dialog does.</summary>
-        public string Pick(string u_Name, string u_Choice)
+        public string Pick(string u_Name, string u_Choice) => Use(u_Name, l => l.Pick, u_Choice, "No picker: ");
+
+        /// <summary>Swipes the list row of that name (or text) in that direction, as a finger across it does.</summary>
+        public string Swipe(string u_Target, SwipeDirection u_Direction) => Use(u_Target, l => l.Swipe, u_Direction, "No row to swipe: ");
+
+        private string Use<T>(string u_Target, Func<Line, Action<T>> u_Action, T u_Value, string u_None)
         {
-            Line lc_Line = Find(u_Name, l => l.Pick != null);
+            Line lc_Line = Find(u_Target, l => u_Action(l) != null);
             if (lc_Line == null)
-                return "No picker: " + u_Name;
-            lc_Line.Pick(u_Choice);
+                return u_None + u_Target;
+            u_Action(lc_Line)(u_Value);
             return null;
         }
 
@@ -107,7 +132,9 @@ namespace AndroidHost
             int lc_Alert = _Lines.FindIndex(l => l.Kind == "alert");
             List<Line> lc_Lines = _Lines.Skip(Math.Max(0, lc_Alert)).Where(u_Can).ToList();
             StringComparison lc_Case = StringComparison.OrdinalIgnoreCase;
+            // A text in its own case first: icons are letters of an icon font (a swipe tile's "J" is not the "j" of a menu).
             return lc_Lines.FirstOrDefault(l => string.Equals(l.Name, u_Target, lc_Case))
+                ?? lc_Lines.FirstOrDefault(l => string.Equals(l.Text?.Trim(), u_Target, StringComparison.Ordinal))
                 ?? lc_Lines.FirstOrDefault(l => string.Equals(l.Text?.Trim(), u_Target, lc_Case))
                 ?? lc_Lines.FirstOrDefault(l => l.Text != null && l.Text.IndexOf(u_Target, lc_Case) >= 0);
         }
@@ -183,6 +210,14 @@ namespace AndroidHost
                 return;
             switch (u_Element)
             {
+                case Label lc_Label when lc_Label.FormattedText?.Spans.Any(s => s.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) == true:
+                    // Spans that take a tap (links) show as their own lines.
+                    foreach (Span lc_Span in lc_Label.FormattedText.Spans)
+                    {
+                        TapGestureRecognizer lc_SpanTap = lc_Span.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                        Add(lc_SpanTap == null ? "label" : "link", lc_Label, lc_Span.Text, u_Depth, lc_SpanTap == null ? TapOf(lc_Label) : () => lc_SpanTap.SendTapped(lc_Label));
+                    }
+                    return;
                 case Label lc_Label:
                     Add("label", lc_Label, lc_Label.Text ?? lc_Label.FormattedText?.ToString(), u_Depth, TapOf(lc_Label));
                     return;
@@ -228,6 +263,9 @@ namespace AndroidHost
                 case ActivityIndicator lc_Indicator:
                     if (lc_Indicator.IsRunning)
                         Add("busy", lc_Indicator, "...", u_Depth);
+                    return;
+                case ZXingBarcodeImageView lc_Code:
+                    Add("barcode", lc_Code, lc_Code.BarcodeFormat + ": " + lc_Code.BarcodeValue, u_Depth, TapOf(lc_Code));
                     return;
                 case Image lc_Image:
                     Action lc_ImageTap = TapOf(lc_Image);
@@ -279,7 +317,7 @@ namespace AndroidHost
             {
                 string lc_Name = NameOf(u_Element) ?? "list";
                 foreach (View lc_View in lc_ItemViews)
-                    AddItem(lc_Name, lc_Items.IndexOf(lc_View.BindingContext), lc_View, u_Depth, TapOf(lc_View, u_Element));
+                    AddItem(lc_Name, lc_Items.IndexOf(lc_View.BindingContext), lc_View, u_Element, u_Depth, null);
                 return true;
             }
             PropertyInfo lc_ItemTemplate = lc_Type.GetProperty("ItemTemplate");
@@ -307,6 +345,17 @@ namespace AndroidHost
             }
         }
 
+        /// <summary>
+        /// The tap of a list row, as a touch on its texts meets it: the tap gesture that most of its texts meet (the
+        /// nearest one on or around each, not beyond the list), or else the nearest one on the row or around it.
+        /// </summary>
+        private static (View, TapGestureRecognizer) RowTap(View u_Row, Element u_List, List<Line> u_Texts)
+        {
+            (View, TapGestureRecognizer) lc_Most = u_Texts.Select(t => NearestTap(t.Element, u_List)).Where(t => t.Item2 != null)
+                .GroupBy(t => t.Item2).OrderByDescending(g => g.Count()).Select(g => g.First()).FirstOrDefault();
+            return lc_Most.Item2 != null ? lc_Most : NearestTap(u_Row, u_List);
+        }
+
         private void WalkListView(ListView u_List, int u_Depth)
         {
             ITemplatedItemsList<Cell> lc_Cells = ((ITemplatedItemsView<Cell>)u_List).TemplatedItems;
@@ -317,7 +366,7 @@ namespace AndroidHost
                 int lc_Row = lc_Index;
                 Action lc_Tap = () => ((IListViewController)u_List).NotifyRowTapped(lc_Row, lc_Cell);
                 if (lc_Cell is ViewCell lc_ViewCell && lc_ViewCell.View != null)
-                    AddItem(lc_Name, lc_Index, lc_ViewCell.View, u_Depth, lc_Tap);
+                    AddItem(lc_Name, lc_Index, lc_ViewCell.View, u_List, u_Depth, lc_Tap);
                 else
                     _Lines.Add(new Line { Kind = "item", Name = lc_Name + "[" + lc_Index + "]", Text = CellText(lc_Cell), Depth = u_Depth, Tap = lc_Tap });
             }
@@ -346,8 +395,7 @@ namespace AndroidHost
                     lc_View = MakeItemView(u_List, u_Template, lc_Item);
                     lc_Views[lc_Item] = lc_View;
                 }
-                Action lc_Tap = TapOf(lc_View, u_List) ?? (() => u_Select(lc_Item));
-                AddItem(lc_Name, lc_Index, lc_View, u_Depth, lc_Tap);
+                AddItem(lc_Name, lc_Index, lc_View, u_List, u_Depth, () => u_Select(lc_Item));
             }
         }
 
@@ -381,14 +429,23 @@ namespace AndroidHost
             return lc_View;
         }
 
-        /// <summary>An item: the texts its view shows on one line, then the controls in it that take a touch or text.</summary>
-        private void AddItem(string u_ListName, int u_Index, View u_View, int u_Depth, Action u_Tap)
+        /// <summary>
+        /// An item: the texts its view shows on one line, then the controls in it that take a touch or text. A tap on
+        /// the item meets the row's tap (or else u_Otherwise, the list's own); a swipe, the row's swipe gestures.
+        /// </summary>
+        private void AddItem(string u_ListName, int u_Index, View u_View, Element u_List, int u_Depth, Action u_Otherwise)
         {
             Screen lc_Inner = new Screen();
             lc_Inner.Walk(u_View, 0);
-            string lc_Text = string.Join(" | ", lc_Inner._Lines.Where(l => l.Kind == "label" && l.Text.Length > 0).Select(l => l.Text));
-            _Lines.Add(new Line { Kind = "item", Name = u_ListName + "[" + u_Index + "]", Text = lc_Text, Depth = u_Depth, Tap = u_Tap });
-            TapGestureRecognizer lc_ItemTap = NearestTap(u_View, u_View.Parent).Item2;
+            List<Line> lc_Texts = lc_Inner._Lines.Where(l => l.Kind == "label" && l.Text.Length > 0).ToList();
+            (View lc_TapView, TapGestureRecognizer lc_ItemTap) = RowTap(u_View, u_List, lc_Texts);
+            List<SwipeGestureRecognizer> lc_Swipes = u_View.GestureRecognizers.OfType<SwipeGestureRecognizer>().ToList();
+            _Lines.Add(new Line
+            {
+                Kind = "item", Name = u_ListName + "[" + u_Index + "]", Text = string.Join(" | ", lc_Texts.Select(l => l.Text)), Depth = u_Depth,
+                Tap = lc_ItemTap == null ? u_Otherwise : () => lc_ItemTap.SendTapped(lc_TapView),
+                Swipe = lc_Swipes.Count == 0 ? null : d => lc_Swipes.Where(s => (s.Direction & d) != 0).ToList().ForEach(s => s.SendSwiped(u_View, d)),
+            });
             foreach (Line lc_Line in lc_Inner._Lines.Where(l => l.Kind != "label" || l.Tap != null && NearestTap(l.Element, u_View.Parent).Item2 != lc_ItemTap))
             {
                 lc_Line.Depth += u_Depth + 1;
