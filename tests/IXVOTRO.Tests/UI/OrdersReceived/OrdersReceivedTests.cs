@@ -72,6 +72,8 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
                 .GetField("fro_SfListView_OrdersReceived", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(z_Current())).ItemsSource);
             Assert.NotEmpty(lc_Shown);
             Assert.All(lc_Shown, x => Assert.Equal("Stavebniny Horák s.r.o.", x.BusinessPartner_Name));
+            // the order's total as the server gives it, with its VAT: 86.00 of which 69.92 without VAT
+            Assert.Equal(69.92m.ToString("C2", System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK")), lc_Shown.Single(x => x.Number == "OP202600001").PriceWithoutVAT);
         }
 
         [Fact]
