@@ -2001,7 +2001,9 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
 
                     if (disposing)
                     {
-                        ReceiveNote_Selected = null;
+                        // The note is dropped without the setter's notifications: the disposed page still binds
+                        // ShowForeignCurrency, whose getter reads the note.
+                        receiveNote_Selected = null;
                         // All registrations are removed, including the DecodedBarcodeMessage
                         // registration when it is still present.
                         WeakReferenceMessenger.Default.UnregisterAll(this);

@@ -383,6 +383,34 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
+        public void AnotherModuleOpened_TheNotePageLeftIsDisposed_AndNoErrorIsLogged()
+        {
+            AppEngine.AppEngine lc_Engine = z_OpenReceiveNotes();
+            z_NewNote();
+            lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime = System.DateTime.Now.AddHours(1);
+            lc_Engine.ToggleFileLogger();
+            int lc_Before = z_LoggedErrors(lc_Engine);
+            try
+            {
+                lc_Engine.IXVOTRONavigation.GoPage(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.ReleaseNotes, false).Wait();
+                CoreHost.WaitFor(() => z_Current() is IXVOTRO.UI.ReleaseNotePages.ReleaseNotesPage, "the release notes");
+            }
+            finally
+            {
+                lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime = System.DateTime.MinValue;
+                lc_Engine.ToggleFileLogger();
+            }
+            Assert.Equal(lc_Before, z_LoggedErrors(lc_Engine));
+        }
+
+        /// <summary>How often the app's file log holds a binding's error (BaseViewModel.OnPropertyChanged).</summary>
+        private static int z_LoggedErrors(AppEngine.AppEngine u_Engine)
+        {
+            return new System.IO.DirectoryInfo(u_Engine.LogDirectory).GetFiles("*IXVOTROAppLog*")
+                .Sum(f => System.Text.RegularExpressions.Regex.Matches(System.IO.File.ReadAllText(f.FullName), "OnPropertyChanged error").Count);
+        }
+
+        [Fact]
         public void SerialNumberCard_TheItemTakesItsScannedNumbers_SavedWithTheNote()
         {
             z_OpenReceiveNotes();
