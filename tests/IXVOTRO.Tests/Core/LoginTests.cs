@@ -32,6 +32,8 @@ namespace IXVOTRO.Tests.Core
             z_LoginAndLoad(lc_Engine, "1111");
 
             Assert.Equal(8, lc_LastStep);
+            // the demo's order states with their pictures (read as Base64)
+            Assert.All(lc_Engine.RunTimeData.OrderReceivedFeatures.OrderReceivedState_List, x => Assert.NotEmpty(x.ImageData));
             ZalvonoException lc_Licence = lc_Engine.LicenceTest();
             Assert.False(lc_Licence.Result);
             Assert.False(string.IsNullOrEmpty(lc_Licence.Message));
@@ -46,6 +48,7 @@ namespace IXVOTRO.Tests.Core
 
             Assert.Equal("skladnik", lc_Engine.AppConfigurationIXVOTRO._AppConfiguration.UserInfo.UserName);
             Assert.Contains(lc_Engine.RunTimeData.StockFeatures.Stock_List, x => x.Name == "Hlavný sklad");
+            Assert.All(lc_Engine.RunTimeData.OrderReceivedFeatures.OrderReceivedState_List, x => Assert.NotEmpty(x.ImageData));
             Assert.False(lc_Engine.LicenceTest().Result);
         }
 

@@ -1644,15 +1644,19 @@ namespace IXVOTRO.AppEngine.Communication
 
             try
             {
-                // Demo order states (new, in progress, done).
+                // Demo order states (new, in progress, done); ImageData is the state's picture (a PNG, Base64): one
+                // pixel of its color.
                 lc_ResultValueOfOrdersReceivedStateData.result = true;
                 lc_ResultValueOfOrdersReceivedStateData.data = new OrdersReceivedStateData
                 {
                     Items = new OrdersReceivedState[]
                     {
-                        new OrdersReceivedState { Number = 1, StateBase = 1, Name = "Nová objednávka", Color = "#2196F3" },
-                        new OrdersReceivedState { Number = 2, StateBase = 2, Name = "Vybavuje sa", Color = "#FF9800" },
-                        new OrdersReceivedState { Number = 3, StateBase = 3, Name = "Vybavená", Color = "#4CAF50" },
+                        new OrdersReceivedState { Number = 1, StateBase = 1, Name = "Nová objednávka", Color = "#2196F3",
+                            ImageData = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mNQnPYZAAKGAauBfkapAAAAAElFTkSuQmCC" },
+                        new OrdersReceivedState { Number = 2, StateBase = 2, Name = "Vybavuje sa", Color = "#FF9800",
+                            ImageData = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mP4P4MBAAQxAZjxvy8XAAAAAElFTkSuQmCC" },
+                        new OrdersReceivedState { Number = 3, StateBase = 3, Name = "Vybavená", Color = "#4CAF50",
+                            ImageData = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mPwWR8AAAKWAUzHNekqAAAAAElFTkSuQmCC" },
                     }
                 };
                 urf_ResultValueOfOrdersReceivedStateData = lc_ResultValueOfOrdersReceivedStateData;
