@@ -87,6 +87,17 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => lc_Listed.ReleaseNote_List.Any(x => x.Document_Number == lc_Number), "the saved note in the list");
         }
 
+        [Fact]
+        public void ItemPage_ShowsTheCardsPriceWithTheDecimalsOfItsRounding()
+        {
+            z_OpenItem(z_NewNote(), "8580000000102");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+
+            // the card's 0.06 with VAT, rounded as the company rounds unit prices with VAT (2 decimals)
+            Assert.Equal(string.Format("{0:0.00}", 0.06m), CoreHost.Run(() => lc_Item.PriceFormatted));
+        }
+
         private ReleaseNoteViewModel z_NewNote()
         {
             z_OpenReleaseNotes();
