@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion's SfComboBox (assembly Syncfusion.SfComboBox.XForms), which the tree cannot get here.
-// Shows the selected item; a tap on it opens the drop-down, one Button per item of DataSource, and a tap on
-// an item selects it and closes the drop-down. Every change of SelectedItem raises SelectionChanged.
+// Shows the selected item (its DisplayMemberPath property, else its text); a tap on it opens the drop-down, one row
+// per item of DataSource (a view made from ItemTemplate, else a Button), and a tap on a row selects its item and closes
+// the drop-down. Every change of SelectedItem raises SelectionChanged.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -41,6 +42,8 @@ namespace Syncfusion.XForms.ComboBox
         public static readonly BindableProperty IsEditableModeProperty = BindableProperty.Create(nameof(IsEditableMode), typeof(bool), typeof(SfComboBox), false);
         public static readonly BindableProperty MultiSelectModeProperty = BindableProperty.Create(nameof(MultiSelectMode), typeof(MultiSelectMode), typeof(SfComboBox), MultiSelectMode.None);
         public static readonly BindableProperty ShowBorderProperty = BindableProperty.Create(nameof(ShowBorder), typeof(bool), typeof(SfComboBox), true);
+        public static readonly BindableProperty DisplayMemberPathProperty = BindableProperty.Create(nameof(DisplayMemberPath), typeof(string), typeof(SfComboBox), null);
+        public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(SfComboBox), null, propertyChanged: (b, o, n) => ((SfComboBox)b).BuildDropDown());
         public static readonly BindableProperty ShowClearButtonProperty = BindableProperty.Create(nameof(ShowClearButton), typeof(bool), typeof(SfComboBox), true);
 
         private readonly Label lc_Selected = new Label();
@@ -68,6 +71,8 @@ namespace Syncfusion.XForms.ComboBox
         public bool IsEditableMode { get => (bool)GetValue(IsEditableModeProperty); set => SetValue(IsEditableModeProperty, value); }
         public MultiSelectMode MultiSelectMode { get => (MultiSelectMode)GetValue(MultiSelectModeProperty); set => SetValue(MultiSelectModeProperty, value); }
         public bool ShowBorder { get => (bool)GetValue(ShowBorderProperty); set => SetValue(ShowBorderProperty, value); }
+        public string DisplayMemberPath { get => (string)GetValue(DisplayMemberPathProperty); set => SetValue(DisplayMemberPathProperty, value); }
+        public DataTemplate ItemTemplate { get => (DataTemplate)GetValue(ItemTemplateProperty); set => SetValue(ItemTemplateProperty, value); }
         public bool ShowClearButton { get => (bool)GetValue(ShowClearButtonProperty); set => SetValue(ShowClearButtonProperty, value); }
 
         private static void OnDataSourceChanged(BindableObject u_Bindable, object u_Old, object u_New)
@@ -83,7 +88,7 @@ namespace Syncfusion.XForms.ComboBox
         private static void OnSelectedItemChanged(BindableObject u_Bindable, object u_Old, object u_New)
         {
             SfComboBox lc_Combo = (SfComboBox)u_Bindable;
-            lc_Combo.lc_Selected.Text = u_New?.ToString();
+            lc_Combo.lc_Selected.Text = lc_Combo.DisplayText(u_New);
             lc_Combo.BuildDropDown();
             lc_Combo.SelectionChanged?.Invoke(lc_Combo, new SelectionChangedEventArgs(u_New));
         }
@@ -98,9 +103,16 @@ namespace Syncfusion.XForms.ComboBox
             foreach (object mde_Item in DataSource)
             {
                 object lc_Item = mde_Item;
+                if (ItemTemplate?.CreateContent() is View lc_Row)
+                {
+                    lc_Row.BindingContext = lc_Item;
+                    lc_Row.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => Pick(lc_Item)) });
+                    lc_DropDown.Children.Add(lc_Row);
+                    continue;
+                }
                 lc_DropDown.Children.Add(new Button
                 {
-                    Text = lc_Item?.ToString(),
+                    Text = DisplayText(lc_Item),
                     FontFamily = DropDownItemFontFamily,
                     FontSize = DropDownTextSize,
                     TextColor = DropDownTextColor,
@@ -109,6 +121,9 @@ namespace Syncfusion.XForms.ComboBox
                 });
             }
         }
+
+        private string DisplayText(object u_Item) =>
+            u_Item == null || string.IsNullOrEmpty(DisplayMemberPath) ? u_Item?.ToString() : u_Item.GetType().GetProperty(DisplayMemberPath)?.GetValue(u_Item)?.ToString();
 
         private void Pick(object u_Item)
         {

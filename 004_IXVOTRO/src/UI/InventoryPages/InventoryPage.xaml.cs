@@ -25,6 +25,8 @@ namespace IXVOTRO.UI.InventoryPages
             try
             {
                 InitializeComponent();
+                // The units' rows of the drop-down (InventoryPage.UnitTemplate).
+                fro_combobox_Units.ItemTemplate = CreateUnitItemTemplate();
 
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
                 _InventoryViewModel = new();

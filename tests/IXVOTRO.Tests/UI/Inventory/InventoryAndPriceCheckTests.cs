@@ -187,6 +187,8 @@ namespace IXVOTRO.Tests.UI.Inventory
                 CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning && lc_VM.AmountPhysical == 200, "the card again");
                 CoreHost.Run(() => { lc_Units.SelectedItem = lc_VM.StockCardInventoryModel.AvailableUnits[1]; return true; });
                 Assert.Equal(2, lc_VM.AmountPhysical);
+                // the unit is shown by its name
+                Assert.Equal("bal", CoreHost.Run(() => CoreHost.All<Label>(lc_Units).First().Text));
             }
             finally
             {
