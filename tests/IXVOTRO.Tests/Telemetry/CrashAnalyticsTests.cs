@@ -9,8 +9,9 @@ using Xunit;
 
 namespace IXVOTRO.Tests.Telemetry
 {
-    /// <summary>003's LogEngine: the local SQLite log and its upload through 002 to the stand-in server.</summary>
-    [Collection("LogEngine")]
+    /// <summary>003's LogEngine: the local SQLite log and its upload through 002 to the stand-in server. The engine is
+    /// the process's one LogEngine, which the app's engines log into too: these tests run in their collection.</summary>
+    [Collection("Core")]
     public class CrashAnalyticsTests
     {
         private static readonly string CompanyGuid = Guid.NewGuid().ToString();

@@ -257,9 +257,9 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             OBERONServiceGen2.ReceiveNote lc_Note = new OBERONServiceGen2.ReceiveNote
             {
                 IDNum = prp_Fixture.Server.Store.NextIDNum(), RecordGUID = System.Guid.NewGuid().ToString(), MovementDocumentType = u_Type,
-                StockName = u_Stock, BranchName = u_Branch, BusinessPartner = new OBERONServiceGen2.DocumentBusinessPartner(),
+                StockName = u_Stock, BranchName = u_Branch, BusinessPartner = new OBERONServiceGen2.DocumentBusinessPartner { Address = new OBERONServiceGen2.Address() },
                 DateDocument = System.DateTime.Now.AddDays(-u_DaysAgo).ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
-                DocumentTotal = new OBERONServiceGen2.DocumentTotal(), Items = new OBERONServiceGen2.ReceiveNoteItem[0],
+                DocumentTotal = new OBERONServiceGen2.DocumentTotal { VatRates = new OBERONServiceGen2.DocumentTotal.VatRateValues(), VatTotals = new OBERONServiceGen2.DocumentTotal.VatTotalValues() }, Items = new OBERONServiceGen2.ReceiveNoteItem[0],
             };
             lc_Note.Number = "PRX" + lc_Note.IDNum;
             prp_Fixture.Server.Store.ReceiveNotes.Add(lc_Note);

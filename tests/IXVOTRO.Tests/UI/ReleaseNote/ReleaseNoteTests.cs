@@ -381,13 +381,16 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         public void List_Refreshed_FilteredByNumber_AndASettingKept()
         {
             AppEngine.AppEngine lc_Engine = z_OpenReleaseNotes();
+            ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
+            // the list's first load has ended: a refresh asked for while a load runs is dropped
+            CoreHost.Idle();
+            CoreHost.WaitFor(() => !lc_List.PullToRefreshIsRunning, "the first load");
             var lc_Features = lc_Engine.RunTimeData.ReleaseNoteFeatures;
             Assert.True(lc_Features.ReleaseNote_New().Result);
             OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE lc_Saved = new OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE();
             Assert.True(lc_Features.ReleaseNote_Add(lc_Features.ReleaseNote_Selected, ref lc_Saved).Result);
             string lc_Number = lc_Saved.data.Value;
 
-            ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
             CoreHost.Run(() => { lc_List.RefreshCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => lc_List.ReleaseNote_List.Any(x => x.Document_Number == lc_Number), "the new note after a refresh");
             CoreHost.Run(() => { lc_List.SearchText = lc_Number.Substring(lc_Number.Length - 5); return true; });
