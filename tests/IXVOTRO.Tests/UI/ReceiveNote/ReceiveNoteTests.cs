@@ -112,7 +112,13 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         private static void z_SetAmountAndSave(decimal u_Amount)
         {
             ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(u_Amount);
-            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            Page lc_Page = CoreHost.Run(z_Current);
+            // a tap while the page is busy is ignored: tapped again, as a user would, until the page has closed
+            CoreHost.WaitFor(() =>
+            {
+                if (z_Current() == lc_Page && !lc_Item.IsRunning) lc_Item.SaveItemCommand.Execute(null);
+                return z_Current() != lc_Page;
+            }, "the item saved");
         }
 
         /// <summary>Saves the note and waits for the list to show it; returns its number on the server.</summary>
