@@ -413,18 +413,17 @@ namespace IXVOTRO.Tests.UI.Settings
 
             CoreHost.Run(() => { lc_VM.OpenQRCodePageCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is WebServiceQRCodePage, "the QR code page");
-            // The code the page shows (the image view's BMP of BGRA pixels), read as a camera reads it, once the page has drawn it.
-            string lc_Code = null;
-            CoreHost.WaitFor(() =>
+            // The code the page shows (the image view's BMP of BGRA pixels), read as a camera reads it: the whole image is the code.
+            byte[] lc_Bmp = CoreHost.Run(() =>
             {
                 var lc_Image = (StreamImageSource)z_Current().FindByName<ZXing.Net.Mobile.Forms.ZXingBarcodeImageView>("fro_QRCodeView").Source;
                 System.IO.MemoryStream lc_Stream = new System.IO.MemoryStream();
                 lc_Image.Stream(CancellationToken.None).Result.CopyTo(lc_Stream);
-                byte[] lc_Bmp = lc_Stream.ToArray();
-                lc_Code = new ZXing.BarcodeReaderGeneric().Decode(new ZXing.RGBLuminanceSource(lc_Bmp.Skip(54).ToArray(),
-                    BitConverter.ToInt32(lc_Bmp, 18), -BitConverter.ToInt32(lc_Bmp, 22), ZXing.RGBLuminanceSource.BitmapFormat.BGRA32))?.Text;
-                return !string.IsNullOrEmpty(lc_Code);
-            }, "the QR code");
+                return lc_Stream.ToArray();
+            });
+            string lc_Code = new ZXing.BarcodeReaderGeneric { Options = new ZXing.Common.DecodingOptions { PureBarcode = true } }.Decode(new ZXing.RGBLuminanceSource(lc_Bmp.Skip(54).ToArray(),
+                BitConverter.ToInt32(lc_Bmp, 18), -BitConverter.ToInt32(lc_Bmp, 22), ZXing.RGBLuminanceSource.BitmapFormat.BGRA32))?.Text;
+            Assert.False(string.IsNullOrEmpty(lc_Code));
             lc_Engine.IXVOTRONavigation.GoBack(false).Wait();
             CoreHost.WaitFor(() => z_Current() == lc_Page, "the settings page again");
 
