@@ -145,20 +145,25 @@ namespace Syncfusion.ListView.XForms
 
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => BuildItems();
 
+        // The app may change its list from another thread than the one that scrolls or redraws it: the rows are
+        // rebuilt, shown and scrolled to under one lock, so a row is always looked up with the rows on screen.
         private void BuildItems()
         {
-            lc_Items.Children.Clear();
-            lc_ItemViews.Clear();
-            lc_CloseSwiped = null;
-            if (ItemsSource == null)
-                return;
-            foreach (object mde_Item in ItemsSource.Cast<object>().ToList())
+            lock (lc_ItemViews)
             {
-                View lc_View = CreateItemView(mde_Item);
-                lc_ItemViews.Add(new KeyValuePair<object, View>(mde_Item, lc_View));
-                lc_Items.Children.Add(lc_View);
+                lc_Items.Children.Clear();
+                lc_ItemViews.Clear();
+                lc_CloseSwiped = null;
+                if (ItemsSource == null)
+                    return;
+                foreach (object mde_Item in ItemsSource.Cast<object>().ToList())
+                {
+                    View lc_View = CreateItemView(mde_Item);
+                    lc_ItemViews.Add(new KeyValuePair<object, View>(mde_Item, lc_View));
+                    lc_Items.Children.Add(lc_View);
+                }
+                ShowSelection();
             }
-            ShowSelection();
         }
 
         private View CreateItemView(object u_Item)
@@ -230,17 +235,21 @@ namespace Syncfusion.ListView.XForms
 
         private void ShowSelection()
         {
-            foreach (KeyValuePair<object, View> mde_Entry in lc_ItemViews)
-                mde_Entry.Value.BackgroundColor = SelectedItems.Contains(mde_Entry.Key) ? SelectionBackgroundColor : Color.Default;
+            lock (lc_ItemViews)
+                foreach (KeyValuePair<object, View> mde_Entry in lc_ItemViews)
+                    mde_Entry.Value.BackgroundColor = SelectedItems.Contains(mde_Entry.Key) ? SelectionBackgroundColor : Color.Default;
         }
 
         internal void ScrollToRow(int u_RowIndex, ScrollToPosition u_Position, bool u_Animated)
         {
-            if (u_RowIndex < 0 || u_RowIndex >= lc_ItemViews.Count)
-                return;
             Xamarin.Forms.ScrollToPosition lc_Position = u_Position == ScrollToPosition.Start ? Xamarin.Forms.ScrollToPosition.Start : Xamarin.Forms.ScrollToPosition.MakeVisible;
-            // The platform finishes the scroll; the list does not wait for it.
-            _ = lc_ScrollView.ScrollToAsync(lc_ItemViews[u_RowIndex].Value, lc_Position, u_Animated);
+            lock (lc_ItemViews)
+            {
+                if (u_RowIndex < 0 || u_RowIndex >= lc_ItemViews.Count)
+                    return;
+                // The platform finishes the scroll; the list does not wait for it.
+                _ = lc_ScrollView.ScrollToAsync(lc_ItemViews[u_RowIndex].Value, lc_Position, u_Animated);
+            }
         }
     }
 }
