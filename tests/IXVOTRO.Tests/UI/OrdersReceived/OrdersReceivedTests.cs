@@ -214,18 +214,27 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.ClosePopups();
         }
 
+        /// <summary>Opens the order's shipping page and saves a new package of this type and weight there; returns the
+        /// page's view model, and in u_Before how many packages it had.</summary>
+        private static ShippingViewModel z_AddPackage(OrderReceivedViewModel u_Order, string u_Type, decimal u_Weight, out int u_Before)
+        {
+            CoreHost.Run(() => { u_Order.MenuItemPressedCommand.Execute(u_Order.MenuItems.Single()); return true; });
+            CoreHost.WaitFor(() => z_Current() is ShippingPage, "the shipping page");
+            ShippingViewModel lc_Shipping = z_VM<ShippingViewModel>();
+            int lc_Before = u_Before = CoreHost.Run(() => lc_Shipping.Package_Count);
+            CoreHost.Run(() => { lc_Shipping.NewPackageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is PackageEditPage, "a new package");
+            PackageEditViewModel lc_Edit = z_VM<PackageEditViewModel>();
+            CoreHost.Run(() => { lc_Edit.PackageType_Selected = lc_Edit.PackageTypeList.Single(x => x.Name == u_Type); lc_Edit.Weight = u_Weight; lc_Edit.SavePackageCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ShippingPage && lc_Shipping.Package_Count == lc_Before + 1, "the new package");
+            return lc_Shipping;
+        }
+
         [Fact]
         public void Shipping_APackageAddedToTheOrder_IsSavedWithItOnTheServer()
         {
             OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
-            CoreHost.Run(() => { lc_Order.MenuItemPressedCommand.Execute(lc_Order.MenuItems.Single()); return true; });
-            CoreHost.WaitFor(() => z_Current() is ShippingPage, "the shipping page");
-            ShippingViewModel lc_Shipping = z_VM<ShippingViewModel>();
-            CoreHost.Run(() => { lc_Shipping.NewPackageCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is PackageEditPage, "a new package");
-            PackageEditViewModel lc_Edit = z_VM<PackageEditViewModel>();
-            CoreHost.Run(() => { lc_Edit.PackageType_Selected = lc_Edit.PackageTypeList.Single(x => x.Name == "Paleta"); lc_Edit.Weight = 12.5m; lc_Edit.SavePackageCommand.Execute(null); return true; });
-            CoreHost.WaitFor(() => z_Current() is ShippingPage && lc_Shipping.Package_Count == 1, "one package");
+            ShippingViewModel lc_Shipping = z_AddPackage(lc_Order, "Paleta", 12.5m, out _);
 
             CoreHost.Run(() => { lc_Shipping.BackCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the order again");
@@ -234,6 +243,18 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             var lc_Package = prp_Fixture.Server.Store.OrdersReceived.Single(x => x.Number == "OP202600001").ShippingInfo.Packaging.Single();
             Assert.Equal((12.5m, "Paleta"), (lc_Package.WeightTotal, lc_Package.PackageType));
             CoreHost.ClosePopups();
+        }
+
+        [Fact]
+        public void Shipping_APackageDeleted_TheShownCountFollows()
+        {
+            ShippingViewModel lc_Shipping = z_AddPackage(z_OpenOrder(z_OpenList(false), "OP202600001"), "Krabica", 2.5m, out int lc_Before);
+            // the count in the page's header, as the phone shows it
+            Label lc_Count = CoreHost.Run(() => CoreHost.All<Label>(z_Current()).Single(x => x.Text == (lc_Before + 1).ToString()));
+
+            CoreHost.Run(() => { lc_Shipping.DeletePackageCommand.Execute(lc_Shipping.PackageModelList.Last()); return true; });
+            CoreHost.WaitFor(() => lc_Shipping.PackageModelList.Count == lc_Before && !lc_Shipping.IsRunning, "the package deleted");
+            Assert.Equal(lc_Before.ToString(), CoreHost.Run(() => lc_Count.Text));
         }
     }
 }

@@ -217,6 +217,7 @@ namespace IXVOTRO.UI.CommonViewModels.Shipping
                     ShowErrorPopup(ExoResult);
                     return;
                 }
+                Properties_update();
 
                 // Keeps the method truly awaitable for the async Task command signature.
                 await Task.Delay(0);
