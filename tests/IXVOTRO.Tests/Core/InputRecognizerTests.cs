@@ -7,6 +7,7 @@ namespace IXVOTRO.Tests.Core
 {
     /// <summary>The hardware-scanner recognizer: text that arrives fast (a scanner types it) and is longer than five
     /// characters is reported once as a scanned code; short codes and hand typing are not.</summary>
+    [Collection("Timing")]
     public class InputRecognizerTests
     {
         /// <summary>The field's text as it grows, u_MsPerChar apart; a scanner's burst (u_Burst) comes as one change: typed
@@ -39,4 +40,9 @@ namespace IXVOTRO.Tests.Core
             Assert.Empty(z_Type("8580000000101", 130));
         }
     }
+
+    /// <summary>The recognizer times the typing against a pool timer, and a tick late by over a second takes a scanner's
+    /// burst for hand typing: its tests run alone, after the others, so no other test's load delays a tick.</summary>
+    [CollectionDefinition("Timing", DisableParallelization = true)]
+    public class TimingCollection { }
 }

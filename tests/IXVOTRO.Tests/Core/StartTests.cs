@@ -69,7 +69,9 @@ namespace IXVOTRO.Tests.Core
             return lc_Result;
         }
 
-        /// <summary>Waits (off the main thread) until the condition, read on the main thread, holds.</summary>
+        /// <summary>Waits (off the main thread) until the condition, read on the main thread, holds, and then until the
+        /// main thread has been idle once: a page that became current has appeared (registered for its messages), as a
+        /// user sees a page before tapping on it.</summary>
         public static void WaitFor(Func<bool> u_Condition, string u_What)
         {
             DateTime lc_End = DateTime.Now.AddSeconds(30);
@@ -78,6 +80,7 @@ namespace IXVOTRO.Tests.Core
                 Assert.True(DateTime.Now < lc_End, "timed out waiting for " + u_What);
                 Thread.Sleep(50);
             }
+            Idle();
         }
 
         private sealed class IdleSignal : MessageQueue.IIdleHandler
