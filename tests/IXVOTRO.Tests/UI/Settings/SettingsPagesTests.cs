@@ -244,7 +244,9 @@ namespace IXVOTRO.Tests.UI.Settings
         {
             AppEngine.AppEngine lc_Engine = z_StartApp(false, prp_Fixture.Server.BaseAddress);
             z_Tap(z_Find<Syncfusion.XForms.Buttons.SfSwitch>(z_ApplicationSettingsRow(lc_Engine, 3)));
-            SpinWait.SpinUntil(() => lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode, TimeSpan.FromSeconds(5));
+            // the switch's handler runs on a pool thread, sets the setting and then saves it: waited for until it is done
+            BaseViewModel lc_VM = (BaseViewModel)CoreHost.Run(z_Current).BindingContext;
+            SpinWait.SpinUntil(() => lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode && !lc_VM.IsRunning, TimeSpan.FromSeconds(5));
 
             lc_Engine.AppConfigurationIXVOTRO.UserSettings.Load();
             Assert.True(lc_Engine.AppConfigurationIXVOTRO.UserSettings.DemoMode);
