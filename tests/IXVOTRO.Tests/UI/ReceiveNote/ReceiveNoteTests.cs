@@ -109,14 +109,16 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             return lc_Item;
         }
 
-        private static void z_SetAmountAndSave(decimal u_Amount)
+        private static void z_SetAmountAndSave(decimal u_Amount) => z_SaveItem(z_ItemWithAmount(u_Amount));
+
+        /// <summary>Saves the open item page: a tap while the page is busy is ignored, so it is tapped again, as a user
+        /// would, until the page has closed.</summary>
+        private static void z_SaveItem(ReceiveNoteItemViewModel u_Item)
         {
-            ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(u_Amount);
             Page lc_Page = CoreHost.Run(z_Current);
-            // a tap while the page is busy is ignored: tapped again, as a user would, until the page has closed
             CoreHost.WaitFor(() =>
             {
-                if (z_Current() == lc_Page && !lc_Item.IsRunning) lc_Item.SaveItemCommand.Execute(null);
+                if (z_Current() == lc_Page && !u_Item.IsRunning) u_Item.SaveItemCommand.Execute(null);
                 return z_Current() != lc_Page;
             }, "the item saved");
         }
@@ -381,7 +383,7 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the new item");
             ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(10);
             Assert.Equal((AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT, 0.05m), (lc_Item.PriceType, lc_Item.Price));
-            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            z_SaveItem(lc_Item);
             CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 1, "the item on the note");
             z_AddItem(lc_Note, "8580000000102", 10);
 
@@ -444,7 +446,7 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             CoreHost.Run(() => { lc_Numbers.SaveSerialNumbersCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage && lc_Item.SerialNumbers_SelectedCount == 2, "the numbers on the item");
 
-            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            z_SaveItem(lc_Item);
             CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 1, "the item on the note");
             string lc_Number = z_SaveAndFindInList(lc_Note, lc_Before);
             var lc_Saved = Assert.Single(prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Number).Items);
