@@ -98,7 +98,6 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         private static ReceiveNoteItemViewModel z_ItemWithAmount(decimal u_Amount)
         {
             ReceiveNoteItemViewModel lc_Item = z_VM<ReceiveNoteItemViewModel>();
-            CoreHost.Idle(); // the item page has appeared (its amount field starts then)
             CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
             // the page ignores input while it is busy (IsRunning), as a user would type again once it is not
             CoreHost.WaitFor(() =>

@@ -383,7 +383,6 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             AppEngine.AppEngine lc_Engine = z_OpenReleaseNotes();
             ReleaseNotesViewModel lc_List = z_VM<ReleaseNotesViewModel>();
             // the list's first load has ended: a refresh asked for while a load runs is dropped
-            CoreHost.Idle();
             CoreHost.WaitFor(() => !lc_List.PullToRefreshIsRunning, "the first load");
             var lc_Features = lc_Engine.RunTimeData.ReleaseNoteFeatures;
             Assert.True(lc_Features.ReleaseNote_New().Result);
