@@ -1,7 +1,8 @@
 // Stand-in for the OBERON telemetry REST API (the server that 002's OBERONTelemetryAPIClient calls), on
 // 127.0.0.1 (--urls), in memory. Every reply is the API's envelope ResultAPIModel {result, errNumber,
-// description, isWarning, data}. v1/info/version and v1/user/login need no token; every other call needs
-// "Authorization: Bearer <token from login>" and gets 401 without a valid one.
+// description, isWarning, data}. v1/info/version and v1/user/login need no token; login also hands the token
+// back as the session cookie, which v1/user/refreshToken takes (the client sends the refresh with no token);
+// every other call needs "Authorization: Bearer <token from login>" and gets 401 without a valid one.
 using System;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -17,6 +18,8 @@ namespace TelemetryServer
 {
     public static class TelemetryServerApp
     {
+        private const string CONST_SESSION_COOKIE = "session";
+
         /// <summary>
         /// Zostaví server; argumenty ako ASP.NET Core (--urls) a --data (súbor nastavení).
         /// </summary>
@@ -35,14 +38,19 @@ namespace TelemetryServer
 
             lc_App.MapGet("v1/info/version", () => z_Ok(lc_Store.Version));
 
-            lc_App.MapPost("v1/user/login", (UserLoginAPIModel u_Login) =>
+            lc_App.MapPost("v1/user/login", (HttpContext ctx, UserLoginAPIModel u_Login) =>
             {
                 string lc_Token = lc_Store.Login(u_Login?.Email, u_Login?.Password);
 
-                return lc_Token == null ? z_Fail<string>("Invalid email or password.") : z_Ok(lc_Token);
+                return lc_Token == null ? z_Fail<string>("Invalid email or password.") : z_Session(ctx, lc_Token);
             });
 
-            lc_App.MapGet("v1/user/refreshToken", (HttpContext ctx) => z_Auth(ctx, lc_Store, () => z_Ok(lc_Store.RefreshToken(z_Token(ctx)))));
+            lc_App.MapGet("v1/user/refreshToken", (HttpContext ctx) =>
+            {
+                string lc_Session = ctx.Request.Cookies[CONST_SESSION_COOKIE];
+
+                return lc_Store.IsTokenValid(lc_Session) ? z_Session(ctx, lc_Store.RefreshToken(lc_Session)) : Results.Unauthorized();
+            });
 
             lc_App.MapPost("v1/telemetryData/telemetrySend", (HttpContext ctx, TelemetrySendRequestAPIModel u_Request) => z_Auth(ctx, lc_Store, () =>
                 u_Request?.telemetryHeader == null ? z_Fail<string>("Telemetry header is missing.") : z_Ok(lc_Store.TelemetrySend(u_Request).ToString())));
@@ -97,6 +105,16 @@ namespace TelemetryServer
         private static IResult z_Auth(HttpContext u_Context, TelemetryStore u_Store, Func<IResult> u_Action)
         {
             return u_Store.IsTokenValid(z_Token(u_Context)) ? u_Action() : Results.Unauthorized();
+        }
+
+        /// <summary>
+        /// Odovzdá token klientovi ako odpoveď aj ako cookie relácie.
+        /// </summary>
+        private static IResult z_Session(HttpContext u_Context, string u_Token)
+        {
+            u_Context.Response.Cookies.Append(CONST_SESSION_COOKIE, u_Token);
+
+            return z_Ok(u_Token);
         }
 
         private static IResult z_Ok<T>(T u_Data)

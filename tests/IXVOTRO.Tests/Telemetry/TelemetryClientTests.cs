@@ -33,6 +33,20 @@ namespace IXVOTRO.Tests.Telemetry
         }
 
         [Fact]
+        public async Task RefreshToken_ReplacesTheLoginToken_AndIsRefusedWithoutLogin()
+        {
+            using var server = new TelemetryServerHost();
+            Assert.False((await server.NewClient().API.User.RefreshToken()).ZalvonoException.Result);
+
+            var client = server.NewClient();
+            string login = (await client.API.User.Login(TelemetryServerHost.Credential())).data;
+            var refreshed = await client.API.User.RefreshToken();
+            Assert.True(refreshed.ZalvonoException.Result);
+            Assert.NotEqual(login, refreshed.data);
+            Assert.True((await client.API.DashboardData.FindCompany(new FindCompanyRequestModel())).ZalvonoException.Result);
+        }
+
+        [Fact]
         public async Task TelemetrySent_IsReadBackByEveryDashboardCall()
         {
             using var server = new TelemetryServerHost();
