@@ -139,7 +139,8 @@ namespace TelemetryServer
 
         #region Dashboard
         /// <summary>
-        /// Firmy podľa filtra (GUID a IČO = rovná sa, názov = obsahuje).
+        /// Firmy podľa filtra (GUID a IČO = rovná sa, názov = obsahuje). IČO filtra je číslo (bez úvodných núl),
+        /// IČO hlavičky text: porovnávajú sa ako čísla.
         /// </summary>
         public List<CompanyAPIModel> FindCompany(FindCompanyRequestAPIModel u_Filter)
         {
@@ -147,7 +148,7 @@ namespace TelemetryServer
             {
                 return z_Companies().Where(c =>
                     z_Equals(u_Filter.GUID, c.CompanyDBGUID)
-                    && (u_Filter.IdentificationNumber == 0 || c.IdentificationNumber == u_Filter.IdentificationNumber.ToString())
+                    && (u_Filter.IdentificationNumber == 0 || (long.TryParse(c.IdentificationNumber, out long lc_Number) && lc_Number == u_Filter.IdentificationNumber))
                     && z_Contains(u_Filter.Name, c.Name)).ToList();
             }
         }

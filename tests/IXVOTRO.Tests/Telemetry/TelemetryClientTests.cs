@@ -47,6 +47,21 @@ namespace IXVOTRO.Tests.Telemetry
         }
 
         [Fact]
+        public async Task FindCompany_ByIdentificationNumber_FindsOneStartingWithZero()
+        {
+            using var server = new TelemetryServerHost();
+            var client = await server.LoggedInClient();
+            foreach (string number in new[] { "35763469", "00151742" })
+            {
+                var header = new TelemetryHeaderModel { CompanyDBGUID = Guid.NewGuid().ToString(), IdentificationNumber = number, Name = "Firma " + number };
+                Assert.True((await client.API.Telemetry.TelemetrySend(new TelemetrySendRequestModel { telemetryHeader = header })).ZalvonoException.Result);
+            }
+
+            var found = await client.API.DashboardData.FindCompany(new FindCompanyRequestModel { IdentificationNumber = 00151742 });
+            Assert.Equal("00151742", Assert.Single(found.data).IdentificationNumber);
+        }
+
+        [Fact]
         public async Task TelemetrySent_IsReadBackByEveryDashboardCall()
         {
             using var server = new TelemetryServerHost();
