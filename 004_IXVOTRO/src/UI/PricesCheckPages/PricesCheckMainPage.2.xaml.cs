@@ -62,7 +62,7 @@ namespace IXVOTRO.UI.PricesCheckPages
             var nameLabel = new Label();
             nameLabel.SetBinding(Label.TextProperty, "StockCardModel.Name");
 
-            var unitsView = new CollectionView();
+            var unitsView = new CollectionView { ItemTemplate = (DataTemplate)Resources["UnitTemplate"] };
             unitsView.SetBinding(ItemsView.ItemsSourceProperty, "StockCardModel.UnitInfoModelList");
 
             var numberLabel = new Label();

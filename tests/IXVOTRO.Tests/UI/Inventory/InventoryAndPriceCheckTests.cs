@@ -251,6 +251,31 @@ namespace IXVOTRO.Tests.UI.Inventory
         }
 
         [Fact]
+        public void PriceCheck_EachUnitOfTheCard_IsARowOfItsAmountAndPriceWithVAT()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 102);
+            lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true } };
+            try
+            {
+                PricesCheckMainPage lc_Page = z_Open<PricesCheckMainPage>(enm_IXVOTRO_PageNumbers.PricesCheckMain);
+                PricesCheckMainViewModel lc_VM = (PricesCheckMainViewModel)lc_Page.BindingContext;
+                z_Scan(lc_VM, "8580000000102");
+                CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the scanned card");
+                string[] lc_Rows = CoreHost.Run(() =>
+                {
+                    CollectionView lc_Units = CoreHost.All<CollectionView>(lc_Page).First();
+                    return lc_Units.ItemsSource.Cast<object>().Select(x => { View lc_Row = (View)lc_Units.ItemTemplate.CreateContent(); lc_Row.BindingContext = x; return string.Join(" ", CoreHost.All<Label>(lc_Row).Select(l => l.Text)); }).ToArray();
+                });
+                // the stock in each unit and the unit's price with VAT
+                Assert.Equal(new[] { "800.00 ks 0.06 EUR", "8.00 bal 6.00 EUR" }, lc_Rows.Select(x => x.Replace(',', '.')));
+            }
+            finally
+            {
+                lc_Card.UnitOthers = null;
+            }
+        }
+
+        [Fact]
         public void PriceCheck_ScannedCard_ShowsThePreferredPriceChosenInTheSettings_WhichIsKept()
         {
             OBERONServiceGen2.StockCardPricesInfo lc_Prices = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 103).PricesInfo;
