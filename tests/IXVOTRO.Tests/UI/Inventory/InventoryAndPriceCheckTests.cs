@@ -6,6 +6,7 @@ using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Models.Inventory.StockCardInventoryPickerPage;
 using IXVOTRO.Models.Inventory.StockCardInventoryVariantPickerPage;
 using IXVOTRO.Tests.Core;
+using IXVOTRO.UI.CommonPages.StockCard;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.InventoryPages;
 using IXVOTRO.UI.InventoryViewModels;
@@ -107,6 +108,27 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the stock card again");
             Assert.Equal(7, lc_VM.StockCardInventory_Selected.AmountPhysical);
             CoreHost.ClosePopups();
+        }
+
+        /// <summary>The inventory page showing the card of a scanned code.</summary>
+        private InventoryPage z_InventoryScanned(string u_Code)
+        {
+            InventoryPage lc_Page = z_Open<InventoryPage>(enm_IXVOTRO_PageNumbers.Inventory);
+            InventoryViewModel lc_VM = (InventoryViewModel)lc_Page.BindingContext;
+            z_Scan(lc_VM, u_Code);
+            CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the scanned card");
+            return lc_Page;
+        }
+
+        [Fact]
+        public void Inventory_ACardWithoutAPicture_ShowsThePlaceholder_WhichOpensItsDetail()
+        {
+            InventoryPage lc_Page = z_InventoryScanned("8580000000101");
+            // the card has no picture of its own: the placeholder is shown, and a tap on it opens the detail
+            Image lc_Picture = CoreHost.Run(() => CoreHost.All<Image>(lc_Page).First());
+            Assert.NotNull(CoreHost.Run(() => lc_Picture.Source));
+            CoreHost.Run(() => { Xamarin.CommunityToolkit.Effects.TouchEffect.GetCommand(lc_Picture).Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is StockCardDetailPage, "the card's detail");
         }
 
         [Fact]
