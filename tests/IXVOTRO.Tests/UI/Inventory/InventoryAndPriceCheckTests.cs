@@ -132,6 +132,21 @@ namespace IXVOTRO.Tests.UI.Inventory
         }
 
         [Fact]
+        public void Inventory_TheSaveButton_StoresTheTypedCount()
+        {
+            InventoryPage lc_Page = z_InventoryScanned("8580000000101");
+            CoreHost.Run(() =>
+            {
+                lc_Page.FindByName<Syncfusion.SfNumericTextBox.XForms.SfNumericTextBox>("fro_Entry_PhysicalAmount").Value = 12;
+                CoreHost.All<Button>(lc_Page).Single(x => x.Text == IXVOTRO.Resources.Language.AppResources.lbl_Inventory_SaveCapital).SendClicked();
+                return true;
+            });
+            Assert.Equal(IXVOTRO.Resources.Language.AppResources.lbl_Inventory_SuccessUpdate, z_Message());
+            CoreHost.WaitFor(() => z_Counted(101) == 12, "the count on the server");
+            CoreHost.ClosePopups();
+        }
+
+        [Fact]
         public void Inventory_CardFoundByAScan_ByATypedNameThroughThePicker_AndAnUnknownScanReported()
         {
             InventoryViewModel lc_VM = (InventoryViewModel)z_Open<InventoryPage>(enm_IXVOTRO_PageNumbers.Inventory).BindingContext;
