@@ -6,6 +6,7 @@ using IXVOTRO.Messages.HardwareScanner;
 using IXVOTRO.Models.Inventory.StockCardInventoryPickerPage;
 using IXVOTRO.Models.Inventory.StockCardInventoryVariantPickerPage;
 using IXVOTRO.Tests.Core;
+using IXVOTRO.UI.CommonPages.StockCard;
 using IXVOTRO.UI.CommonViewModels.Popup;
 using IXVOTRO.UI.InventoryPages;
 using IXVOTRO.UI.InventoryViewModels;
@@ -106,6 +107,42 @@ namespace IXVOTRO.Tests.UI.Inventory
             CoreHost.Run(() => { lc_VM.SearchText = "8580000000102"; lc_VM.SearchCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the stock card again");
             Assert.Equal(7, lc_VM.StockCardInventory_Selected.AmountPhysical);
+            CoreHost.ClosePopups();
+        }
+
+        /// <summary>The inventory page showing the card of a scanned code.</summary>
+        private InventoryPage z_InventoryScanned(string u_Code)
+        {
+            InventoryPage lc_Page = z_Open<InventoryPage>(enm_IXVOTRO_PageNumbers.Inventory);
+            InventoryViewModel lc_VM = (InventoryViewModel)lc_Page.BindingContext;
+            z_Scan(lc_VM, u_Code);
+            CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the scanned card");
+            return lc_Page;
+        }
+
+        [Fact]
+        public void Inventory_ACardWithoutAPicture_ShowsThePlaceholder_WhichOpensItsDetail()
+        {
+            InventoryPage lc_Page = z_InventoryScanned("8580000000101");
+            // the card has no picture of its own: the placeholder is shown, and a tap on it opens the detail
+            Image lc_Picture = CoreHost.Run(() => CoreHost.All<Image>(lc_Page).First());
+            Assert.NotNull(CoreHost.Run(() => lc_Picture.Source));
+            CoreHost.Run(() => { Xamarin.CommunityToolkit.Effects.TouchEffect.GetCommand(lc_Picture).Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is StockCardDetailPage, "the card's detail");
+        }
+
+        [Fact]
+        public void Inventory_TheSaveButton_StoresTheTypedCount()
+        {
+            InventoryPage lc_Page = z_InventoryScanned("8580000000101");
+            CoreHost.Run(() =>
+            {
+                lc_Page.FindByName<Syncfusion.SfNumericTextBox.XForms.SfNumericTextBox>("fro_Entry_PhysicalAmount").Value = 12;
+                CoreHost.All<Button>(lc_Page).Single(x => x.Text == IXVOTRO.Resources.Language.AppResources.lbl_Inventory_SaveCapital).SendClicked();
+                return true;
+            });
+            Assert.Equal(IXVOTRO.Resources.Language.AppResources.lbl_Inventory_SuccessUpdate, z_Message());
+            CoreHost.WaitFor(() => z_Counted(101) == 12, "the count on the server");
             CoreHost.ClosePopups();
         }
 
@@ -248,6 +285,31 @@ namespace IXVOTRO.Tests.UI.Inventory
             Assert.False(string.IsNullOrEmpty(z_Message()));
             Assert.False(lc_VM.IsStockCardVisible);
             CoreHost.ClosePopups();
+        }
+
+        [Fact]
+        public void PriceCheck_EachUnitOfTheCard_IsARowOfItsAmountAndPriceWithVAT()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 102);
+            lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true } };
+            try
+            {
+                PricesCheckMainPage lc_Page = z_Open<PricesCheckMainPage>(enm_IXVOTRO_PageNumbers.PricesCheckMain);
+                PricesCheckMainViewModel lc_VM = (PricesCheckMainViewModel)lc_Page.BindingContext;
+                z_Scan(lc_VM, "8580000000102");
+                CoreHost.WaitFor(() => lc_VM.IsStockCardVisible && !lc_VM.IsRunning, "the scanned card");
+                string[] lc_Rows = CoreHost.Run(() =>
+                {
+                    CollectionView lc_Units = CoreHost.All<CollectionView>(lc_Page).First();
+                    return lc_Units.ItemsSource.Cast<object>().Select(x => { View lc_Row = (View)lc_Units.ItemTemplate.CreateContent(); lc_Row.BindingContext = x; return string.Join(" ", CoreHost.All<Label>(lc_Row).Select(l => l.Text)); }).ToArray();
+                });
+                // the stock in each unit and the unit's price with VAT
+                Assert.Equal(new[] { "800.00 ks 0.06 EUR", "8.00 bal 6.00 EUR" }, lc_Rows.Select(x => x.Replace(',', '.')));
+            }
+            finally
+            {
+                lc_Card.UnitOthers = null;
+            }
         }
 
         [Fact]
