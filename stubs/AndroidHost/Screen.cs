@@ -1,9 +1,10 @@
 // Stands in for the phone's screen: what the shown page (or the popup or alert over it) displays, as lines of
 // text, and the touches, swipes and typing that reach its views. A list shows one view per item, made from its item
-// template, as the platform's list views do.
+// template, as the platform's list views do (made again when its collection reports it replaced).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -16,7 +17,7 @@ namespace AndroidHost
 {
     internal sealed class Screen
     {
-        private static readonly ConditionalWeakTable<Element, Dictionary<object, View>> s_ItemViews = new ConditionalWeakTable<Element, Dictionary<object, View>>();
+        private static readonly ConditionalWeakTable<Element, ItemViews> s_ItemViews = new ConditionalWeakTable<Element, ItemViews>();
 
         private readonly List<Line> _Lines = new List<Line>();
         private readonly Dictionary<Element, string> _Names = new Dictionary<Element, string>();
@@ -324,7 +325,7 @@ namespace AndroidHost
             if (lc_Items.Count == 0 || lc_ItemTemplate == null || !typeof(DataTemplate).IsAssignableFrom(lc_ItemTemplate.PropertyType))
                 return false;
             PropertyInfo lc_Selected = lc_Type.GetProperty("SelectedItem");
-            WalkItems(u_Element, lc_Items, lc_ItemTemplate.GetValue(u_Element) as DataTemplate, u_Depth, i => lc_Selected?.SetValue(u_Element, i));
+            WalkItems(u_Element, lc_Source, lc_ItemTemplate.GetValue(u_Element) as DataTemplate, u_Depth, i => lc_Selected?.SetValue(u_Element, i));
             return true;
         }
 
@@ -372,10 +373,40 @@ namespace AndroidHost
             }
         }
 
+        /// <summary>
+        /// The views a list made for its items. A row its collection reports replaced (every row, on a reset) is made
+        /// again, as the platform's lists bind it again and ask the template selector anew; on the main thread, in turn.
+        /// </summary>
+        private sealed class ItemViews : Dictionary<object, View>
+        {
+            private INotifyCollectionChanged _Source;
+
+            public void Watch(IEnumerable u_Source)
+            {
+                if (u_Source == _Source)
+                    return;
+                if (_Source != null)
+                    _Source.CollectionChanged -= Changed;
+                _Source = u_Source as INotifyCollectionChanged;
+                if (_Source != null)
+                    _Source.CollectionChanged += Changed;
+            }
+
+            private void Changed(object u_Sender, NotifyCollectionChangedEventArgs u_Change) => Device.BeginInvokeOnMainThread(() =>
+            {
+                if (u_Change.Action == NotifyCollectionChangedAction.Reset)
+                    Clear();
+                else if (u_Change.Action == NotifyCollectionChangedAction.Replace)
+                    foreach (object lc_Item in u_Change.NewItems)
+                        Remove(lc_Item);
+            });
+        }
+
         private void WalkItems(Element u_List, IEnumerable u_Source, DataTemplate u_Template, int u_Depth, Action<object> u_Select)
         {
             List<object> lc_Items = Flatten(u_List, u_Source).ToList();
-            Dictionary<object, View> lc_Views = s_ItemViews.GetOrCreateValue(u_List);
+            ItemViews lc_Views = s_ItemViews.GetOrCreateValue(u_List);
+            lc_Views.Watch(u_Source);
             foreach (object lc_Gone in lc_Views.Keys.Where(k => !lc_Items.Contains(k)).ToList())
                 lc_Views.Remove(lc_Gone);
             if (lc_Items.Count == 0 && u_List is ItemsView lc_ItemsView && lc_ItemsView.EmptyView != null)
