@@ -1,7 +1,8 @@
 // Stand-in for Plugin.BLE's CrossBluetoothLE.Current (assembly Plugin.BLE), which the tree cannot get here.
 // Bluetooth LE is a device: the host (or a test) sets the adapter's state and the devices within reach, with
 // their advertisement records, services and characteristic values. Scanning raises DeviceDiscovered for each
-// device in reach and lasts ScanTimeout or until stopped; connecting finds a device by its id.
+// device in reach and lasts ScanTimeout or until stopped; connecting finds a device by its id and, as a radio
+// does, ends a short time later (CONST_CONNECT_MS), not at once.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,6 +47,9 @@ namespace Plugin.BLE
 
     public class BleAdapter : IAdapter
     {
+        /// <summary>The time the radio takes to connect to a device in reach.</summary>
+        private const int CONST_CONNECT_MS = 300;
+
         private CancellationTokenSource lc_ScanStop;
 
         public event EventHandler<DeviceEventArgs> DeviceDiscovered;
@@ -91,14 +95,15 @@ namespace Plugin.BLE
             return Task.CompletedTask;
         }
 
-        public Task<IDevice> ConnectToKnownDeviceAsync(Guid u_DeviceGuid, CancellationToken u_CancellationToken = default)
+        public async Task<IDevice> ConnectToKnownDeviceAsync(Guid u_DeviceGuid, CancellationToken u_CancellationToken = default)
         {
+            await Task.Delay(CONST_CONNECT_MS, u_CancellationToken);
             BleDevice lc_Device = Devices.FirstOrDefault(mde_Device => mde_Device.Id == u_DeviceGuid);
             if (lc_Device == null || ((BluetoothLE)CrossBluetoothLE.Current).State != BluetoothState.On)
                 throw new InvalidOperationException($"Device {u_DeviceGuid} is not within reach.");
             lc_Device.State = DeviceState.Connected;
             DeviceConnected?.Invoke(this, new DeviceEventArgs { Device = lc_Device });
-            return Task.FromResult<IDevice>(lc_Device);
+            return lc_Device;
         }
 
         public Task DisconnectDeviceAsync(IDevice u_Device)

@@ -360,7 +360,7 @@ namespace IXVOTRO.Tests.UI.Settings
                 BluetoothDeviceListViewModel lc_List = (BluetoothDeviceListViewModel)lc_ListPage.BindingContext;
                 CoreHost.WaitFor(() => lc_List.BluetoothDevice_List.Count == 1, "the scanner in the list");
 
-                // The page listens to the scanner once it has appeared (the stand-in's connect ends at once).
+                // The page listens to the scanner once it has appeared.
                 bool lc_Appeared = false;
                 CoreHost.Run(() => { Application.Current.PageAppearing += (s, p) => lc_Appeared |= p is BluetoothDevicePage; lc_List.BluetoothDevice_Selected = lc_List.BluetoothDevice_List[0]; return true; });
                 CoreHost.WaitFor(() => z_Current() is BluetoothDevicePage && lc_Appeared, "the scanner's page");
