@@ -31,6 +31,8 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
             {
 
                 InitializeComponent();
+                // The list's rows: the number and its amount, with the edit and delete tiles of a swipe (ProductionNumbersPage.cs).
+                fro_ListView_SerialNumbers.ItemTemplate = new DataTemplate(new SerialNumberItemTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
                 // The engine is resolved before the view model is built, so a failure in the view
                 // model constructor can still be logged.
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
