@@ -117,6 +117,11 @@ namespace IXVOTRO.UI.ReleaseNotePages
             Button locationsButton = new Button { Text = "Locations" };
             locationsButton.SetBinding(Button.CommandProperty, "OpenLocationEditCommand");
 
+            // Serial or production numbers: the view model's menu, one row each (ReleaseNoteItemPage.6)
+            StackLayout menuItemsList = new StackLayout();
+            BindableLayout.SetItemTemplate(menuItemsList, CreateMenuItemTemplate());
+            menuItemsList.SetBinding(BindableLayout.ItemsSourceProperty, "MenuItems");
+
             // The names the view model and the templates look up with FindByName, as XAML would register them.
             Xamarin.Forms.Internals.INameScope lc_NameScope = new Xamarin.Forms.Internals.NameScope();
             Xamarin.Forms.Internals.NameScope.SetNameScope(this, lc_NameScope);
@@ -155,7 +160,9 @@ namespace IXVOTRO.UI.ReleaseNotePages
                                 fro_Segment_DPHRate,
                                 vatRateLabel,
                                 vatEnableButton,
-                                locationsButton
+                                locationsButton,
+                                menuItemsList,
+                                new ReleaseNoteItemDetailView()
                             }
                         }
                     }
