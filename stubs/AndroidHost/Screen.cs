@@ -18,6 +18,10 @@ namespace AndroidHost
     {
         private static readonly ConditionalWeakTable<Element, Dictionary<object, View>> s_ItemViews = new ConditionalWeakTable<Element, Dictionary<object, View>>();
 
+        /// <summary>The SwipeView a swipe left open (one at a time, as a finger leaves one row open) and the way it was swiped.</summary>
+        private static WeakReference<SwipeView> s_OpenSwipeView = new WeakReference<SwipeView>(null);
+        private static SwipeDirection s_OpenSwipeDirection;
+
         private readonly List<Line> _Lines = new List<Line>();
         private readonly Dictionary<Element, string> _Names = new Dictionary<Element, string>();
         private string _Title = "(no page)";
@@ -275,6 +279,9 @@ namespace AndroidHost
                 case ListView lc_List:
                     WalkListView(lc_List, u_Depth);
                     return;
+                case SwipeView lc_SwipeView:
+                    WalkSwipeView(lc_SwipeView, u_Depth);
+                    return;
                 case ItemsView lc_Items:
                     WalkItems(lc_Items, lc_Items.ItemsSource, lc_Items.ItemTemplate, u_Depth, i => Select(lc_Items, i));
                     return;
@@ -444,13 +451,43 @@ namespace AndroidHost
             {
                 Kind = "item", Name = u_ListName + "[" + u_Index + "]", Text = string.Join(" | ", lc_Texts.Select(l => l.Text)), Depth = u_Depth,
                 Tap = lc_ItemTap == null ? u_Otherwise : () => lc_ItemTap.SendTapped(lc_TapView),
-                Swipe = lc_Swipes.Count == 0 ? null : d => lc_Swipes.Where(s => (s.Direction & d) != 0).ToList().ForEach(s => s.SendSwiped(u_View, d)),
+                Swipe = u_View is SwipeView lc_SwipeView ? d => OpenSwipeView(lc_SwipeView, d)
+                    : lc_Swipes.Count == 0 ? null : d => lc_Swipes.Where(s => (s.Direction & d) != 0).ToList().ForEach(s => s.SendSwiped(u_View, d)),
             });
             foreach (Line lc_Line in lc_Inner._Lines.Where(l => l.Kind != "label" || l.Tap != null && NearestTap(l.Element, u_View.Parent).Item2 != lc_ItemTap))
             {
                 lc_Line.Depth += u_Depth + 1;
                 _Lines.Add(lc_Line);
             }
+        }
+
+        /// <summary>
+        /// A SwipeView shows its content; once swiped open, also the swipe items of that side (to the left its right
+        /// items, to the right its left items), as tiles that take their own taps, apart from the row's texts.
+        /// </summary>
+        private void WalkSwipeView(SwipeView u_SwipeView, int u_Depth)
+        {
+            Walk(u_SwipeView.Content, u_Depth);
+            if (!s_OpenSwipeView.TryGetTarget(out SwipeView lc_Open) || lc_Open != u_SwipeView)
+                return;
+            int lc_First = _Lines.Count;
+            foreach (Element lc_Tile in (s_OpenSwipeDirection == SwipeDirection.Left ? u_SwipeView.RightItems : u_SwipeView.LeftItems).OfType<Element>())
+                Walk(lc_Tile, u_Depth);
+            foreach (Line lc_Line in _Lines.Skip(lc_First).Where(l => l.Kind == "label"))
+                lc_Line.Kind = "tile";
+        }
+
+        /// <summary>A finger across the SwipeView: the one open before closes, this one opens on the side swiped to.</summary>
+        private static void OpenSwipeView(SwipeView u_SwipeView, SwipeDirection u_Direction)
+        {
+            if (s_OpenSwipeView.TryGetTarget(out SwipeView lc_Open))
+                ((ISwipeViewController)lc_Open).IsOpen = false;
+            ISwipeViewController lc_Controller = u_SwipeView;
+            lc_Controller.SendSwipeStarted(new SwipeStartedEventArgs(u_Direction));
+            lc_Controller.IsOpen = true;
+            lc_Controller.SendSwipeEnded(new SwipeEndedEventArgs(u_Direction, true));
+            s_OpenSwipeView.SetTarget(u_SwipeView);
+            s_OpenSwipeDirection = u_Direction;
         }
 
         private static void Select(ItemsView u_List, object u_Item)
