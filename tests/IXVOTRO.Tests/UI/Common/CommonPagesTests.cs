@@ -174,8 +174,8 @@ namespace IXVOTRO.Tests.UI.Common
             CoreHost.WaitFor(() => lc_VM.SerialNumberModels.Count == 1 && lc_VM.SerialNumberModels[0].SerialNumber.ToUpper() == "SN-0001", "one number left");
         }
 
-        [Fact]
-        public void SerialNumberEdit_ATypedNumberWithItsProductionDateReturnsToTheList()
+        /// <summary>A serial-number list of the drill (incoming), then its + opens the edit page of a new number.</summary>
+        private (SerialNumbersPage, SerialNumbersViewModel, Page, SerialNumberEditViewModel) z_NewSerialNumber()
         {
             z_Start();
             StockCard lc_Card = z_SelectCard("Vŕtačka", 103);
@@ -186,7 +186,13 @@ namespace IXVOTRO.Tests.UI.Common
             CoreHost.Run(() => { lc_ListVM.NewSerialNumberCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is SerialNumberEditPage, "the edit page");
             Page lc_Edit = CoreHost.Run(z_Current);
-            SerialNumberEditViewModel lc_VM = CoreHost.Run(() => (SerialNumberEditViewModel)lc_Edit.BindingContext);
+            return (lc_List, lc_ListVM, lc_Edit, CoreHost.Run(() => (SerialNumberEditViewModel)lc_Edit.BindingContext));
+        }
+
+        [Fact]
+        public void SerialNumberEdit_ATypedNumberWithItsProductionDateReturnsToTheList()
+        {
+            (SerialNumbersPage lc_List, SerialNumbersViewModel lc_ListVM, Page lc_Edit, SerialNumberEditViewModel lc_VM) = z_NewSerialNumber();
             CoreHost.Run(() =>
             {
                 lc_VM.SerialNumber = "SN-0009";
@@ -202,6 +208,60 @@ namespace IXVOTRO.Tests.UI.Common
             CoreHost.WaitFor(() => z_Current() == lc_List && lc_ListVM.SerialNumberModels.Count == 1, "the number in the list");
             Assert.Equal("SN-0009", lc_ListVM.SerialNumberModels[0].SerialNumber);
             Assert.Equal(new System.DateTime(2026, 3, 1), lc_ListVM.SerialNumberModels[0].Date_Production);
+        }
+
+        [Fact]
+        public void SerialNumberEdit_TheTypedAmountIsTheNumbersAmount()
+        {
+            (SerialNumbersPage lc_List, SerialNumbersViewModel lc_ListVM, Page lc_Edit, SerialNumberEditViewModel lc_VM) = z_NewSerialNumber();
+            CoreHost.Run(() => { lc_VM.SerialNumber = "SN-2000"; lc_Edit.FindByName<Entry>("fro_Entry_Amount").Text = "3"; lc_VM.SaveItemCommand.Execute(null); return true; });
+
+            CoreHost.WaitFor(() => z_Current() == lc_List && lc_ListVM.SerialNumberModels.Count == 1, "the number in the list");
+            Assert.Equal("3", lc_ListVM.SerialNumberAmount);
+        }
+
+        /// <summary>The list's row for the item (made from the list's template, as the list makes it) and the tap of its
+        /// swipe tile that shows this text.</summary>
+        private static SwipeView z_Row(Page u_Page, object u_Item) => CoreHost.Run(() =>
+        {
+            SwipeView lc_Row = (SwipeView)u_Page.FindByName<CollectionView>("fro_ListView_SerialNumbers").ItemTemplate.CreateContent();
+            lc_Row.BindingContext = u_Item;
+            return lc_Row;
+        });
+
+        private static void z_TapTile(SwipeView u_Row, string u_Text) => CoreHost.Run(() =>
+        {
+            TapGestureRecognizer lc_Tap = CoreHost.All<Frame>((Element)u_Row.RightItems.Single()).Single(f => CoreHost.All<Label>(f).Single().Text == u_Text).GestureRecognizers.OfType<TapGestureRecognizer>().Single();
+            lc_Tap.Command.Execute(lc_Tap.CommandParameter);
+            return true;
+        });
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SerialAndProductionNumbers_ARowShowsItsAmount_ItsSwipeTilesEditAndDeleteIt(bool u_Production)
+        {
+            z_Start();
+            z_SelectCard("Vŕtačka", 103);
+            ContentPage lc_Page = CoreHost.Run(() => u_Production
+                ? new ProductionNumbersPage(new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 2)
+                : (ContentPage)new SerialNumbersPage(new List<SerialNumber>(), new List<SerialNumberItem>(), enm_MovementTypes.Communicate, 2));
+            z_Show(lc_Page);
+            dynamic lc_VM = CoreHost.Run(() => lc_Page.BindingContext);
+            z_Scan("SN-0001");
+            z_Scan("SN-0002");
+            CoreHost.WaitFor(() => lc_VM.SerialNumberModels.Count == 2, "two numbers");
+
+            SwipeView lc_Second = z_Row(lc_Page, lc_VM.SerialNumberModels[1]);
+            Assert.Equal(new[] { "SN-0002", "1" }, CoreHost.Run(() => CoreHost.All<Label>(lc_Second).Select(x => x.Text).ToArray()));
+            z_TapTile(lc_Second, "K");
+            CoreHost.WaitFor(() => z_Current() is SerialNumberEditPage lc_Edit && ((SerialNumberEditViewModel)lc_Edit.BindingContext).SerialNumber == "SN-0002", "the number to edit");
+            s_Engine.IXVOTRONavigation.GoBack(false).Wait();
+
+            z_TapTile(z_Row(lc_Page, lc_VM.SerialNumberModels[0]), "D");
+            CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > 0, "the delete question");
+            CoreHost.Run(() => { CoreHost.Activity.Dialogs.Last().Choose(IXVOTRO.Resources.Language.AppResources.lbl_YES); return true; });
+            CoreHost.WaitFor(() => lc_VM.SerialNumberModels.Count == 1 && lc_VM.SerialNumberModels[0].SerialNumber == "SN-0002", "the first number deleted");
         }
 
         [Fact]
