@@ -378,6 +378,32 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
+        public void ItemPage_ItsNumbersRowOpensTheSerialNumbers_ATypedNoticeIsSavedWithTheItem()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_OpenItem(lc_Note, "8580000000103");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            Page lc_Page = CoreHost.Run(z_Current);
+
+            // the row of the serial numbers, as a finger taps it
+            CoreHost.Run(() =>
+            {
+                View lc_Row = CoreHost.All<Syncfusion.XForms.EffectsView.SfEffectsView>(lc_Page).Single();
+                lc_Row.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(lc_Row);
+                return true;
+            });
+            CoreHost.WaitFor(() => z_Current() is SerialNumbersPage, "the serial numbers");
+            s_Engine.IXVOTRONavigation.GoBack(false).Wait();
+            CoreHost.WaitFor(() => z_Current() == lc_Page && !lc_Item.IsRunning, "the item again");
+            CoreHost.Run(() => CoreHost.All<Editor>(lc_Page).Single().Text = "Balené v kartóne");
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1, "the item on the note");
+            Assert.Equal("Balené v kartóne", Assert.Single(z_Send(lc_Note).Items).Notice);
+        }
+
+        [Fact]
         public void List_Refreshed_FilteredByNumber_AndASettingKept()
         {
             AppEngine.AppEngine lc_Engine = z_OpenReleaseNotes();
