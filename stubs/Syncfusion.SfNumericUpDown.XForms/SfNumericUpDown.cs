@@ -125,8 +125,7 @@ namespace Syncfusion.SfNumericUpDown.XForms
             if (u_Value == null)
                 return null;
             SfNumericUpDown lc_UpDown = (SfNumericUpDown)u_Bindable;
-            double lc_Number = Math.Min(Math.Max(ToDouble(u_Value), lc_UpDown.Minimum), lc_UpDown.Maximum);
-            return Math.Round(lc_Number, Math.Max(0, Math.Min(15, lc_UpDown.MaximumDecimalDigits)));
+            return Math.Min(Math.Max(ToDouble(u_Value), lc_UpDown.Minimum), lc_UpDown.Maximum);
         }
 
         private static void OnRangeChanged(BindableObject u_Bindable, object u_Old, object u_New)
@@ -182,11 +181,12 @@ namespace Syncfusion.SfNumericUpDown.XForms
             lc_WritingText = false;
         }
 
-        // Typed text becomes the Value; text that is not a number puts the current Value back.
+        // Typed text becomes the Value, with at most MaximumDecimalDigits decimals (a Value set in code keeps its own,
+        // whichever of the two is set first); text that is not a number puts the current Value back.
         private void TakeText()
         {
             if (double.TryParse(lc_Entry.Text, NumberStyles.Any, CultureInfo.CurrentCulture, out double lc_Number))
-                Value = lc_Number;
+                Value = Math.Round(lc_Number, Math.Max(0, Math.Min(15, MaximumDecimalDigits)));
             else if (ValueChangeMode == ValueChangeMode.OnLostFocus)
                 WriteText(Value);
         }
