@@ -134,6 +134,33 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             return lc_Number;
         }
 
+        /// <summary>A new note with one item, set on its page by u_OnPage once the amount is typed, saved; its number.</summary>
+        private string z_SavedWithItem(System.Action<Page> u_OnPage)
+        {
+            z_OpenReceiveNotes();
+            int lc_Before = prp_Fixture.Server.Store.ReceiveNotes.Count;
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000101"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the new item");
+            ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(2);
+            CoreHost.Run(() => { u_OnPage(z_Current()); return true; });
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            z_SaveItem(lc_Item);
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 1, "the item on the note");
+            return z_SaveAndFindInList(lc_Note, lc_Before);
+        }
+
+        [Fact]
+        public void VATRate_ChosenOnTheItemPage_IsSavedWithTheItem()
+        {
+            string lc_Number = z_SavedWithItem(p =>
+            {
+                ((ReceiveNoteItemViewModel)p.BindingContext).VATSelectionEnableCommand.Execute(null);
+                CoreHost.All<Button>(p).Single(x => x.Text == "5 %").Command.Execute(null);
+            });
+            Assert.Equal(5, Assert.Single(prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Number).Items).VatRate);
+        }
+
         [Fact]
         public void NewReceiveNote_ItemFoundByBarcode_SavedIntoTheListAndOnTheServer()
         {
