@@ -131,6 +131,8 @@ namespace IXVOTRO.UI.ReceiveNotePages
         /// </summary>
         private void z_Initialize()
         {
+            // the item's additional text, notice and stock group (ReceiveNoteItemPage.4), under the menu items
+            fro_StackLayout_Item.Children.Add(CreateItemDetailsView());
         }
 
         #endregion Private & Protected Functions

@@ -162,6 +162,21 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
+        public void ItemNotice_TypedOnTheItemPage_IsThereWhenTheItemIsOpenedAgain()
+        {
+            string lc_Number = z_SavedWithItem(p => CoreHost.All<Editor>(p).Single().Text = "Poškodený obal");
+
+            ReceiveNotesViewModel lc_List = z_VM<ReceiveNotesViewModel>();
+            CoreHost.Run(() => { lc_List.ReceiveNoteSelectedCommand.Execute(lc_List.ReceiveNote_List.First(x => x.Document_Number == lc_Number)); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage, "the opened note");
+            ReceiveNoteViewModel lc_Opened = z_VM<ReceiveNoteViewModel>();
+            CoreHost.WaitFor(() => lc_Opened.ReceiveNoteItemModel_List.Count == 1, "its item");
+            CoreHost.Run(() => { lc_Opened.ReceiveNoteModel.StockInMode = false; lc_Opened.ReceiveNoteItemClickedCommand.Execute(lc_Opened.ReceiveNoteItemModel_List[0]); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage lc_Page && !((ReceiveNoteItemViewModel)lc_Page.BindingContext).IsRunning, "the item page");
+            Assert.Equal("Poškodený obal", CoreHost.Run(() => CoreHost.All<Editor>(z_Current()).Single().Text));
+        }
+
+        [Fact]
         public void NewReceiveNote_ItemFoundByBarcode_SavedIntoTheListAndOnTheServer()
         {
             z_OpenReceiveNotes();
