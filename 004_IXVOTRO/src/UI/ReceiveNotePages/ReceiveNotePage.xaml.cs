@@ -1,4 +1,5 @@
 using IXVOTRO.AppEngine;
+using IXVOTRO.Helpers.DataTemplateSelectors;
 using IXVOTRO.Messages.Common.ScrollToItem;
 using IXVOTRO.Models.ReceiveNote.ReceiveNotePage;
 using IXVOTRO.UI.ReceiveNoteViewModels;
@@ -44,6 +45,9 @@ namespace IXVOTRO.UI.ReceiveNotePages
             {
                 // Inicializar componentes
                 InitializeComponent();
+
+                // Fila de los items con ubicación en la vista extendida (plantilla ReceiveNoteItemTemplate de ReceiveNotePage.7)
+                ((ReceiveNoteItemsSelector)Resources["ItemsSelector"]).ExtendedWithLocationTemplate = new DataTemplate(new ReceiveNoteItemTemplate(this).LoadDataTemplate);
 
                 // Obtener el singleton del AppEngine
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
