@@ -35,6 +35,8 @@ namespace IXVOTRO.UI.ReceiveNotePages
         {
             try
             {
+                // The details a list row shows when expanded (ReceiveNotesPage.6), the rows' ContentTemplate in the XAML.
+                this.Resources.Add(nameof(ReceiveNotesListTemplate), new DataTemplate(new ReceiveNotesListTemplate.ReceiveNoteItemTemplate().LoadDataTemplate));
                 this.InitializeComponent();
 
                 this._AppEngine = DependencyService.Resolve<AppEngine>(DependencyFetchTarget.GlobalInstance);
