@@ -219,8 +219,8 @@ namespace IXVOTRO.UI.ReleaseNotePages
         {
             try
             {
-                // Diacritics are stripped from the typed text so the Contains comparison below
-                // works on the normalized keyword.
+                // Diacritics are stripped from the typed text and from the names it is compared
+                // with, so "Vŕt" and "Vrt" both find "Vŕtačka".
                 string keyword = e.NewTextValue.RemoveDiacriticalsEx();
                 ObservableCollection<IXVOTRO.Models.ReleaseNote.ReleaseNotePage.ReleaseNoteItemModel> releaseNoteItems = _ReleaseNoteViewModel.ReleaseNoteItemModel_List;
 
@@ -236,7 +236,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 }
                 else
                 {
-                    fro_SfListView_ReleaseNoteItems.ItemsSource = releaseNoteItems.Where(item => item.Name.Contains(keyword, StringComparison.CurrentCultureIgnoreCase));
+                    fro_SfListView_ReleaseNoteItems.ItemsSource = releaseNoteItems.Where(item => item.Name.RemoveDiacriticalsEx().Contains(keyword, StringComparison.CurrentCultureIgnoreCase));
                 }
             }
             catch (Exception ex)

@@ -125,6 +125,23 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             Assert.Equal(string.Format("{0:0.00}", 0.06m), CoreHost.Run(() => lc_Item.PriceFormatted));
         }
 
+        [Fact]
+        public void Items_FilteredFromTheHeadersSearchIcon_ByAPartOfTheName()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000102", 1);
+            z_AddItem(lc_Note, "8580000000103", 1);
+
+            CoreHost.Run(() => { ((TapGestureRecognizer)CoreHost.All<Label>(z_Current()).Single(x => x.Text == "⌕").GestureRecognizers[0]).Command.Execute(null); return true; });
+            Assert.True(lc_Note.IsSearchBarVisible);
+            var lc_Shown = CoreHost.Run(() =>
+            {
+                ((SearchBar)z_Current().FindByName("fro_SearchBar_ItemsFilter")).Text = "Vŕt";
+                return ((Syncfusion.ListView.XForms.SfListView)z_Current().FindByName("fro_SfListView_ReleaseNoteItems")).ItemsSource.Cast<Models.ReleaseNote.ReleaseNotePage.ReleaseNoteItemModel>().Select(x => x.Name).ToList();
+            });
+            Assert.Equal("Vŕtačka príklepová 710 W", Assert.Single(lc_Shown));
+        }
+
         private ReleaseNoteViewModel z_NewNote()
         {
             z_OpenReleaseNotes();
