@@ -27,6 +27,8 @@ namespace IXVOTRO.UI.ReleaseNotePages
             {
                 InitializeComponent();
                 fro_Popup_StockOut.PopupView.ContentTemplate = new DataTemplate(CreateStockOutPopupContent);
+                // the new-item popup shows the find-by key (ReleaseNotePage.15)
+                BindFindItemPopup(fro_Popup_NewItem);
                 // the swipe tiles of the item rows (ReleaseNotePage.12 and .13); the swiped row goes to the view model
                 fro_SfListView_ReleaseNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
                 fro_SfListView_ReleaseNoteItems.RightSwipeTemplate = CreateRightSwipeTemplate();
