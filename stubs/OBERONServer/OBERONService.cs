@@ -445,7 +445,8 @@ namespace OBERONServer
             return new RecordBaseInfo { Value = u_Doc.Number, Info = u_Doc.RecordGUID };
         }
 
-        /// <summary>New IDNums for new items, line prices from unit price and amount, and the document total.</summary>
+        /// <summary>New IDNums for new items, line prices from unit price and amount, and the document total (in the
+        /// document's own currency, else the company's).</summary>
         private void z_Compute(dynamic u_Doc)
         {
             decimal lc_Total = 0;
@@ -468,7 +469,7 @@ namespace OBERONServer
             }
             u_Doc.DocumentTotal = new DocumentTotal
             {
-                PriceTotal = lc_Total, FCCode = lc_Settings.Currency, VatTotals = lc_Vat,
+                PriceTotal = lc_Total, FCCode = u_Doc.DocumentTotal?.FCCode ?? lc_Settings.Currency, VatTotals = lc_Vat,
                 VatRates = new DocumentTotal.VatRateValues { Standard = lc_Settings.VATRateStandard, R1 = lc_Settings.VATRateReduced1, R2 = lc_Settings.VATRateReduced2, R3 = lc_Settings.VATRateReduced3 },
             };
         }
