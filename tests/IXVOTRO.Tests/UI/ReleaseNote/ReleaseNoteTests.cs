@@ -142,6 +142,22 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             Assert.Equal("Vŕtačka príklepová 710 W", Assert.Single(lc_Shown));
         }
 
+        [Fact]
+        public void ItemRows_TheExtendedLayoutSetting_ShowsTheRowWithTheVATRate()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            var lc_Settings = s_Engine.AppConfigurationIXVOTRO.UserSettings.ReleaseNoteSettings;
+            lc_Settings.ReleaseNote_ExtendedItemLayout = true;
+            try
+            {
+                z_AddItem(lc_Note, "8580000000102", 2);
+                var lc_Shown = CoreHost.Run(() => CoreHost.All<Label>(z_Row(lc_Note.ReleaseNoteItemModel_List[0])).Select(x => x.Text).ToList());
+                Assert.Contains("Matica M6", lc_Shown);
+                Assert.Contains("23 %", lc_Shown);
+            }
+            finally { lc_Settings.ReleaseNote_ExtendedItemLayout = false; }
+        }
+
         private ReleaseNoteViewModel z_NewNote()
         {
             z_OpenReleaseNotes();
