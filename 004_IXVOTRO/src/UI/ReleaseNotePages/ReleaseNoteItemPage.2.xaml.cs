@@ -104,6 +104,8 @@ namespace IXVOTRO.UI.ReleaseNotePages
             fro_Segment_DPHRate.SetBinding(IsEnabledProperty, "IsVATSelectionEnabled", BindingMode.TwoWay);
             fro_Segment_DPHRate.SetBinding(Syncfusion.XForms.Buttons.SfSegmentedControl.ItemsSourceProperty, "VATRates");
             fro_Segment_DPHRate.SetBinding(Syncfusion.XForms.Buttons.SfSegmentedControl.SelectedIndexProperty, "VATRate_Index", BindingMode.TwoWay);
+            // A chosen rate goes to the view model's VATRateChangedCommand, which writes it to the item and reprices it.
+            fro_Segment_DPHRate.SelectionChanged += (sender, e) => (BindingContext as ReleaseNoteItemViewModel)?.VATRateChangedCommand?.Execute(e.Index);
             fro_Segment_DPHRate.SetBinding(BindingContextProperty, ".");
 
             Label vatRateLabel = new Label();

@@ -158,6 +158,26 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             finally { lc_Settings.ReleaseNote_ExtendedItemLayout = false; }
         }
 
+        [Fact]
+        public void ItemPage_ARateChosen_IsSavedWithTheItem()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_OpenItem(lc_Note, "8580000000102");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            z_Amount(lc_Item, 2);
+
+            CoreHost.Run(() =>
+            {
+                lc_Item.VATSelectionEnableCommand.Execute(null);
+                CoreHost.All<Button>((Element)z_Current().FindByName("fro_Segment_DPHRate")).Single(x => x.Text == "5 %").Command.Execute(null);
+                return true;
+            });
+            CoreHost.WaitFor(() => lc_Item.ReleaseNoteItem_Selected.ItemValues.VAT_Rate == 5 && !lc_Item.IsRunning, "the rate on the item");
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1, "the item on the note");
+            Assert.Equal(5, Assert.Single(z_Send(lc_Note).Items).VatRate);
+        }
+
         private ReleaseNoteViewModel z_NewNote()
         {
             z_OpenReleaseNotes();
