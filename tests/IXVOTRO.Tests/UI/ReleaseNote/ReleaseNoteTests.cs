@@ -125,6 +125,59 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             Assert.Equal(string.Format("{0:0.00}", 0.06m), CoreHost.Run(() => lc_Item.PriceFormatted));
         }
 
+        [Fact]
+        public void Items_FilteredFromTheHeadersSearchIcon_ByAPartOfTheName()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000102", 1);
+            z_AddItem(lc_Note, "8580000000103", 1);
+
+            CoreHost.Run(() => { ((TapGestureRecognizer)CoreHost.All<Label>(z_Current()).Single(x => x.Text == "⌕").GestureRecognizers[0]).Command.Execute(null); return true; });
+            Assert.True(lc_Note.IsSearchBarVisible);
+            var lc_Shown = CoreHost.Run(() =>
+            {
+                ((SearchBar)z_Current().FindByName("fro_SearchBar_ItemsFilter")).Text = "Vŕt";
+                return ((Syncfusion.ListView.XForms.SfListView)z_Current().FindByName("fro_SfListView_ReleaseNoteItems")).ItemsSource.Cast<Models.ReleaseNote.ReleaseNotePage.ReleaseNoteItemModel>().Select(x => x.Name).ToList();
+            });
+            Assert.Equal("Vŕtačka príklepová 710 W", Assert.Single(lc_Shown));
+        }
+
+        [Fact]
+        public void ItemRows_TheExtendedLayoutSetting_ShowsTheRowWithTheVATRate()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            var lc_Settings = s_Engine.AppConfigurationIXVOTRO.UserSettings.ReleaseNoteSettings;
+            lc_Settings.ReleaseNote_ExtendedItemLayout = true;
+            try
+            {
+                z_AddItem(lc_Note, "8580000000102", 2);
+                var lc_Shown = CoreHost.Run(() => CoreHost.All<Label>(z_Row(lc_Note.ReleaseNoteItemModel_List[0])).Select(x => x.Text).ToList());
+                Assert.Contains("Matica M6", lc_Shown);
+                Assert.Contains("23 %", lc_Shown);
+            }
+            finally { lc_Settings.ReleaseNote_ExtendedItemLayout = false; }
+        }
+
+        [Fact]
+        public void ItemPage_ARateChosen_IsSavedWithTheItem()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_OpenItem(lc_Note, "8580000000102");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            z_Amount(lc_Item, 2);
+
+            CoreHost.Run(() =>
+            {
+                lc_Item.VATSelectionEnableCommand.Execute(null);
+                CoreHost.All<Button>((Element)z_Current().FindByName("fro_Segment_DPHRate")).Single(x => x.Text == "5 %").Command.Execute(null);
+                return true;
+            });
+            CoreHost.WaitFor(() => lc_Item.ReleaseNoteItem_Selected.ItemValues.VAT_Rate == 5 && !lc_Item.IsRunning, "the rate on the item");
+            CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1, "the item on the note");
+            Assert.Equal(5, Assert.Single(z_Send(lc_Note).Items).VatRate);
+        }
+
         private ReleaseNoteViewModel z_NewNote()
         {
             z_OpenReleaseNotes();
