@@ -208,9 +208,9 @@ namespace IXVOTRO.Models.OrderReceived.OrdersReceived
                 this.TotalPrice = u_OrderReceived.PriceValues.PriceTotal.ToString("C2", System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK"));
                 this.BusinessPartner_Name = u_OrderReceived.Document_BusinessPartner.Name;
                 this.BusinessPartner_AddressStreetWithCity = u_OrderReceived.Document_BusinessPartner.Address_StreetWithCity;
-                // PriceWithoutVAT takes the VAT base. PriceWithVAT is not set here and keeps its
-                // earlier value.
+                // PriceWithoutVAT takes the VAT base, PriceWithVAT the total with VAT.
                 this.PriceWithoutVAT = u_OrderReceived.PriceValues.PriceVATBaseAll.ToString("C2", System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK"));
+                this.PriceWithVAT = this.TotalPrice;
                 this.PhoneContacts = u_OrderReceived.Document_BusinessPartner.Phone_Number;
                 this.EmailContact = u_OrderReceived.Document_BusinessPartner.Email;
                 this.StateImage = _AppEngine.RunTimeData.OrderReceivedFeatures.GetOrderStateImage(u_OrderReceived.OrderState);
