@@ -11,7 +11,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
         private Zalvono_Picker fro_Picker_Period, fro_Picker_Limit, fro_Picker_SortBy, fro_Picker_SortOrder;
 
         /// <summary>
-        /// Limit picker is two-way bound; period, sort and sort order pickers get no bindings here.
+        /// The period, limit, sort and sort order pickers are two-way bound to the view model's lists and choices.
         /// </summary>
         private void InitializeComponent()
         {
@@ -26,13 +26,19 @@ namespace IXVOTRO.UI.OrderReceivedPages
             demoLabel.SetBinding(IsVisibleProperty, nameof(OrderReceivedFilterSettingsViewModel.IsDemo));
 
             fro_Picker_Period = new Zalvono_Picker();
+            fro_Picker_Period.SetBinding(Zalvono_Picker.ItemsSourceProperty, nameof(OrderReceivedFilterSettingsViewModel.OrdersReceivedPeriod_Array));
+            fro_Picker_Period.SetBinding(Zalvono_Picker.SelectedItemProperty, nameof(OrderReceivedFilterSettingsViewModel.OrdersReceivedPeriod_Selected), BindingMode.TwoWay);
 
             fro_Picker_Limit = new Zalvono_Picker();
             fro_Picker_Limit.SetBinding(Zalvono_Picker.ItemsSourceProperty, nameof(OrderReceivedFilterSettingsViewModel.OrdersReceivedLimit_Array));
             fro_Picker_Limit.SetBinding(Zalvono_Picker.SelectedItemProperty, nameof(OrderReceivedFilterSettingsViewModel.OrdersReceivedLimit_Selected), BindingMode.TwoWay);
 
             fro_Picker_SortBy = new Zalvono_Picker();
+            fro_Picker_SortBy.SetBinding(Zalvono_Picker.ItemsSourceProperty, nameof(OrderReceivedFilterSettingsViewModel.OrdersReceivedSortBy_Array));
+            fro_Picker_SortBy.SetBinding(Zalvono_Picker.SelectedItemProperty, nameof(OrderReceivedFilterSettingsViewModel.OrdersReceivedSortBy_Selected), BindingMode.TwoWay);
             fro_Picker_SortOrder = new Zalvono_Picker();
+            fro_Picker_SortOrder.SetBinding(Zalvono_Picker.ItemsSourceProperty, nameof(OrderReceivedFilterSettingsViewModel.OrdersReceivedSortOrder_Array));
+            fro_Picker_SortOrder.SetBinding(Zalvono_Picker.SelectedItemProperty, nameof(OrderReceivedFilterSettingsViewModel.OrdersReceivedSortOrder_Selected), BindingMode.TwoWay);
 
             var orderStateButton = new Button { Text = "Order state" };
             orderStateButton.SetBinding(Button.CommandProperty, nameof(OrderReceivedFilterSettingsViewModel.OpenOrderStatePickerPage));
