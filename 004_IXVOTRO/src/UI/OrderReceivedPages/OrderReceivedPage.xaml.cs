@@ -1,4 +1,5 @@
 using IXVOTRO.AppEngine;
+using IXVOTRO.Helpers.DataTemplateSelectors;
 using IXVOTRO.Messages.Common.ScrollToItem;
 using IXVOTRO.Resources.Language;
 using IXVOTRO.UI.OrderReceivedViewModels;
@@ -34,8 +35,11 @@ namespace IXVOTRO.UI.OrderReceivedPages
             try
             {
                 InitializeComponent();
-                // Šablóny zoznamu položiek a okna overenia množstva sú postavené v kóde
-                fro_SfListView_OrderReceivedItems.ItemTemplate = new DataTemplate(CreateOrderReceivedItemView);
+                // Šablóny zoznamu položiek a okna overenia množstva sú postavené v kóde; riadok s umiestnením (OrderReceivedPage.8)
+                // vyberá OrderReceivedItemsSelector podľa nastavení rozšíreného zobrazenia a triedenia položiek
+                DataTemplate lc_Row = new DataTemplate(CreateOrderReceivedItemView);
+                DataTemplate lc_LocationRow = new DataTemplate(new wn { parentValues = new object[] { this } }.LoadDataTemplate);
+                fro_SfListView_OrderReceivedItems.ItemTemplate = new OrderReceivedItemsSelector { DefaultTemplate = lc_Row, ExtendedTemplate = lc_Row, ShowLocationTemplate = lc_LocationRow, ExtendedWithLocationTemplate = lc_LocationRow };
                 fro_Popup_Verify.ContentTemplate = new DataTemplate(new VerifyPopupTemplate(this).LoadDataTemplate);
                 // Dlaždice potiahnutia položiek (OrderReceivedPage.11 a .12); potiahnutá položka ide do view modelu
                 fro_SfListView_OrderReceivedItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
@@ -45,6 +49,8 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
 
                 _VM = new OrderReceivedViewModel();
+                // Stránka nemá záložky, vždy ukazuje položky: overenie je dostupné ako na záložke položiek
+                _VM.IsVerifyIconVisible = true;
                 BindingContext = _VM;
 
                 RegisterMessages();
