@@ -34,6 +34,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             {
                 // Initializations 
                 InitializeComponent();
+                fro_ContentView_ItemDetails.Content = (View)new ItemDetailTemplate().LoadDataTemplate();
                 this._AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
 
                 this._VM = new OrderReceivedItemViewModel();
