@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion's SfNumericUpDown (assembly Syncfusion.SfNumericUpDown.XForms), which the tree cannot
 // get here. A ContentView of an Entry between a decrement and an increment Button; Value stays within
-// Minimum..Maximum, the buttons step it by StepValue, and every change of Value raises ValueChanged.
+// Minimum..Maximum, the buttons step it by StepValue, a typed number keeps at most MaximumDecimalDigits decimals,
+// and every change of Value raises ValueChanged.
 using System;
 using System.Globalization;
 using Xamarin.Forms;
@@ -51,7 +52,7 @@ namespace Syncfusion.SfNumericUpDown.XForms
         public static readonly BindableProperty MinimumProperty = BindableProperty.Create(nameof(Minimum), typeof(double), typeof(SfNumericUpDown), double.MinValue, propertyChanged: OnRangeChanged);
         public static readonly BindableProperty MaximumProperty = BindableProperty.Create(nameof(Maximum), typeof(double), typeof(SfNumericUpDown), double.MaxValue, propertyChanged: OnRangeChanged);
         public static readonly BindableProperty StepValueProperty = BindableProperty.Create(nameof(StepValue), typeof(double), typeof(SfNumericUpDown), 1d);
-        public static readonly BindableProperty MaximumDecimalDigitsProperty = BindableProperty.Create(nameof(MaximumDecimalDigits), typeof(int), typeof(SfNumericUpDown), 2, propertyChanged: OnRangeChanged);
+        public static readonly BindableProperty MaximumDecimalDigitsProperty = BindableProperty.Create(nameof(MaximumDecimalDigits), typeof(int), typeof(SfNumericUpDown), 2);
         public static readonly BindableProperty SelectAllOnFocusProperty = BindableProperty.Create(nameof(SelectAllOnFocus), typeof(bool), typeof(SfNumericUpDown), false);
         public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(SfNumericUpDown), null, propertyChanged: (b, o, n) => ((SfNumericUpDown)b).lc_Entry.FontFamily = (string)n);
         public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(SfNumericUpDown), 14d, propertyChanged: (b, o, n) => ((SfNumericUpDown)b).lc_Entry.FontSize = (double)n);
@@ -125,8 +126,7 @@ namespace Syncfusion.SfNumericUpDown.XForms
             if (u_Value == null)
                 return null;
             SfNumericUpDown lc_UpDown = (SfNumericUpDown)u_Bindable;
-            double lc_Number = Math.Min(Math.Max(ToDouble(u_Value), lc_UpDown.Minimum), lc_UpDown.Maximum);
-            return Math.Round(lc_Number, Math.Max(0, Math.Min(15, lc_UpDown.MaximumDecimalDigits)));
+            return Math.Min(Math.Max(ToDouble(u_Value), lc_UpDown.Minimum), lc_UpDown.Maximum);
         }
 
         private static void OnRangeChanged(BindableObject u_Bindable, object u_Old, object u_New)
@@ -182,11 +182,11 @@ namespace Syncfusion.SfNumericUpDown.XForms
             lc_WritingText = false;
         }
 
-        // Typed text becomes the Value; text that is not a number puts the current Value back.
+        // Typed text becomes the Value, rounded to MaximumDecimalDigits; text that is not a number puts the current Value back.
         private void TakeText()
         {
             if (double.TryParse(lc_Entry.Text, NumberStyles.Any, CultureInfo.CurrentCulture, out double lc_Number))
-                Value = lc_Number;
+                Value = Math.Round(lc_Number, Math.Max(0, Math.Min(15, MaximumDecimalDigits)));
             else if (ValueChangeMode == ValueChangeMode.OnLostFocus)
                 WriteText(Value);
         }
