@@ -214,6 +214,73 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.ClosePopups();
         }
 
+        [Fact]
+        public void Order_ShowsItsBusinessPartner()
+        {
+            z_OpenOrder(z_OpenList(false), "OP202600001");
+
+            Assert.Contains("Stavebniny Horák s.r.o.", CoreHost.Run(() => CoreHost.All<Label>(z_Current()).Select(x => x.Text).ToList()));
+        }
+
+        [Fact]
+        public void Order_VerifyIconTapped_AScanVerifiesALine()
+        {
+            OrdersReceivedViewModel lc_List = z_OpenList(false);
+            // a piece a scan: the line of 50 stays to verify (shown) for the other tests, whatever they verified of it
+            DependencyService.Resolve<AppEngine.AppEngine>().AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.OrderReceived_IncrementalMode = true;
+            OrderReceivedViewModel lc_VM = z_OpenOrder(lc_List, "OP202600001");
+            // the header's verify icon, as the phone shows it
+            Label lc_Icon = CoreHost.Run(() => CoreHost.All<Label>(z_Current()).Single(x => x.GetValue(Xamarin.CommunityToolkit.Effects.TouchEffect.CommandProperty) == lc_VM.VerifyToolbarButtonCommand));
+            Assert.True(CoreHost.Run(() => lc_Icon.IsVisible));
+
+            CoreHost.Run(() => { lc_VM.VerifyToolbarButtonCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_VM.OrderReceivedModel.VerifyMode && !lc_VM.IsRunning, "the verify mode");
+            Solletia.OBERON.Stock.OrderReceived.OrderReceivedItem lc_Line = lc_VM.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000101");
+            decimal lc_Before = lc_Line.AmountVerified;
+            CoreHost.Scan("8580000000101");
+            CoreHost.WaitFor(() => lc_Line.AmountVerified == lc_Before + 1m, "one piece verified");
+        }
+
+        [Fact]
+        public void Filter_SortPicked_IsKept_PeriodShown()
+        {
+            z_OpenList(false);
+            CoreHost.Run(() => { DependencyService.Resolve<AppEngine.AppEngine>().IXVOTRONavigation.GoPage(AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.OrderReceivedFilterSettings, false); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedFilterSettingsPage, "the filter");
+            var lc_Pickers = CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).ToList());
+            // the period picker lists its choices and shows the kept one
+            Assert.Contains("Všetky", CoreHost.Run(() => lc_Pickers[0].Items.ToList()));
+            Assert.NotNull(CoreHost.Run(() => lc_Pickers[0].SelectedItem));
+
+            // the sort picker's choice, as the picker's dialog makes it
+            CoreHost.Run(() => lc_Pickers[2].SelectedIndex = lc_Pickers[2].Items.IndexOf("Cena"));
+            var lc_Kept = CoreEngine.New(false, prp_Fixture.Server.BaseAddress).AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings;
+            try
+            {
+                Assert.Equal("lbl_ReleaseNote_Sort_Price", lc_Kept.OrdersReceivedSortBy_Key);
+            }
+            finally
+            {
+                lc_Kept.OrdersReceivedSortBy_Key = "lbl_ReleaseNote_Sort_Number";
+                lc_Kept.Save();
+            }
+        }
+
+        [Fact]
+        public void OrderItem_VATRateChosen_IsSetOnTheItem()
+        {
+            OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
+            CoreHost.Run(() => { lc_Order.OrderReceivedItemClickedCommand.Execute(lc_Order.OrderReceivedItemModel_List.First(x => x.Number == "000101")); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the item");
+            OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+
+            CoreHost.Run(() => { lc_Item.VATSelectionEnableCommand.Execute(null); return true; });
+            // the rate's segment tapped, as the phone taps it
+            CoreHost.Run(() => { CoreHost.All<Button>(CoreHost.All<Syncfusion.XForms.Buttons.SfSegmentedControl>(z_Current()).Single()).Single(x => x.Text == "5 %").Command.Execute(null); return true; });
+            CoreHost.WaitFor(() => lc_Item.OrderReceivedItem_Selected.ItemValues.VAT_Rate == 5m && !lc_Item.IsRunning, "the rate on the item");
+        }
+
         /// <summary>Opens the order's shipping page and saves a new package of this type and weight there; returns the
         /// page's view model, and in u_Before how many packages it had.</summary>
         private static ShippingViewModel z_AddPackage(OrderReceivedViewModel u_Order, string u_Type, decimal u_Weight, out int u_Before)
