@@ -286,7 +286,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
         {
             try
             {
-                // Diacritics are stripped from the typed text before matching.
+                // Diacritics are stripped from the typed text and from the names it is matched with.
                 string keyword = e.NewTextValue.RemoveDiacriticalsEx();
                 ObservableCollection<Models.OrderReceived.OrderReceivedPage.OrderReceivedItemModel> items = _VM.OrderReceivedItemModel_List;
 
@@ -301,7 +301,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 }
                 else
                 {
-                    fro_SfListView_OrderReceivedItems.ItemsSource = items.Where(item => item.Name.Contains(keyword, StringComparison.CurrentCultureIgnoreCase));
+                    fro_SfListView_OrderReceivedItems.ItemsSource = items.Where(item => item.Name.RemoveDiacriticalsEx().Contains(keyword, StringComparison.CurrentCultureIgnoreCase));
                 }
             }
             catch (Exception ex)

@@ -345,7 +345,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 else
                 {
                     // Buscamos que contenga una parte de lo buscado
-                    fro_SfListView_ReceiveNoteItems.ItemsSource = DataSource.Where(item => item.Name.Contains(Keyword, StringComparison.CurrentCultureIgnoreCase));
+                    fro_SfListView_ReceiveNoteItems.ItemsSource = DataSource.Where(item => Strings.RemoveDiacriticalsEx(item.Name).Contains(Keyword, StringComparison.CurrentCultureIgnoreCase));
                 }
             }
             catch (Exception ex)

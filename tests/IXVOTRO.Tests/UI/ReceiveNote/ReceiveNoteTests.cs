@@ -177,6 +177,22 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
+        public void Items_FilteredByAPartOfTheName_TypedWithItsAccents()
+        {
+            z_OpenReceiveNotes();
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000102", 1);
+            z_AddItem(lc_Note, "8580000000103", 1);
+
+            var lc_Shown = CoreHost.Run(() =>
+            {
+                ((SearchBar)z_Current().FindByName("fro_SearchBar_Items")).Text = "Vŕt";
+                return ((Syncfusion.ListView.XForms.SfListView)z_Current().FindByName("fro_SfListView_ReceiveNoteItems")).ItemsSource.Cast<IXVOTRO.Models.ReceiveNote.ReceiveNotePage.ReceiveNoteItemModel>().Select(x => x.Name).ToList();
+            });
+            Assert.Equal("Vŕtačka príklepová 710 W", Assert.Single(lc_Shown));
+        }
+
+        [Fact]
         public void NewReceiveNote_ItemFoundByBarcode_SavedIntoTheListAndOnTheServer()
         {
             z_OpenReceiveNotes();
