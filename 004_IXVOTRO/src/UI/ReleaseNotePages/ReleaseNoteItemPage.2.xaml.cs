@@ -1,3 +1,4 @@
+using IXVOTRO.Behaviors.SfSegmentedControl;
 using IXVOTRO.Interfaces;
 using IXVOTRO.UI.ReleaseNoteViewModels;
 using System;
@@ -104,8 +105,11 @@ namespace IXVOTRO.UI.ReleaseNotePages
             fro_Segment_DPHRate.SetBinding(IsEnabledProperty, "IsVATSelectionEnabled", BindingMode.TwoWay);
             fro_Segment_DPHRate.SetBinding(Syncfusion.XForms.Buttons.SfSegmentedControl.ItemsSourceProperty, "VATRates");
             fro_Segment_DPHRate.SetBinding(Syncfusion.XForms.Buttons.SfSegmentedControl.SelectedIndexProperty, "VATRate_Index", BindingMode.TwoWay);
-            // A chosen rate goes to the view model's VATRateChangedCommand, which writes it to the item and reprices it.
-            fro_Segment_DPHRate.SelectionChanged += (sender, e) => (BindingContext as ReleaseNoteItemViewModel)?.VATRateChangedCommand?.Execute(e.Index);
+            // A chosen rate goes to the view model's VATRateChangedCommand, which writes it to the item and reprices it
+            // (the app's SfSegmentedControlBehavior, as on the order and receive-note item pages).
+            SfSegmentedControlBehavior lc_VATRateBehavior = new SfSegmentedControlBehavior();
+            lc_VATRateBehavior.SetBinding(SfSegmentedControlBehavior.CommandProperty, "VATRateChangedCommand");
+            fro_Segment_DPHRate.Behaviors.Add(lc_VATRateBehavior);
             fro_Segment_DPHRate.SetBinding(BindingContextProperty, ".");
 
             Label vatRateLabel = new Label();

@@ -31,7 +31,8 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 // the new-item popup shows the find-by key (ReleaseNotePage.15)
                 BindFindItemPopup(fro_Popup_NewItem);
                 // the item rows: ReleaseNotePage.6's rows when the release-note setting asks for the extended layout; the menu's rows (ReleaseNotePage.10)
-                fro_SfListView_ReleaseNoteItems.ItemTemplate = new ReleaseNoteItemsSelector { DefaultTemplate = fro_SfListView_ReleaseNoteItems.ItemTemplate, ExtendedTemplate = new DataTemplate(LoadDataTemplate), ExtendedWithLocationTemplate = new DataTemplate(LoadDataTemplate) };
+                DataTemplate lc_ExtendedRow = new DataTemplate(LoadDataTemplate);
+                fro_SfListView_ReleaseNoteItems.ItemTemplate = new ReleaseNoteItemsSelector { DefaultTemplate = fro_SfListView_ReleaseNoteItems.ItemTemplate, ExtendedTemplate = lc_ExtendedRow, ExtendedWithLocationTemplate = lc_ExtendedRow };
                 fro_CollectionView_MenuItems.ItemTemplate = new DataTemplate(LoadMenuItemTemplate);
                 // the swipe tiles of the item rows (ReleaseNotePage.12 and .13); the swiped row goes to the view model
                 fro_SfListView_ReleaseNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
