@@ -27,6 +27,7 @@ public partial class ReceiveNotePage : ContentPage, IDisposable
             var tapGesture = new TapGestureRecognizer();
             // The binding path "." passes the whole item as the command parameter, so a tap
             // handler receives the tapped ReceiveNoteItemModel rather than one of its fields.
+            tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.ReceiveNoteItemClickedCommand", source: this));
             tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
 
             // The user-entered amount is kept between 0 and the required stock-in amount. The

@@ -48,6 +48,8 @@ namespace IXVOTRO.UI.ReceiveNotePages
 
                 // Fila de los items con ubicación en la vista extendida (plantilla ReceiveNoteItemTemplate de ReceiveNotePage.7)
                 ((ReceiveNoteItemsSelector)Resources["ItemsSelector"]).ExtendedWithLocationTemplate = new DataTemplate(new ReceiveNoteItemTemplate(this).LoadDataTemplate);
+                // Fila extendida de los items sin ubicación (ReceiveNotePage.6)
+                ((ReceiveNoteItemsSelector)Resources["ItemsSelector"]).ExtendedTemplate = CreateReceiveNoteItemTemplate();
 
                 // Obtener el singleton del AppEngine
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();

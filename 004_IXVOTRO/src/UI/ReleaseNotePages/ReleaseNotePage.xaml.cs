@@ -30,9 +30,8 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 fro_Popup_StockOut.PopupView.ContentTemplate = new DataTemplate(CreateStockOutPopupContent);
                 // the new-item popup shows the find-by key (ReleaseNotePage.15)
                 BindFindItemPopup(fro_Popup_NewItem);
-                // the item rows: ReleaseNotePage.6's rows when the release-note setting asks for the extended layout; the menu's rows (ReleaseNotePage.10)
-                DataTemplate lc_ExtendedRow = new DataTemplate(LoadDataTemplate);
-                fro_SfListView_ReleaseNoteItems.ItemTemplate = new ReleaseNoteItemsSelector { DefaultTemplate = fro_SfListView_ReleaseNoteItems.ItemTemplate, ExtendedTemplate = lc_ExtendedRow, ExtendedWithLocationTemplate = lc_ExtendedRow };
+                // the item rows: ReleaseNotePage.4's row, or with the release-note setting's extended layout ReleaseNotePage.6's row and the row with the location (ReleaseNotePage.xaml); the menu's rows (ReleaseNotePage.10)
+                fro_SfListView_ReleaseNoteItems.ItemTemplate = new ReleaseNoteItemsSelector { DefaultTemplate = new DataTemplate(new je { parentValues = new object[] { this } }.LoadDataTemplate), ExtendedTemplate = new DataTemplate(LoadDataTemplate), ExtendedWithLocationTemplate = (DataTemplate)Resources["ExtendedWithLocationTemplate"] };
                 fro_CollectionView_MenuItems.ItemTemplate = new DataTemplate(LoadMenuItemTemplate);
                 // the swipe tiles of the item rows (ReleaseNotePage.12 and .13); the swiped row goes to the view model
                 fro_SfListView_ReleaseNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();

@@ -262,7 +262,8 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.WaitFor(() => u_Note.ReleaseNoteItemModel_Swiped == lc_Item && !u_Note.IsRunning, "the swiped row");
             CoreHost.Run(() =>
             {
-                var lc_Tap = ((Grid)z_Row(lc_Item).Content).Children.OfType<Grid>().Single().GestureRecognizers.OfType<TapGestureRecognizer>().Single();
+                // the tile stands on the side the row was swiped from
+                var lc_Tap = ((Grid)z_Row(lc_Item).Content).Children.Single(x => Grid.GetColumn(x) == (u_Direction == SwipeDirection.Left ? 1 : 0)).GestureRecognizers.OfType<TapGestureRecognizer>().Single();
                 lc_Tap.Command.Execute(lc_Tap.CommandParameter);
                 return true;
             });
@@ -322,6 +323,9 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
 
             CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List[0].AmountStockOut == 2, "the typed amount");
             Assert.Equal(2, z_OnServer().AmountStockOut);
+            // the default row of a partly stocked-out item shows the counts still required and entered
+            var lc_Counts = CoreHost.Run(() => CoreHost.All<Label>(z_Row(lc_Opened.ReleaseNoteItemModel_List[0])).Where(x => x.Text == "1" || x.Text == "2").Select(x => (x.Text, ((View)x.Parent.Parent).IsVisible)).ToList());
+            Assert.Equal(new[] { ("1", true), ("2", true) }, lc_Counts);
             Assert.False(CoreHost.Run(() => ((SfPopupLayout)z_Current().FindByName("fro_Popup_StockOut")).IsOpen));
             z_StockOutMode();
             Assert.False(lc_Opened.ReleaseNoteModel.StockOutMode);
