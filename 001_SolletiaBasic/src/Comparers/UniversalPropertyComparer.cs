@@ -25,8 +25,8 @@ namespace Solletia.Basic.Comparers
         {
             try
             {
-                // Null x sorts first in ascending order. A null y with a non-null x throws in
-                // GetType and is returned as 0.
+                // Null x sorts first in ascending order. A null y with a non-null x sorts y first
+                // in ascending order.
                 if (x == null)
                 {
                     if (y == null)
@@ -49,6 +49,10 @@ namespace Solletia.Basic.Comparers
                 }
                 else
                 {
+                    if (y == null)
+                    {
+                        return lc_ListSortDirection == ListSortDirection.Ascending ? 1 : -1;
+                    }
                     PropertyInfo lc_PropertyInfoX = x.GetType().GetProperty(lc_SortByPropertyName);
                     PropertyInfo lc_PropertyInfoY = y.GetType().GetProperty(lc_SortByPropertyName);
 
