@@ -298,13 +298,13 @@ namespace Solletia.Basic.Drawing
                     szB = ManyMatches[0].Groups["B"].Value;
                 }
 
-                // A one-digit group is parsed as-is, so "F" becomes 0x0F and not 0xFF. An empty
+                // A one-digit group is doubled before parsing, so "F" becomes 0xFF. An empty
                 // group makes Convert throw; the catch then returns the default opaque black from
                 // the initial values.
-                a = (byte)Convert.ToUInt32(szA, 16);
-                r = (byte)Convert.ToUInt32(szR, 16);
-                g = (byte)Convert.ToUInt32(szG, 16);
-                b = (byte)Convert.ToUInt32(szB, 16);
+                a = (byte)Convert.ToUInt32(szA.Length == 1 ? szA + szA : szA, 16);
+                r = (byte)Convert.ToUInt32(szR.Length == 1 ? szR + szR : szR, 16);
+                g = (byte)Convert.ToUInt32(szG.Length == 1 ? szG + szG : szG, 16);
+                b = (byte)Convert.ToUInt32(szB.Length == 1 ? szB + szB : szB, 16);
             }
             catch (Exception) { }
             return Color.FromArgb(a, r, g, b);
