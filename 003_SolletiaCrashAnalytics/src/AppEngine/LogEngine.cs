@@ -239,9 +239,9 @@ namespace Solletia.CrashAnalytics.AppEngine
             catch (Exception ex)
             {
                 // An unexpected exception here is stored as a new event in the same table and sent
-                // on a later call. The returned value is whatever myEx held when the exception
-                // occurred.
+                // on a later call. The returned value reports the failure.
                 LogAnalytics(ex, $"{ex.Message} - SendAnalytics", enm_LogTraceEventNumber.Application);
+                myEx = ZalvonoException.Get("SendAnalytics - Chyba pri odosielaní analytických údajov. '" + ex.Message + "'", 0);
             }
 
             return myEx;
