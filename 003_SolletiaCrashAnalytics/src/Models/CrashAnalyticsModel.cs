@@ -145,13 +145,14 @@ namespace Solletia.CrashAnalytics.Models
                 DeviceID = u_CrashAnalytics.DeviceID;
                 DeviceInfo = u_CrashAnalytics.DeviceInfo;
                 DeviceOS = u_CrashAnalytics.DeviceOS;
-                // DateTimeCreate and ValueGroupBy are not filled here and keep their default
-                // values in the upload model.
+                // DateTimeCreate is not filled here and keeps its default
+                // value in the upload model.
                 TelemetryDate = u_CrashAnalytics.TelemetryDate;
 
                 TelemetryType = u_CrashAnalytics.TelemetryType;
                 ValueStr = u_CrashAnalytics.ValueStr;
                 ValueNum = u_CrashAnalytics.ValueNum;
+                ValueGroupBy = u_CrashAnalytics.ValueGroupBy;
                 Message = u_CrashAnalytics.Message;
                 MessageFull = u_CrashAnalytics.MessageFull;
                 ByteData = u_CrashAnalytics.ByteData;
