@@ -100,11 +100,11 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 LoadFilterItem _Filter_OrderStates = new LoadFilterItem();
                 LoadFilterItem _Filter_DateTimeEvidence = new LoadFilterItem();
 
-                _WSLoadSettings.Filters = new LoadFilterItem[] { _Filter_OrderStates, _Filter_DateTimeEvidence };
-                // The two filters are merged with Or. An order matching either the selected states
-                // or the date cutoff is returned. When the date filter has no values set, only the
-                // state filter restricts the result.
-                _WSLoadSettings.FiltersMergeTypes = LoadSettingsArg.enm_FiltersMergeTypes.Or;
+                _WSLoadSettings.Filters = new LoadFilterItem[] { _Filter_OrderStates };
+                // The filters are merged with And. An order must match the selected states and,
+                // when a period applies, the date cutoff. The date filter is only added when a
+                // period applies, otherwise only the state filter restricts the result.
+                _WSLoadSettings.FiltersMergeTypes = LoadSettingsArg.enm_FiltersMergeTypes.And;
                 _WSLoadSettings.PageIndex = 0;
 
                 // The page size defaults to 50 orders. Only page 0 is requested, so the limit caps
@@ -187,6 +187,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     // an order stamped at exactly the cutoff is included.
                     _Filter_DateTimeEvidence.Values = new string[] { DateTime.Now.AddDays(_OrdersReceivedPeriodValue * -1).ToString(CONST_DateTime_JSON) };
                     _Filter_DateTimeEvidence.ConditionType = enm_ConditionTypes.EqualAndGreaterThan;
+                    _WSLoadSettings.Filters = new LoadFilterItem[] { _Filter_OrderStates, _Filter_DateTimeEvidence };
 
                 }
                 #endregion FILTERS
@@ -324,9 +325,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                 OrderReceived_Selected = _OrderReceived;
 
-                // Stock card IDs are collected across stocks and never cleared between stocks.
-                // Each StockCards_Find call therefore also receives the IDs gathered for the
-                // stocks before it.
+                // Stock card IDs are collected per stock and cleared between stocks. Each
+                // StockCards_Find call receives only the IDs of its own stock.
                 List<string> _StockCardsIDNum = new List<string>();
                 List<long> _Stocks = new List<long>();
 
@@ -343,6 +343,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
                 foreach (long _Stock in _Stocks)
                 {
+                    _StockCardsIDNum.Clear();
                     foreach (OrderReceivedItem _OrderReceivedItem in _AppEngine.RunTimeData.OrderReceivedFeatures.OrderReceived_Selected.Items)
                     {
                         if (_OrderReceivedItem.IDNum_StockCard != 0 && _OrderReceivedItem.IDNum_Stock == _Stock)
@@ -368,14 +369,13 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                                 return treatment;
                             }
 
-                            // Every item is matched against the cards just found, not only items
-                            // of the current stock. Items of a later stock can be assigned here
-                            // and then reassigned on the next pass.
+                            // Only items of the current stock are matched against the cards just
+                            // found.
                             foreach (OrderReceivedItem _OrderReceivedItem in OrderReceived_Selected.Items)
                             {
                                 foreach (StockCard _StockCard in _AppEngine.RunTimeData.StockCardsFeatures.StockCards)
                                 {
-                                    if (_OrderReceivedItem.IDNum_StockCard == _StockCard.IDNum)
+                                    if (_OrderReceivedItem.IDNum_Stock == _Stock && _OrderReceivedItem.IDNum_StockCard == _StockCard.IDNum)
                                     {
                                         _OrderReceivedItem.StockCard = _StockCard;
                                         break;
@@ -549,15 +549,15 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 // The number is cleared before conversion so the service assigns the document
                 // number. The local placeholder label must never be sent.
                 u_OrderReceived.Number = null;
-                To_WsOrderReceived(u_OrderReceived, ref _WSOrderReceived);
 
-                // Branch_Name is set after the order has been converted, so this value does not
-                // reach the request built above. It only changes the local object.
+                // Branch_Name is set before the order is converted, so the selected branch
+                // reaches the request built below.
                 if (_AppEngine.RunTimeData.StockFeatures.Branch.BranchName != "*** Všetky prevádzky ***")
                 {
                     u_OrderReceived.Branch_Name = _AppEngine.RunTimeData.StockFeatures.Branch.BranchName;
 
                 }
+                To_WsOrderReceived(u_OrderReceived, ref _WSOrderReceived);
 
                 OrderReceivedAddArg _WSOrderReceivedAddArg = new OrderReceivedAddArg() { OrderReceived = _WSOrderReceived };
                  
@@ -870,6 +870,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception ex)
             {
                 _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{getClassName()} - VerifyAmountUpdate: {ex.Message}.");
+                treatment = ZalvonoException.Get(ex.Message);
             }
             finally
             {
@@ -1020,6 +1021,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                         }
                         break;
                     default:
+                        _SortOrdersReceived = urf_OrdersReceived;
                         break;
                 }
 
