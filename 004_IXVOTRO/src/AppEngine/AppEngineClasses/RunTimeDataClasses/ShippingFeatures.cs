@@ -359,14 +359,14 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 else
                 {
                     // The array is sized to the package count, one service entry per local
-                    // package. Three packages give an array of length 3, each with Quantity 1.
+                    // package. Three packages give an array of length 3.
                     urf_DocumentShipping.Packaging = new OBERONServiceGen2.Package[u_DocumentShipping.DocumentPackaging.Packages.Count()];
                     for (int i = 0; i < u_DocumentShipping.DocumentPackaging.Packages.Count(); i++)
                     {
                         urf_DocumentShipping.Packaging[i] = new OBERONServiceGen2.Package();
-                        // Each local package is sent as a single unit, whatever quantity it was
-                        // read with.
-                        urf_DocumentShipping.Packaging[i].Quantity = 1;
+                        // Each local package is sent with the quantity it holds. A package made
+                        // in the app holds none and is sent as a single unit.
+                        urf_DocumentShipping.Packaging[i].Quantity = u_DocumentShipping.DocumentPackaging.Packages[i].Quantity > 0 ? (int)u_DocumentShipping.DocumentPackaging.Packages[i].Quantity : 1;
                         urf_DocumentShipping.Packaging[i].PackageType = u_DocumentShipping.DocumentPackaging.Packages[i].PackageType;
                         urf_DocumentShipping.Packaging[i].WeightTotal = u_DocumentShipping.DocumentPackaging.Packages[i].WeightTotal;
                         urf_DocumentShipping.Packaging[i].Dimensions = u_DocumentShipping.DocumentPackaging.Packages[i].Dimensions;
