@@ -609,10 +609,10 @@ namespace IXVOTRO.AppEngine.Communication
                 // The period is built from the device's local year, for example "01.01.2024" and
                 // "2024" for the name.
                 urf_CompanySettings.AccountingPeriod.DateBegin = string.Format("01.01.{0}",DateTime.Now.Year);
-                urf_CompanySettings.AccountingPeriod.DateBegin = string.Format("31.12.{0}", DateTime.Now.Year);
+                urf_CompanySettings.AccountingPeriod.DateEnd   = string.Format("31.12.{0}", DateTime.Now.Year);
                 urf_CompanySettings.AccountingPeriod.Name      = DateTime.Now.Year.ToString();
                 urf_CompanySettings.VATRateLower = 10;
-                urf_CompanySettings.VATRateLower = 20;
+                urf_CompanySettings.VATRateStandard = 20;
 
                 ls_ZalvonoException.Result = true;   //Vsetko OK
             }
@@ -1000,6 +1000,8 @@ namespace IXVOTRO.AppEngine.Communication
                 // sets it to an empty array, so the first call always loads the file.
                 if ((lc_StockCardsInventoryList != null) && (lc_StockCardsInventoryList.Length > 0))
                 {
+                    ls_StockCardInventoryFindData = new StockCardInventoryFindData();
+                    ls_StockCardInventoryFindData.Items = lc_StockCardsInventoryList;
                 }
                 else
                 {
