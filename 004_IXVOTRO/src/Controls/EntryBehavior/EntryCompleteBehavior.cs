@@ -84,6 +84,7 @@ namespace IXVOTRO.Controls.EntryBehavior
             base.OnAttachedTo(bindable);
 
             AssociatedObject = bindable;
+            BindingContext = bindable.BindingContext;
             // TextChanged is hooked so that the length limit is enforced on every edit, typed or
             // set from code.
             bindable.TextChanged += OnEntryTextChanged;
