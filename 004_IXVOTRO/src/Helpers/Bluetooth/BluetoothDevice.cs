@@ -237,13 +237,15 @@ namespace IXVOTRO.Helpers.Bluetooth
                 if (this.BLEDevice == null)
                     return ZalvonoException.Get("Device not set.", 0, ZalvonoException.enm_ExceptionTypes.SystemInformation);
 
-                lc_ServiceMeasurement
+                var mde_BatteryService
                     = await this.BLEDevice.GetServiceAsync(UUID_Battery_Service);
-                lc_MeasurementCharacteristic = await lc_ServiceMeasurement.GetCharacteristicAsync(UUID_Battery_Level);
+                var mde_BatteryCharacteristic = await mde_BatteryService.GetCharacteristicAsync(UUID_Battery_Level);
 
-                var mde_Result = await lc_MeasurementCharacteristic.ReadAsync();
+                var mde_Result = await mde_BatteryCharacteristic.ReadAsync();
 
                 Byte[] mde_Data = new Byte[2];
+                Byte[] mde_Value = mde_BatteryCharacteristic.Value;
+                Array.Copy(mde_Value, mde_Data, Math.Min(mde_Value.Length, mde_Data.Length));
                 BatteryLevel = BitConverter.ToUInt16(mde_Data, 0);
 
                 myEx.Result = true;
