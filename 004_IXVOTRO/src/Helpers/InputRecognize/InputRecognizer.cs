@@ -36,9 +36,9 @@ namespace IXVOTRO.Helpers.InputRecognize
         {
             get
             {
-                // Integer division, so rounds down; returns 0 before any timing exists to avoid
-                // dividing by zero.
-                if (_GlobalStopWatch.ElapsedMilliseconds == 0 || _Input.Length == 0) return 0;
+                // Integer division, so rounds down; before any timing exists it returns the manual
+                // typing threshold, which also avoids dividing by zero.
+                if (_GlobalStopWatch.ElapsedMilliseconds == 0 || _Input.Length == 0) return CONST_AverageUserInput;
 
                 return _GlobalStopWatch.ElapsedMilliseconds / _Input.Length;
             }
