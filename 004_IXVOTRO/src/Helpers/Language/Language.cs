@@ -89,15 +89,15 @@ namespace IXVOTRO.Helpers.Language
         }
 
         /// <summary>
-        /// Builds a new resource manager on each call and uses the current culture, not the
-        /// resource culture set by SetCulture.
+        /// Builds a new resource manager on each call and uses the resource culture set by
+        /// SetCulture.
         /// </summary>
         public string GetValue(string text, string ResourceId)
         {
             try
             {
                 var temp = new ResourceManager(ResourceId, typeof(TranslateExtension).GetTypeInfo().Assembly);
-                return temp.GetString(text, CultureInfo.CurrentCulture);
+                return temp.GetString(text, CurrentCulture);
             }
             catch (Exception e)
             {
