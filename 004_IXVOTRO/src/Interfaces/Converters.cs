@@ -28,7 +28,7 @@ namespace IXVOTRO.Interfaces
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value;
+            return !((bool)value);
         }
     }
 }
