@@ -255,9 +255,9 @@ namespace IXVOTRO.Models.Common.StockDocumentItemPicker
         {
             get
             {
-                // Unit must be non-empty, or indexing Unit[0] throws. A leading digit adds
+                // A null or empty unit is shown as is. A leading digit adds
                 // brackets, for example, "2" and "5L" give "2  [5L]".
-                string s_FormattedUnit = char.IsDigit(Unit[0]) ? " [" + Unit + "]" : Unit;
+                string s_FormattedUnit = !string.IsNullOrEmpty(Unit) && char.IsDigit(Unit[0]) ? " [" + Unit + "]" : Unit;
                 return Amount + " " + s_FormattedUnit;
             }
         }
