@@ -334,8 +334,8 @@ namespace IXVOTRO.Models.Inventory.InventoryPage
         }
 
         /// <summary>
-        /// There is no setter, so the list changes no one. It is rebuilt only in
-        /// From_StockCardInventory.
+        /// There is no setter. The list is rebuilt only in From_StockCardInventory, which
+        /// raises its change event.
         /// </summary>
         public List<UnitInfo> AvailableUnits
         {
@@ -346,10 +346,12 @@ namespace IXVOTRO.Models.Inventory.InventoryPage
         {
             get
             {
-                // When HasVariants is true, Variant_Selected and UnitName must both be set, or
-                // this getter throws.
+                // When HasVariants is true and no variant is selected, this returns an empty
+                // string. Otherwise UnitName must be set, or this getter throws.
                 if (!HasVariants)
                     return Show_AmountEvidenceWithUnit;
+                else if (Variant_Selected == null)
+                    return string.Empty;
                 else
                     return string.Format("{0} {1}",
                         Variant_Selected.AmountEvidence,
@@ -448,6 +450,7 @@ namespace IXVOTRO.Models.Inventory.InventoryPage
                 {
                     Console.WriteLine(ex.Message);
                 }
+                OnPropertyChanged(nameof(AvailableUnits));
             }
             catch (Exception ex)
             {
