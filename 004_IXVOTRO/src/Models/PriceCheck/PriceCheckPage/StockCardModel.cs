@@ -468,10 +468,10 @@ namespace IXVOTRO.Models.PriceCheck.PriceCheckPage
 
                 this.PriceInActionDiscount = u_StockCard.StockCardPriceInfo.PriceInActionDiscount;
 
-                // Reset before the switch so a reused model keeps no flag or caption from an
-                // earlier card. PriceInActionWithVAT is not reset, so an earlier value survives
-                // when the new card has no promotion name.
+                // Reset before the switch so a reused model keeps no flag, caption or promotion
+                // price from an earlier card.
                 this.IsPriceInActionUsed = false;
+                this.PriceInActionWithVAT = decimal.Zero;
                 this.PriceInActionCaption = string.Empty;
 
                 // Price choice: Automatic and ExtendedSalePrice may switch to the promotion price
