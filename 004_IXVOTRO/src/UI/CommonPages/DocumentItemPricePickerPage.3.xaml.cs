@@ -34,9 +34,9 @@ namespace IXVOTRO.UI.CommonPages
             // model raises a change for it.
             fro_ListView_PricePicker.SetBinding(ItemsView.ItemsSourceProperty,
                 nameof(DocumentItemPricePickerViewModel.DocumentItemPricePickerModel) + "." + nameof(DocumentItemPricePickerModel.PriceEnginePrice_List));
-            // Selection is reported through a command rather than an event; with single selection
-            // only one calculated price is passed at a time.
-            fro_ListView_PricePicker.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, nameof(DocumentItemPricePickerViewModel.PriceSelectedCommand));
+            // The selection event's arguments go to the command, which reads the picked price from
+            // them; with single selection only one calculated price is passed at a time.
+            fro_ListView_PricePicker.SelectionChanged += (s, e) => ((DocumentItemPricePickerViewModel)BindingContext).PriceSelectedCommand.Execute(e);
 
             var header = new StackLayout
             {
