@@ -14,7 +14,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
     public partial class ProductionNumbersPage : ContentPage
     {
 		/// <summary>
-		/// ScanResultAction is a single static slot; the last constructed page takes all scans.
+		/// ScanResultAction is a single static slot; the page that last appeared takes all scans.
 		/// </summary>
 		public ProductionNumbersPage()
         {
@@ -35,6 +35,7 @@ namespace IXVOTRO.UI.CommonPages.SerialNumbers
         protected override void OnAppearing()
         {
             //Scanner part
+            ScannerBroadcaster.ScanResultAction = (barcode) => ((ProductionNumbersPageViewModel)BindingContext).ManageScan(barcode);
             ((ProductionNumbersPageViewModel)BindingContext)?.UpdateScannerRegistrationAction(ScannerBroadcaster.RegisterReceivers, ScannerBroadcaster.UnregisterReceivers);
         }
 
