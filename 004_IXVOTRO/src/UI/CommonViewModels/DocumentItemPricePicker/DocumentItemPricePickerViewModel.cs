@@ -270,6 +270,7 @@ namespace IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker
                 return;
             }
 
+            IsRunning = true;
             await Task.Run(async () =>
             {
                 try
@@ -281,21 +282,17 @@ namespace IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker
 
                     WeakReferenceMessenger.Default.Send(new DocumentItemPricePickedMessage(lc_PriceItem));
                     // Navigation runs on the main thread because this body runs on a worker thread
-                    // from Task.Run.
+                    // from Task.Run; the busy flag is cleared only once the page has gone back.
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         await _AppEngine.IXVOTRONavigation.GoBack(false);
+                        IsRunning = false;
                     });
                 }
                 catch (Exception ex)
                 {
                     _AppEngine.TrackError(ex, TraceEventType.Error, 3,
                         $"{getClassName()} - {nameof(SaveDocumentItemPrice)}: {ex.Message}.");
-                }
-                finally
-                {
-                    // Reset right after the message is sent and navigation is queued, before the
-                    // page has actually gone back.
                     IsRunning = false;
                 }
                 await Task.Delay(0);
