@@ -368,7 +368,7 @@ namespace IXVOTRO.UI.CommonViewModels.Popup
                 // only read and written on the main thread.
                 if (isPopupOpen)
                 {
-                    Device.BeginInvokeOnMainThread(async () =>
+                    return Device.InvokeOnMainThreadAsync(async () =>
                     {
                         isPopupOpen = false;
                         // Removes only this popup's own page while it is on the popup stack, so a close after the
