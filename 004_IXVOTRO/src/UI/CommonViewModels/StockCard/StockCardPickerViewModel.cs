@@ -155,7 +155,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard
                 if (disposing == true) {
                     if (this.StockCardModel_List != null) {
                         this.StockCardModel_List.Clear();
-                        this.StockCardModel_List = null;
+                        _StockCardModel_List = null;
                     }
                 }
                 this.disposedValue = true;
