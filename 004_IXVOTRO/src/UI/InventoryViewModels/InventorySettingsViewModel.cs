@@ -246,8 +246,8 @@ namespace IXVOTRO.UI.InventoryViewModels
         {
             try
             {
-                // Runs on a worker thread, so the setters and their OnPropertyChanged calls run
-                // off the UI thread.
+                // Runs on a worker thread; the setters and their OnPropertyChanged calls run on
+                // the UI thread, before the busy flag is cleared.
                 await Task.Run(async () =>
                 {
                     try
@@ -257,14 +257,17 @@ namespace IXVOTRO.UI.InventoryViewModels
                         IsRunning = true;
                         if (u_MenuItem == null) return;
 
-                        if (u_MenuItem.ID == 3)
+                        await Device.InvokeOnMainThreadAsync(() =>
                         {
-                            IncrementMode_Enabled = u_MenuItem.SwitchCheckedBool;
-                        }
-                        else if (u_MenuItem.ID == 4)
-                        {
-                            Autosend_Enabled = u_MenuItem.SwitchCheckedBool;
-                        }
+                            if (u_MenuItem.ID == 3)
+                            {
+                                IncrementMode_Enabled = u_MenuItem.SwitchCheckedBool;
+                            }
+                            else if (u_MenuItem.ID == 4)
+                            {
+                                Autosend_Enabled = u_MenuItem.SwitchCheckedBool;
+                            }
+                        });
                     }
                     catch (Exception ex)
                     {
