@@ -56,7 +56,7 @@ namespace IXVOTRO.UI.OrderReceivedPages {
 				// Unknown source list: just close the modal.
 				_ = Navigation.PopModalAsync();// 不确定是从那个界面传过来的
 			}
-			return base.OnBackButtonPressed();
+			return true;
 		}
 		#endregion
 	}
