@@ -98,10 +98,9 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 // Registered under the same string as its StyleId so it can be looked up by name
                 // within this popup's scope.
                 nameScope.RegisterName("fro_NumericUpDown_PhysicalAmount", physicalAmountUpDown);
-                // The bound value is pushed only when the field loses focus, so typed digits do
-                // not reach the view model one keystroke at a time; a command fired while the
-                // field still has focus may read the previous value.
-                physicalAmountUpDown.SetValue(SfNumericUpDown.ValueChangeModeProperty, ValueChangeMode.OnLostFocus);
+                // The bound value is pushed on each keystroke, so a command fired while the
+                // field still has focus reads the typed value.
+                physicalAmountUpDown.SetValue(SfNumericUpDown.ValueChangeModeProperty, ValueChangeMode.OnKeyFocus);
                 physicalAmountUpDown.SetBinding(SfNumericUpDown.ValueProperty, "VerifyPopupNumericUpDownValue");
                 physicalAmountUpDown.SetValue(SfNumericUpDown.StepValueProperty, 1d);
                 // Negative amounts down to -999999 are allowed, so a count below zero can be
