@@ -13,16 +13,24 @@ namespace IXVOTRO.UI.OrderReceivedPages
         {
             InitializeComponent();
             this.BackgroundImageSource = NavigationService.BackgroundImage;
-            // The view model is created only here. Its navigation is bound to this page's
-            // Navigation.
+            // The view model is created here and again in OnAppearing after a release. Its
+            // navigation is bound to this page's Navigation.
             this.BindingContext = new OrderReceivedViewModel(Navigation);
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            if (this.BindingContext == null)
+            {
+                this.BindingContext = new OrderReceivedViewModel(Navigation);
+            }
         }
 
         protected override void OnDisappearing()
         {
             // Disposes the view model and clears the context every time the page leaves view.
-            // Re-showing this same instance leaves the bindings with no context, because nothing
-            // reassigns it.
+            // Re-showing this same instance gets a new context from OnAppearing.
             if (this.BindingContext is IPageBindingContext pageBindingContext)
             {
                 pageBindingContext.ManualDispose();
