@@ -203,8 +203,9 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 this.k2.IsVisible = false;
 
                 this.dInfoBar.Clear();
-                // This subscribes the handler again each time the selection becomes empty, so
-                // repeated deselections attach it more than once.
+                // The handler is detached before it is attached, so repeated deselections keep
+                // a single subscription.
+                this.dInfoBar.Click -= this.DisplayInfoSelectionOnClick;
                 this.dInfoBar.Click += this.DisplayInfoSelectionOnClick;
 
                 this.displayInfoSelection.Clear();
@@ -389,13 +390,13 @@ namespace IXVOTRO.UI.OrderReceivedPages
             if (Configuration.MemoryUse == MemoryUseType.Low)
             {
                 // Index -1 means no filter is selected. Pedido lines are then hidden and the empty
-                // message is shown. This reads pFilterToinho.Sender.Estado, which fails if no
-                // campaign was selected.
+                // message is shown. A null pFilterToinho.Sender, left when no campaign was
+                // selected, counts as any other state.
                 if (this.pFilterToinho.SelectedIndex == -1)
                 {
                     // Both branches of this check set the same visibility on low-memory devices,
                     // so the state only makes a difference on the normal path below.
-                    if (this.pFilterToinho.Sender.Estado == "FINALIZADO" || this.pFilterToinho.Sender.Estado == "ENVIADO")
+                    if (this.pFilterToinho.Sender?.Estado == "FINALIZADO" || this.pFilterToinho.Sender?.Estado == "ENVIADO")
                     {
                         this.tHLineasPedido.IsVisible = false;
                         this.dgLineasPedido.IsVisible = false;
@@ -498,7 +499,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 {
                     // FINALIZADO and ENVIADO orders keep their lines hidden. Any other state also
                     // shows the order list and its definition.
-                    if (this.pFilterToinho.Sender.Estado == "FINALIZADO" || this.pFilterToinho.Sender.Estado == "ENVIADO")
+                    if (this.pFilterToinho.Sender?.Estado == "FINALIZADO" || this.pFilterToinho.Sender?.Estado == "ENVIADO")
                     {
                         this.tHLineasPedido.IsVisible = false;
                         this.dgLineasPedido.IsVisible = false;
