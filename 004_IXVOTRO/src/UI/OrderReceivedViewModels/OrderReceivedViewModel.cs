@@ -1500,7 +1500,9 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                         if (OrderReceivedItemModel_Swiped != null)
                         {
-                            Refresh_OrderReceivedModel(OrderReceivedItemModel_Swiped.RecordGUID);
+                            // The bound collection is changed on the main thread.
+                            string tmp_RecordGUID = OrderReceivedItemModel_Swiped.RecordGUID;
+                            Device.BeginInvokeOnMainThread(() => Refresh_OrderReceivedModel(tmp_RecordGUID));
                         }
                     }
                     else
@@ -1516,8 +1518,9 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                             return;
                         }
 
-                        // The collection is changed from a thread pool thread.
-                        OrderReceivedItemModel_List.Remove(OrderReceivedItemModel_Swiped);
+                        // The bound collection is changed on the main thread.
+                        OrderReceivedItemModel tmp_RemovedModel = OrderReceivedItemModel_Swiped;
+                        Device.BeginInvokeOnMainThread(() => OrderReceivedItemModel_List.Remove(tmp_RemovedModel));
 
                         OnPropertyChanged(nameof(lbl_TitleItems));
                         OnPropertyChanged(nameof(OrderReceived_Selected));
