@@ -409,9 +409,9 @@ namespace IXVOTRO.UI.PricesCheckViewModels
 
                     OnPropertyChanged("SearchText_Popup");
 
-                    // Not awaited. The search runs on the thread pool, and its failures are caught
+                    // Not awaited. The search runs on the main thread, and its failures are caught
                     // inside Search.
-                    Task.Run(async () => await Search());
+                    Device.BeginInvokeOnMainThread(async () => await Search());
                 }
             }
             catch (Exception ex)
