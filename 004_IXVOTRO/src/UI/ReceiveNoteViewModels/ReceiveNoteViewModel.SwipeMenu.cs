@@ -117,7 +117,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         }
 
                         // odstránenie ReceiveNoteModel_Swiped zo zoznamu položiek ?? Možno tu nemusí byť to je na zvážení
-                        ReceiveNoteItemModel_List.Remove(ReceiveNoteItemModel_Swiped);
+                        await Device.InvokeOnMainThreadAsync(() => { ReceiveNoteItemModel_List.Remove(ReceiveNoteItemModel_Swiped); });
 
                         OnPropertyChanged(nameof(lbl_TitleItems));
                         OnPropertyChanged(nameof(ReceiveNote_Selected));
