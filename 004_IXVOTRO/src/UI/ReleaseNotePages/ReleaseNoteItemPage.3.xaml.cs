@@ -39,9 +39,19 @@ namespace IXVOTRO.UI.ReleaseNotePages
 
                 LV.ItemsSource = ViewModel.MenuItems;
 
-                // GetList runs on a separate task and is not awaited, so the constructor returns
+                // GetList is queued on the main thread and is not awaited, so the constructor returns
                 // before any documents are loaded.
-                Task.Run(async () => await GetList());
+                Device.BeginInvokeOnMainThread(async () =>
+                {
+                    try
+                    {
+                        await GetList();
+                    }
+                    catch (Exception listEx)
+                    {
+                        Crashes.TrackError(listEx);
+                    }
+                });
 
                 ViewModel.IsRunning = false;
 
