@@ -81,7 +81,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             {
                 // Item values are recalculated each time the page is hidden, including when
                 // another page is pushed over it, not just on close.
-                _ReleaseNoteItemViewModel.ReleaseNote_Selected.Recalculate_ItemValues();
+                (_ReleaseNoteItemViewModel ?? BindingContext as ReleaseNoteItemViewModel)?.ReleaseNote_Selected?.Recalculate_ItemValues();
             }
 
             catch (Exception exp)
@@ -112,12 +112,12 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 {
                     if (disposing)
                     {
-                        _ReleaseNoteItemViewModel.Dispose();
+                        _ReleaseNoteItemViewModel?.Dispose();
                     }
                 }
                 catch (Exception exp)
                 {
-                    _AppEngine.TrackError(exp, TraceEventType.Error, 3, string.Format("{0} - Dispose: {1}.", CONST_ClassName, exp.Message));
+                    _AppEngine?.TrackError(exp, TraceEventType.Error, 3, string.Format("{0} - Dispose: {1}.", CONST_ClassName, exp.Message));
                 }
 
 
