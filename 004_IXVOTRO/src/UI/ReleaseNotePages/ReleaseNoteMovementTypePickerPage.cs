@@ -33,8 +33,11 @@ public partial class ReleaseNoteMovementTypePickerPage : ContentPage
         catch (Exception ex)
         {
             // If InitializeComponent or the Resolve call throws first, _AppEngine is still null
-            // here and this line throws in turn.
-            _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {ex.Message}.");
+            // here, so the error is written to the debug output instead.
+            if (_AppEngine != null)
+                _AppEngine.TrackError(ex, TraceEventType.Error, 3, $"{CONST_ClassName} - Constructor: {ex.Message}.");
+            else
+                Debug.WriteLine($"{CONST_ClassName} - Constructor: {ex}");
 
         }
 
