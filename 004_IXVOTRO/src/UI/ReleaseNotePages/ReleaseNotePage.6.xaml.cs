@@ -247,7 +247,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
                     { amountLabel, 2, 0 },
                     { priceGrid, 3, 0 },
                     { nameLabel, 1, 4, 1, 3 },
-                    { variantNameLabel, 1, 4, 2, 4 },
+                    { variantNameLabel, 1, 2, 2, 4 },
                     { vatRateLabel, 2, 3 },
                     { priceLabel, 3, 3 },
                     { divider, 0, 4, 4, 5 }
