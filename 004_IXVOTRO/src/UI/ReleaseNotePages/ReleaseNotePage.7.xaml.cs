@@ -29,9 +29,9 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 card.GestureRecognizers.Add(tapGesture);
 
                 var stockOutLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-                // Both this row and numberLayout are shown by the same IsStockOutCountsNotVisible
-                // flag, so they always appear and hide together.
-                stockOutLayout.SetBinding(VisualElement.IsVisibleProperty, nameof(ReleaseNoteItemModel.IsStockOutCountsNotVisible));
+                // This row shows when IsStockOutCountsNotVisible is false and numberLayout when it
+                // is true, so exactly one of them appears.
+                stockOutLayout.SetBinding(VisualElement.IsVisibleProperty, nameof(ReleaseNoteItemModel.IsStockOutCountsNotVisible), converter: Application.Current.Resources["InvertedBoolConverter"] as IValueConverter);
 
                 var requiredLabel = new Label();
                 requiredLabel.SetBinding(Label.TextProperty, nameof(ReleaseNoteItemModel.AmountStockOut_Required));
