@@ -233,7 +233,11 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 // A keyword that parses as an integer filters by item number, anything else by
                 // name; "0012" matches numbers containing "0012", while "12a" falls through to the
                 // name filter.
-                if (int.TryParse(keyword, out int nameKeyword))
+                if (string.IsNullOrEmpty(keyword))
+                {
+                    fro_SfListView_ReleaseNoteItems.ItemsSource = releaseNoteItems;
+                }
+                else if (int.TryParse(keyword, out int nameKeyword))
                 {
                     // ItemsSource is replaced with a lazy filtered view, so the list no longer
                     // points at the view model's collection until the filter is cleared and
