@@ -136,13 +136,16 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 switch (DataChangesEventArgs.DataChangeEvidence)
                 {
                     case AppEngine.AppEngineClasses.RunTimeData.cls_DataChangesEventArgs.enm_DataChangeEvidence.ReleaseNotes_RefreshListView:
-                        if (fro_SearchBar_ReleaseNotes.Text != null && fro_SearchBar_ReleaseNotes.Text.Length >= 1)
+                        Device.BeginInvokeOnMainThread(() =>
                         {
-                            // Re-applies the current filter after a refresh; sender and args are
-                            // passed as null, which is fine because the handler reads the text
-                            // from the view model, not from them.
-                            fro_SearchBar_ReleaseNotes_TextChanged(null, null);
-                        }
+                            if (fro_SearchBar_ReleaseNotes.Text != null && fro_SearchBar_ReleaseNotes.Text.Length >= 1)
+                            {
+                                // Re-applies the current filter after a refresh; sender and args are
+                                // passed as null, which is fine because the handler reads the text
+                                // from the view model, not from them.
+                                fro_SearchBar_ReleaseNotes_TextChanged(null, null);
+                            }
+                        });
 
                         lc_VM.OnPropertyChanged(nameof(lc_VM.Title));
                         break;
