@@ -89,10 +89,10 @@ namespace IXVOTRO.UI.SettingsViewModels
                 //Set default Selecting
                 if (Branch_List != null)
                 {
-                    // If the saved Branch is null, reading BranchName throws. The exception is
-                    // caught below and no branch is selected.
+                    // If the saved Branch is null, its name is read as null and the first
+                    // branch is chosen when nothing matches.
                     int index = Branch_List.IndexOf(Branch_List
-                        .Where(Branch => Branch.BranchName == _AppEngine.AppConfigurationIXVOTRO.UserSettings.StockSettings.Branch.BranchName)
+                        .Where(Branch => Branch.BranchName == _AppEngine.AppConfigurationIXVOTRO.UserSettings.StockSettings.Branch?.BranchName)
                         .FirstOrDefault());
 
                     if (index >= 0)
