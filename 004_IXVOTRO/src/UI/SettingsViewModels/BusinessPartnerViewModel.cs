@@ -547,11 +547,11 @@ namespace IXVOTRO.UI.SettingsViewModels
 
                 if (_AppEngine.RunTimeData.BusinessPartnerFeatures.BusinessPartner_List.Count == 1)
                 {
-                    // A single null entry counts as not found. z_BusinessPartnerPicked still runs,
-                    // using whatever BusinessPartner_Selected already holds.
+                    // A single null entry counts as not found, and no partner is applied.
                     if (_AppEngine.RunTimeData.BusinessPartnerFeatures.BusinessPartner_List[0] is null)
                     {
                         ShowInfoToastPopup($"Obchodný partner '{SearchText}' nebol nájdený.");
+                        return;
                     }
                     else
                     {
