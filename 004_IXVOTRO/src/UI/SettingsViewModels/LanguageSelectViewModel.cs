@@ -130,9 +130,9 @@ namespace IXVOTRO.UI.SettingsViewModels
         }
 
         /// <summary>
-        /// Ignores null and any selection made while a change is still running. The work runs on a
-        /// background thread, so the property notifications and the LanguageChangeMessage are
-        /// raised off the UI thread.
+        /// Ignores null and any selection made while a change is still running. The work runs on the
+        /// main thread, so the property notifications and the LanguageChangeMessage are
+        /// raised on the UI thread.
         /// </summary>
         public async Task LanguageSelected(Language u_Language)
         {
@@ -140,7 +140,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                 return;
             if (u_Language is null)
                 return;
-            await Task.Run(async () =>
+            await Device.InvokeOnMainThreadAsync(async () =>
             {
                 try
                 {
