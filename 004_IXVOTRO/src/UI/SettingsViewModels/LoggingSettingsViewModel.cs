@@ -156,7 +156,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                                             // since it was listed; the catch below then logs the
                                             // error and stops the upload.
                                             logFileStream = new System.IO.FileStream(dirFiles[ii].FullName, System.IO.FileMode.Open);
-                                            myEx = _AppEngine.WebServiceClient.UploadApplicationLog(logFileStream);
+                                            myEx = await Task.Run(() => _AppEngine.WebServiceClient.UploadApplicationLog(logFileStream));
                                             // A false Result from the service shows its full
                                             // message to the user, unlike an exception, which is
                                             // only tracked.
