@@ -180,6 +180,8 @@ namespace Android.Content
 
         public void AddAction(string action) => _Actions.Add(action);
 
+        public bool HasAction(string action) => _Actions.Contains(action);
+
         public void AddCategory(string category) => _Categories.Add(category);
 
         /// <summary>Android's rule: the action is one of the filter's, and each category of the intent is one of the filter's.</summary>

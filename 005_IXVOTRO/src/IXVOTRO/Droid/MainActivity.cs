@@ -31,6 +31,7 @@ namespace IXVOTRO.Droid
 
         HardwareScannerReceiver ScannerReceiver;
         IntentFilter intentFilter;
+        bool scannerReceiverRegistered;
         protected async override void OnCreate(Bundle savedInstanceState)
         {
             try
@@ -54,6 +55,7 @@ namespace IXVOTRO.Droid
                 {
                     if ((int)Android.OS.Build.VERSION.SdkInt <= 33){
                         RegisterReceiver(ScannerReceiver, intentFilter);
+                        scannerReceiverRegistered = true;
                     }
                 } catch { }
 
@@ -145,10 +147,11 @@ namespace IXVOTRO.Droid
 
             try
             {
-                if ((int)Android.OS.Build.VERSION.SdkInt <= 33)
+                if ((int)Android.OS.Build.VERSION.SdkInt <= 33 && !scannerReceiverRegistered)
                 {
-                    intentFilter.AddAction(SCAN_ACTION);
+                    if (!intentFilter.HasAction(SCAN_ACTION)) intentFilter.AddAction(SCAN_ACTION);
                     RegisterReceiver(ScannerReceiver, intentFilter);
+                    scannerReceiverRegistered = true;
                 }
             }
             catch { }
@@ -160,6 +163,7 @@ namespace IXVOTRO.Droid
             {
                 if ((int)Android.OS.Build.VERSION.SdkInt <= 33)
                 {
+                    scannerReceiverRegistered = false;
                     UnregisterReceiver(ScannerReceiver);
                 }
             }
