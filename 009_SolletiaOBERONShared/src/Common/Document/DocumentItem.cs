@@ -875,9 +875,10 @@ namespace Solletia.OBERON.Shared.Common.Document
                                 if (lc_Amount_Unit_BeforeSet == 0) { lc_WithVAT_Unit = 0; } 
                                 else { lc_WithVAT_Unit = Round(Math.Abs(prp_FC_Price_WithVAT_WithoutDiscount / lc_Amount_Unit_BeforeSet), Convert.ToByte(_DecimalPlace_Price_WithVAT_Unit), enm_RoundType.Matematical_1); }
                                 prp_FC_Price_WithVAT_WithoutDiscount = Round(lc_WithVAT_Unit * prp_Amount_Unit, Convert.ToByte(_DecimalPlace_Price_WithVAT), enm_RoundType.Matematical_1);
-                                // The discount branch delegates all remaining work to set_Discount
-                                // and returns. The unit-other and currency steps below therefore
-                                // do not run here.
+                                z_Calculating_Prices_To_DefaultCurrency();
+                                // After the conversion, the discount branch delegates the remaining
+                                // work to set_Discount and returns. The unit-other and currency
+                                // steps below therefore do not run here.
                                 PricesCalculating(enm_PriceCalculation.set_Discount); return;
                             }
 
@@ -1038,6 +1039,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                                 if (lc_Amount_Unit_BeforeSet == 0) { lc_WithVAT_Unit = 0; } 
                                 else { lc_WithVAT_Unit = Round(Math.Abs(prp_FC_Price_WithVAT_WithoutDiscount / lc_Amount_Unit_BeforeSet), Convert.ToByte(_DecimalPlace_Price_WithVAT_Unit), enm_RoundType.Matematical_1); }
                                 prp_FC_Price_WithVAT_WithoutDiscount = Round(lc_WithVAT_Unit * prp_Amount_Unit, Convert.ToByte(_DecimalPlace_Price_WithVAT), enm_RoundType.Matematical_1);
+                                z_Calculating_Prices_To_DefaultCurrency();
                                 PricesCalculating(enm_PriceCalculation.set_Discount);
                                 return;
                             }
@@ -1327,7 +1329,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                         // With a negative amount, such as a return, a positive total is turned
                         // negative. The unit prices below are stored as absolute values, so unit
                         // prices stay positive while totals carry the sign.
-                        if (prp_Amount_Unit < 0 && prp_Price_WithVAT > 0)
+                        if (prp_Amount_Unit < 0 && prp_Price_WithoutVAT > 0)
                         {
                             prp_Price_WithoutVAT = -1 * prp_Price_WithoutVAT;
                         }
@@ -1639,6 +1641,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                         break;
 
                     case enm_PriceCalculation.set_UnitOther_Coefficient:
+                        lc_Amount_Unit_BeforeSet = prp_Amount_Unit;
                         if (IsUnitOther == false)
                         {
                             prp_Amount_UnitOther                = 0;
@@ -1773,6 +1776,12 @@ namespace Solletia.OBERON.Shared.Common.Document
                         // Entering a foreign price removes any discount, and the new foreign total
                         // becomes the foreign pre-discount price.
                         prp_FC_Price_WithVAT_WithoutDiscount = prp_FC_Price_WithVAT;
+
+                        if (IsUnitOther == true)
+                        {
+                            prp_FC_Price_WithVAT_Unit_Other = prp_FC_Price_WithVAT_Unit * UnitOther.Coeficient;
+                            prp_FC_Price_WithVAT_Unit_Other = Round(prp_FC_Price_WithVAT_Unit_Other, Convert.ToByte(_DecimalPlace_Price_WithVAT_Unit), enm_RoundType.Matematical_1);
+                        }
 
                         z_Calculating_Prices_To_DefaultCurrency();
 
@@ -2124,7 +2133,7 @@ namespace Solletia.OBERON.Shared.Common.Document
 
                 if (u_Unit.ToLower() != this.prp_Unit.ToLower() & u_Unit.ToLower() != this.prp_UnitOther.Name.ToLower())             { ZalvonoException.Throw("Merná jednotka '" + u_Unit + "' nie je ani základnou a ani alternatívnou mernou jednotkou."); }
                 bool    lc_Bool_UnitOther   = false;
-                if (IsUnitOther == true && u_Unit != null && u_Unit != string.Empty && u_Unit == prp_UnitOther.Name)    { lc_Bool_UnitOther = true; }
+                if (IsUnitOther == true && u_Unit != null && u_Unit != string.Empty && u_Unit.ToLower() == prp_UnitOther.Name.ToLower())    { lc_Bool_UnitOther = true; }
                 if(u_CurrencyCode == null) { u_CurrencyCode = string.Empty; }
                 // This overload dereferences the configuration without a null check, so a
                 // configuration is required whenever a non-empty currency code is passed.
