@@ -162,7 +162,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                 //Marza
                 tmp_MarginPercent = prp_Price_Supply_WithoutVAT * 100 / (100 - value);
                 tmp_MarginPercent = Numerics.Round(tmp_MarginPercent,
-                    Convert.ToByte(prp_DecimalPlace_Price_WithoutVAT));
+                    Convert.ToByte(prp_DecimalPlace_Price_WithoutVAT == -1 ? 4 : prp_DecimalPlace_Price_WithoutVAT));
                 // The value goes through the Price_WithoutVAT property. With the flag on, this
                 // also recalculates the price with VAT and sets the input mode.
                 Price_WithoutVAT = tmp_MarginPercent;
@@ -200,7 +200,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                 //Marza
                 tmp_Markup_Percent = prp_Price_Supply_WithoutVAT + prp_Price_Supply_WithoutVAT * (value / 100);
                 tmp_Markup_Percent = Numerics.Round(tmp_Markup_Percent,
-                    Convert.ToByte(prp_DecimalPlace_Price_WithoutVAT));
+                    Convert.ToByte(prp_DecimalPlace_Price_WithoutVAT == -1 ? 4 : prp_DecimalPlace_Price_WithoutVAT));
                 // As with the margin, setting the property triggers recalculation when the flag is
                 // on.
                 Price_WithoutVAT = tmp_Markup_Percent;
