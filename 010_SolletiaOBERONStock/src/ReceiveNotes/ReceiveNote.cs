@@ -483,9 +483,10 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
                 var tmp_Count = this.Items.IndexOf(this.Items.Where(ReceiveNoteItem => ReceiveNoteItem.ItemValues.RecordGUID == RecordGUID).FirstOrDefault());
                 if (tmp_Count == -1) { Result = ZalvonoException.Get("Chyba pri nastavení množstva položke príjemky.", 1); return Result; }
 
-                // The quantity is set through the item in the given unit. Unlike adding or
-                // deleting, this does not recompute the document totals.
+                // The quantity is set through the item in the given unit. As with adding or
+                // deleting, the document totals are then recomputed.
                 this.Items[tmp_Count].ItemValues.Amount_SET(Amount, Unit, true);
+                this.Recalculate_ItemValues();
 
                 Result.Result = true;
             }
