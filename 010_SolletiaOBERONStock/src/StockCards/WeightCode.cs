@@ -29,6 +29,7 @@ namespace Solletia.OBERON.Stock.StockCards
                 if (u_Weight == decimal.MinusOne)
                 {
                     tmp_Result = decimal.One;
+                    return tmp_Result;
                 }
 
                 switch (u_Unit)
