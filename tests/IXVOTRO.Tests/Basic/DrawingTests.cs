@@ -21,6 +21,13 @@ namespace IXVOTRO.Tests.Basic
         }
 
         [Fact]
+        public void HexColour_DoublesShortFormDigits()
+        {
+            Assert.Equal(Color.FromArgb(0xFF, 0xFF, 0xFF, 0xFF), Colors.Convert_Hex_ToColor("#FFF"));
+            Assert.Equal(Color.FromArgb(0xFF, 0xDD, 0xAA, 0xCC), Colors.Convert_Hex_ToColor("#FDAC"));
+        }
+
+        [Fact]
         public void HslConversion_RoundTripsAColour()
         {
             var colour = Color.FromArgb(255, 200, 100, 50);
@@ -37,6 +44,14 @@ namespace IXVOTRO.Tests.Basic
             Assert.Equal(new[] { 9m, 10m, 100m }, rows.ConvertAll(r => r.Amount));
             rows.Sort(new UniversalPropertyComparer<Row>("Name", ListSortDirection.Descending));
             Assert.Equal("cba", string.Concat(rows.ConvertAll(r => r.Name)));
+        }
+
+        [Fact]
+        public void PropertyComparer_SortsNullElementFirst()
+        {
+            var rows = new List<Row> { new Row { Amount = 10 }, null, new Row { Amount = 9 } };
+            rows.Sort(new UniversalPropertyComparer<Row>("Amount"));
+            Assert.Equal(new decimal?[] { null, 9m, 10m }, rows.ConvertAll(r => r?.Amount));
         }
     }
 }
