@@ -390,6 +390,7 @@ namespace Solletia.CrashAnalytics.AppEngine
                 urf_CrashAnalyticsHeaderModel.TelemetryType = u_CrashAnalyticsHeader.TelemetryType;
                 urf_CrashAnalyticsHeaderModel.ValueStr = u_CrashAnalyticsHeader.ValueStr;
                 urf_CrashAnalyticsHeaderModel.ValueNum = u_CrashAnalyticsHeader.ValueNum;
+                urf_CrashAnalyticsHeaderModel.ValueGroupBy = u_CrashAnalyticsHeader.ValueGroupBy;
                 urf_CrashAnalyticsHeaderModel.Message = u_CrashAnalyticsHeader.Message;
                 urf_CrashAnalyticsHeaderModel.MessageFull = u_CrashAnalyticsHeader.MessageFull;
                 urf_CrashAnalyticsHeaderModel.ByteData = u_CrashAnalyticsHeader.ByteData;
