@@ -82,6 +82,8 @@ namespace Solletia.OBERON.TelemetryClient.Features
                     CrashAnalyticsSendRequestAPIModelNew.CrashAnalytics.ValueNum = u_CrashAnalyticsSendRequestModel.CrashAnalytics.ValueNum;
                     //Hodnota String
                     CrashAnalyticsSendRequestAPIModelNew.CrashAnalytics.ValueStr = u_CrashAnalyticsSendRequestModel.CrashAnalytics.ValueStr;
+                    //Hodnota na zoskupenie
+                    CrashAnalyticsSendRequestAPIModelNew.CrashAnalytics.ValueGroupBy = u_CrashAnalyticsSendRequestModel.CrashAnalytics.ValueGroupBy;
                     //Hodnota binárna
                     CrashAnalyticsSendRequestAPIModelNew.CrashAnalytics.ByteData = u_CrashAnalyticsSendRequestModel.CrashAnalytics.ByteData;
                     //Stručné vysvetlenie
@@ -149,7 +151,7 @@ namespace Solletia.OBERON.TelemetryClient.Features
                 {
                     // Every field of the API row is copied one to one; a field added to both
                     // models must also be added here or it is silently dropped.
-                    CrashAnalyticsModel dataCrashAnalytics = new CrashAnalyticsModel() { CompanyDBGUID = dataCrashAnalyticsAPI.CompanyDBGUID, Name = dataCrashAnalyticsAPI.Name, BranchName = dataCrashAnalyticsAPI.BranchName, City = dataCrashAnalyticsAPI.City, IdentificationNumber = dataCrashAnalyticsAPI.IdentificationNumber, AppName = dataCrashAnalyticsAPI.AppName, Version = dataCrashAnalyticsAPI.Version, APIVersion = dataCrashAnalyticsAPI.APIVersion, DeviceID = dataCrashAnalyticsAPI.DeviceID, DeviceInfo = dataCrashAnalyticsAPI.DeviceInfo, DeviceOS = dataCrashAnalyticsAPI.DeviceOS, TelemetryDate = dataCrashAnalyticsAPI.TelemetryDate, TelemetryType = dataCrashAnalyticsAPI.TelemetryType, ValueNum = dataCrashAnalyticsAPI.ValueNum, ValueStr = dataCrashAnalyticsAPI.ValueStr, ByteData = dataCrashAnalyticsAPI.ByteData, Message = dataCrashAnalyticsAPI.Message, MessageFull = dataCrashAnalyticsAPI.MessageFull };
+                    CrashAnalyticsModel dataCrashAnalytics = new CrashAnalyticsModel() { CompanyDBGUID = dataCrashAnalyticsAPI.CompanyDBGUID, Name = dataCrashAnalyticsAPI.Name, BranchName = dataCrashAnalyticsAPI.BranchName, City = dataCrashAnalyticsAPI.City, IdentificationNumber = dataCrashAnalyticsAPI.IdentificationNumber, AppName = dataCrashAnalyticsAPI.AppName, Version = dataCrashAnalyticsAPI.Version, APIVersion = dataCrashAnalyticsAPI.APIVersion, DeviceID = dataCrashAnalyticsAPI.DeviceID, DeviceInfo = dataCrashAnalyticsAPI.DeviceInfo, DeviceOS = dataCrashAnalyticsAPI.DeviceOS, TelemetryDate = dataCrashAnalyticsAPI.TelemetryDate, TelemetryType = dataCrashAnalyticsAPI.TelemetryType, ValueNum = dataCrashAnalyticsAPI.ValueNum, ValueStr = dataCrashAnalyticsAPI.ValueStr, ValueGroupBy = dataCrashAnalyticsAPI.ValueGroupBy, ByteData = dataCrashAnalyticsAPI.ByteData, Message = dataCrashAnalyticsAPI.Message, MessageFull = dataCrashAnalyticsAPI.MessageFull };
 
                     data.Add(dataCrashAnalytics);
                 }
