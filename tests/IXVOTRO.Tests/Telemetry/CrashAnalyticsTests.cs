@@ -5,6 +5,7 @@ using Solletia.CrashAnalytics.AppEngine;
 using Solletia.CrashAnalytics.Database;
 using Solletia.OBERON.TelemetryClient;
 using Solletia.OBERON.TelemetryClient.Models.CrashAnalytics;
+using SQLite;
 using Xunit;
 
 namespace IXVOTRO.Tests.Telemetry
@@ -46,6 +47,19 @@ namespace IXVOTRO.Tests.Telemetry
             var row = Assert.Single((await client.API.CrashAnalytics.CrashAnalyticsLoad(new CrashAnalyticsLoadRequestModel { DeviceId = "DEV-7" })).data);
             Assert.Equal(("Chyba pri uložení výdajky.", CompanyGuid, 1, "Sklad Alfa"), (row.Message, row.CompanyDBGUID, row.TelemetryType, row.Name));
             Assert.Contains("boom", row.MessageFull);
+        }
+
+        [Fact]
+        public async Task StoredRow_IsUploaded_WithItsGroupingValue()
+        {
+            using var server = new TelemetryServerHost();
+            LogEngine engine = Engine(server.Url);
+            using (var db = new SQLiteConnection(Connector.DatabasePath))
+                db.Insert(new Solletia.CrashAnalytics.Database.Models.CrashAnalytics { DeviceID = "DEV-8", TelemetryDate = DateTime.Now, TelemetryType = 1, Message = "Chyba", MessageFull = "detail", ValueGroupBy = "Výdajky" });
+
+            Assert.True((await engine.SendAnalytics()).Result);
+            var client = await server.LoggedInClient();
+            Assert.Equal("Výdajky", Assert.Single((await client.API.CrashAnalytics.CrashAnalyticsLoad(new CrashAnalyticsLoadRequestModel { DeviceId = "DEV-8" })).data).ValueGroupBy);
         }
 
         [Fact]
