@@ -677,9 +677,9 @@ namespace Solletia.OBERON.Stock.ReleaseNotes
                     return out_ZalvonoException;
                 }
 
-                // The document totals are not recalculated here, so Recalculate_ItemValues must be
-                // called after changing an amount.
+                // The document totals are recalculated after changing the amount.
                 this.Items[IndexOfItem].ItemValues.Amount_SET(Amount, Unit, true);
+                this.Recalculate_ItemValues();
 
                 out_ZalvonoException.Result = true;
             }
