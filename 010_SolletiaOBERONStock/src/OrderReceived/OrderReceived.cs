@@ -271,7 +271,7 @@ namespace Solletia.OBERON.Stock.OrderReceived
         }
 
         /// <summary>
-        /// Nastaví množstvo položky (v zadanej MJ); súčty dokladu sa neprepočítajú.
+        /// Nastaví množstvo položky (v zadanej MJ) a prepočíta súčty dokladu.
         /// </summary>
         public ZalvonoException UpdateItemAmount(string RecordGUID, string Unit, decimal Amount)
         {
@@ -283,6 +283,7 @@ namespace Solletia.OBERON.Stock.OrderReceived
                 if (tmp_Item == null) { return ZalvonoException.Get("Chyba pri nastavení množstva položke objednávky.", 1); }
 
                 tmp_Item.ItemValues.Amount_SET(Amount, Unit, true);
+                this.Recalculate_ItemValues();
                 Result.Result = true;
             }
             catch (Exception ex) { Result = ZalvonoException.Get("Chyba pri nastavení množstva. " + ex.Message, 1); }
