@@ -65,5 +65,13 @@ namespace IXVOTRO.Tests.Shared
             Assert.Equal(9.17m, Item(lc_Config, 20m, 12.2222m, 1m, enm_Price_UserInput_VATMode.set_price_WithVAT, 10m).Price_WithoutVAT);
             Assert.Equal(9.17m, Item(lc_Config, 20m, 11m, 1m, enm_Price_UserInput_VATMode.set_price_WithVAT).Price_WithoutVAT);
         }
+
+        [Fact]
+        public void UnitOtherSet_KeepsTheDiscountedTotal()
+        {
+            DocumentItem lc_Item = Item(new AppConfiguration(), 20m, 10m, 24m, enm_Price_UserInput_VATMode.set_price_WithVAT, 10m);
+            lc_Item.UnitOtherSET(new DocumentItemUnitInfo { Name = "krt", Coeficient = 12 }, true);
+            Assert.Equal((2m, 216m, 108m), (lc_Item.Amount_UnitOther, lc_Item.Price_WithVAT, lc_Item.Price_WithVAT_Unit_Other));
+        }
     }
 }
