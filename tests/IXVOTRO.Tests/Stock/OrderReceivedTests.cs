@@ -55,5 +55,16 @@ namespace IXVOTRO.Tests.Stock
             Assert.True(lc_Order.DeleteItem(lc_GUID).Result);
             Assert.Equal(0m, lc_Order.PriceValues.PriceTotal);
         }
+
+        [Fact]
+        public async Task UpdateItemAmount_RecomputesTheTotals()
+        {
+            AppConfiguration lc_Config = StockTestData.Config();
+            OrderReceived lc_Order = new OrderReceived(StockTestData.Objects(lc_Config));
+            OrderReceivedItem lc_Item = Item(lc_Config, StockTestData.Card(lc_Config));
+            Assert.True((await lc_Order.AddItem_Async(lc_Item)).Result);
+            Assert.True(lc_Order.UpdateItemAmount(lc_Item.ItemValues.RecordGUID, "krt", 2m).Result);
+            Assert.Equal(288m, lc_Order.PriceValues.PriceTotal);
+        }
     }
 }

@@ -56,5 +56,17 @@ namespace IXVOTRO.Tests.Stock
             Assert.Equal(24m, lc_Note.Items[0].ItemValues.Amount_Unit);
             Assert.Equal(lc_Note.Items[0].ItemValues.Price_WithVAT, lc_Note.PriceValues.PriceTotal);
         }
+
+        [Fact]
+        public async System.Threading.Tasks.Task UpdateItemAmount_RecomputesTheTotals()
+        {
+            AppConfiguration lc_Config = StockTestData.Config();
+            ReceiveNote lc_Note = new ReceiveNote(StockTestData.Objects(lc_Config));
+            ReceiveNoteItem lc_Item = Item(lc_Config, StockTestData.Card(lc_Config), lc_Note);
+            lc_Item.ItemValues.PriceSET(8m, "ks", DocumentItem.enm_Price_UserInput_VATMode.set_price_WithoutVAT);
+            Assert.True((await lc_Note.AddItem_Async(lc_Item)).Result);
+            Assert.True(lc_Note.UpdateItemAmount(lc_Item.ItemValues.RecordGUID, "ks", 24m).Result);
+            Assert.Equal(230.40m, lc_Note.PriceValues.PriceTotal);
+        }
     }
 }

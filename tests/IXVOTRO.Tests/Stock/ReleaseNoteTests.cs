@@ -85,5 +85,17 @@ namespace IXVOTRO.Tests.Stock
             Assert.True(lc_Note.FindItem("8580001000013", StockCard.enm_FindMethod.StockCard_Barcode, out lc_Found).Result);
             Assert.Same(lc_Card, Assert.Single(lc_Found).StockCard);
         }
+
+        [Fact]
+        public async System.Threading.Tasks.Task UpdateItemAmount_RecomputesTheTotals()
+        {
+            AppConfiguration lc_Config = StockTestData.Config();
+            ReleaseNote lc_Note = new ReleaseNote(StockTestData.Objects(lc_Config));
+            ReleaseNoteItem lc_Item = Item(lc_Config, StockTestData.Card(lc_Config), lc_Note, 6m);
+            lc_Item.ItemValues.PriceSET(18m, "ks", DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT);
+            Assert.True((await lc_Note.AddItem_Async(lc_Item)).Result);
+            Assert.True(lc_Note.UpdateItemAmount(lc_Item.ItemValues.RecordGUID, "ks", 8m).Result);
+            Assert.Equal(144m, lc_Note.PriceValues.PriceTotal);
+        }
     }
 }
