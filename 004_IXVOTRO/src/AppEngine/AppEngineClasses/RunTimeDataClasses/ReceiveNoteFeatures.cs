@@ -991,7 +991,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 string SortBy = AppResources.ResourceManager.GetString(
                                   _AppEngine.AppConfigurationIXVOTRO.UserSettings
                                   .ReceiveNoteSettings.ReceiveNotesSortBy_Key);
-                // The switch has no default branch.
+                // A sort field it does not know keeps the list in its given order.
                 switch (SortBy)
                 {
                     case "Date":
@@ -1061,6 +1061,9 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                                         urf_ReceiveNotes.OrderBy(
                                             i => i.Document_BusinessPartner.Name));
                         }
+                        break;
+                    default:
+                        sortedReceivedNotes = urf_ReceiveNotes;
                         break;
                 } // switch
                 urf_ReceiveNotes = sortedReceivedNotes;
