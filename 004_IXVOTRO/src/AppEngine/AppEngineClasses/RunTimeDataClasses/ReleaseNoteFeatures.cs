@@ -1082,6 +1082,9 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                             ReleaseNotes = new ObservableCollection<ReleaseNote>(urf_ReleaseNotes.OrderBy(i => i.Document_BusinessPartner.Name));
                         }
                         break;
+                    default:
+                        ReleaseNotes = urf_ReleaseNotes;
+                        break;
                 }
 
                 // The caller's collection reference is replaced with a new sorted collection
