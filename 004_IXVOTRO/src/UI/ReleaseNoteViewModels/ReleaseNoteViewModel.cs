@@ -2069,7 +2069,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                         return;
                     }
 
-                    ReleaseNoteItemModel_List.Remove(ReleaseNoteItemModel_Swiped);
+                    await Device.InvokeOnMainThreadAsync(() => { ReleaseNoteItemModel_List.Remove(ReleaseNoteItemModel_Swiped); });
                     OnPropertyChanged(nameof(lbl_TitleItems));
                     OnPropertyChanged(nameof(ReleaseNote_Selected));
                     NotifyReleaseNoteChanged();
