@@ -326,7 +326,8 @@ namespace IXVOTRO.UI.ReceiveNotePages
         /// Text that parses as an int is matched against Number, and any other text against Name,
         /// both as case-insensitive substrings after accents are removed. Digits beyond the int
         /// range, such as "99999999999", fail TryParse and are searched by name. ItemsSource is
-        /// replaced with a deferred query over the view model list.
+        /// replaced with a deferred query over the view model list, or with the list itself when the
+        /// text is empty.
         /// </summary>
         private void fro_SearchBar_Items_TextChanged(object sender, TextChangedEventArgs e)
         {
@@ -338,8 +339,12 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 // El origen de datos es gracias al ViewModel
                 ObservableCollection<ReceiveNoteItemModel> DataSource = _WM.ReceiveNoteItemModel_List;
 
+                if (string.IsNullOrEmpty(Keyword))
+                {
+                    fro_SfListView_ReceiveNoteItems.ItemsSource = DataSource;
+                }
                 // Revisar si son solo numeros
-                if (int.TryParse(Keyword, out _))
+                else if (int.TryParse(Keyword, out _))
                 {
                     // Buscamos que contenga algo igual al buscado
                     fro_SfListView_ReceiveNoteItems.ItemsSource = DataSource.Where(item => item.Number.Contains(Keyword, StringComparison.CurrentCultureIgnoreCase));
