@@ -114,12 +114,15 @@ namespace IXVOTRO.UI.ReceiveNotePages
             {
                 if (DataChangesEventArgs.DataChangeEvidence == AppEngineClasses.RunTimeData.cls_DataChangesEventArgs.enm_DataChangeEvidence.ReleaseNotes_RefreshListView)
                 {
-                    if (fro_SearchBar_ReceiveNotes.Text != null && fro_SearchBar_ReceiveNotes.Text.Length >= 1)
+                    Device.BeginInvokeOnMainThread(() =>
                     {
-                        // Re-applies the current search text to the refreshed list. The handler
-                        // reads nothing from its sender or arguments, so nulls are passed.
-                        fro_SearchBar_ReceiveNotes_TextChanged(null, null);
-                    }
+                        if (fro_SearchBar_ReceiveNotes.Text != null && fro_SearchBar_ReceiveNotes.Text.Length >= 1)
+                        {
+                            // Re-applies the current search text to the refreshed list. The handler
+                            // reads nothing from its sender or arguments, so nulls are passed.
+                            fro_SearchBar_ReceiveNotes_TextChanged(null, null);
+                        }
+                    });
 
                     // Raises a change for Title so bindings that depend on it are read again after
                     // the list changes.
