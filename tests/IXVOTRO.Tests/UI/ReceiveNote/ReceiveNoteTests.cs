@@ -190,6 +190,10 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
                 return ((Syncfusion.ListView.XForms.SfListView)z_Current().FindByName("fro_SfListView_ReceiveNoteItems")).ItemsSource.Cast<IXVOTRO.Models.ReceiveNote.ReceiveNotePage.ReceiveNoteItemModel>().Select(x => x.Name).ToList();
             });
             Assert.Equal("Vŕtačka príklepová 710 W", Assert.Single(lc_Shown));
+            // the filter cleared, an item added then gets its row
+            CoreHost.Run(() => ((SearchBar)z_Current().FindByName("fro_SearchBar_Items")).Text = "");
+            z_AddItem(lc_Note, "8580000000101", 1);
+            Assert.Equal(3, CoreHost.Run(() => ((StackLayout)((ScrollView)((Syncfusion.ListView.XForms.SfListView)z_Current().FindByName("fro_SfListView_ReceiveNoteItems")).Content).Content).Children.Count));
         }
 
         [Fact]

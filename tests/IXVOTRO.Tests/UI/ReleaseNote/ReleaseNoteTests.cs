@@ -140,6 +140,10 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 return ((Syncfusion.ListView.XForms.SfListView)z_Current().FindByName("fro_SfListView_ReleaseNoteItems")).ItemsSource.Cast<Models.ReleaseNote.ReleaseNotePage.ReleaseNoteItemModel>().Select(x => x.Name).ToList();
             });
             Assert.Equal("Vŕtačka príklepová 710 W", Assert.Single(lc_Shown));
+            // the filter cleared, an item added then gets its row
+            CoreHost.Run(() => ((SearchBar)z_Current().FindByName("fro_SearchBar_ItemsFilter")).Text = "");
+            z_AddItem(lc_Note, "8580000000101", 1);
+            Assert.Equal(3, CoreHost.Run(() => ((StackLayout)((ScrollView)((Syncfusion.ListView.XForms.SfListView)z_Current().FindByName("fro_SfListView_ReleaseNoteItems")).Content).Content).Children.Count));
         }
 
         [Fact]
