@@ -324,6 +324,8 @@ namespace IXVOTRO.Tests.UI.Settings
             CoreHost.Run(() => { z_Find<Button>(lc_Page).Command.Execute(null); return true; });
             CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > lc_Dialogs, "the question");
             CoreHost.Run(() => { CoreHost.Activity.Dialogs.Last().Choose(Resources.Language.AppResources.msgBox_Yes); return true; });
+            // the upload (the demo client's takes 3 s a file) leaves the main thread free: it answers before the answer shows
+            Assert.Equal(lc_Dialogs, CoreHost.Run(() => CoreHost.Activity.Dialogs.Count));
             CoreHost.WaitFor(() => CoreHost.Activity.Dialogs.Count > lc_Dialogs, "the answer");
             Assert.Equal(Resources.Language.AppResources.UploadLogs_LogSendOK, CoreHost.Run(() => CoreHost.Activity.Dialogs.Last().Message));
             CoreHost.Run(() => { CoreHost.Activity.Dialogs.Last().Choose("OK"); return true; });
