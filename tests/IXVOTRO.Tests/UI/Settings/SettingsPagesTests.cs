@@ -393,7 +393,7 @@ namespace IXVOTRO.Tests.UI.Settings
             CoreHost.WaitFor(() => z_Current() is LanguageSelectPage, "the language page");
             LanguageSelectViewModel lc_VM = CoreHost.Run(() => (LanguageSelectViewModel)z_Current().BindingContext);
 
-            // The switch runs off the main thread, so Forms applies the new texts there: read them there.
+            // The switch runs on the main thread, where Forms applies the new texts: read them there.
             try
             {
                 lc_VM.LanguageSelected(lc_VM.Language_List.First(x => x.CI == "en")).Wait();
