@@ -260,7 +260,6 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 Grid.SetRow(variantLabel, 2);
                 Grid.SetRowSpan(variantLabel, 2);
                 Grid.SetColumn(variantLabel, 1);
-                Grid.SetColumnSpan(variantLabel, 3);
                 variantLabel.SetBinding(Label.TextProperty, new Binding("VariantName"));
                 itemGrid.Children.Add(variantLabel);
 
