@@ -644,9 +644,9 @@ namespace IXVOTRO.UI.InventoryViewModels
 
                         IsHardwareScanned = true;
                         OnPropertyChanged("SearchText_Popup");
-                        // The search runs on a pool thread because the messenger callback may
+                        // The search runs on the main thread because the messenger callback may
                         // arrive off the UI thread.
-                        Task.Run(async () => { await SearchStockCard(); });
+                        Device.BeginInvokeOnMainThread(async () => { await SearchStockCard(); });
                     });
                 }
             }
