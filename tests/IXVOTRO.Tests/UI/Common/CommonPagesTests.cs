@@ -364,6 +364,33 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void DocumentItemPricePicker_SaveTappedTwice_ReturnsThePriceOnce_ThePageBelowStays()
+        {
+            AppEngine.AppEngine lc_Engine = z_Start();
+            PriceEngine lc_Prices = new PriceEngine();
+            lc_Prices.Prices.Add(new PriceEngine.stc_PriceItem { Name = "Cena 1", Price = 0.12m });
+            lc_Engine.RunTimeData.DocumentItemPriceFeatures.PriceEngine = lc_Prices;
+            lc_Engine.RunTimeData.DocumentItemPriceFeatures.PriceItem = lc_Prices.Prices[0];
+            int lc_Picked = 0;
+            object lc_Recipient = new object();
+            WeakReferenceMessenger.Default.Register<IXVOTRO.Messages.DocumentItemPricePickedMessage.DocumentItemPricePickedMessage>(lc_Recipient, (r, m) => System.Threading.Interlocked.Increment(ref lc_Picked));
+            ContentPage lc_Below = CoreHost.Run(() => new ContentPage());
+            z_Show(lc_Below);
+            z_Open(enm_IXVOTRO_PageNumbers.DocumentItemPricePicker, typeof(DocumentItemPricePickerPage));
+            DocumentItemPricePickerViewModel lc_VM = CoreHost.Run(() => (DocumentItemPricePickerViewModel)z_Current().BindingContext);
+
+            CoreHost.Run(() => { lc_VM.SaveDocumentItemPriceCommand.Execute(null); lc_VM.SaveDocumentItemPriceCommand.Execute(null); return true; });
+
+            CoreHost.WaitFor(() => !(z_Current() is DocumentItemPricePickerPage), "the picker closed");
+            // a second save would go back once more a moment later
+            System.Threading.Thread.Sleep(500);
+            CoreHost.Idle();
+            Assert.Equal(1, lc_Picked);
+            Assert.Same(lc_Below, CoreHost.Run(z_Current));
+            WeakReferenceMessenger.Default.UnregisterAll(lc_Recipient);
+        }
+
+        [Fact]
         public void Popup_ATwoButtonQuestionReturnsTheAnswer()
         {
             z_Start();
