@@ -102,6 +102,25 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
         }
 
         [Fact]
+        public void Order_AmountTypedInTheVerifyPopup_IsVerifiedWhileTheFieldKeepsTheFocus()
+        {
+            OrderReceivedViewModel lc_VM = z_OpenOrder(z_OpenList(false), "OP202600001");
+            CoreHost.Run(() =>
+            {
+                lc_VM.OrderReceivedItemModel_Swiped = lc_VM.OrderReceivedItemModel_List.First(x => x.Number == "000101");
+                var lc_Popup = z_Current().FindByName<Syncfusion.XForms.PopupLayout.SfPopupLayout>("fro_Popup_Verify");
+                lc_Popup.IsOpen = true;
+                // typed, as a user does, and the verify tapped before the field loses its focus
+                CoreHost.All<Entry>(CoreHost.All<Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown>(lc_Popup).Single()).Single().Text = "20";
+                lc_VM.VerifyButtonPressedPopupCommand.Execute(null);
+                return true;
+            });
+            CoreHost.WaitFor(() => !lc_VM.IsRunning, "the verify");
+
+            Assert.Equal(20m, CoreHost.Run(() => lc_VM.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000101").AmountVerified));
+        }
+
+        [Fact]
         public void Order_ScannedCodeVerifiesOnePiece_AnUnknownCodeIsReported()
         {
             OrderReceivedViewModel lc_VM = z_OpenOrder(z_OpenList(true), "OP202600001");
