@@ -223,8 +223,8 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
         {
             try
             {
-                // The property setters run on a worker thread, so OnPropertyChanged and the
-                // settings save happen off the UI thread.
+                // The body runs on a worker thread; the property setters, with OnPropertyChanged and
+                // the settings save, run on the UI thread.
                 await Task.Run(async () =>
                 {
                     try
@@ -237,20 +237,23 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
 
                         // The switch's new state is read from the item, so the binding has to
                         // update SwitchCheckedBool before this command runs.
-                        if (u_MenuItem.ID == 3)
+                        await Device.InvokeOnMainThreadAsync(() =>
                         {
-                            IncrementMode_Enabled = u_MenuItem.SwitchCheckedBool;
-                        }
+                            if (u_MenuItem.ID == 3)
+                            {
+                                IncrementMode_Enabled = u_MenuItem.SwitchCheckedBool;
+                            }
 
-                        if (u_MenuItem.ID == 4)
-                        {
-                            ExtendedItemLayout = u_MenuItem.SwitchCheckedBool;
-                        }
+                            if (u_MenuItem.ID == 4)
+                            {
+                                ExtendedItemLayout = u_MenuItem.SwitchCheckedBool;
+                            }
 
-                        if (u_MenuItem.ID == 5)
-                        {
-                            FastStockOutMode = u_MenuItem.SwitchCheckedBool;
-                        }
+                            if (u_MenuItem.ID == 5)
+                            {
+                                FastStockOutMode = u_MenuItem.SwitchCheckedBool;
+                            }
+                        });
                     }
                     catch (Exception ex)
                     {
