@@ -338,8 +338,8 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
         {
             try
             {
-                // The setters save settings, so they run on a worker thread. PropertyChanged and
-                // IsRunning are therefore raised off the UI thread.
+                // The body runs on a worker thread; the setters, which save settings, and their
+                // PropertyChanged run on the UI thread. IsRunning is raised off the UI thread.
                 await Task.Run(async () =>
                 {
                     try
@@ -351,20 +351,23 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
 
                         // The switch reports its new state in SwitchCheckedBool. The matching
                         // setter then ignores the call if that state is already stored.
-                        if (u_MenuItem.ID == 3)
+                        await Xamarin.Forms.Device.InvokeOnMainThreadAsync(() =>
                         {
-                            IncrementMode_Enabled = u_MenuItem.SwitchCheckedBool;
-                        }
+                            if (u_MenuItem.ID == 3)
+                            {
+                                IncrementMode_Enabled = u_MenuItem.SwitchCheckedBool;
+                            }
 
-                        if (u_MenuItem.ID == 4)
-                        {
-                            ExtendedItemLayout = u_MenuItem.SwitchCheckedBool;
-                        }
+                            if (u_MenuItem.ID == 4)
+                            {
+                                ExtendedItemLayout = u_MenuItem.SwitchCheckedBool;
+                            }
 
-                        if (u_MenuItem.ID == 5)
-                        {
-                            FastStockInMode = u_MenuItem.SwitchCheckedBool;
-                        }
+                            if (u_MenuItem.ID == 5)
+                            {
+                                FastStockInMode = u_MenuItem.SwitchCheckedBool;
+                            }
+                        });
                     }
                     catch (Exception ex)
                     {
