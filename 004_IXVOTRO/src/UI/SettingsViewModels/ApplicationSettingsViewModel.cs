@@ -412,8 +412,8 @@ namespace IXVOTRO.UI.SettingsViewModels
         {
             try
             {
-                // The body runs on a thread-pool thread, so IsRunning and DemoMode, with their
-                // change notifications, are set off the main thread.
+                // The body runs on a thread-pool thread, so IsRunning is set off the main thread;
+                // DemoMode, with its change notification, is set on the main thread.
                 await Task.Run(async () =>
                 {
                     try
@@ -435,7 +435,7 @@ namespace IXVOTRO.UI.SettingsViewModels
 
                                 // The DemoMode setter saves only when the value actually changes,
                                 // so repeated toggles to the same state cause no write.
-                                DemoMode = u_MenuItem.SwitchCheckedBool;
+                                await Device.InvokeOnMainThreadAsync(() => DemoMode = u_MenuItem.SwitchCheckedBool);
                              
                                 #endregion
 
