@@ -76,10 +76,9 @@ namespace IXVOTRO.UI.ReleaseNotePages
             {
                 physicalAmount.StyleId = "fro_NumericUpDown_PhysicalAmount";
             }
-            // The bound value updates only when the field loses focus, not on each keystroke, so
-            // the view model sees the typed amount once editing ends. Pressing an action may not
-            // always count as losing focus.
-            physicalAmount.SetValue(SfNumericUpDown.ValueChangeModeProperty, ValueChangeMode.OnLostFocus);
+            // The bound value is pushed on each keystroke, so an action pressed while the field
+            // still has focus reads the typed amount.
+            physicalAmount.SetValue(SfNumericUpDown.ValueChangeModeProperty, ValueChangeMode.OnKeyFocus);
             physicalAmount.SetBinding(SfNumericUpDown.ValueProperty, nameof(ReleaseNoteViewModel.StockOutPopupNumericUpDownValue));
             physicalAmount.SetValue(SfNumericUpDown.StepValueProperty, 1d);
             // The range allows negative amounts, down to -999999. Values outside it are clamped by
