@@ -165,12 +165,15 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 // Carga el listado de pedidos recibidos
                 if (DataChangesEventArgs.DataChangeEvidence == RunTimeData.cls_DataChangesEventArgs.enm_DataChangeEvidence.OrdersReceived_RefreshListView)
                 {
-                    // Si hay algo en el filtro
-                    if (fro_SearchBar_OrdersReceived.Text != null && fro_SearchBar_OrdersReceived.Text.Length >= 1)
+                    Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
-                        // Simula el cambio del filtro
-                        fro_SearchBar_OrdersReceived_TextChanged(sender: null, e: null);
-                    } // Si hay algo en el filtro
+                        // Si hay algo en el filtro
+                        if (fro_SearchBar_OrdersReceived.Text != null && fro_SearchBar_OrdersReceived.Text.Length >= 1)
+                        {
+                            // Simula el cambio del filtro
+                            fro_SearchBar_OrdersReceived_TextChanged(sender: null, e: null);
+                        } // Si hay algo en el filtro
+                    }); // El delegado en el thread principal
 
                     // Restaura la lista filtrada
                     lc_VM.OnPropertyChanged(nameof(lc_VM.Title));
