@@ -66,6 +66,7 @@ namespace IXVOTRO.Controls.ComboboxBehavior
             // AssociatedObject. Unlike the other behaviors here, the base call comes after the
             // hooks.
             AssociatedObject = bindable;
+            BindingContext = bindable.BindingContext;
             bindable.BindingContextChanged += Bindable_BindingContextChanged;
             bindable.SelectionChanged += Bindable_SelectionChanged;
             base.OnAttachedTo(bindable);
