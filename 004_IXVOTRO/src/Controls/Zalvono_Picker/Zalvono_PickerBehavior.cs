@@ -64,6 +64,7 @@ namespace IXVOTRO.Controls.Zalvono_Picker
             base.OnAttachedTo(bindable);
 
             AssociatedObject = bindable;
+            BindingContext = bindable.BindingContext;
 
             // A behavior does not inherit its control's binding context, so the handler copies it
             // on each change to let Command bind to the picker's view model.
