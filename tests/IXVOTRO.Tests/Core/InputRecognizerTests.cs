@@ -11,15 +11,16 @@ namespace IXVOTRO.Tests.Core
     public class InputRecognizerTests
     {
         /// <summary>The field's text as it grows, u_MsPerChar apart; a scanner's burst (u_Burst) comes as one change: typed
-        /// character by character, a stall of the typing thread under load is a real pause, which ends a code.</summary>
-        private static List<string> z_Type(string u_Text, int u_MsPerChar, bool u_Burst = false)
+        /// character by character, a stall of the typing thread under load is a real pause, which ends a code. Text set
+        /// from code (u_SetOnly) comes as one change too.</summary>
+        private static List<string> z_Type(string u_Text, int u_MsPerChar, bool u_Burst = false, bool u_SetOnly = false)
         {
             List<string> lc_Scanned = new List<string>();
             InputRecognizer lc_Recognizer = new InputRecognizer(new AppEngine.AppEngine());
             lc_Recognizer._BarcodeScanned += e => { lock (lc_Scanned) lc_Scanned.Add(e.Barcode); };
-            for (int i = u_Burst ? u_Text.Length : 1; i <= u_Text.Length; i++)
+            for (int i = u_Burst || u_SetOnly ? u_Text.Length : 1; i <= u_Text.Length; i++)
             {
-                lc_Recognizer.Set_Input(u_Text.Substring(0, i));
+                lc_Recognizer.Set_Input(u_Text.Substring(0, i), u_SetOnly);
                 Thread.Sleep(u_MsPerChar);
             }
             // the timer reports on a pool thread, which a busy pool runs late: a code to come is waited for
@@ -38,6 +39,12 @@ namespace IXVOTRO.Tests.Core
         {
             Assert.Empty(z_Type("12345", 2));
             Assert.Empty(z_Type("8580000000101", 130));
+        }
+
+        [Fact]
+        public void LongTextSetFromCode_IsNotReported()
+        {
+            Assert.Empty(z_Type("8580000000101", 100, u_SetOnly: true));
         }
     }
 
