@@ -62,6 +62,7 @@ namespace IXVOTRO.Behaviors.DatePicker
         {
             base.OnAttachedTo(bindable);
             Bindable = bindable;
+            BindingContext = bindable.BindingContext;
             Bindable.BindingContextChanged += OnBindingContextChanged;
             Bindable.DateSelected += DatePicker_DateSelected;
         }
