@@ -61,6 +61,7 @@ namespace IXVOTRO.Behaviors.SfListView
         {
             base.OnAttachedTo(bindable);
             Bindable = bindable;
+            BindingContext = bindable.BindingContext;
             Bindable.BindingContextChanged += OnBindingContextChanged;
             Bindable.SwipeEnded += SwipeEnded;
         }
