@@ -64,6 +64,7 @@ namespace IXVOTRO.Behaviors.SfNumericUpDown
         {
             base.OnAttachedTo(bindable);
             Bindable = bindable;
+            BindingContext = bindable.BindingContext;
             Bindable.BindingContextChanged += OnBindingContextChanged;
             Bindable.ValueChanged += ValueChanged;
         }
