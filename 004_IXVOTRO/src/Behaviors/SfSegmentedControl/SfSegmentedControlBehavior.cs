@@ -64,6 +64,7 @@ namespace IXVOTRO.Behaviors.SfSegmentedControl
         {
             base.OnAttachedTo(bindable);
             Bindable = bindable;
+            BindingContext = bindable.BindingContext;
             Bindable.BindingContextChanged += OnBindingContextChanged;
             Bindable.SelectionChanged += SelectionChanged;
         }
