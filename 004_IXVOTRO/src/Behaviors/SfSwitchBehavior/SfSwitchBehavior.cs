@@ -73,6 +73,7 @@ namespace IXVOTRO.Behaviors.SfSwitchBehavior
             base.OnAttachedTo(bindable);
 
             Bindable = bindable;
+            BindingContext = bindable.BindingContext;
 
             Bindable.BindingContextChanged += OnBindingContextChanged;
             // StateChanged is the SfSwitch event that reports toggles; its new value is nullable.
