@@ -70,6 +70,7 @@ namespace IXVOTRO.Behaviors.SwitchBehavior
             base.OnAttachedTo(bindable);
 
             Bindable = bindable;
+            BindingContext = bindable.BindingContext;
 
             // Bindable is assigned first because both handlers read it.
             Bindable.BindingContextChanged += OnBindingContextChanged;
