@@ -239,9 +239,9 @@ namespace Solletia.CrashAnalytics.AppEngine
             catch (Exception ex)
             {
                 // An unexpected exception here is stored as a new event in the same table and sent
-                // on a later call. The returned value is whatever myEx held when the exception
-                // occurred.
+                // on a later call. The returned value reports the failure.
                 LogAnalytics(ex, $"{ex.Message} - SendAnalytics", enm_LogTraceEventNumber.Application);
+                myEx = ZalvonoException.Get("SendAnalytics - Chyba pri odosielaní analytických údajov. '" + ex.Message + "'", 0);
             }
 
             return myEx;
@@ -390,6 +390,7 @@ namespace Solletia.CrashAnalytics.AppEngine
                 urf_CrashAnalyticsHeaderModel.TelemetryType = u_CrashAnalyticsHeader.TelemetryType;
                 urf_CrashAnalyticsHeaderModel.ValueStr = u_CrashAnalyticsHeader.ValueStr;
                 urf_CrashAnalyticsHeaderModel.ValueNum = u_CrashAnalyticsHeader.ValueNum;
+                urf_CrashAnalyticsHeaderModel.ValueGroupBy = u_CrashAnalyticsHeader.ValueGroupBy;
                 urf_CrashAnalyticsHeaderModel.Message = u_CrashAnalyticsHeader.Message;
                 urf_CrashAnalyticsHeaderModel.MessageFull = u_CrashAnalyticsHeader.MessageFull;
                 urf_CrashAnalyticsHeaderModel.ByteData = u_CrashAnalyticsHeader.ByteData;
