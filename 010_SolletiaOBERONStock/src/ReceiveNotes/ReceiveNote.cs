@@ -507,7 +507,7 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
 
             try
             {
-                var tmp_Count = this.Items.IndexOf(this.Items.Where(ReleaseNoteItem => ReleaseNoteItem.ItemValues.RecordGUID == RecordGUID).FirstOrDefault());
+                var tmp_Count = this.Items.IndexOf(this.Items.Where(ReceiveNoteItem => ReceiveNoteItem.ItemValues.RecordGUID == RecordGUID).FirstOrDefault());
                 if (tmp_Count == -1) { Result = ZalvonoException.Get("Chyba pri nastavení množstva pre naskladnenie.", 1); return Result; }
 
                 // Any failure from the item is passed back unchanged. u_Increment decides whether
