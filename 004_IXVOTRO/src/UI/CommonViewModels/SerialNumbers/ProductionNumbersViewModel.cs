@@ -137,11 +137,11 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                     SerialNumberModels.Clear();
                 }
                 // A null item list gives an empty collection, which the user can then fill.
-                foreach (var SerialNumber in u_SerialNumberItemList ?? Enumerable.Empty<SerialNumberItem>())
+                foreach (var tmp_SerialNumberItem in u_SerialNumberItemList ?? Enumerable.Empty<SerialNumberItem>())
                 {
-                    var modelFvnSerialNumber = new SerialNumberModel();
-                    modelFvnSerialNumber.From_SerialNumber(SerialNumber);
-                    SerialNumberModels.Add(modelFvnSerialNumber);
+                    var tmp_SerialNumberModel = new SerialNumberModel();
+                    tmp_SerialNumberModel.From_SerialNumber(tmp_SerialNumberItem);
+                    SerialNumberModels.Add(tmp_SerialNumberModel);
                 }
                 // The stock card is loaded after the entries, because the totals and the colour
                 // compare against its Amount.
