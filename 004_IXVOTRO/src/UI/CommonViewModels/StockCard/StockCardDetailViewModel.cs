@@ -15,7 +15,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
     /// </summary>
     public class StockCardDetailViewModel : BaseViewModel , IDisposable {
 
-        #region SeacılınDisposing
+        #region SectionDisposing
 
         private bool disposedValue;
         protected virtual void Dispose( bool disposing ) {
@@ -46,7 +46,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockCard {
         }
         #endregion
 
-        #region SectiyuponPropertiees
+        #region SectionProperties
 
         private ICommand _BackCommand;
         private ICommand _SaveItemCommand;

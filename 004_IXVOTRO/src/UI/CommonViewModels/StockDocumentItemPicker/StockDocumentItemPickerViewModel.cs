@@ -19,7 +19,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker {
     /// </summary>
     public class StockDocumentItemPickerViewModel : BaseViewModel, IDisposable {
 
-        #region SeacılınDisposing
+        #region SectionDisposing
 
         private bool disposedValue;
         protected virtual void Dispose( bool disposing ) {
@@ -61,7 +61,7 @@ namespace IXVOTRO.UI.CommonViewModels.StockDocumentItemPicker {
             }
         }
 
-        #region SectiyuponPropertiees
+        #region SectionProperties
 
         private ICommand _BackCommand;
         private ICommand _StockDocumentItemSelectedCommand;
