@@ -1805,7 +1805,7 @@ namespace IXVOTRO.AppEngine.Communication
 
 
 
-        #region STаTIC
+        #region STATIC
 
         /// <summary>
         /// Metoda osobitneho spracovania certifikátovJednoduchý certifikát validátor, ktorý kontroluje meno vydavateľa certifikátu ako jediný 
