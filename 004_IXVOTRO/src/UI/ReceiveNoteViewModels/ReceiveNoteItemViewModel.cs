@@ -637,7 +637,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         Caption = AppResources.lbl_SerialNumbers,
                         ImageGlyph = Settings_Icons.Edit,
                         FontFamily = "IxvotroFont",
-                        ValueInt = (int)0,
+                        ValueInt = 0,
                         ValueText = string.Empty,
                         SwitchCheckedBool = false,
                         SwitchEnabledBool = false

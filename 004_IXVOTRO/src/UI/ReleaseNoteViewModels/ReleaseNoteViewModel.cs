@@ -1070,7 +1070,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     // plays; with AmountStockOut 4, 5 < 5 is false and it stays silent. The update
                     // above has already been made either way.
                     if (tmp_Found_ReleaseNoteItem.ItemValues.Amount_Unit <
-                        tmp_Found_ReleaseNoteItem.AmountStockOut + (decimal)1)
+                        tmp_Found_ReleaseNoteItem.AmountStockOut + 1)
                     {
                         try
                         {
