@@ -141,7 +141,7 @@ namespace Solletia.Basic.CodeDom
             {
                 // IsLiteral excludes value__. Convert.ToInt32 throws for unsigned or long values
                 // beyond Int32.
-                if (fieldInfo.IsLiteral && Convert.ToInt32(fieldInfo.GetValue(null)) == (int)value)
+                if (fieldInfo.IsLiteral && Convert.ToInt32(fieldInfo.GetValue(null)) == value)
                 {
                     var attribute = fieldInfo.GetCustomAttribute<DescriptionAttribute>();
                     if (attribute != null)

@@ -179,7 +179,7 @@ namespace Solletia.OBERON.Shared.Common.Document
                 {
                     byte                lc_DecP         = GetNumericPrecision(UnitOther.Coeficient);
                     if (lc_DecP > 4) { lc_DecP = 4; }
-                    string              lc_Coef         = Format_Point(UnitOther.Coeficient, (int)lc_DecP);
+                    string              lc_Coef         = Format_Point(UnitOther.Coeficient, lc_DecP);
                     string              lc_Unit         = prp_Unit;
                     
                     return (Name + " [" + lc_Coef + " " + lc_Unit + "]");

@@ -145,7 +145,7 @@ namespace Solletia.OBERON.Shared.Common.Document
 
                 // A null partner throws here, the outer catch only logs it, and Markup and
                 // ItemWithoutVAT keep their previous values.
-                Discount = (decimal)u_DocumentBusinessPartner.LS_Pricing_Discount_Percent;
+                Discount = u_DocumentBusinessPartner.LS_Pricing_Discount_Percent;
 
                 // With no document type the markup is 0.
                 Markup = u_MovementDocument_Type is null ? 0 : u_MovementDocument_Type.Markup_Percentage;
