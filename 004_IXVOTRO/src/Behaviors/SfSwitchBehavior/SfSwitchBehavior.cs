@@ -41,7 +41,7 @@ namespace IXVOTRO.Behaviors.SfSwitchBehavior
         }
         public object CommandParameter
         {
-            get { return (object)GetValue(CommandParameterProperty); }
+            get { return GetValue(CommandParameterProperty); }
             set
             {
                 if (object.Equals(CommandParameter, value))

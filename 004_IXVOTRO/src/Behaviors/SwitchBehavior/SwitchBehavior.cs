@@ -38,7 +38,7 @@ namespace IXVOTRO.Behaviors.SwitchBehavior
         }
         public object CommandParameter
         {
-            get { return (object)GetValue(CommandParameterProperty); }
+            get { return GetValue(CommandParameterProperty); }
             set
             {
                 if (object.Equals(CommandParameter, value))

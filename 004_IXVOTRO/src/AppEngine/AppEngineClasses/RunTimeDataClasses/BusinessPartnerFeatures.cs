@@ -538,7 +538,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_BusinessPartnerCreditLimit.IsExceeded = u_BusinessPartnerCreditLimit.IsExceeded;
                 urf_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_Unpaid = u_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_Unpaid;
                 urf_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_ExpirationPaid = u_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_ExpirationPaid;
-                urf_BusinessPartnerCreditLimit.InvoiceIssued_ExpirationDays = (decimal)u_BusinessPartnerCreditLimit.InvoiceIssued_ExpirationDays;
+                urf_BusinessPartnerCreditLimit.InvoiceIssued_ExpirationDays = u_BusinessPartnerCreditLimit.InvoiceIssued_ExpirationDays;
                 urf_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_Expiration_Total = u_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_Expiration_Total;
                 urf_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_ExpirationUnpaidTotal = u_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_ExpirationUnpaidTotal;
                 urf_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_Total = u_BusinessPartnerCreditLimit.Turnover_InvoiceIssued_Total;

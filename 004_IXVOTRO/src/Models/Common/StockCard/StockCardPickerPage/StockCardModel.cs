@@ -427,13 +427,13 @@ namespace IXVOTRO.Models.Common.StockCard.StockCardPickerPage
 
 
                 // A zero price at the partner level falls back to price level 1.
-                if (u_StockCard.GetPriceWithVAT((int)lc_BusinessPartnerPriceLevel) == decimal.Zero)
+                if (u_StockCard.GetPriceWithVAT(lc_BusinessPartnerPriceLevel) == decimal.Zero)
                 {
                     PriceWithVAT = u_StockCard.GetPriceWithVAT(1);
                 }
                 else
                 {
-                    PriceWithVAT = u_StockCard.GetPriceWithVAT((int)lc_BusinessPartnerPriceLevel);
+                    PriceWithVAT = u_StockCard.GetPriceWithVAT(lc_BusinessPartnerPriceLevel);
 
                 }
 
