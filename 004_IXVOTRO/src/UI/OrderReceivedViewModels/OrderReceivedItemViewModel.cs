@@ -1051,7 +1051,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
             {
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
                 {
-                    var x_ItemAmount = ((Xamarin.Forms.NavigableElement)Xamarin.Forms.Application.Current.MainPage).Navigation.NavigationStack.LastOrDefault().FindByName<SfNumericUpDown>("fro_NumericUpDown_PhysicalAmount");
+                    var x_ItemAmount = Xamarin.Forms.Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault().FindByName<SfNumericUpDown>("fro_NumericUpDown_PhysicalAmount");
                     if (x_ItemAmount.IsFocused)
                     {
                         var tmp_Amount = x_ItemAmount.Value.ToString();

@@ -1745,7 +1745,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 ZalvonoException myEx = ZalvonoException.GetDefault();
                 // The popup is found by name on the top page of the navigation stack, so this
                 // works only while the order page is on top.
-                SfPopupLayout sfPopupLayout_Verify = ((Element)Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault()).FindByName("fro_Popup_Verify") as SfPopupLayout;
+                SfPopupLayout sfPopupLayout_Verify = Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault().FindByName("fro_Popup_Verify") as SfPopupLayout;
 
                 IsRunning = true;
                 // The popup is closed before the update so that an error popup is not hidden
@@ -2416,7 +2416,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                     // The popup is looked up on the top page of the navigation stack, on a
                     // background thread, and shown on the main thread.
-                    SfPopupLayout tmp_Popup = ((Element)Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault()).FindByName("fro_Popup_NewItem") as SfPopupLayout;
+                    SfPopupLayout tmp_Popup = Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault().FindByName("fro_Popup_NewItem") as SfPopupLayout;
 
                     Device.BeginInvokeOnMainThread(async () =>
                     {
@@ -2452,7 +2452,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                     IsRunning = true;
                     await Task.Delay(_AppEngine.CONST_BUSYINDICATOR_WAITINGTIME);
 
-                    SfPopupLayout tmp_Popup = ((Element)Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault()).FindByName("fro_Popup_Verify") as SfPopupLayout;
+                    SfPopupLayout tmp_Popup = Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault().FindByName("fro_Popup_Verify") as SfPopupLayout;
 
                     Device.BeginInvokeOnMainThread(async () =>
                     {

@@ -632,7 +632,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 {
                     MenuItem tmp_item = new MenuItem
                     {
-                        ID = (int)stc_MenuItemsID.SerialNumber,
+                        ID = stc_MenuItemsID.SerialNumber,
                         MenuItemType = MenuItemType.Page,
                         Caption = AppResources.lbl_SerialNumbers,
                         ImageGlyph = Settings_Icons.Edit,

@@ -1171,11 +1171,11 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 IsRunning = true;
 
                 // SfPopupLayout
-                SfPopupLayout tmp_Popup = ((Element)Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault()).FindByName("fro_Popup_NewItem") as SfPopupLayout;
+                SfPopupLayout tmp_Popup = Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault().FindByName("fro_Popup_NewItem") as SfPopupLayout;
                 
                 // tmp_Popup is dereferenced before its null check, so a missing popup throws here
                 // and the error is logged.
-                SearchBar tmp_SearchBar = ((Element)tmp_Popup).FindByName("fro_SearchBar_NewItem") as SearchBar;
+                SearchBar tmp_SearchBar = tmp_Popup.FindByName("fro_SearchBar_NewItem") as SearchBar;
 
                 Device.BeginInvokeOnMainThread(async () =>
                 {
@@ -1243,7 +1243,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     // IsRunning appears first.
                     await Task.Delay(_AppEngine.CONST_BUSYINDICATOR_WAITINGTIME);
 
-                    SfPopupLayout tmp_Popup = ((Element)Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault()).FindByName("fro_Popup_StockIn") as SfPopupLayout;
+                    SfPopupLayout tmp_Popup = Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault().FindByName("fro_Popup_StockIn") as SfPopupLayout;
 
                     Device.BeginInvokeOnMainThread(async () =>
                     {
@@ -1410,7 +1410,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                     // This is looked up again on the UI thread. If no such search bar exists,
                     // Focus throws and the exception escapes the outer catch, because it runs
                     // inside the dispatched delegate.
-                    SearchBar searchBar = ((Element)Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault()).FindByName("fro_SearchBar_NewItem") as SearchBar;
+                    SearchBar searchBar = Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault().FindByName("fro_SearchBar_NewItem") as SearchBar;
                     searchBar.Focus();
                     await Task.Delay(0);
 
@@ -1696,7 +1696,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
 
                 // The popup is found by name and closed before the update. If it is missing, the
                 // null reference is logged by the catch.
-                SfPopupLayout tmp_Popup = ((Element)Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault()).FindByName("fro_Popup_StockIn") as SfPopupLayout;
+                SfPopupLayout tmp_Popup = Application.Current.MainPage.Navigation.NavigationStack.LastOrDefault().FindByName("fro_Popup_StockIn") as SfPopupLayout;
 
                 IsRunning = true;
                 tmp_Popup.IsOpen = false;
