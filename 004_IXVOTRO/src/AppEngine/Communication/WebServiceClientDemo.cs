@@ -618,8 +618,7 @@ namespace IXVOTRO.AppEngine.Communication
             }
             catch (Exception e)
             {
-                ZalvonoException ls_ZalvonoException1 = ZalvonoException.Get(e.Message);
-                return ls_ZalvonoException1;
+                return ZalvonoException.Get(e.Message);
             }
 
             return ls_ZalvonoException;
@@ -641,8 +640,7 @@ namespace IXVOTRO.AppEngine.Communication
             }
             catch (Exception e)
             {
-                ZalvonoException ls_ZalvonoException1 = ZalvonoException.Get(e.Message);
-                return ls_ZalvonoException1;
+                return ZalvonoException.Get(e.Message);
             }
 
             return ls_ZalvonoException;
@@ -678,8 +676,7 @@ namespace IXVOTRO.AppEngine.Communication
             }
             catch (Exception e)
             {
-                ZalvonoException ls_ZalvonoException1 = ZalvonoException.Get(e.Message);
-                return ls_ZalvonoException1;
+                return ZalvonoException.Get(e.Message);
             }
 
             return ls_ZalvonoException;
@@ -791,8 +788,7 @@ namespace IXVOTRO.AppEngine.Communication
             }
             catch (Exception e)
             {
-                ZalvonoException ls_ZalvonoException1 = ZalvonoException.Get(e.Message);
-                return ls_ZalvonoException1;
+                return ZalvonoException.Get(e.Message);
             }
 
             return ls_ZalvonoException;
