@@ -341,14 +341,14 @@ namespace Solletia.OBERON.Stock.ReceiveNotes
                             // Auto-calculation is forced on so that raising Amount_Unit recomputes
                             // the line's values. The caller's setting is saved first and put back
                             // after both quantities are summed.
-                            var tmp_Auto3 = this.Items[tmp_ReceiveNoteItemSameItemCount].ItemValues._AutoCalculate;
+                            var tmp_Auto = this.Items[tmp_ReceiveNoteItemSameItemCount].ItemValues._AutoCalculate;
                             this.Items[tmp_ReceiveNoteItemSameItemCount].ItemValues._AutoCalculate = true;
                             this.Items[tmp_ReceiveNoteItemSameItemCount].ItemValues.Amount_Unit += u_ReceiveNoteItem.ItemValues.Amount_Unit;
                             // The received quantity is summed together with the ordered quantity,
                             // so the merged line keeps both totals. For example, lines of 3 and 2
                             // pieces give 5.
                             this.Items[tmp_ReceiveNoteItemSameItemCount].AmountStockIn += u_ReceiveNoteItem.AmountStockIn;
-                            this.Items[tmp_ReceiveNoteItemSameItemCount].ItemValues._AutoCalculate = tmp_Auto3;
+                            this.Items[tmp_ReceiveNoteItemSameItemCount].ItemValues._AutoCalculate = tmp_Auto;
 
                             // pripadne pridanie SN k polozke na pridanie (spojenie s rovnakou polozkou)
                             if (u_ReceiveNoteItem.SerialNumbers != null && u_ReceiveNoteItem.SerialNumbers.Count > 0)
