@@ -1679,7 +1679,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                 if (position_OrderReceivedItemModel_List != -1)
                 {
-                    int position_OrderReceived_OrderReceivedItem = OrderReceived_Selected.Items.IndexOf(OrderReceived_Selected.Items.Where(OrderReceivedItemModel => OrderReceivedItemModel.ItemValues.RecordGUID == u_RecordGUID).FirstOrDefault());
+                    int position_OrderReceived_OrderReceivedItem = OrderReceived_Selected.Items.IndexOf(OrderReceived_Selected.Items.Where(OrderReceivedItem => OrderReceivedItem.ItemValues.RecordGUID == u_RecordGUID).FirstOrDefault());
 
                     if (position_OrderReceived_OrderReceivedItem != -1)
                     {

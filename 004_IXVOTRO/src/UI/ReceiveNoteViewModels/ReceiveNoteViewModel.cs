@@ -1666,7 +1666,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 {
 
                     // našiel vo viemodeli index
-                    int ReceiveNoteItemIndex = ReceiveNote_Selected.Items.IndexOf(ReceiveNote_Selected.Items.Where(ReceiveNoteItemModel => ReceiveNoteItemModel.ItemValues.RecordGUID == u_RecordGUID).FirstOrDefault());
+                    int ReceiveNoteItemIndex = ReceiveNote_Selected.Items.IndexOf(ReceiveNote_Selected.Items.Where(ReceiveNoteItem => ReceiveNoteItem.ItemValues.RecordGUID == u_RecordGUID).FirstOrDefault());
                     if (ReceiveNoteItemIndex != -1)
                     {
                         // pre daný index vyskladnenej familky urobí nanovo nový zoznam v kolekcii ReceiveNoteItemModel_List

@@ -1559,7 +1559,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             if (tmp_Index_ReleaseNoteItemModel_List != -1)
             {
                 int tmp_Index_ReleaseNoteItem_List = ReleaseNote_Selected.Items.IndexOf(ReleaseNote_Selected.Items
-                    .Where(ReleaseNoteItemModel => ReleaseNoteItemModel.ItemValues.RecordGUID == u_RecordGUID)
+                    .Where(ReleaseNoteItem => ReleaseNoteItem.ItemValues.RecordGUID == u_RecordGUID)
                     .FirstOrDefault());
                 if (tmp_Index_ReleaseNoteItem_List != -1)
                 {

@@ -383,7 +383,7 @@ namespace IXVOTRO.UI.CommonViewModels.SerialNumbers
                     // When issuing goods, the scanned code is looked up case-insensitively among
                     // the available stock numbers. A match takes its amount and dates from stock
                     // rather than using 1.
-                    var indexM = this.SerialNumberAvailableList.IndexOf(this.SerialNumberAvailableList.Where(SerialNumberModel => SerialNumberModel.Number.ToLower() == u_barcode.ToLower()).FirstOrDefault());
+                    var indexM = this.SerialNumberAvailableList.IndexOf(this.SerialNumberAvailableList.Where(SerialNumber => SerialNumber.Number.ToLower() == u_barcode.ToLower()).FirstOrDefault());
                     if (indexM >= 0)
                     {
                         tmp_SerialNumber = new SerialNumber()
