@@ -472,9 +472,9 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 {
                     // From_Ws_MovementDocument_Type swallows its own exceptions, so a failed item
                     // is still added with whatever fields were set before the failure.
-                    MovementDocument_Type materialGroup = new MovementDocument_Type(); _AppEngine.RunTimeData.StockFeatures.From_Ws_MovementDocument_Type(p_MovementDocumentType, ref materialGroup);
+                    MovementDocument_Type tmp_MovementDocumentType = new MovementDocument_Type(); _AppEngine.RunTimeData.StockFeatures.From_Ws_MovementDocument_Type(p_MovementDocumentType, ref tmp_MovementDocumentType);
 
-                    _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.MovementDocument_Type_List.Add(materialGroup);
+                    _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.MovementDocument_Type_List.Add(tmp_MovementDocumentType);
 
                 }
 
@@ -512,11 +512,11 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                     _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.Currency_List.Clear();
                 }
 
-                foreach (var p_rs_Stock in u_CurrencyListData?.data ?? Enumerable.Empty<OBERONServiceGen2.CurrencyInfo>())
+                foreach (var p_rs_Currency in u_CurrencyListData?.data ?? Enumerable.Empty<OBERONServiceGen2.CurrencyInfo>())
                 {
-                    cls_ForeignCurrencyInfo materialGroup = new cls_ForeignCurrencyInfo(); From_Ws_CurrencyInfo(p_rs_Stock, ref materialGroup);
+                    cls_ForeignCurrencyInfo tmp_Currency = new cls_ForeignCurrencyInfo(); From_Ws_CurrencyInfo(p_rs_Currency, ref tmp_Currency);
 
-                    _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.Currency_List.Add(materialGroup);
+                    _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.Currency_List.Add(tmp_Currency);
 
                 }
 
@@ -574,9 +574,9 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 {
                     // When From_Ws_Stock fails, it only logs the error. The partly filled Stock is
                     // still added to the list.
-                    Stock materialGroup = new Stock(); _AppEngine.RunTimeData.StockFeatures.From_Ws_Stock(p_rs_Stock, ref materialGroup);
+                    Stock tmp_Stock = new Stock(); _AppEngine.RunTimeData.StockFeatures.From_Ws_Stock(p_rs_Stock, ref tmp_Stock);
 
-                    Stock_List.Add(materialGroup);
+                    Stock_List.Add(tmp_Stock);
 
                 }
 
