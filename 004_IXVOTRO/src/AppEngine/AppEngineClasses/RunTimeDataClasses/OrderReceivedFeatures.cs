@@ -1488,11 +1488,11 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
 
 
-                foreach (OBERONServiceGen2.OrderReceivedHeader _WSOrenReceived in u_ResultValueOfOrdersReceivedListData.data.Items)
+                foreach (OBERONServiceGen2.OrderReceivedHeader _WSOrderReceivedHeader in u_ResultValueOfOrdersReceivedListData.data.Items)
                 {
                     OrderReceived _OrderReceivedItem = new OrderReceived(_AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON);
 
-                    From_WsOrderReceivedHeader(_WSOrenReceived, ref _OrderReceivedItem);
+                    From_WsOrderReceivedHeader(_WSOrderReceivedHeader, ref _OrderReceivedItem);
 
                     urf_OrdersReceived.Add(_OrderReceivedItem);
                 }
