@@ -1,8 +1,0 @@
-using IXVOTRO.UI.CommonViewModels.SerialNumbers;
-using System;
-using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
-
-namespace IXVOTRO.UI.CommonPages.SerialNumbers {
-    public partial class ProductionNumbersPage : ContentPage, IDisposable {}
-}
