@@ -27,7 +27,7 @@ namespace IXVOTRO.UI.PricesCheckPages
         public PricesCheckMainPage()
         {
             InitializeComponent();
-            // The whole page built in code (PricesCheckMainPage.2); the units' row is the XAML's UnitTemplate.
+            // The whole page built in code (PricesCheckMainPage.Layout.cs); the units' row is the XAML's UnitTemplate.
             BuildLayout();
             // Resolved before the view model is built, so the error log in the appearing handler
             // has an engine to write to.
