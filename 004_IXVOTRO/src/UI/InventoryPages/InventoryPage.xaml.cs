@@ -162,9 +162,7 @@ namespace IXVOTRO.UI.InventoryPages
                         // Picking the card's own unit brings back its decimal rule from the
                         // configured unit list, matched by name without regard to case. If there
                         // is no match, the entry keeps whatever settings it had last.
-                        var xcx = _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.Unit_List;
-
-                        foreach (var unit in xcx ?? Enumerable.Empty<Unit>())
+                        foreach (var unit in _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON.Unit_List ?? Enumerable.Empty<Unit>())
                         {
                             if (unit.Name.ToLower() == _InventoryViewModel.StockCardInventory_Selected.Unit.ToLower())
                             {
