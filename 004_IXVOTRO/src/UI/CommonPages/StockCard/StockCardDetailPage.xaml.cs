@@ -36,11 +36,8 @@ namespace IXVOTRO.UI.CommonPages.StockCard
                 // model constructor can still be reported in the catch block.
                 _AppEngine = DependencyService.Resolve<AppEngine.AppEngine>();
 
-                StockCardDetailViewModel myVm = new StockCardDetailViewModel();
-
-
                 // The XAML bindings resolve against this view model.
-                BindingContext = myVm;
+                BindingContext = new StockCardDetailViewModel();
             }
             catch (Exception ex)
             {
