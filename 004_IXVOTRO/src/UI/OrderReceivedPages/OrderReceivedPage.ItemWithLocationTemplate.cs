@@ -9,7 +9,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
 	public partial class OrderReceivedPage : ContentPage, IDisposable
 	{
 
-		private sealed partial class wn
+		private sealed partial class ItemWithLocationTemplate
 		{
 			// Rodičia šablóny (zoznam, stránka), v ktorých sa hľadajú zdroje a pomenované prvky
 			internal object[] parentValues;
