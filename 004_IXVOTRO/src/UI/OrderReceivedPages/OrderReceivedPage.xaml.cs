@@ -35,13 +35,13 @@ namespace IXVOTRO.UI.OrderReceivedPages
             try
             {
                 InitializeComponent();
-                // Šablóny zoznamu položiek a okna overenia množstva sú postavené v kóde; riadok s umiestnením (OrderReceivedPage.8)
+                // Šablóny zoznamu položiek a okna overenia množstva sú postavené v kóde; riadok s umiestnením (OrderReceivedPage.ItemWithLocationTemplate.cs)
                 // vyberá OrderReceivedItemsSelector podľa nastavení rozšíreného zobrazenia a triedenia položiek
                 DataTemplate lc_Row = new DataTemplate(CreateOrderReceivedItemView);
                 DataTemplate lc_LocationRow = new DataTemplate(new ItemWithLocationTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
                 fro_SfListView_OrderReceivedItems.ItemTemplate = new OrderReceivedItemsSelector { DefaultTemplate = lc_Row, ExtendedTemplate = lc_Row, ShowLocationTemplate = lc_LocationRow, ExtendedWithLocationTemplate = lc_LocationRow };
                 fro_Popup_Verify.ContentTemplate = new DataTemplate(new VerifyPopupTemplate(this).LoadDataTemplate);
-                // Dlaždice potiahnutia položiek (OrderReceivedPage.11 a .12); potiahnutá položka ide do view modelu
+                // Dlaždice potiahnutia položiek (OrderReceivedPage.RightSwipeTemplate.cs a .LeftSwipeTemplate.cs); potiahnutá položka ide do view modelu
                 fro_SfListView_OrderReceivedItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
                 fro_SfListView_OrderReceivedItems.RightSwipeTemplate = CreateRightSwipeTemplate();
                 fro_SfListView_OrderReceivedItems.SwipeEnded += (sender, e) => _VM.SfListViewSwipeEndedCommand.Execute(e);
