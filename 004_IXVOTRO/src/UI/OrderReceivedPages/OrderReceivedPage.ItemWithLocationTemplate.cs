@@ -287,11 +287,10 @@ namespace IXVOTRO.UI.OrderReceivedPages
 				};
 				Grid.SetRow(locationCaptionLabel, 4);
 				Grid.SetColumn(locationCaptionLabel, 1);
-				var locationCaption = new TranslateExtension { Text = "lbl_StockCardLocation_LowerCase" };
 				// The translate extension yields a binding rather than a fixed string, so the
 				// caption follows the current language; it is called with no service provider
 				// because it is built in code rather than parsed from XAML.
-				locationCaptionLabel.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)locationCaption).ProvideValue(null));
+				locationCaptionLabel.SetBinding(Label.TextProperty, new TranslateExtension { Text = "lbl_StockCardLocation_LowerCase" }.ProvideValue(null));
 				itemGrid.Children.Add(locationCaptionLabel);
 
 				var locationLabel = new Label

@@ -247,7 +247,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             /// </summary>
             private static BindingBase Translate(string key)
             {
-                return ((IMarkupExtension<BindingBase>)new TranslateExtension { Text = key }).ProvideValue(null);
+                return new TranslateExtension { Text = key }.ProvideValue(null);
             }
         }
     }

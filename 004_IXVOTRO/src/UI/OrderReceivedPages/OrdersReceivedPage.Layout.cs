@@ -186,7 +186,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
             Grid.SetRow(searchBar, 1);
             searchBar.SetBinding(IsVisibleProperty, "IsSearchBarVisible");
             searchBar.TextChanged += fro_SearchBar_OrdersReceived_TextChanged;
-            searchBar.SetBinding(SearchBar.PlaceholderProperty, ((IMarkupExtension<BindingBase>)new TranslateExtension { Text = "plh_Search" }).ProvideValue(null));
+            searchBar.SetBinding(SearchBar.PlaceholderProperty, new TranslateExtension { Text = "plh_Search" }.ProvideValue(null));
             searchBar.SetBinding(SearchBar.TextProperty, "SearchText");
             searchBar.FontFamily = "RobotoRegular";
             searchBar.CancelButtonColor = FindResource<Color>("PrimaryTextColor");
