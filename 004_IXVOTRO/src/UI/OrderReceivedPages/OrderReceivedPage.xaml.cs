@@ -215,8 +215,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
 
                 // The search bar is resolved by name inside the popup's content grid because the
                 // page's generated field cannot reach into the popup template.
-                var _fro_SearchBar_NewItem = popupViewContent.FindByName<SearchBar>("fro_SearchBar_NewItem");
-                _fro_SearchBar_NewItem?.Focus();
+                popupViewContent.FindByName<SearchBar>("fro_SearchBar_NewItem")?.Focus();
             }
             catch (Exception ex)
             {
@@ -293,7 +292,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 // A keyword that parses as an int filters on Number, and any other keyword filters
                 // on Name. An empty or cleared search text does not parse, and every Name contains
                 // the empty string, so all lines are shown again.
-                if (int.TryParse(keyword, out int result))
+                if (int.TryParse(keyword, out _))
                 {
                     // ItemsSource becomes a lazy query over the view model's collection, so it is
                     // re-evaluated on enumeration, not copied.

@@ -228,7 +228,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
                     ObservableCollection<OrderReceivedModel> lc_OrderReceived_List = new ObservableCollection<OrderReceivedModel>();
 
                     // Si es un número
-                    if (int.TryParse(lc_Search, out int i))
+                    if (int.TryParse(lc_Search, out _))
                     {
                         foreach (var lc_OrderReceived in lc_VM.OrderReceived_List)
                         {
