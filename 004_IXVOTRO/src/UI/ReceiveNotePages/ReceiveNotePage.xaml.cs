@@ -46,9 +46,9 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 // Inicializar componentes
                 InitializeComponent();
 
-                // Fila de los items con ubicación en la vista extendida (plantilla ReceiveNoteItemTemplate de ReceiveNotePage.7)
+                // Fila de los items con ubicación en la vista extendida (plantilla ReceiveNoteItemTemplate de ReceiveNotePage.ItemWithLocationTemplate)
                 ((ReceiveNoteItemsSelector)Resources["ItemsSelector"]).ExtendedWithLocationTemplate = new DataTemplate(new ReceiveNoteItemTemplate(this).LoadDataTemplate);
-                // Fila extendida de los items sin ubicación (ReceiveNotePage.6)
+                // Fila extendida de los items sin ubicación (ReceiveNotePage.ExtendedItemTemplate)
                 ((ReceiveNoteItemsSelector)Resources["ItemsSelector"]).ExtendedTemplate = CreateReceiveNoteItemTemplate();
 
                 // Obtener el singleton del AppEngine
