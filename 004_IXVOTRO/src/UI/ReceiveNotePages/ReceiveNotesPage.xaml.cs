@@ -35,7 +35,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
         {
             try
             {
-                // The details a list row shows when expanded (ReceiveNotesPage.6), the rows' ContentTemplate in the XAML.
+                // The details a list row shows when expanded (ReceiveNotesPage.ExpandedRowTemplate), the rows' ContentTemplate in the XAML.
                 this.Resources.Add(nameof(ReceiveNotesListTemplate), new DataTemplate(new ReceiveNotesListTemplate.ReceiveNoteItemTemplate().LoadDataTemplate));
                 this.InitializeComponent();
 
