@@ -131,7 +131,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
         /// </summary>
         private void z_Initialize()
         {
-            // the item's additional text, notice and stock group (ReceiveNoteItemPage.4), under the menu items
+            // the item's additional text, notice and stock group (ReceiveNoteItemPage.ItemDetailsView), under the menu items
             fro_StackLayout_Item.Children.Add(CreateItemDetailsView());
         }
 
