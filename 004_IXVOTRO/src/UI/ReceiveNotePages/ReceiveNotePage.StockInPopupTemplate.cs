@@ -8,7 +8,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
 {
     public partial class ReceiveNotePage : ContentPage, IDisposable
     {
-        private sealed partial class pu
+        private sealed partial class StockInPopupTemplate
         {
             // Prvky, v ktorých sa šablóna načítava (stránka a jej predkovia); prázdne: zdroje sa berú z aplikácie.
             private readonly object[] parentValues = new object[0];

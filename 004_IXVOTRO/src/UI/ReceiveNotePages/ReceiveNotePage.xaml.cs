@@ -61,8 +61,8 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 // Cargar el DataContext
                 BindingContext = _WM;
 
-                // Contenido del popup de StockIn (plantilla pu)
-                fro_Popup_StockIn.ContentTemplate = new DataTemplate(() => new pu().LoadDataTemplate());
+                // Contenido del popup de StockIn (plantilla StockInPopupTemplate)
+                fro_Popup_StockIn.ContentTemplate = new DataTemplate(() => new StockInPopupTemplate().LoadDataTemplate());
 
                 // Plantillas de deslizamiento de los items: izquierda StockIn, derecha borrar
                 fro_SfListView_ReceiveNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
