@@ -91,9 +91,8 @@ namespace IXVOTRO.UI.ReceiveNotePages
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         // The message may arrive off the UI thread, so the scroll is posted to the
-                        // main thread. The value is cast to int and the row is placed at the top
-                        // without animation.
-                        fro_SfListView_ReceiveNoteItems.LayoutManager.ScrollToRowIndex((int)Index.Value, Syncfusion.ListView.XForms.ScrollToPosition.Start, false);
+                        // main thread. The row is placed at the top without animation.
+                        fro_SfListView_ReceiveNoteItems.LayoutManager.ScrollToRowIndex(Index.Value, Syncfusion.ListView.XForms.ScrollToPosition.Start, false);
                     });
                 });
             }
