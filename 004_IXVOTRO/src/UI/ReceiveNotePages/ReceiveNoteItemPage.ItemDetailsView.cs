@@ -160,10 +160,10 @@ namespace IXVOTRO.UI.ReceiveNotePages
 
         private static BindingBase Translate(string key)
         {
-            // TranslateExtension is used from code here, so it is called through its markup
-            // interface with a null service provider; the returned binding keeps the label text
-            // tied to the current language.
-            return ((IMarkupExtension<BindingBase>)new TranslateExtension { Text = key }).ProvideValue(null);
+            // TranslateExtension is used from code here, so it is asked for its binding with a
+            // null service provider; the returned binding keeps the label text tied to the
+            // current language.
+            return new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
 }

@@ -306,11 +306,10 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 };
                 Grid.SetRow(locationCaptionLabel, 4);
                 Grid.SetColumn(locationCaptionLabel, 1);
-                var locationCaption = new TranslateExtension { Text = "lbl_StockCardLocation_LowerCase" };
                 // The translate extension is used from code by asking it for a binding. A null
                 // service provider is passed, so it must not depend on XAML context; the caption
                 // then follows a language change like the XAML labels do.
-                locationCaptionLabel.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)locationCaption).ProvideValue(null));
+                locationCaptionLabel.SetBinding(Label.TextProperty, new TranslateExtension { Text = "lbl_StockCardLocation_LowerCase" }.ProvideValue(null));
                 itemGrid.Children.Add(locationCaptionLabel);
 
                 var locationLabel = new Label

@@ -188,10 +188,9 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 };
                 Grid.SetRow(setAndStockInLabel, 3);
                 Grid.SetColumn(setAndStockInLabel, 0);
-                var setAndStockInText = new IXVOTRO.Helpers.Language.TranslateExtension { Text = "btn_SetAndStockIn" };
                 // The translate extension is turned into a binding and is given no service
                 // provider, so the text comes from the extension's own lookup of the key.
-                setAndStockInLabel.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)setAndStockInText).ProvideValue(null));
+                setAndStockInLabel.SetBinding(Label.TextProperty, new IXVOTRO.Helpers.Language.TranslateExtension { Text = "btn_SetAndStockIn" }.ProvideValue(null));
                 // "Set and stock in" appears only while the warning is visible. "Stock in" is
                 // always shown.
                 setAndStockInLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsWarningOnStockInVisible"));
@@ -215,8 +214,7 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 };
                 Grid.SetRow(stockInLabel, 3);
                 Grid.SetColumn(stockInLabel, 1);
-                var stockInText = new IXVOTRO.Helpers.Language.TranslateExtension { Text = "btn_StockIn" };
-                stockInLabel.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)stockInText).ProvideValue(null));
+                stockInLabel.SetBinding(Label.TextProperty, new IXVOTRO.Helpers.Language.TranslateExtension { Text = "btn_StockIn" }.ProvideValue(null));
                 stockInLabel.SetValue(CornerRadiusEffect.CornerRadiusProperty, new CornerRadius(16));
                 stockInLabel.SetValue(TouchEffect.NativeAnimationProperty, true);
                 stockInLabel.SetBinding(TouchEffect.CommandProperty, new Binding("StockInButtonPressedPopupCommand"));

@@ -153,10 +153,9 @@ namespace IXVOTRO.UI.ReceiveNotePages
 
 				private static BindingBase Translate(string key)
 				{
-					IMarkupExtension<BindingBase> extension = new TranslateExtension { Text = key };
 					// Passing a null service provider assumes TranslateExtension needs none to
 					// build its binding.
-					return extension.ProvideValue(null);
+					return new TranslateExtension { Text = key }.ProvideValue(null);
 				}
 
 				private object FindByName(string name)
