@@ -137,7 +137,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
 
     /// <summary>
     /// The item's additional text, its notice and its stock group (ReleaseNoteItemPage.xaml), shown under the fields
-    /// of the page built in code (ReleaseNoteItemPage.2); it binds to the page's view model.
+    /// of the page built in code (ReleaseNoteItemPage.Layout.cs); it binds to the page's view model.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReleaseNoteItemDetailView : ContentView

@@ -123,7 +123,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             Button locationsButton = new Button { Text = "Locations" };
             locationsButton.SetBinding(Button.CommandProperty, "OpenLocationEditCommand");
 
-            // Serial or production numbers: the view model's menu, one row each (ReleaseNoteItemPage.6)
+            // Serial or production numbers: the view model's menu, one row each (ReleaseNoteItemPage.MenuItemTemplate.cs)
             StackLayout menuItemsList = new StackLayout();
             BindableLayout.SetItemTemplate(menuItemsList, CreateMenuItemTemplate());
             menuItemsList.SetBinding(BindableLayout.ItemsSourceProperty, "MenuItems");
