@@ -28,12 +28,12 @@ namespace IXVOTRO.UI.ReleaseNotePages
             {
                 InitializeComponent();
                 fro_Popup_StockOut.PopupView.ContentTemplate = new DataTemplate(CreateStockOutPopupContent);
-                // the new-item popup shows the find-by key (ReleaseNotePage.15)
+                // the new-item popup shows the find-by key (ReleaseNotePage.FindItemPopup.cs)
                 BindFindItemPopup(fro_Popup_NewItem);
-                // the item rows: ReleaseNotePage.4's row, or with the release-note setting's extended layout ReleaseNotePage.6's row and the row with the location (ReleaseNotePage.xaml); the menu's rows (ReleaseNotePage.10)
+                // the item rows: ReleaseNotePage.DefaultItemTemplate.cs's row, or with the release-note setting's extended layout ReleaseNotePage.ExtendedItemTemplate.cs's row and the row with the location (ReleaseNotePage.xaml); the menu's rows (ReleaseNotePage.MenuItemTemplate.cs)
                 fro_SfListView_ReleaseNoteItems.ItemTemplate = new ReleaseNoteItemsSelector { DefaultTemplate = new DataTemplate(new je { parentValues = new object[] { this } }.LoadDataTemplate), ExtendedTemplate = new DataTemplate(LoadDataTemplate), ExtendedWithLocationTemplate = (DataTemplate)Resources["ExtendedWithLocationTemplate"] };
                 fro_CollectionView_MenuItems.ItemTemplate = new DataTemplate(LoadMenuItemTemplate);
-                // the swipe tiles of the item rows (ReleaseNotePage.12 and .13); the swiped row goes to the view model
+                // the swipe tiles of the item rows (ReleaseNotePage.LeftSwipeTemplate.cs and RightSwipeTemplate.cs); the swiped row goes to the view model
                 fro_SfListView_ReleaseNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
                 fro_SfListView_ReleaseNoteItems.RightSwipeTemplate = CreateRightSwipeTemplate();
                 fro_SfListView_ReleaseNoteItems.SwipeEnded += (sender, e) => _ReleaseNoteViewModel.SfListViewSwipeEndedCommand.Execute(e);
