@@ -34,7 +34,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
             {
                 InitializeComponent();
 
-                // The list's entries are built in code (ReleaseNotesPage.4): the summary with the total, the details when expanded.
+                // The list's entries are built in code (ReleaseNotesPage.ItemView.cs): the summary with the total, the details when expanded.
                 fro_SfListView_ReleaseNotes.ItemTemplate = new DataTemplate(CreateReleaseNoteItemView);
 
                 // Get the Engine.
