@@ -8,7 +8,7 @@ namespace IXVOTRO.UI.ReleaseNotePages {
     /// </summary>
     public partial class ReleaseNotePage : ContentPage, System.IDisposable {
         
-        private sealed partial class je {
+        private sealed partial class DefaultItemTemplate {
 
             /// <summary>
             /// The row's parents, nearest first (the list, then the page), searched by FindByName and FindResource.

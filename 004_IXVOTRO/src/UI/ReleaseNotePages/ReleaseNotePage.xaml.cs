@@ -31,7 +31,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 // the new-item popup shows the find-by key (ReleaseNotePage.FindItemPopup.cs)
                 BindFindItemPopup(fro_Popup_NewItem);
                 // the item rows: ReleaseNotePage.DefaultItemTemplate.cs's row, or with the release-note setting's extended layout ReleaseNotePage.ExtendedItemTemplate.cs's row and the row with the location (ReleaseNotePage.xaml); the menu's rows (ReleaseNotePage.MenuItemTemplate.cs)
-                fro_SfListView_ReleaseNoteItems.ItemTemplate = new ReleaseNoteItemsSelector { DefaultTemplate = new DataTemplate(new je { parentValues = new object[] { this } }.LoadDataTemplate), ExtendedTemplate = new DataTemplate(LoadDataTemplate), ExtendedWithLocationTemplate = (DataTemplate)Resources["ExtendedWithLocationTemplate"] };
+                fro_SfListView_ReleaseNoteItems.ItemTemplate = new ReleaseNoteItemsSelector { DefaultTemplate = new DataTemplate(new DefaultItemTemplate { parentValues = new object[] { this } }.LoadDataTemplate), ExtendedTemplate = new DataTemplate(LoadDataTemplate), ExtendedWithLocationTemplate = (DataTemplate)Resources["ExtendedWithLocationTemplate"] };
                 fro_CollectionView_MenuItems.ItemTemplate = new DataTemplate(LoadMenuItemTemplate);
                 // the swipe tiles of the item rows (ReleaseNotePage.LeftSwipeTemplate.cs and RightSwipeTemplate.cs); the swiped row goes to the view model
                 fro_SfListView_ReleaseNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
