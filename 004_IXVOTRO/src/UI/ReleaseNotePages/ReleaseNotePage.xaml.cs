@@ -237,7 +237,7 @@ namespace IXVOTRO.UI.ReleaseNotePages
                 {
                     fro_SfListView_ReleaseNoteItems.ItemsSource = releaseNoteItems;
                 }
-                else if (int.TryParse(keyword, out int nameKeyword))
+                else if (int.TryParse(keyword, out _))
                 {
                     // ItemsSource is replaced with a lazy filtered view, so the list no longer
                     // points at the view model's collection until the filter is cleared and
