@@ -38,7 +38,6 @@ namespace IXVOTRO.UI.ReleaseNotePages
         {
             Device.BeginInvokeOnMainThread(async () =>
             {
-                var Navigation = this.Navigation;
                 if (this.Navigation.NavigationStack.Count > 0)
                 {
                     await Navigation.PopAsync();
