@@ -35,13 +35,13 @@ namespace IXVOTRO.UI.OrderReceivedPages
             try
             {
                 InitializeComponent();
-                // Šablóny zoznamu položiek a okna overenia množstva sú postavené v kóde; riadok s umiestnením (OrderReceivedPage.8)
+                // Šablóny zoznamu položiek a okna overenia množstva sú postavené v kóde; riadok s umiestnením (OrderReceivedPage.ItemWithLocationTemplate.cs)
                 // vyberá OrderReceivedItemsSelector podľa nastavení rozšíreného zobrazenia a triedenia položiek
                 DataTemplate lc_Row = new DataTemplate(CreateOrderReceivedItemView);
-                DataTemplate lc_LocationRow = new DataTemplate(new wn { parentValues = new object[] { this } }.LoadDataTemplate);
+                DataTemplate lc_LocationRow = new DataTemplate(new ItemWithLocationTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
                 fro_SfListView_OrderReceivedItems.ItemTemplate = new OrderReceivedItemsSelector { DefaultTemplate = lc_Row, ExtendedTemplate = lc_Row, ShowLocationTemplate = lc_LocationRow, ExtendedWithLocationTemplate = lc_LocationRow };
                 fro_Popup_Verify.ContentTemplate = new DataTemplate(new VerifyPopupTemplate(this).LoadDataTemplate);
-                // Dlaždice potiahnutia položiek (OrderReceivedPage.11 a .12); potiahnutá položka ide do view modelu
+                // Dlaždice potiahnutia položiek (OrderReceivedPage.RightSwipeTemplate.cs a .LeftSwipeTemplate.cs); potiahnutá položka ide do view modelu
                 fro_SfListView_OrderReceivedItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
                 fro_SfListView_OrderReceivedItems.RightSwipeTemplate = CreateRightSwipeTemplate();
                 fro_SfListView_OrderReceivedItems.SwipeEnded += (sender, e) => _VM.SfListViewSwipeEndedCommand.Execute(e);
@@ -215,8 +215,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
 
                 // The search bar is resolved by name inside the popup's content grid because the
                 // page's generated field cannot reach into the popup template.
-                var _fro_SearchBar_NewItem = popupViewContent.FindByName<SearchBar>("fro_SearchBar_NewItem");
-                _fro_SearchBar_NewItem?.Focus();
+                popupViewContent.FindByName<SearchBar>("fro_SearchBar_NewItem")?.Focus();
             }
             catch (Exception ex)
             {
@@ -293,7 +292,7 @@ namespace IXVOTRO.UI.OrderReceivedPages
                 // A keyword that parses as an int filters on Number, and any other keyword filters
                 // on Name. An empty or cleared search text does not parse, and every Name contains
                 // the empty string, so all lines are shown again.
-                if (int.TryParse(keyword, out int result))
+                if (int.TryParse(keyword, out _))
                 {
                     // ItemsSource becomes a lazy query over the view model's collection, so it is
                     // re-evaluated on enumeration, not copied.

@@ -46,9 +46,9 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 // Inicializar componentes
                 InitializeComponent();
 
-                // Fila de los items con ubicación en la vista extendida (plantilla ReceiveNoteItemTemplate de ReceiveNotePage.7)
+                // Fila de los items con ubicación en la vista extendida (plantilla ReceiveNoteItemTemplate de ReceiveNotePage.ItemWithLocationTemplate)
                 ((ReceiveNoteItemsSelector)Resources["ItemsSelector"]).ExtendedWithLocationTemplate = new DataTemplate(new ReceiveNoteItemTemplate(this).LoadDataTemplate);
-                // Fila extendida de los items sin ubicación (ReceiveNotePage.6)
+                // Fila extendida de los items sin ubicación (ReceiveNotePage.ExtendedItemTemplate)
                 ((ReceiveNoteItemsSelector)Resources["ItemsSelector"]).ExtendedTemplate = CreateReceiveNoteItemTemplate();
 
                 // Obtener el singleton del AppEngine
@@ -61,8 +61,8 @@ namespace IXVOTRO.UI.ReceiveNotePages
                 // Cargar el DataContext
                 BindingContext = _WM;
 
-                // Contenido del popup de StockIn (plantilla pu)
-                fro_Popup_StockIn.ContentTemplate = new DataTemplate(() => new pu().LoadDataTemplate());
+                // Contenido del popup de StockIn (plantilla StockInPopupTemplate)
+                fro_Popup_StockIn.ContentTemplate = new DataTemplate(() => new StockInPopupTemplate().LoadDataTemplate());
 
                 // Plantillas de deslizamiento de los items: izquierda StockIn, derecha borrar
                 fro_SfListView_ReceiveNoteItems.LeftSwipeTemplate = CreateLeftSwipeTemplate();
@@ -91,9 +91,8 @@ namespace IXVOTRO.UI.ReceiveNotePages
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         // The message may arrive off the UI thread, so the scroll is posted to the
-                        // main thread. The value is cast to int and the row is placed at the top
-                        // without animation.
-                        fro_SfListView_ReceiveNoteItems.LayoutManager.ScrollToRowIndex((int)Index.Value, Syncfusion.ListView.XForms.ScrollToPosition.Start, false);
+                        // main thread. The row is placed at the top without animation.
+                        fro_SfListView_ReceiveNoteItems.LayoutManager.ScrollToRowIndex(Index.Value, Syncfusion.ListView.XForms.ScrollToPosition.Start, false);
                     });
                 });
             }

@@ -632,12 +632,12 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 {
                     MenuItem tmp_item = new MenuItem
                     {
-                        ID = (int)stc_MenuItemsID.SerialNumber,
+                        ID = stc_MenuItemsID.SerialNumber,
                         MenuItemType = MenuItemType.Page,
                         Caption = AppResources.lbl_SerialNumbers,
                         ImageGlyph = Settings_Icons.Edit,
                         FontFamily = "IxvotroFont",
-                        ValueInt = (int)0,
+                        ValueInt = 0,
                         ValueText = string.Empty,
                         SwitchCheckedBool = false,
                         SwitchEnabledBool = false

@@ -1070,7 +1070,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     // plays; with AmountStockOut 4, 5 < 5 is false and it stays silent. The update
                     // above has already been made either way.
                     if (tmp_Found_ReleaseNoteItem.ItemValues.Amount_Unit <
-                        tmp_Found_ReleaseNoteItem.AmountStockOut + (decimal)1)
+                        tmp_Found_ReleaseNoteItem.AmountStockOut + 1)
                     {
                         try
                         {
@@ -1559,7 +1559,7 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             if (tmp_Index_ReleaseNoteItemModel_List != -1)
             {
                 int tmp_Index_ReleaseNoteItem_List = ReleaseNote_Selected.Items.IndexOf(ReleaseNote_Selected.Items
-                    .Where(ReleaseNoteItemModel => ReleaseNoteItemModel.ItemValues.RecordGUID == u_RecordGUID)
+                    .Where(ReleaseNoteItem => ReleaseNoteItem.ItemValues.RecordGUID == u_RecordGUID)
                     .FirstOrDefault());
                 if (tmp_Index_ReleaseNoteItem_List != -1)
                 {
