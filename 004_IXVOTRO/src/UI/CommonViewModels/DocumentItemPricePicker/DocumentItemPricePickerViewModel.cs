@@ -275,7 +275,6 @@ namespace IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker
             {
                 try
                 {
-                    IsRunning = true;
                     // The index is recomputed from the returned item, so a manual price that
                     // matches a listed one is saved with that list index.
                     _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index = _AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceEngine.GetPriceIndex(lc_PriceItem.Price, lc_PriceItem.Discount);
