@@ -145,8 +145,7 @@ namespace Solletia.CrashAnalytics.Models
                 DeviceID = u_CrashAnalytics.DeviceID;
                 DeviceInfo = u_CrashAnalytics.DeviceInfo;
                 DeviceOS = u_CrashAnalytics.DeviceOS;
-                // DateTimeCreate is not filled here and keeps its default
-                // value in the upload model.
+                // DateTimeCreate is not filled here and keeps its default value in the upload model.
                 TelemetryDate = u_CrashAnalytics.TelemetryDate;
 
                 TelemetryType = u_CrashAnalytics.TelemetryType;
