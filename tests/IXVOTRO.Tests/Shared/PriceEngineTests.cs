@@ -42,6 +42,15 @@ namespace IXVOTRO.Tests.Shared
         }
 
         [Fact]
+        public void Prices_ThatCannotBeCalculated_GiveAnErrorAndNoPriceOfMinusOne()
+        {
+            // an output unit without a name: the card's price can't be converted to it
+            PriceEngine lc_Engine = Engine();
+            Assert.False(lc_Engine.SetOutputMode(enm_Price_UserInput_VATMode.set_price_WithVAT, 20m, new DocumentItemUnitInfo { Name = null }).Result);
+            Assert.DoesNotContain(-1m, Prices(lc_Engine));
+        }
+
+        [Fact]
         public void DocumentDiscount_IsOfferedOnPricesThatAllowIt_CappedByDiscountMax()
         {
             PriceEngine lc_Engine = Engine();

@@ -610,7 +610,7 @@ namespace Solletia.OBERON.Shared.Common.Document
             }
             catch (Exception ex)
             {
-                result = ZalvonoException.Get("z_GeneratePrices error:  " + ex.Message);
+                ZalvonoException.Throw("z_GeneratePrices error:  " + ex.Message);
             }
 
             return result;
@@ -623,8 +623,8 @@ namespace Solletia.OBERON.Shared.Common.Document
 
             DocumentItem documentItem = null;
 
-            // Stays -1 if any step below throws, because the catch only builds an error object;
-            // callers then receive -1 as the price and not an exception.
+            // Stays -1 only until the price is calculated; if any step below throws, the catch
+            // throws the error on, so no price is returned.
             decimal calculatedPrice = decimal.MinusOne;
 
             try
@@ -815,7 +815,7 @@ namespace Solletia.OBERON.Shared.Common.Document
             }
             catch (Exception ex)
             {
-                ZalvonoException.Get("PriceEngine GenerateOnePrice error: " + ex.Message);
+                ZalvonoException.Throw("PriceEngine GenerateOnePrice error: " + ex.Message);
                 
             }
             finally
