@@ -1071,8 +1071,9 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         }
                         else if (ReceiveNoteItem_Selected.ItemValues.Discount != 0)
                         {
-                            ReceiveNoteItem_Selected.ItemValues.PriceSET(ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_Unit, Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
-                            ReceiveNoteItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
+                            decimal tmp_Discount = ReceiveNoteItem_Selected.ItemValues.Discount;
+                            ReceiveNoteItem_Selected.ItemValues.PriceSET(ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_WithoutDiscount_Unit, Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
+                            ReceiveNoteItem_Selected.ItemValues.Discount = tmp_Discount;
                         }
                         break;
                     case enm_ChangeValue_Type.VAT_Rate:

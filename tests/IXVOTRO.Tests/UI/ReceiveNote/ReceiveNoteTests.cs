@@ -162,6 +162,33 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
+        public void Unit_ChangedOnADiscountedItemWithNoPricePicked_KeepsItsDiscountAndLinePrice()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 101);
+            lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 3 } };
+            try
+            {
+                AppEngine.AppEngine lc_Engine = z_OpenReceiveNotes();
+                ReceiveNoteViewModel lc_Note = z_NewNote();
+                CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000101"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the new item");
+                // 2 bal (the card's unit for receipts) of 100 ks, 200 x 0.06 less 10 % a line of its own (0.05 a piece), no price picked
+                ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(2);
+                var lc_Values = lc_Item.ReceiveNoteItem_Selected.ItemValues;
+                CoreHost.Run(() => { lc_Values.Discount = 10; lc_Engine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index = -1; return true; });
+                foreach (string lc_Unit in new[] { "ks", "bal" })
+                {
+                    CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = lc_Unit);
+                    Assert.Equal((lc_Unit, 200m, 10m, 10.00m), (lc_Item.Unit, lc_Values.Amount_Unit, lc_Values.Discount, lc_Values.Price_WithVAT));
+                }
+            }
+            finally
+            {
+                lc_Card.UnitOthers = null;
+            }
+        }
+
+        [Fact]
         public void ItemNotice_TypedOnTheItemPage_IsThereWhenTheItemIsOpenedAgain()
         {
             string lc_Number = z_SavedWithItem(p => CoreHost.All<Editor>(p).Single().Text = "Poškodený obal");
