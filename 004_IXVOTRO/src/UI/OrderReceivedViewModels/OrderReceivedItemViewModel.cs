@@ -879,8 +879,9 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         {
                             if (OrderReceivedItem_Selected.ItemValues.Discount != decimal.Zero)
                             {
-                                OrderReceivedItem_Selected.ItemValues.PriceSET(OrderReceivedItem_Selected.ItemValues.Price_WithVAT_Unit, Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
-                                OrderReceivedItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
+                                decimal tmp_Discount = OrderReceivedItem_Selected.ItemValues.Discount;
+                                OrderReceivedItem_Selected.ItemValues.PriceSET(OrderReceivedItem_Selected.ItemValues.Price_WithVAT_WithoutDiscount_Unit, Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
+                                OrderReceivedItem_Selected.ItemValues.Discount = tmp_Discount;
                             }
                         }
                         break;

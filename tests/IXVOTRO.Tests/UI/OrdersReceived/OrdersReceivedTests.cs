@@ -300,6 +300,42 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.WaitFor(() => lc_Item.OrderReceivedItem_Selected.ItemValues.VAT_Rate == 5m && !lc_Item.IsRunning, "the rate on the item");
         }
 
+        [Fact]
+        public void OrderItem_UnitChangedOnADiscountedItemWithNoPricePicked_KeepsItsDiscountAndLinePrice()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 101);
+            lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 3 } };
+            try
+            {
+                OrdersReceivedViewModel lc_List = z_OpenList(false);
+                CoreHost.Run(() => { lc_List.NewOrderReceivedCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the new order");
+                OrderReceivedViewModel lc_Order = z_VM<OrderReceivedViewModel>();
+                CoreHost.Run(() => { lc_Order.SearchText_Popup = "8580000000101"; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
+                CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
+                OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+                CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+                CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = "ks");
+                CoreHost.WaitFor(() =>
+                {
+                    if (lc_Item.Amount != 200m && !lc_Item.IsRunning) lc_Item.AmountChangedCommand.Execute(200m);
+                    return lc_Item.Amount == 200m && !lc_Item.IsRunning;
+                }, "the amount");
+                // the line carries a discount of its own, no price picked for it; then the package unit picked and the piece again
+                var lc_Values = lc_Item.OrderReceivedItem_Selected.ItemValues;
+                decimal lc_Price = CoreHost.Run(() => { lc_Values.Discount = 10; DependencyService.Resolve<AppEngine.AppEngine>().RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index = -1; return lc_Values.Price_WithVAT; });
+                foreach (string lc_Unit in new[] { "bal", "ks" })
+                {
+                    CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = lc_Unit);
+                    Assert.Equal((lc_Unit, 200m, 10m, lc_Price), (lc_Item.Unit, lc_Values.Amount_Unit, lc_Values.Discount, lc_Values.Price_WithVAT));
+                }
+            }
+            finally
+            {
+                lc_Card.UnitOthers = null;
+            }
+        }
+
         /// <summary>Opens the order's shipping page and saves a new package of this type and weight there; returns the
         /// page's view model, and in u_Before how many packages it had.</summary>
         private static ShippingViewModel z_AddPackage(OrderReceivedViewModel u_Order, string u_Type, decimal u_Weight, out int u_Before)
