@@ -1056,12 +1056,13 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             else
                                 if (ReleaseNoteItem_Selected.ItemValues.Discount != 0)
                             {
-								ReleaseNoteItem_Selected.ItemValues.PriceSET(ReleaseNoteItem_Selected.ItemValues.Price_WithVAT_Unit
+								decimal tmp_Discount = ReleaseNoteItem_Selected.ItemValues.Discount;
+								ReleaseNoteItem_Selected.ItemValues.PriceSET(ReleaseNoteItem_Selected.ItemValues.Price_WithVAT_WithoutDiscount_Unit
 									, Unit
 									, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT 
 									, true);
 
-								ReleaseNoteItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
+								ReleaseNoteItem_Selected.ItemValues.Discount = tmp_Discount;
 							}
                         }
                         break;

@@ -182,6 +182,35 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             Assert.Equal(5, Assert.Single(z_Send(lc_Note).Items).VatRate);
         }
 
+        [Fact]
+        public void ItemPage_UnitChangedOnADiscountedItemWithNoPricePicked_KeepsItsDiscountAndLinePrice()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 101);
+            lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 3 } };
+            try
+            {
+                z_OpenItem(z_NewNote(), "8580000000101");
+                ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+                var lc_Units = CoreHost.Run(() => z_Current().FindByName<Syncfusion.XForms.ComboBox.SfComboBox>("fro_combobox_Units"));
+                CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+                CoreHost.Run(() => lc_Units.SelectedItem = "ks");
+                z_Amount(lc_Item, 200);
+                // the line carries a discount of its own, no price picked for it; then the package unit picked and the piece again
+                var lc_Values = lc_Item.ReleaseNoteItem_Selected.ItemValues;
+                decimal lc_Price = CoreHost.Run(() => { lc_Values.Discount = 10; s_Engine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index = -1; return lc_Values.Price_WithVAT; });
+                foreach (string lc_Unit in new[] { "bal", "ks" })
+                {
+                    CoreHost.Run(() => lc_Units.SelectedItem = lc_Unit);
+                    CoreHost.WaitFor(() => !lc_Item.IsRunning, "the unit taken");
+                    Assert.Equal((lc_Unit, 200m, 10m, lc_Price), (lc_Item.Unit, lc_Values.Amount_Unit, lc_Values.Discount, lc_Values.Price_WithVAT));
+                }
+            }
+            finally
+            {
+                lc_Card.UnitOthers = null;
+            }
+        }
+
         private ReleaseNoteViewModel z_NewNote()
         {
             z_OpenReleaseNotes();
