@@ -1151,9 +1151,9 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             {
                 IsRunning = true;
 
-                // A value typed into the focused quantity field may not have been committed yet.
-                // This queues a main-thread step that reads the field, removes focus and sends the
-                // value through AmountChanged.
+                // The quantity field pushes each typed key (OnKeyFocus), so a value typed into the
+                // focused field has been committed already. This queues a main-thread step that
+                // reads the field, removes focus and sends the value through AmountChanged.
                 Unfocus_Amount();
 
                 // Zero means no quantity. AmountChanged never writes zero into the item, so this

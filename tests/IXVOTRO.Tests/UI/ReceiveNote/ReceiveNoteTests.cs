@@ -162,6 +162,22 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
+        public void Amount_TypedOnTheItemPage_IsSavedWhileTheFieldKeepsTheFocus()
+        {
+            z_OpenReceiveNotes();
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000102"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the new item");
+            ReceiveNoteItemViewModel lc_Item = z_VM<ReceiveNoteItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            // typed, as a user does, and the save tapped before the field loses its focus
+            CoreHost.Run(() => CoreHost.All<Entry>(z_Current().FindByName<Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown>("fro_NumericUpDown_PhysicalAmount")).Single().Text = "7");
+            z_SaveItem(lc_Item);
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage && lc_Note.ReceiveNoteItemModel_List.Count == 1, "the item on the note");
+            Assert.Equal(7, lc_Note.ReceiveNoteItemModel_List[0].Amount_Unit);
+        }
+
+        [Fact]
         public void Unit_ChangedOnADiscountedItemWithNoPricePicked_KeepsItsDiscountAndLinePrice()
         {
             OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 101);
