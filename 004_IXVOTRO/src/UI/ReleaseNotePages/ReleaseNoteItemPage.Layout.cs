@@ -77,6 +77,8 @@ namespace IXVOTRO.UI.ReleaseNotePages
 
             // Quantity and unit
             fro_NumericUpDown_PhysicalAmount = new Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown();
+            // Each typed key is pushed as the value, so a save tapped while the field has focus reads the typed amount.
+            fro_NumericUpDown_PhysicalAmount.SetValue(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.ValueChangeModeProperty, Syncfusion.SfNumericUpDown.XForms.ValueChangeMode.OnKeyFocus);
             fro_NumericUpDown_PhysicalAmount.SetBinding(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.ValueProperty, "Amount", BindingMode.TwoWay);
             fro_NumericUpDown_PhysicalAmount.SetBinding(Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown.MaximumDecimalDigitsProperty, "SelectQuantityDecimalDigits");
             // The view model's Amount is read-only; a typed amount goes to its AmountChangedCommand.

@@ -1144,8 +1144,9 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             {
                 IsRunning = true;
 
-                // This commits a value still being typed in the quantity field before the amount
-                // is checked. The control is looked up by its XAML name.
+                // The quantity field pushes each typed key (OnKeyFocus), so a value typed into it is
+                // committed before the amount is checked; this then removes its focus. The control
+                // is looked up by its XAML name.
                 Unfocus_Amount();
 
                 // A zero quantity cannot be saved. AmountChanged stores zero here but does not

@@ -525,6 +525,23 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
+        public void Amount_TypedOnTheItemPage_IsSavedWhileTheFieldKeepsTheFocus()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_OpenItem(lc_Note, "8580000000102");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            // typed, as a user does, and the save tapped (again while the page is busy) before the field loses its focus
+            CoreHost.Run(() => CoreHost.All<Entry>(z_Current().FindByName<SfNumericUpDown>("fro_NumericUpDown_PhysicalAmount")).Single().Text = "7");
+            CoreHost.WaitFor(() =>
+            {
+                if (z_Current() is ReleaseNoteItemPage && !lc_Item.IsRunning) lc_Item.SaveItemCommand.Execute(null);
+                return z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1;
+            }, "the item on the note");
+            Assert.Equal(7, lc_Note.ReleaseNoteItemModel_List[0].Amount_Unit);
+        }
+
+        [Fact]
         public void ZeroAmount_IsReported_AndTheItemStaysOpen()
         {
             ReleaseNoteViewModel lc_Note = z_NewNote();
