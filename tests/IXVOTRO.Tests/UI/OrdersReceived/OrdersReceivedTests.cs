@@ -301,6 +301,24 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
         }
 
         [Fact]
+        public void OrderItem_AmountTyped_IsSavedWhileTheFieldKeepsTheFocus()
+        {
+            OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
+            CoreHost.Run(() => { lc_Order.OrderReceivedItemClickedCommand.Execute(lc_Order.OrderReceivedItemModel_List.First(x => x.Number == "000101")); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the item");
+            OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            // typed, as a user does, and the save tapped (again while the page is busy) before the field loses its focus
+            CoreHost.Run(() => CoreHost.All<Entry>(z_Current().FindByName<Syncfusion.SfNumericUpDown.XForms.SfNumericUpDown>("fro_NumericUpDown_PhysicalAmount")).Single().Text = "40");
+            CoreHost.WaitFor(() =>
+            {
+                if (z_Current() is OrderReceivedItemPage && !lc_Item.IsRunning) lc_Item.SaveItemCommand.Execute(null);
+                return z_Current() is OrderReceivedPage;
+            }, "the order again");
+            Assert.Equal(40m, CoreHost.Run(() => lc_Order.OrderReceived_Selected.Items.First(x => x.ItemValues.Number == "000101").ItemValues.Amount_Unit));
+        }
+
+        [Fact]
         public void OrderItem_UnitChangedOnADiscountedItemWithNoPricePicked_KeepsItsDiscountAndLinePrice()
         {
             OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 101);
