@@ -1071,8 +1071,9 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         }
                         else if (ReceiveNoteItem_Selected.ItemValues.Discount != 0)
                         {
-                            ReceiveNoteItem_Selected.ItemValues.PriceSET(ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_Unit, Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
-                            ReceiveNoteItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
+                            decimal tmp_Discount = ReceiveNoteItem_Selected.ItemValues.Discount;
+                            ReceiveNoteItem_Selected.ItemValues.PriceSET(ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_WithoutDiscount_Unit, Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
+                            ReceiveNoteItem_Selected.ItemValues.Discount = tmp_Discount;
                         }
                         break;
                     case enm_ChangeValue_Type.VAT_Rate:
@@ -1150,9 +1151,9 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
             {
                 IsRunning = true;
 
-                // A value typed into the focused quantity field may not have been committed yet.
-                // This queues a main-thread step that reads the field, removes focus and sends the
-                // value through AmountChanged.
+                // The quantity field pushes each typed key (OnKeyFocus), so a value typed into the
+                // focused field has been committed already. This queues a main-thread step that
+                // reads the field, removes focus and sends the value through AmountChanged.
                 Unfocus_Amount();
 
                 // Zero means no quantity. AmountChanged never writes zero into the item, so this

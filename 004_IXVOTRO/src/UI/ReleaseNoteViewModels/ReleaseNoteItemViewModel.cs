@@ -1056,12 +1056,13 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             else
                                 if (ReleaseNoteItem_Selected.ItemValues.Discount != 0)
                             {
-								ReleaseNoteItem_Selected.ItemValues.PriceSET(ReleaseNoteItem_Selected.ItemValues.Price_WithVAT_Unit
+								decimal tmp_Discount = ReleaseNoteItem_Selected.ItemValues.Discount;
+								ReleaseNoteItem_Selected.ItemValues.PriceSET(ReleaseNoteItem_Selected.ItemValues.Price_WithVAT_WithoutDiscount_Unit
 									, Unit
 									, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT 
 									, true);
 
-								ReleaseNoteItem_Selected.ItemValues.Discount = PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount;
+								ReleaseNoteItem_Selected.ItemValues.Discount = tmp_Discount;
 							}
                         }
                         break;
@@ -1143,8 +1144,9 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             {
                 IsRunning = true;
 
-                // This commits a value still being typed in the quantity field before the amount
-                // is checked. The control is looked up by its XAML name.
+                // The quantity field pushes each typed key (OnKeyFocus), so a value typed into it is
+                // committed before the amount is checked; this then removes its focus. The control
+                // is looked up by its XAML name.
                 Unfocus_Amount();
 
                 // A zero quantity cannot be saved. AmountChanged stores zero here but does not
