@@ -13,8 +13,7 @@ namespace IXVOTRO.Tests.Core
 
         public ReceiveNoteTests(CoreServerFixture u_Fixture) { prp_Fixture = u_Fixture; }
 
-        [Fact]
-        public void ReceiveNote_SavedThenLoadedBack_AndAChangedNoticeSaved()
+        private AppEngine.AppEngine z_LoggedIn()
         {
             AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
             Assert.True(lc_Engine.Connect().Result.Result);
@@ -26,7 +25,13 @@ namespace IXVOTRO.Tests.Core
             var lc_NoteSettings = lc_Engine.AppConfigurationIXVOTRO.UserSettings.ReceiveNoteSettings;
             lc_NoteSettings.MovementTypeName_LastTimeSelected = "P-Faktúra";
             lc_NoteSettings.ReceiveNoteMovementType_List = new System.Collections.Generic.List<string> { "P-Faktúra" };
-            var lc_Features = lc_Engine.RunTimeData.ReceiveNoteFeatures;
+            return lc_Engine;
+        }
+
+        [Fact]
+        public void ReceiveNote_SavedThenLoadedBack_AndAChangedNoticeSaved()
+        {
+            var lc_Features = z_LoggedIn().RunTimeData.ReceiveNoteFeatures;
 
             Assert.True(lc_Features.ReceiveNote_New().Result);
             ReceiveNote lc_New = lc_Features.ReceiveNote_Selected;
@@ -49,6 +54,23 @@ namespace IXVOTRO.Tests.Core
             Assert.True(lc_Result.Result, lc_Result.Message);
             Assert.True(lc_Features.ReceiveNote_Load(lc_Listed.RecordGUID).Result);
             Assert.Equal("Dodávka skrutiek a matíc", lc_Features.ReceiveNote_Selected.Notice);
+        }
+
+        [Fact]
+        public void ReceiveNote_WhoseItemFailsToConvert_IsNotSentAsSaved()
+        {
+            AppEngine.AppEngine lc_Engine = z_LoggedIn();
+            var lc_Features = lc_Engine.RunTimeData.ReceiveNoteFeatures;
+            Assert.True(lc_Features.ReceiveNote_New().Result);
+            ReceiveNote lc_New = lc_Features.ReceiveNote_Selected;
+            lc_New.Notice = "Dodávka bez hodnôt položky";
+            // ReceiveNoteItem leaves ItemValues null when it cannot build them: the item's conversion then throws
+            lc_New.Items.Add(new ReceiveNoteItem(lc_Engine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration) { IDNum_StockCard = 102, ItemValues = null });
+            OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE lc_Saved = new OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE();
+            Assert.False(lc_Features.ReceiveNote_Add(lc_New, ref lc_Saved).Result);
+
+            Assert.True(lc_Features.ReceiveNotes_Load().Result);
+            Assert.DoesNotContain(lc_Features.ReceiveNotes, x => x.Notice == "Dodávka bez hodnôt položky");
         }
     }
 }

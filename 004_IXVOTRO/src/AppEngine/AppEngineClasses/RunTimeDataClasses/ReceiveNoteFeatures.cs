@@ -1344,6 +1344,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             {
                 this._AppEngine.TrackError(ex, TraceEventType.Error, 1,
                                   $"{this.getClassName()} - To_WsReceiveNote: {ex.Message}.");
+                throw;
             } // catch Exception
         }
 
@@ -1403,6 +1404,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             {
                 this._AppEngine.TrackError(ex, TraceEventType.Error, 1,
                                   $"{this.getClassName()} - To_WsReceiveNoteHeader: {ex.Message}.");
+                throw;
             } // catch Exception
         }
         #endregion From IXVOTRO To WS Objects

@@ -173,8 +173,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
         }
 
         /// <summary>
-        /// Copies a local item onto a back-office item; exceptions are logged and the target may be
-        /// left partly filled.
+        /// Copies a local item onto a back-office item; exceptions are logged and passed on, so a
+        /// partly filled target is not sent.
         /// </summary>
         public void To_WsReceiveNoteItem(Solletia.OBERON.Stock.ReceiveNotes.ReceiveNoteItem u_ReceiveNote_Item, ref OBERONServiceGen2.ReceiveNoteItem urf_Ws_ReceiveNote_Item)
         {
@@ -240,6 +240,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception vr_Exception_Internal)
             {
                 _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - To_WsReceiveNote: {vr_Exception_Internal.Message}.");
+                throw;
             }
         }
 
@@ -267,6 +268,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception vr_Exception_Internal)
             {
                 _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - {nameof(To_WsReceiveNote_Items)}: {vr_Exception_Internal.Message}.");
+                throw;
             }
         }
 
