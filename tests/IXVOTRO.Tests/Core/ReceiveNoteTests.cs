@@ -57,6 +57,18 @@ namespace IXVOTRO.Tests.Core
         }
 
         [Fact]
+        public void ReceiveNoteItem_FromStockCard_WithNoNoteSelected_ReturnsTheError()
+        {
+            AppEngine.AppEngine lc_Engine = z_LoggedIn();
+            var lc_Config = lc_Engine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration;
+            ReceiveNoteItem lc_Item = new ReceiveNoteItem(lc_Config);
+            Assert.Null(lc_Engine.RunTimeData.ReceiveNoteFeatures.ReceiveNote_Selected);
+            ZalvonoException lc_Result = lc_Engine.RunTimeData.ReceiveNoteItemFeatures.From_StockCard(Stock.StockTestData.Card(lc_Config), ref lc_Item);
+            Assert.False(lc_Result.Result);
+            Assert.NotEmpty(lc_Result.Message);
+        }
+
+        [Fact]
         public void ReceiveNote_WhoseItemFailsToConvert_IsNotSentAsSaved()
         {
             AppEngine.AppEngine lc_Engine = z_LoggedIn();

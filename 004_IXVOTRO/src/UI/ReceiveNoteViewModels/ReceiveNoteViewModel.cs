@@ -1462,7 +1462,8 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                 ReceiveNoteItem cls_ReceiveNoteItem = new ReceiveNoteItem(_AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration);
 
                 // Naplnenie základných atribútov
-                _AppEngine.RunTimeData.ReceiveNoteItemFeatures.From_StockCard(_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected, ref cls_ReceiveNoteItem);
+                cls_ZalvonoException = _AppEngine.RunTimeData.ReceiveNoteItemFeatures.From_StockCard(_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected, ref cls_ReceiveNoteItem);
+                if (!cls_ZalvonoException.Result) return cls_ZalvonoException;
 
                 // zapamätáme si vybraný variant. v prípade že sa nevybral vynecháme, zvyšok ostane neprítomný v prílemke
                 if (u_Variant != null)

@@ -44,7 +44,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
         /// <summary>
         /// Fills a new receipt line from a stock card, using the movement type of the currently
-        /// selected receipt note; that note must be selected, or the exception is only logged.
+        /// selected receipt note; that note must be selected, or the exception is logged and returned.
         /// </summary>
         public ZalvonoException From_StockCard(StockCard u_StockCard, ref Solletia.OBERON.Stock.ReceiveNotes.ReceiveNoteItem urf_ReceiveNote_Item)
         {
@@ -78,6 +78,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception vr_Exception_Internal)
             {
                 _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - {nameof(From_StockCard)}: {vr_Exception_Internal.Message}.");
+                vr_Exception = ZalvonoException.Get(vr_Exception_Internal.Message, vr_Exception_Internal);
             }
             return vr_Exception;
         }
