@@ -195,6 +195,7 @@ namespace IXVOTRO.UI.SettingsViewModels
         /// </summary>
         public async Task StartBluetoothSearchDevices()
         {
+            EventHandler<DeviceEventArgs> lc_DeviceDiscovered = null;
             try
             {
                 if (PullToRefreshIsRunning)
@@ -234,10 +235,9 @@ namespace IXVOTRO.UI.SettingsViewModels
 
                 IAdapter adapter = CrossBluetoothLE.Current.Adapter;
 
-                // A new handler is attached on every call, and none is ever detached. After n
-                // scans each discovery runs n handlers, and the duplicate check below is what
-                // keeps the list from filling with repeats.
-                adapter.DeviceDiscovered += (object s, DeviceEventArgs a) =>
+                // The handler is attached for this scan only and detached in finally when it
+                // ends, so the shared adapter does not keep it (and this view model) after it.
+                lc_DeviceDiscovered = (object s, DeviceEventArgs a) =>
                 {
                     BluetoothDevice tmp_Device = new BluetoothDevice();
 
@@ -260,6 +260,7 @@ namespace IXVOTRO.UI.SettingsViewModels
                     BluetoothDevice_List.Add(tmp_Device);
                     OnPropertyChanged("BluetoothDevice_List");
                 };
+                adapter.DeviceDiscovered += lc_DeviceDiscovered;
 
                 adapter.ScanMode = ScanMode.Balanced;
                 // 15000 ms, so one scan lasts at most 15 seconds.
@@ -275,6 +276,7 @@ namespace IXVOTRO.UI.SettingsViewModels
             }
             finally
             {
+                CrossBluetoothLE.Current.Adapter.DeviceDiscovered -= lc_DeviceDiscovered;
                 PullToRefreshIsRunning = false;
             }
         }

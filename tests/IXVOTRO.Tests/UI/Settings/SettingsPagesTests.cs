@@ -334,11 +334,10 @@ namespace IXVOTRO.Tests.UI.Settings
             Assert.Equal(DateTime.MinValue, lc_Engine.AppConfigurationIXVOTRO.UserSettings.FileLoggingStopTime);
         }
 
-        [Fact]
-        public void Bluetooth_ScannerListed_Picked_ItsPageConnects_AndAValueItSendsArrivesAsAScannedCode()
+        /// <summary>As MainActivity: Essentials knows the activity; the user has allowed location (BLE scans need it);
+        /// Bluetooth is on.</summary>
+        private static BluetoothLE z_BluetoothOn()
         {
-            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
-            // As MainActivity: Essentials knows the activity; the user has allowed location (BLE scans need it).
             CoreHost.Run(() =>
             {
                 Xamarin.Essentials.Platform.Init(CoreHost.Activity, null);
@@ -347,6 +346,14 @@ namespace IXVOTRO.Tests.UI.Settings
             });
             BluetoothLE lc_Phone = (BluetoothLE)CrossBluetoothLE.Current;
             lc_Phone.State = BluetoothState.On;
+            return lc_Phone;
+        }
+
+        [Fact]
+        public void Bluetooth_ScannerListed_Picked_ItsPageConnects_AndAValueItSendsArrivesAsAScannedCode()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            BluetoothLE lc_Phone = z_BluetoothOn();
             BleCharacteristic lc_Measure = new BleCharacteristic { Id = new Guid("00002aa1-0000-1000-8000-00805f9b34fb") };
             BleService lc_Service = new BleService { Id = new Guid("0000feea-0000-1000-8000-00805f9b34fb") };
             lc_Service.Characteristics.Add(lc_Measure);
@@ -380,6 +387,41 @@ namespace IXVOTRO.Tests.UI.Settings
                 lc_Phone.BleAdapter.Devices.Remove(lc_Scanner);
                 lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Identifier = lc_Engine.AppConfigurationIXVOTRO.UserSettings.BTDevice_Address = "";
                 lc_Engine.AppConfigurationIXVOTRO.UserSettings.Save();
+            }
+        }
+
+        [Fact]
+        public void Bluetooth_ListLeftAndOpenedAgain_TheLeftListTakesNoMoreScanners()
+        {
+            AppEngine.AppEngine lc_Engine = z_StartApp(true, "");
+            BluetoothLE lc_Phone = z_BluetoothOn();
+            BleDevice[] lc_Scanners = new BleDevice[2];
+            for (byte i = 0; i < lc_Scanners.Length; i++)
+            {
+                lc_Scanners[i] = new BleDevice { Id = Guid.NewGuid(), NativeDevice = "AA:BB:CC:DD:EE:0" + i };
+                lc_Scanners[i].Records.Add(new AdvertisementRecord(AdvertisementRecordType.UuidsComplete16Bit, new byte[] { 0xFE, 0xE7 }));
+                lc_Scanners[i].Records.Add(new AdvertisementRecord(AdvertisementRecordType.ManufacturerSpecificData, new byte[] { 0x12, 0x34, i }));
+            }
+            lc_Phone.BleAdapter.Devices.Add(lc_Scanners[0]);
+            DependencyService.Register<IBluetoothNativeDevice, BluetoothTests.AddressRecognizer>();
+            try
+            {
+                BluetoothDeviceListViewModel lc_Left = (BluetoothDeviceListViewModel)z_Open<BluetoothDeviceListPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_BluetoothDeviceList).BindingContext;
+                CoreHost.WaitFor(() => lc_Left.BluetoothDevice_List.Count == 1, "the first scanner in the list");
+                CoreHost.Run(() => { lc_Left.GoBack(); return true; });
+                CoreHost.WaitFor(() => !(z_Current() is BluetoothDeviceListPage) && !lc_Left.PullToRefreshIsRunning, "the list left, its scan stopped");
+
+                // a second scanner comes in reach and the list is opened again: it finds both, the left one stays as it was
+                lc_Phone.BleAdapter.Devices.Add(lc_Scanners[1]);
+                BluetoothDeviceListViewModel lc_Again = (BluetoothDeviceListViewModel)z_Open<BluetoothDeviceListPage>(lc_Engine, AppEngine.AppNavigation.enm_IXVOTRO_PageNumbers.Settings_BluetoothDeviceList).BindingContext;
+                CoreHost.WaitFor(() => lc_Again.BluetoothDevice_List.Count == 2, "both scanners in the new list");
+                Assert.Single(lc_Left.BluetoothDevice_List);
+            }
+            finally
+            {
+                lc_Phone.BleAdapter.StopScanningForDevicesAsync().Wait();
+                foreach (BleDevice lc_Scanner in lc_Scanners)
+                    lc_Phone.BleAdapter.Devices.Remove(lc_Scanner);
             }
         }
 
