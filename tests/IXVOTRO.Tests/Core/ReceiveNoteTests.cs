@@ -66,6 +66,17 @@ namespace IXVOTRO.Tests.Core
             ZalvonoException lc_Result = lc_Engine.RunTimeData.ReceiveNoteItemFeatures.From_StockCard(Stock.StockTestData.Card(lc_Config), ref lc_Item);
             Assert.False(lc_Result.Result);
             Assert.NotEmpty(lc_Result.Message);
+
+            // the release-note line alike, with no release note selected; the order line with no card
+            Solletia.OBERON.Stock.ReleaseNotes.ReleaseNoteItem lc_Out = new Solletia.OBERON.Stock.ReleaseNotes.ReleaseNoteItem(lc_Config);
+            Assert.Null(lc_Engine.RunTimeData.ReleaseNoteFeatures.ReleaseNote_Selected);
+            lc_Result = lc_Engine.RunTimeData.ReleaseNoteItemFeatures.From_StockCard(Stock.StockTestData.Card(lc_Config), ref lc_Out);
+            Assert.False(lc_Result.Result);
+            Assert.NotEmpty(lc_Result.Message);
+            var lc_Ordered = new Solletia.OBERON.Stock.OrderReceived.OrderReceivedItem(lc_Config);
+            lc_Result = lc_Engine.RunTimeData.OrderReceivedItemFeatures.From_StockCard(null, ref lc_Ordered);
+            Assert.False(lc_Result.Result);
+            Assert.NotEmpty(lc_Result.Message);
         }
 
         [Fact]

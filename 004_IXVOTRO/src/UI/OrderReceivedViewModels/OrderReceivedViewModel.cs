@@ -1959,7 +1959,8 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                 // OrderReceivedItem_Selected.
                 OrderReceivedItem tmp_OrderReceivedItem = new OrderReceivedItem(_AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration);
 
-                _AppEngine.RunTimeData.OrderReceivedItemFeatures.From_StockCard(_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected, ref tmp_OrderReceivedItem);
+                myEx = _AppEngine.RunTimeData.OrderReceivedItemFeatures.From_StockCard(_AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected, ref tmp_OrderReceivedItem);
+                if (!myEx.Result) return myEx;
 
                 if (u_Variant != null)
                 {

@@ -1830,8 +1830,9 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             newReleaseNoteItem =
                 new Solletia.OBERON.Stock.ReleaseNotes.ReleaseNoteItem(
                     _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration);
-            _AppEngine.RunTimeData.ReleaseNoteItemFeatures.From_StockCard(
+            myEx = _AppEngine.RunTimeData.ReleaseNoteItemFeatures.From_StockCard(
                 _AppEngine.RunTimeData.StockCardsFeatures.StockCard_Selected, ref newReleaseNoteItem);
+            if (!myEx.Result) return myEx;
             if (u_Variant != null)
             {
                 newReleaseNoteItem.ItemValues.IDNum_StockCardVariant = u_Variant.IDNum;

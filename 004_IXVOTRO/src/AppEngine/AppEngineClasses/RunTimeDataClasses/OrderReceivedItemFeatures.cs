@@ -47,8 +47,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
         /// <summary>
         /// Builds a local line from a stock card, using receipt as the unit movement type. If the
         /// card conversion fails, that result is returned straight away and ItemValues is left
-        /// unchanged, although the ids and card are already set. An exception is logged, and the
-        /// result last assigned is returned.
+        /// unchanged, although the ids and card are already set. An exception is logged and
+        /// returned as the result.
         /// </summary>
         public ZalvonoException From_StockCard(StockCard u_StockCard, ref OrderReceivedItem urf_OrderReceived_Item)
             {
@@ -68,6 +68,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
             catch (Exception e) {
                 _AppEngine.TrackError(e, TraceEventType.Error, 1, $"{getClassName()} - From_StockCard: {e.Message}.");
+                WSE_result = ZalvonoException.Get(e.Message, e);
                 }
             return WSE_result;
             }

@@ -51,8 +51,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 		/// </summary>
 		public ZalvonoException From_StockCard(StockCard u_StockCard, ref ReleaseNoteItem urf_ReleaseNote_Item)
 		{
-			// Starts from the default result; if the conversion below throws, the catch only logs
-			// and this default is what the caller gets back.
+			// Starts from the default result; if the conversion below throws, the catch logs the
+			// error and hands it back as the result.
 			ZalvonoException l_ZalvonoException = ZalvonoException.GetDefault();
 
 			try
@@ -91,6 +91,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			catch (Exception ex)
 			{
 				this._AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - From_StockCard: {1}.", this.getClassName(), ex.Message));
+				l_ZalvonoException = ZalvonoException.Get(ex.Message, ex);
 			}
 
 			return l_ZalvonoException;
