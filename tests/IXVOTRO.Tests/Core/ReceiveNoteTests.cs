@@ -94,6 +94,17 @@ namespace IXVOTRO.Tests.Core
 
             Assert.True(lc_Features.ReceiveNotes_Load().Result);
             Assert.DoesNotContain(lc_Features.ReceiveNotes, x => x.Notice == "Dodávka bez hodnôt položky");
+
+            // a release note and an order with such a line alike
+            var lc_Config = lc_Engine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration;
+            var lc_Releases = lc_Engine.RunTimeData.ReleaseNoteFeatures;
+            Assert.True(lc_Releases.ReleaseNote_New().Result);
+            lc_Releases.ReleaseNote_Selected.Items.Add(new Solletia.OBERON.Stock.ReleaseNotes.ReleaseNoteItem(lc_Config) { IDNum_StockCard = 102, ItemValues = null });
+            Assert.False(lc_Releases.ReleaseNote_Add(lc_Releases.ReleaseNote_Selected, ref lc_Saved).Result);
+            var lc_Orders = lc_Engine.RunTimeData.OrderReceivedFeatures;
+            Assert.True(lc_Orders.OrderReceived_New().Result);
+            lc_Orders.OrderReceived_Selected.Items.Add(new Solletia.OBERON.Stock.OrderReceived.OrderReceivedItem(lc_Config) { IDNum_StockCard = 102, ItemValues = null });
+            Assert.False(lc_Orders.OrderReceived_Add(lc_Orders.OrderReceived_Selected, ref lc_Saved).Result);
         }
     }
 }

@@ -1260,6 +1260,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception ex)
             {
                 _AppEngine.TrackError(ex, TraceEventType.Error, 1, $"{getClassName()} - To_WsOrderReceived: {ex.Message}.");
+                throw;
             }
         }
 
@@ -1292,6 +1293,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception ex)
             {
                 _AppEngine.TrackError(ex, TraceEventType.Error, 1, $"{getClassName()} - To_WsOrderReceivedHeader: {ex.Message}.");
+                throw;
             }
         }
 

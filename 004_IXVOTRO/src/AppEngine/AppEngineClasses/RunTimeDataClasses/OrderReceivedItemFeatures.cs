@@ -190,6 +190,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
             catch (Exception e) {
                 _AppEngine.TrackError(e, TraceEventType.Error, 1, $"{getClassName()} - To_WsOrderReceivedItem: {e.Message}.");
+                throw;
                 }
             }
 
@@ -230,6 +231,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 }
             catch (Exception e) {
                 _AppEngine.TrackError(e, TraceEventType.Error, 1, $"{getClassName()} - To_WsOrderReceived_Items: {e.Message}.");
+                throw;
                 }
             }
 

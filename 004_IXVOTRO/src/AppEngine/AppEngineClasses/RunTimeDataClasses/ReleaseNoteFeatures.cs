@@ -1326,6 +1326,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception Ex)
             {
                 _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNote: {1}.", getClassName(), Ex.Message));
+                throw;
             }
         }
         internal void To_WsReleaseNoteHeader(ReleaseNote u_ReleaseNote, ref OBERONServiceGen2.ReleaseNoteHeader urf_ReleaseNoteHeader)
@@ -1384,6 +1385,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception Ex)
             {
                 _AppEngine.TrackError(Ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNoteHeader: {1}.", getClassName(), Ex.Message));
+                throw;
             }
         }
         private void To_ReleaseNoteStockOutAmountUpdateArg(ReleaseNoteStockOut u_ReleaseNoteStockOut, ref ReleaseNoteStockOutAmountUpdateArg urf_ReleaseNoteStockOutAmountUpdateArg)

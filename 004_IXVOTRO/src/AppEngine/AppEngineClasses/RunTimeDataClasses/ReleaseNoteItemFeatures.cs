@@ -266,6 +266,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			catch (Exception ex)
 			{
 				this._AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNoteItem: {1}.", this.getClassName(), ex.Message));
+				throw;
 			}
 		}
 
@@ -292,8 +293,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 				for (int g = 0; g < u_ReleaseNote_Items.Count; g++)
 				{
 					OBERONServiceGen2.ReleaseNoteItem l_WS_DocItemRelease = new OBERONServiceGen2.ReleaseNoteItem();
-					// Each item catches its own errors, so a failing item still yields a partially
-					// filled entry rather than stopping the batch.
+					// An item's error is logged and passed on, so a partly filled entry stops the
+					// batch rather than being sent.
 					this._AppEngine.RunTimeData.ReleaseNoteItemFeatures.To_WsReleaseNoteItem(u_ReleaseNote_Items[g], ref l_WS_DocItemRelease);
 
 					urf_WS_ReleaseNote_Items[g] = l_WS_DocItemRelease;
@@ -302,6 +303,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			catch (Exception ex)
 			{
 				this._AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNote_Items: {1}.", this.getClassName(), ex.Message));
+				throw;
 			}
 		}
 		#endregion
