@@ -44,7 +44,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 
         /// <summary>
         /// Fills a new receipt line from a stock card, using the movement type of the currently
-        /// selected receipt note; that note must be selected, or the exception is only logged.
+        /// selected receipt note; that note must be selected, or the exception is logged and returned.
         /// </summary>
         public ZalvonoException From_StockCard(StockCard u_StockCard, ref Solletia.OBERON.Stock.ReceiveNotes.ReceiveNoteItem urf_ReceiveNote_Item)
         {
@@ -78,6 +78,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception vr_Exception_Internal)
             {
                 _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - {nameof(From_StockCard)}: {vr_Exception_Internal.Message}.");
+                vr_Exception = ZalvonoException.Get(vr_Exception_Internal.Message, vr_Exception_Internal);
             }
             return vr_Exception;
         }
@@ -173,8 +174,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
         }
 
         /// <summary>
-        /// Copies a local item onto a back-office item; exceptions are logged and the target may be
-        /// left partly filled.
+        /// Copies a local item onto a back-office item; exceptions are logged and passed on, so a
+        /// partly filled target is not sent.
         /// </summary>
         public void To_WsReceiveNoteItem(Solletia.OBERON.Stock.ReceiveNotes.ReceiveNoteItem u_ReceiveNote_Item, ref OBERONServiceGen2.ReceiveNoteItem urf_Ws_ReceiveNote_Item)
         {
@@ -240,6 +241,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception vr_Exception_Internal)
             {
                 _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - To_WsReceiveNote: {vr_Exception_Internal.Message}.");
+                throw;
             }
         }
 
@@ -267,6 +269,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception vr_Exception_Internal)
             {
                 _AppEngine.TrackError(vr_Exception_Internal, TraceEventType.Error, 3, $"{getClassName()} - {nameof(To_WsReceiveNote_Items)}: {vr_Exception_Internal.Message}.");
+                throw;
             }
         }
 

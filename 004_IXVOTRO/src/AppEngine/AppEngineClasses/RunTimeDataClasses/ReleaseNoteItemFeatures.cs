@@ -51,8 +51,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 		/// </summary>
 		public ZalvonoException From_StockCard(StockCard u_StockCard, ref ReleaseNoteItem urf_ReleaseNote_Item)
 		{
-			// Starts from the default result; if the conversion below throws, the catch only logs
-			// and this default is what the caller gets back.
+			// Starts from the default result; if the conversion below throws, the catch logs the
+			// error and hands it back as the result.
 			ZalvonoException l_ZalvonoException = ZalvonoException.GetDefault();
 
 			try
@@ -91,6 +91,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			catch (Exception ex)
 			{
 				this._AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - From_StockCard: {1}.", this.getClassName(), ex.Message));
+				l_ZalvonoException = ZalvonoException.Get(ex.Message, ex);
 			}
 
 			return l_ZalvonoException;
@@ -265,6 +266,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			catch (Exception ex)
 			{
 				this._AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNoteItem: {1}.", this.getClassName(), ex.Message));
+				throw;
 			}
 		}
 
@@ -291,8 +293,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 				for (int g = 0; g < u_ReleaseNote_Items.Count; g++)
 				{
 					OBERONServiceGen2.ReleaseNoteItem l_WS_DocItemRelease = new OBERONServiceGen2.ReleaseNoteItem();
-					// Each item catches its own errors, so a failing item still yields a partially
-					// filled entry rather than stopping the batch.
+					// An item's error is logged and passed on, so a partly filled entry stops the
+					// batch rather than being sent.
 					this._AppEngine.RunTimeData.ReleaseNoteItemFeatures.To_WsReleaseNoteItem(u_ReleaseNote_Items[g], ref l_WS_DocItemRelease);
 
 					urf_WS_ReleaseNote_Items[g] = l_WS_DocItemRelease;
@@ -301,6 +303,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 			catch (Exception ex)
 			{
 				this._AppEngine.TrackError(ex, TraceEventType.Error, 1, string.Format("{0} - To_WsReleaseNote_Items: {1}.", this.getClassName(), ex.Message));
+				throw;
 			}
 		}
 		#endregion
