@@ -64,5 +64,21 @@ namespace IXVOTRO.Tests.Core
             Assert.Equal("Nesprávny osobný prístupový kód (PIN).", lc_Result.Message);
             Assert.False(lc_Engine.IsLogin);
         }
+
+        [Fact]
+        public void CertificateValidators_RefuseASelfSignedCertificate_EvenOfTheAllowedIssuer()
+        {
+            using (System.Security.Cryptography.RSA lc_Key = System.Security.Cryptography.RSA.Create(2048))
+            {
+                System.Security.Cryptography.X509Certificates.CertificateRequest lc_Request = new System.Security.Cryptography.X509Certificates.CertificateRequest("CN=OBERON", lc_Key, System.Security.Cryptography.HashAlgorithmName.SHA256, System.Security.Cryptography.RSASignaturePadding.Pkcs1);
+                using (System.Security.Cryptography.X509Certificates.X509Certificate2 lc_Certificate = lc_Request.CreateSelfSigned(System.DateTimeOffset.Now.AddDays(-1), System.DateTimeOffset.Now.AddDays(30)))
+                {
+                    // the demo client's validator is the same class in an internal client
+                    System.Type lc_Demo = typeof(AppEngine.Communication.WebServiceClientOBERON).Assembly.GetType("IXVOTRO.AppEngine.Communication.WebServiceClientDemo+MyX509CertificateValidator");
+                    foreach (System.IdentityModel.Selectors.X509CertificateValidator lc_Validator in new[] { new AppEngine.Communication.WebServiceClientOBERON.MyX509CertificateValidator("CN=OBERON"), (System.IdentityModel.Selectors.X509CertificateValidator)System.Activator.CreateInstance(lc_Demo, "CN=OBERON") })
+                        Assert.ThrowsAny<System.Exception>(() => lc_Validator.Validate(lc_Certificate));
+                }
+            }
+        }
     }
 }

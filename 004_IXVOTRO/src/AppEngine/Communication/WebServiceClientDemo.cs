@@ -1835,8 +1835,8 @@ namespace IXVOTRO.AppEngine.Communication
             }
 
             /// <summary>
-            /// Throws on a null certificate or a different issuer, and returns normally otherwise.
-            /// The chain and validity dates are not checked here.
+            /// Throws on a null certificate, an untrusted chain or a different issuer, and returns
+            /// normally otherwise.
             /// </summary>
             public override void Validate(System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
             {
@@ -1844,6 +1844,15 @@ namespace IXVOTRO.AppEngine.Communication
                 if (certificate == null)
                 {
                     throw new ArgumentNullException("certificate");
+                }
+
+                // Check that the certificate chains to a trusted root and is valid.
+                using (System.Security.Cryptography.X509Certificates.X509Chain lc_Chain = new System.Security.Cryptography.X509Certificates.X509Chain())
+                {
+                    if (!lc_Chain.Build(certificate))
+                    {
+                        throw new SecurityTokenValidationException("Certificate chain is not trusted");
+                    }
                 }
 
                 // Check that the certificate issuer matches the configured issuer.

@@ -3036,6 +3036,11 @@ namespace IXVOTRO.AppEngine.Communication
 			{
 				if (certificate == null)
 				{ throw new System.ArgumentNullException("certificate"); }
+				using (System.Security.Cryptography.X509Certificates.X509Chain lc_Chain = new System.Security.Cryptography.X509Certificates.X509Chain())
+				{
+					if (!lc_Chain.Build(certificate))
+					{ throw new SecurityTokenValidationException("Certificate chain is not trusted"); }
+				}
 				if (this.allowedIssuerName != certificate.IssuerName.Name)
 				{ throw new SecurityTokenValidationException("Certificate was not issued by a trusted issuer"); }
 			}
