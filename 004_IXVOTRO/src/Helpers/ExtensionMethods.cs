@@ -90,8 +90,7 @@ namespace IXVOTRO.Helpers
                     break;
 
                 case StockCard.enm_GuaranteePeriodUnit.Years:
-                    // Year periods currently take the month words, the same as the Month case.
-                    _Waranty = $"{PeriodValue} {((PeriodValue > 1) ? ((PeriodValue < 6) ? AppResources.common_Waranty_months_less5 : AppResources.common_Waranty_months) : AppResources.common_Waranty_month)}";
+                    _Waranty = $"{PeriodValue} {((PeriodValue > 1) ? ((PeriodValue < 6) ? AppResources.common_Waranty_years_less5 : AppResources.common_Waranty_years) : AppResources.common_Waranty_year)}";
                     break;
 
                 // Lifetime ignores the period value and shows only its label.

@@ -155,6 +155,25 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void StockCardDetail_AWarrantyInYears_IsShownInYears()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 102);
+            (lc_Card.Guarantee_Period_Unit, lc_Card.Guarantee_Period_Value) = (3, 2m);
+            try
+            {
+                z_Start();
+                z_SelectCard("Matica", 102);
+                z_Open(enm_IXVOTRO_PageNumbers.StockCardDetail, typeof(StockCardDetailPage));
+                Assert.Equal("2 roky", CoreHost.Run(() => ((StockCardDetailViewModel)z_Current().BindingContext).StockCardDetailModel.Waranty));
+                s_Engine.IXVOTRONavigation.GoBack(false).Wait();
+            }
+            finally
+            {
+                (lc_Card.Guarantee_Period_Unit, lc_Card.Guarantee_Period_Value) = (null, null);
+            }
+        }
+
+        [Fact]
         public void SerialNumbers_AddedByScan_ARepeatedNumberAddsToItsAmount_RemovedFromTheList()
         {
             z_Start();
