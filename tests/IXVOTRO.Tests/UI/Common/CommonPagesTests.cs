@@ -105,6 +105,25 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void StockCardPicker_ACardOnPromotion_ShowsItsDiscountPriceAndName()
+        {
+            OBERONServiceGen2.StockCardPricesInfo lc_Prices = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 102).PricesInfo;
+            (lc_Prices.PriceInActionText, lc_Prices.PriceInActionDiscount, lc_Prices.PriceInActionWithVAT) = ("Akcia zima", 20m, 0.05m);
+            try
+            {
+                AppEngine.AppEngine lc_Engine = z_Start();
+                Assert.True(lc_Engine.RunTimeData.StockCardsFeatures.StockCards_Find(new[] { "M6" }).Result);
+                ObservableCollection<StockCardModel> lc_Models = new ObservableCollection<StockCardModel>();
+                Assert.True(lc_Engine.RunTimeData.StockCardsFeatures.StockCardModels_StockCardPicker_PriceCheck(ref lc_Models).Result);
+                Assert.Equal(" 20%  0.05 € Akcia zima", lc_Models.Single(x => x.IDNum == 102).PriceInActionWithVATWithDiscount.Replace(',', '.'));
+            }
+            finally
+            {
+                (lc_Prices.PriceInActionText, lc_Prices.PriceInActionDiscount, lc_Prices.PriceInActionWithVAT) = (null, null, null);
+            }
+        }
+
+        [Fact]
         public void StockCardVariantPicker_ThePickedVariantReturnsToTheItem()
         {
             AppEngine.AppEngine lc_Engine = z_Start();

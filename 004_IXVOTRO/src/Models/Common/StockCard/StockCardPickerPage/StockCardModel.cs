@@ -280,7 +280,7 @@ namespace IXVOTRO.Models.Common.StockCard.StockCardPickerPage
                 return true;
             }
         }
-        public string PriceInActionWithVATWithDiscount { get { return " " + string.Format("{0:0}", PriceInActionDiscount) + "%  " + string.Format("{0:0.00}", PriceInActionWithVAT) + " " + _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration.Common.CurrencyCodeMark + " " + PriceInActionName + " adsasdasdadadadsasadasd"; } }
+        public string PriceInActionWithVATWithDiscount { get { return " " + string.Format("{0:0}", PriceInActionDiscount) + "%  " + string.Format("{0:0.00}", PriceInActionWithVAT) + " " + _AppEngine.AppConfigurationIXVOTRO.ObjectsOBERON._AppConfiguration.Common.CurrencyCodeMark + " " + PriceInActionName; } }
 
         /// <summary>
         /// Loads a card for a document: picks the default price from the price engine, writes it
