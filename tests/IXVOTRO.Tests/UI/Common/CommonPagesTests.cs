@@ -105,6 +105,25 @@ namespace IXVOTRO.Tests.UI.Common
         }
 
         [Fact]
+        public void StockCardPicker_ACardOnPromotion_ShowsItsDiscountPriceAndName()
+        {
+            OBERONServiceGen2.StockCardPricesInfo lc_Prices = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 102).PricesInfo;
+            (lc_Prices.PriceInActionText, lc_Prices.PriceInActionDiscount, lc_Prices.PriceInActionWithVAT) = ("Akcia zima", 20m, 0.05m);
+            try
+            {
+                AppEngine.AppEngine lc_Engine = z_Start();
+                Assert.True(lc_Engine.RunTimeData.StockCardsFeatures.StockCards_Find(new[] { "M6" }).Result);
+                ObservableCollection<StockCardModel> lc_Models = new ObservableCollection<StockCardModel>();
+                Assert.True(lc_Engine.RunTimeData.StockCardsFeatures.StockCardModels_StockCardPicker_PriceCheck(ref lc_Models).Result);
+                Assert.Equal(" 20%  0.05 € Akcia zima", lc_Models.Single(x => x.IDNum == 102).PriceInActionWithVATWithDiscount.Replace(',', '.'));
+            }
+            finally
+            {
+                (lc_Prices.PriceInActionText, lc_Prices.PriceInActionDiscount, lc_Prices.PriceInActionWithVAT) = (null, null, null);
+            }
+        }
+
+        [Fact]
         public void StockCardVariantPicker_ThePickedVariantReturnsToTheItem()
         {
             AppEngine.AppEngine lc_Engine = z_Start();
@@ -152,6 +171,25 @@ namespace IXVOTRO.Tests.UI.Common
             CoreHost.WaitFor(() => !(z_Current() is StockCardLocationPage), "the location page closed");
 
             Assert.Equal("A-02,C-07", z_SelectCard("Matica", 102).Location);
+        }
+
+        [Fact]
+        public void StockCardDetail_AWarrantyInYears_IsShownInYears()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 102);
+            (lc_Card.Guarantee_Period_Unit, lc_Card.Guarantee_Period_Value) = (3, 2m);
+            try
+            {
+                z_Start();
+                z_SelectCard("Matica", 102);
+                z_Open(enm_IXVOTRO_PageNumbers.StockCardDetail, typeof(StockCardDetailPage));
+                Assert.Equal("2 roky", CoreHost.Run(() => ((StockCardDetailViewModel)z_Current().BindingContext).StockCardDetailModel.Waranty));
+                s_Engine.IXVOTRONavigation.GoBack(false).Wait();
+            }
+            finally
+            {
+                (lc_Card.Guarantee_Period_Unit, lc_Card.Guarantee_Period_Value) = (null, null);
+            }
         }
 
         [Fact]
