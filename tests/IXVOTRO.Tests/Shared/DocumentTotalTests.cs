@@ -62,6 +62,25 @@ namespace IXVOTRO.Tests.Shared
         }
 
         [Fact]
+        public void TypedTotal_InPaymentMode_KeepsTheRounding()
+        {
+            DocumentTotal lc_Total = new DocumentTotal(Config());
+            lc_Total.PriceVATBaseZero = 50m;
+            lc_Total.PriceVATBaseStandard = 50m;
+            lc_Total.PriceVATStandard = 11.50m;
+            lc_Total.PriceRounding = 0.03m;
+            lc_Total._Prices_Calculation_Mode = DocumentTotal.enm_PricesCalculation_Mode.AccountingBook_Payment;
+            lc_Total._Prices_Calculating_Flag = true;
+
+            lc_Total.PriceTotal = 100m;
+
+            // the parts lose 11.53, so that with the rounding they give the typed total
+            Assert.Equal(38.47m, lc_Total.PriceVATBaseZero);
+            Assert.Equal(0.03m, lc_Total.PriceRounding);
+            Assert.Equal(100m, lc_Total.PriceTotal);
+        }
+
+        [Fact]
         public void RateOutsideTheSettings_IsAnError()
         {
             AppConfiguration lc_Config = Config();

@@ -1249,7 +1249,7 @@ namespace Solletia.OBERON.Shared.Common.Document
 							else
 							{
 								// doklad: uhrada a iné ako faktúra vystavená darovná
-								lc_PriceVATBase = lc_PriceInterval - prp_PriceTotal - prp_PriceRounding;
+								lc_PriceVATBase = lc_PriceInterval - prp_PriceTotal + prp_PriceRounding;
 								// Only parts above zero are reduced, and none goes below zero. For
 								// example, parts of 50 and 60 with a new total of 100 lose 10 from
 								// the zero base, which becomes 40. If the excess is larger than
