@@ -57,6 +57,29 @@ namespace IXVOTRO.Tests.Core
         }
 
         [Fact]
+        public void ReceiveNote_WhoseServerDateCannotBeRead_IsNotOpenedHalfFilled()
+        {
+            var lc_Features = z_LoggedIn().RunTimeData.ReceiveNoteFeatures;
+            Assert.True(lc_Features.ReceiveNote_New().Result);
+            lc_Features.ReceiveNote_Selected.Notice = "Dodávka so slovenským dátumom";
+            OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE lc_Saved = new OBERONServiceGen2.ResultValueOfRecordBaseInfoV1UucvcE();
+            Assert.True(lc_Features.ReceiveNote_Add(lc_Features.ReceiveNote_Selected, ref lc_Saved).Result);
+            OBERONServiceGen2.ReceiveNote lc_Stored = prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Saved.data.Value);
+            // the server writes the date as its own culture does; the phone runs in another one
+            lc_Stored.DateDocument = "31.12.2026 10:00";
+            System.Globalization.CultureInfo lc_Culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
+            try
+            {
+                Assert.False(lc_Features.ReceiveNote_Load(lc_Stored.RecordGUID).Result);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = lc_Culture;
+            }
+        }
+
+        [Fact]
         public void ReceiveNoteItem_FromStockCard_WithNoNoteSelected_ReturnsTheError()
         {
             AppEngine.AppEngine lc_Engine = z_LoggedIn();

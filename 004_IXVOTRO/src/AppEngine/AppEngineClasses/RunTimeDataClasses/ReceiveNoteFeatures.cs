@@ -1091,7 +1091,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             {
                 // Fills urf_ReceiveNote from a full server record, including its items. An
                 // exception part way through leaves the fields before it set and the rest
-                // unchanged. It is only logged, and the caller still sees success.
+                // unchanged. It is logged and rethrown, so the caller reports the failure.
                 urf_ReceiveNote.IDNum = u_WSReceiveNote.IDNum;
                 urf_ReceiveNote.RecordGUID = u_WSReceiveNote.RecordGUID;
 
@@ -1161,6 +1161,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             {
                 this._AppEngine.TrackError(ex, TraceEventType.Error, 1,
                                   $"{this.getClassName()} - From_WsReceiveNote: {ex.Message}.");
+                throw;
             } // catch Exception
         }
 
