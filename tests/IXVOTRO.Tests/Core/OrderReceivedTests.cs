@@ -65,5 +65,25 @@ namespace IXVOTRO.Tests.Core
             Assert.True(lc_Result.Result, lc_Result.Message);
             Assert.Equal(new decimal[] { 3, 1 }, lc_Features.OrderReceived_Selected.DocumentShipping.DocumentPackaging.Packages.Select(x => x.Quantity));
         }
+
+        [Fact]
+        public void Order_WhoseServerDateCannotBeRead_IsNotOpenedHalfFilled()
+        {
+            AppEngine.AppEngine lc_Engine = CoreEngine.New(false, prp_Fixture.Server.BaseAddress);
+            string lc_Number = z_AddOrder(lc_Engine);
+            OBERONServiceGen2.OrderReceived lc_Stored = prp_Fixture.Server.Store.OrdersReceived.Single(x => x.Number == lc_Number);
+            // the server writes the date as its own culture does; the phone runs in another one
+            lc_Stored.DateTimeEvidence = "31.12.2026 10:00";
+            System.Globalization.CultureInfo lc_Culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
+            try
+            {
+                Assert.False(lc_Engine.RunTimeData.OrderReceivedFeatures.OrderReceived_Load(lc_Stored.RecordGUID).Result);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = lc_Culture;
+            }
+        }
     }
 }

@@ -1082,6 +1082,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception ex)
             {
                 _AppEngine.TrackError(ex, TraceEventType.Error, 1, $"{getClassName()} - From_WsOrderReceived: {ex.Message}.");
+                throw;
             }
         }
 
@@ -1118,7 +1119,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_OrderReceived.IDNum = u_WSOrderReceivedHeader.IDNum;
                 urf_OrderReceived.RecordGUID = u_WSOrderReceivedHeader.RecordGUID;
                 // DateTime.Parse uses the current culture. An unparsable value throws, and the
-                // catch below leaves the remaining header fields unset.
+                // catch below logs it and rethrows, so the order is not loaded half-filled.
                 urf_OrderReceived.DateTimeEvidence = DateTime.Parse(u_WSOrderReceivedHeader.DateTimeEvidence);
                 urf_OrderReceived.NumberExternal = u_WSOrderReceivedHeader.NumberExternal;
                 urf_OrderReceived.Number = u_WSOrderReceivedHeader.Number;
@@ -1142,6 +1143,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             catch (Exception ex)
             {
                 _AppEngine.TrackError(ex, TraceEventType.Error, 1, $"{getClassName()} - ConvertFromWSOrderReceivedHeader: {ex.Message}.");
+                throw;
             }
         }
 
