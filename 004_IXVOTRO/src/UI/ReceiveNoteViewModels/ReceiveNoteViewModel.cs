@@ -335,12 +335,15 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
 
                     if (value == null) return;
 
-                    // The first assignment, made while loading, does not mark the note as changed;
-                    // only later switches by the user do.
+                    // The first assignment, made while loading, does not mark the note as changed
+                    // nor save the type as the last one chosen; only later switches by the user do.
                     if (prp_ReceiveNotesMovementDocument_Type != null)
                     {
                         // dáme vedieť formulárom že prišlo k zmene
                         NotifyReceiveNoteChanged();
+
+                        // iba pri zmene používateľom sa nastaví hodnota nastavovacej metódy v configu
+                        _AppEngine.RunTimeData.ReceiveNoteFeatures.MovementDocument_Type_Selected = value;
                     }
 
                     // uložíme aktuálne vybraný pohyb
@@ -352,9 +355,6 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
 
                     // pohyb do receiveNote
                     ReceiveNote_Selected.MovementDocumentType = value.Name;
-
-                    // iba pri zmenách v property sa nastaví hodnota nastavovacej metódy v configu
-                    if (value != prp_ReceiveNotesMovementDocument_Type) _AppEngine.RunTimeData.ReceiveNoteFeatures.MovementDocument_Type_Selected = value;
 
                     OnPropertyChanged(nameof(ReceiveNotesMovementDocument_Type));
                     // Visibility of the currency picker depends on the movement type, so it is

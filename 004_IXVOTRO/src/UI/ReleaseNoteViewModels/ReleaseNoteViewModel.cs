@@ -101,6 +101,9 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                         NotifyReleaseNoteChanged();
                     }
                     
+                    if (!Equals(value, prp_ReleaseNotesMovementDocument_Type))
+                        _AppEngine.RunTimeData.ReleaseNoteFeatures.MovementDocument_Type_Selected = value;
+
                     // The backing field must be assigned before the three dependent notifications
                     // below, because their getters read prp_ReleaseNotesMovementDocument_Type.
                     prp_ReleaseNotesMovementDocument_Type = value;
@@ -108,8 +111,6 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     OnPropertyChanged(nameof(IsCirculationTypeStocks));
                     OnPropertyChanged(nameof(ShowForeignCurrency));
                     ReleaseNote_Selected.MovementDocumentType = value.Name;
-                    if (!Equals(value, prp_ReleaseNotesMovementDocument_Type))
-                        _AppEngine.RunTimeData.ReleaseNoteFeatures.MovementDocument_Type_Selected = value;
 
                     // When switching to store-to-store circulation, the first store other than the
                     // current one is picked as the default target. If there are no other stores,

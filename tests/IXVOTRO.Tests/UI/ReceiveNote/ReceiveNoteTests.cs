@@ -264,6 +264,17 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
+        public void MovementType_PickedOnANewNote_IsTheTypeOfTheNextNewNote()
+        {
+            z_OpenReceiveNotes();
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            Assert.Equal("P-Faktúra", lc_Note.ReceiveNotesMovementDocument_Type.Name);
+            CoreHost.Run(() => z_Current().FindByName<Picker>("fro_Picker_MovementType").SelectedItem = lc_Note.ReceiveNotesMovementDocument_Type_List.First(x => x.Name == "P-Hotovosť"));
+            z_Back();
+            Assert.Equal("P-Hotovosť", z_NewNote().ReceiveNotesMovementDocument_Type.Name);
+        }
+
+        [Fact]
         public void SavedNote_Opened_ItemChanged_OneDeletedBySwipe_StockedIn_SavedAgain()
         {
             z_OpenReceiveNotes();

@@ -115,6 +115,26 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
+        public void MovementType_PickedOnANewNote_IsTheTypeOfTheNextNewNote()
+        {
+            // a second release type, as OBERON keeps it
+            var lc_Type = new OBERONServiceGen2.MovementDocumentType { Name = "V-Faktúra", MovementType = 1 };
+            prp_Fixture.Server.Store.MovementDocumentTypes.Add(lc_Type);
+            try
+            {
+                ReleaseNoteViewModel lc_Note = z_NewNote();
+                Assert.Equal("V-Hotovosť", lc_Note.ReleaseNotesMovementDocument_Type.Name);
+                CoreHost.Run(() => z_Current().FindByName<Picker>("fro_Picker_MovementType").SelectedItem = lc_Note.ReleaseNotesMovementDocument_Type_List.First(x => x.Name == "V-Faktúra"));
+                Assert.Equal("V-Faktúra", z_NewNote().ReleaseNotesMovementDocument_Type.Name);
+            }
+            finally
+            {
+                prp_Fixture.Server.Store.MovementDocumentTypes.Remove(lc_Type);
+                Xamarin.Essentials.Preferences.Set("ReleaseNote.MovementTypeName_Selected", "V-Hotovosť");
+            }
+        }
+
+        [Fact]
         public void ItemPage_ShowsTheCardsPriceWithTheDecimalsOfItsRounding()
         {
             z_OpenItem(z_NewNote(), "8580000000102");
