@@ -372,12 +372,12 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         return;
                     if (prp_ForeignCurrency != null)
                         NotifyOrderReceivedChanged();
-                    prp_ForeignCurrency = value;
-                    OrderReceived_Selected.PriceValues.FC_Code = value.Code;
-                    // This compares value with the field just assigned from it. Read the condition
-                    // as written before relying on it to update ForeignCurrency_Selected.
+                    // This compares value with the field before it is assigned, so a changed
+                    // currency updates ForeignCurrency_Selected (the last one selected).
                     if (value != prp_ForeignCurrency)
                         _AppEngine.RunTimeData.OrderReceivedFeatures.ForeignCurrency_Selected = value;
+                    prp_ForeignCurrency = value;
+                    OrderReceived_Selected.PriceValues.FC_Code = value.Code;
                     OnPropertyChanged(nameof(ForeignCurrency));
                 }
                 catch (Exception ex)

@@ -398,13 +398,14 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         NotifyReceiveNoteChanged();
                     }
 
+                    // iba pri zmenách v property sa nastaví hodnota nastavovacej metódy v receiveNoteFeatures
+                    if (value != prp_ForeignCurrency) _AppEngine.RunTimeData.ReceiveNoteFeatures.ForeignCurrency_Selected = value;
+
                     // uložíme aktuálne vybranú menu
                     prp_ForeignCurrency = value;
 
                     ReceiveNote_Selected.PriceValues.FC_Code = value.Code;
                     
-                    // iba pri zmenách v property sa nastaví hodnota nastavovacej metódy v receiveNoteFeatures
-                    if (value != prp_ForeignCurrency) _AppEngine.RunTimeData.ReceiveNoteFeatures.ForeignCurrency_Selected = value;
                     OnPropertyChanged(nameof(ForeignCurrency));
 
                 }

@@ -163,14 +163,14 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                         NotifyReleaseNoteChanged();
                     }
 
+                    if (!Equals(value, prp_ForeignCurrency))
+                        _AppEngine.RunTimeData.ReleaseNoteFeatures.ForeignCurrency_Selected = value;
+
                     prp_ForeignCurrency = value;
                     // The document stores only the currency code. The object itself is resolved
                     // again from that code through ForeignCurrency_Object.
                     ReleaseNote_Selected.PriceValues.FC_Code = value.Code;
                     
-                    if (!Equals(value, prp_ForeignCurrency))
-                        _AppEngine.RunTimeData.ReleaseNoteFeatures.ForeignCurrency_Selected = value;
-
                     OnPropertyChanged(nameof(ForeignCurrency));
                 }
 

@@ -121,6 +121,29 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
         }
 
         [Fact]
+        public void Order_ACurrencyPicked_IsKeptAsTheLastOneSelected()
+        {
+            // a second currency, as OBERON keeps it
+            var lc_Usd = new OBERONServiceGen2.CurrencyInfo { Code = "USD", Name = "Americký dolár", Amount = 1 };
+            prp_Fixture.Server.Store.Currencies.Add(lc_Usd);
+            try
+            {
+                OrderReceivedViewModel lc_VM = z_OpenOrder(z_OpenList(false), "OP202600001");
+                // as a currency picker bound to the order sets it
+                CoreHost.Run(() => lc_VM.ForeignCurrency = lc_VM.ForeignCurrency_List.First(x => x.Code == "USD"));
+            }
+            finally { prp_Fixture.Server.Store.Currencies.Remove(lc_Usd); }
+
+            var lc_Kept = CoreEngine.New(false, prp_Fixture.Server.BaseAddress).AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings;
+            try { Assert.Equal("USD", lc_Kept.ForeignCurrency_LastTimeSelected); }
+            finally
+            {
+                lc_Kept.ForeignCurrency_LastTimeSelected = "EUR";
+                lc_Kept.Save();
+            }
+        }
+
+        [Fact]
         public void Order_ScannedCodeVerifiesOnePiece_AnUnknownCodeIsReported()
         {
             OrderReceivedViewModel lc_VM = z_OpenOrder(z_OpenList(true), "OP202600001");

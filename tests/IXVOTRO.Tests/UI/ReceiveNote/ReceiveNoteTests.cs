@@ -264,14 +264,31 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
-        public void MovementType_PickedOnANewNote_IsTheTypeOfTheNextNewNote()
+        public void MovementTypeAndCurrency_PickedOnANewNote_AreThoseOfTheNextNewNote()
         {
-            z_OpenReceiveNotes();
-            ReceiveNoteViewModel lc_Note = z_NewNote();
-            Assert.Equal("P-Faktúra", lc_Note.ReceiveNotesMovementDocument_Type.Name);
-            CoreHost.Run(() => z_Current().FindByName<Picker>("fro_Picker_MovementType").SelectedItem = lc_Note.ReceiveNotesMovementDocument_Type_List.First(x => x.Name == "P-Hotovosť"));
-            z_Back();
-            Assert.Equal("P-Hotovosť", z_NewNote().ReceiveNotesMovementDocument_Type.Name);
+            // a second currency, as OBERON keeps it
+            var lc_Usd = new OBERONServiceGen2.CurrencyInfo { Code = "USD", Name = "Americký dolár", Amount = 1 };
+            prp_Fixture.Server.Store.Currencies.Add(lc_Usd);
+            try
+            {
+                z_OpenReceiveNotes();
+                ReceiveNoteViewModel lc_Note = z_NewNote();
+                Assert.Equal("P-Faktúra", lc_Note.ReceiveNotesMovementDocument_Type.Name);
+                CoreHost.Run(() =>
+                {
+                    z_Current().FindByName<Picker>("fro_Picker_MovementType").SelectedItem = lc_Note.ReceiveNotesMovementDocument_Type_List.First(x => x.Name == "P-Hotovosť");
+                    z_Current().FindByName<Picker>("fro_Picker_ForeignCurrency").SelectedItem = lc_Note.ForeignCurrency_List.First(x => x.Code == "USD");
+                    return true;
+                });
+                z_Back();
+                ReceiveNoteViewModel lc_Next = z_NewNote();
+                Assert.Equal(("P-Hotovosť", "USD"), (lc_Next.ReceiveNotesMovementDocument_Type.Name, lc_Next.ForeignCurrency.Code));
+            }
+            finally
+            {
+                prp_Fixture.Server.Store.Currencies.Remove(lc_Usd);
+                Xamarin.Essentials.Preferences.Set("ReceiveNote.ForeignCurrency_LastTimeSelected", "EUR");
+            }
         }
 
         [Fact]

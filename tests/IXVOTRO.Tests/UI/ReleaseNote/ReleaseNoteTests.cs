@@ -115,22 +115,32 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
-        public void MovementType_PickedOnANewNote_IsTheTypeOfTheNextNewNote()
+        public void MovementTypeAndCurrency_PickedOnANewNote_AreThoseOfTheNextNewNote()
         {
-            // a second release type, as OBERON keeps it
+            // a second release type and a second currency, as OBERON keeps them
             var lc_Type = new OBERONServiceGen2.MovementDocumentType { Name = "V-Faktúra", MovementType = 1 };
+            var lc_Usd = new OBERONServiceGen2.CurrencyInfo { Code = "USD", Name = "Americký dolár", Amount = 1 };
             prp_Fixture.Server.Store.MovementDocumentTypes.Add(lc_Type);
+            prp_Fixture.Server.Store.Currencies.Add(lc_Usd);
             try
             {
                 ReleaseNoteViewModel lc_Note = z_NewNote();
                 Assert.Equal("V-Hotovosť", lc_Note.ReleaseNotesMovementDocument_Type.Name);
-                CoreHost.Run(() => z_Current().FindByName<Picker>("fro_Picker_MovementType").SelectedItem = lc_Note.ReleaseNotesMovementDocument_Type_List.First(x => x.Name == "V-Faktúra"));
-                Assert.Equal("V-Faktúra", z_NewNote().ReleaseNotesMovementDocument_Type.Name);
+                CoreHost.Run(() =>
+                {
+                    z_Current().FindByName<Picker>("fro_Picker_MovementType").SelectedItem = lc_Note.ReleaseNotesMovementDocument_Type_List.First(x => x.Name == "V-Faktúra");
+                    z_Current().FindByName<Picker>("fro_Picker_ForeignCurrency").SelectedItem = lc_Note.ForeignCurrency_List.First(x => x.Code == "USD");
+                    return true;
+                });
+                ReleaseNoteViewModel lc_Next = z_NewNote();
+                Assert.Equal(("V-Faktúra", "USD"), (lc_Next.ReleaseNotesMovementDocument_Type.Name, lc_Next.ForeignCurrency.Code));
             }
             finally
             {
                 prp_Fixture.Server.Store.MovementDocumentTypes.Remove(lc_Type);
+                prp_Fixture.Server.Store.Currencies.Remove(lc_Usd);
                 Xamarin.Essentials.Preferences.Set("ReleaseNote.MovementTypeName_Selected", "V-Hotovosť");
+                Xamarin.Essentials.Preferences.Set("ReleaseNote.ForeignCurrency_LastTimeSelected", "EUR");
             }
         }
 

@@ -51,7 +51,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
         public OrderReceivedItem OrderReceivedItem_Selected { get; set; } = null;
         private cls_ForeignCurrencyInfo prp_ForeignCurrency_Selected;
         /// <summary>
-        /// Setting a currency also saves its name as the user's last choice. Assigning null throws
+        /// Setting a currency also saves its code as the user's last choice. Assigning null throws
         /// here.
         /// </summary>
         public cls_ForeignCurrencyInfo ForeignCurrency_Selected
@@ -62,7 +62,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 prp_ForeignCurrency_Selected = value;
                 // Settings are saved on every assignment, including when the same currency is set
                 // again.
-                _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.ForeignCurrency_LastTimeSelected = value.Name;
+                _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.ForeignCurrency_LastTimeSelected = value.Code;
                 _AppEngine.AppConfigurationIXVOTRO.UserSettings.OrderReceivedSettings.Save();
             }
         }

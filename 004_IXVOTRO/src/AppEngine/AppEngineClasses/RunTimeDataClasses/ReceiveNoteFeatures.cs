@@ -99,8 +99,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
         }
 
         /// <summary>
-        /// Setting this saves the currency name at once. As with the movement type, a null value
-        /// throws when its Name is read.
+        /// Setting this saves the currency code at once. As with the movement type, a null value
+        /// throws when its Code is read.
         /// </summary>
         private cls_ForeignCurrencyInfo prp_ForeignCurrency_Selected;
         public cls_ForeignCurrencyInfo ForeignCurrency_Selected
@@ -111,7 +111,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 prp_ForeignCurrency_Selected = value;
                 _AppEngine.AppConfigurationIXVOTRO
                           .UserSettings.ReceiveNoteSettings
-                          .ForeignCurrency_LastTimeSelected = value.Name;
+                          .ForeignCurrency_LastTimeSelected = value.Code;
                 _AppEngine.AppConfigurationIXVOTRO
                           .UserSettings.ReceiveNoteSettings.Save();
             }

@@ -97,8 +97,8 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
             {
                 prp_ForeignCurrency_Selected = value;
 
-                // The currency name is saved on every set, and a null value throws the same way.
-                _AppEngine.AppConfigurationIXVOTRO.UserSettings.ReleaseNoteSettings.ForeignCurrency_LastTimeSelected = value.Name;
+                // The currency code is saved on every set, and a null value throws the same way.
+                _AppEngine.AppConfigurationIXVOTRO.UserSettings.ReleaseNoteSettings.ForeignCurrency_LastTimeSelected = value.Code;
                 _AppEngine.AppConfigurationIXVOTRO.UserSettings.ReleaseNoteSettings.Save();
             }
         }
