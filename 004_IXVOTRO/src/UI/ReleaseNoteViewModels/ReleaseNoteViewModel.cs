@@ -2406,9 +2406,17 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             IsRunning = true;
             // For store-to-store circulation, the target store is saved in the partner's Name
             // field. z_LoadProperties does the reverse by matching Stock.Name against
-            // Document_BusinessPartner.Name, so the two must stay in step.
+            // Document_BusinessPartner.Name, so the two must stay in step. Without a target store
+            // the document is not sent and the user is told to pick one.
             if (prp_ReleaseNotesMovementDocument_Type.Circulation == MovementDocument_Type.enm_CirculationTypes.Stocks)
             {
+                if (StockInto == null)
+                {
+                    myEx = ZalvonoException.Get("Je potrebné vybrať cieľový sklad.");
+                    ShowErrorPopup(myEx);
+                    return;
+                }
+
                 ReleaseNote_Selected.Document_BusinessPartner.Name = StockInto.Name;
             }
 

@@ -572,6 +572,37 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
+        public void StoreToStore_ANewNoteWithNoTargetStore_IsReported_AndNotSent()
+        {
+            // a store-to-store type, the last one the user chose: a new note of it has no target store yet
+            var lc_Type = new OBERONServiceGen2.MovementDocumentType { Name = "V-Prevod", MovementType = 2, Circulation = 1 };
+            prp_Fixture.Server.Store.MovementDocumentTypes.Add(lc_Type);
+            var lc_Settings = z_OpenReleaseNotes().AppConfigurationIXVOTRO.UserSettings.ReleaseNoteSettings;
+            lc_Settings.MovementTypeName_Selected = "V-Prevod";
+            lc_Settings.Save();
+            try
+            {
+                ReleaseNoteViewModel lc_Note = z_NewNote();
+                Assert.Equal(("V-Prevod", null), (lc_Note.ReleaseNotesMovementDocument_Type.Name, lc_Note.StockInto));
+                z_AddItem(lc_Note, "8580000000102", 1);
+                int lc_Before = prp_Fixture.Server.Store.ReleaseNotes.Count;
+
+                CoreHost.Run(() => { lc_Note.SendReleaseNoteCommand.Execute(null); return true; });
+
+                Assert.Equal("Je potrebné vybrať cieľový sklad.", z_Message());
+                Assert.IsType<ReleaseNotePage>(CoreHost.Run(z_Current));
+                Assert.Equal(lc_Before, prp_Fixture.Server.Store.ReleaseNotes.Count);
+                CoreHost.ClosePopups();
+            }
+            finally
+            {
+                prp_Fixture.Server.Store.MovementDocumentTypes.Remove(lc_Type);
+                lc_Settings.MovementTypeName_Selected = "V-Hotovosť";
+                lc_Settings.Save();
+            }
+        }
+
+        [Fact]
         public void ZeroAmount_IsReported_AndTheItemStaysOpen()
         {
             ReleaseNoteViewModel lc_Note = z_NewNote();
