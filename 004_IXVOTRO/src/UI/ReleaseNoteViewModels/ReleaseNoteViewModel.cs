@@ -101,6 +101,9 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                         NotifyReleaseNoteChanged();
                     }
                     
+                    if (!Equals(value, prp_ReleaseNotesMovementDocument_Type))
+                        _AppEngine.RunTimeData.ReleaseNoteFeatures.MovementDocument_Type_Selected = value;
+
                     // The backing field must be assigned before the three dependent notifications
                     // below, because their getters read prp_ReleaseNotesMovementDocument_Type.
                     prp_ReleaseNotesMovementDocument_Type = value;
@@ -108,8 +111,6 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                     OnPropertyChanged(nameof(IsCirculationTypeStocks));
                     OnPropertyChanged(nameof(ShowForeignCurrency));
                     ReleaseNote_Selected.MovementDocumentType = value.Name;
-                    if (!Equals(value, prp_ReleaseNotesMovementDocument_Type))
-                        _AppEngine.RunTimeData.ReleaseNoteFeatures.MovementDocument_Type_Selected = value;
 
                     // When switching to store-to-store circulation, the first store other than the
                     // current one is picked as the default target. If there are no other stores,
@@ -162,14 +163,14 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
                         NotifyReleaseNoteChanged();
                     }
 
+                    if (!Equals(value, prp_ForeignCurrency))
+                        _AppEngine.RunTimeData.ReleaseNoteFeatures.ForeignCurrency_Selected = value;
+
                     prp_ForeignCurrency = value;
                     // The document stores only the currency code. The object itself is resolved
                     // again from that code through ForeignCurrency_Object.
                     ReleaseNote_Selected.PriceValues.FC_Code = value.Code;
                     
-                    if (!Equals(value, prp_ForeignCurrency))
-                        _AppEngine.RunTimeData.ReleaseNoteFeatures.ForeignCurrency_Selected = value;
-
                     OnPropertyChanged(nameof(ForeignCurrency));
                 }
 
@@ -2405,9 +2406,17 @@ public class ReleaseNoteViewModel : BaseViewModel, IDisposable, IRecipient<Stock
             IsRunning = true;
             // For store-to-store circulation, the target store is saved in the partner's Name
             // field. z_LoadProperties does the reverse by matching Stock.Name against
-            // Document_BusinessPartner.Name, so the two must stay in step.
+            // Document_BusinessPartner.Name, so the two must stay in step. Without a target store
+            // the document is not sent and the user is told to pick one.
             if (prp_ReleaseNotesMovementDocument_Type.Circulation == MovementDocument_Type.enm_CirculationTypes.Stocks)
             {
+                if (StockInto == null)
+                {
+                    myEx = ZalvonoException.Get("Je potrebné vybrať cieľový sklad.");
+                    ShowErrorPopup(myEx);
+                    return;
+                }
+
                 ReleaseNote_Selected.Document_BusinessPartner.Name = StockInto.Name;
             }
 

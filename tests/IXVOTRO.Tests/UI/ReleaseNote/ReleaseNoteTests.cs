@@ -115,6 +115,36 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
+        public void MovementTypeAndCurrency_PickedOnANewNote_AreThoseOfTheNextNewNote()
+        {
+            // a second release type and a second currency, as OBERON keeps them
+            var lc_Type = new OBERONServiceGen2.MovementDocumentType { Name = "V-Faktúra", MovementType = 1 };
+            var lc_Usd = new OBERONServiceGen2.CurrencyInfo { Code = "USD", Name = "Americký dolár", Amount = 1 };
+            prp_Fixture.Server.Store.MovementDocumentTypes.Add(lc_Type);
+            prp_Fixture.Server.Store.Currencies.Add(lc_Usd);
+            try
+            {
+                ReleaseNoteViewModel lc_Note = z_NewNote();
+                Assert.Equal("V-Hotovosť", lc_Note.ReleaseNotesMovementDocument_Type.Name);
+                CoreHost.Run(() =>
+                {
+                    z_Current().FindByName<Picker>("fro_Picker_MovementType").SelectedItem = lc_Note.ReleaseNotesMovementDocument_Type_List.First(x => x.Name == "V-Faktúra");
+                    z_Current().FindByName<Picker>("fro_Picker_ForeignCurrency").SelectedItem = lc_Note.ForeignCurrency_List.First(x => x.Code == "USD");
+                    return true;
+                });
+                ReleaseNoteViewModel lc_Next = z_NewNote();
+                Assert.Equal(("V-Faktúra", "USD"), (lc_Next.ReleaseNotesMovementDocument_Type.Name, lc_Next.ForeignCurrency.Code));
+            }
+            finally
+            {
+                prp_Fixture.Server.Store.MovementDocumentTypes.Remove(lc_Type);
+                prp_Fixture.Server.Store.Currencies.Remove(lc_Usd);
+                Xamarin.Essentials.Preferences.Set("ReleaseNote.MovementTypeName_Selected", "V-Hotovosť");
+                Xamarin.Essentials.Preferences.Set("ReleaseNote.ForeignCurrency_LastTimeSelected", "EUR");
+            }
+        }
+
+        [Fact]
         public void ItemPage_ShowsTheCardsPriceWithTheDecimalsOfItsRounding()
         {
             z_OpenItem(z_NewNote(), "8580000000102");
@@ -539,6 +569,37 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 return z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1;
             }, "the item on the note");
             Assert.Equal(7, lc_Note.ReleaseNoteItemModel_List[0].Amount_Unit);
+        }
+
+        [Fact]
+        public void StoreToStore_ANewNoteWithNoTargetStore_IsReported_AndNotSent()
+        {
+            // a store-to-store type, the last one the user chose: a new note of it has no target store yet
+            var lc_Type = new OBERONServiceGen2.MovementDocumentType { Name = "V-Prevod", MovementType = 2, Circulation = 1 };
+            prp_Fixture.Server.Store.MovementDocumentTypes.Add(lc_Type);
+            var lc_Settings = z_OpenReleaseNotes().AppConfigurationIXVOTRO.UserSettings.ReleaseNoteSettings;
+            lc_Settings.MovementTypeName_Selected = "V-Prevod";
+            lc_Settings.Save();
+            try
+            {
+                ReleaseNoteViewModel lc_Note = z_NewNote();
+                Assert.Equal(("V-Prevod", null), (lc_Note.ReleaseNotesMovementDocument_Type.Name, lc_Note.StockInto));
+                z_AddItem(lc_Note, "8580000000102", 1);
+                int lc_Before = prp_Fixture.Server.Store.ReleaseNotes.Count;
+
+                CoreHost.Run(() => { lc_Note.SendReleaseNoteCommand.Execute(null); return true; });
+
+                Assert.Equal("Je potrebné vybrať cieľový sklad.", z_Message());
+                Assert.IsType<ReleaseNotePage>(CoreHost.Run(z_Current));
+                Assert.Equal(lc_Before, prp_Fixture.Server.Store.ReleaseNotes.Count);
+                CoreHost.ClosePopups();
+            }
+            finally
+            {
+                prp_Fixture.Server.Store.MovementDocumentTypes.Remove(lc_Type);
+                lc_Settings.MovementTypeName_Selected = "V-Hotovosť";
+                lc_Settings.Save();
+            }
         }
 
         [Fact]
