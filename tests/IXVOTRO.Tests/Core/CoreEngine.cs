@@ -20,6 +20,18 @@ namespace IXVOTRO.Tests.Core
             Server = OBERONServer.OBERONServer.Start(lc_Port);
         }
 
+        /// <summary>The partner Horák with a discount of 10 %, the screw (card 101) at 10.00 (8.13 without VAT) a piece and
+        /// in packages of 100 ("bal"), as OBERON keeps them; the action returned puts them back.</summary>
+        public Action DiscountedScrewsInPackages()
+        {
+            OBERONServiceGen2.BusinessPartner lc_Horak = Server.Store.BusinessPartners.Find(x => x.IDNum == 11);
+            OBERONServiceGen2.StockCard lc_Card = Server.Store.StockCards.Find(x => x.IDNum == 101);
+            var lc_Kept = (lc_Horak.LSDiscountPercent, lc_Card.PricesInfo.PriceWithVAT1, lc_Card.PricesInfo.PriceWithoutVAT1);
+            (lc_Horak.LSDiscountPercent, lc_Card.PricesInfo.PriceWithVAT1, lc_Card.PricesInfo.PriceWithoutVAT1) = (10m, 10.00m, 8.13m);
+            lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 3 } };
+            return () => { (lc_Horak.LSDiscountPercent, lc_Card.PricesInfo.PriceWithVAT1, lc_Card.PricesInfo.PriceWithoutVAT1) = lc_Kept; lc_Card.UnitOthers = null; };
+        }
+
         public void Dispose() { Server.Dispose(); }
     }
 

@@ -121,6 +121,22 @@ namespace IXVOTRO.Tests.Core
             return (u_Element is T lc_Found ? new[] { lc_Found } : Enumerable.Empty<T>()).Concat(((IElementController)u_Element).LogicalChildren.SelectMany(All<T>));
         }
 
+        /// <summary>Opens the item page's price picker with its command, taps the row of the price with this discount
+        /// there and saves it, as a user does; returns the price the picker showed.</summary>
+        public static decimal PickPrice(System.Windows.Input.ICommand u_OpenPicker, decimal u_Discount)
+        {
+            Page z_Current() => ((NavigationPage)Application.Current.MainPage).CurrentPage;
+            Run(() => { u_OpenPicker.Execute(null); return true; });
+            WaitFor(() => z_Current() is IXVOTRO.UI.CommonPages.DocumentItemPricePickerPage, "the price picker");
+            var lc_Picker = Run(() => (IXVOTRO.UI.CommonViewModels.DocumentItemPricePicker.DocumentItemPricePickerViewModel)z_Current().BindingContext);
+            var lc_Price = Run(() => lc_Picker.DocumentItemPricePickerModel.PriceEnginePrice_List.Single(x => x.Discount == u_Discount));
+            Run(() => ((CollectionView)z_Current().GetType().GetField("fro_ListView_PricePicker", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(z_Current())).SelectedItem = lc_Price);
+            WaitFor(() => lc_Picker.Price == lc_Price.Price && !lc_Picker.IsRunning, "the picked price");
+            Run(() => { lc_Picker.SaveDocumentItemPriceCommand.Execute(null); return true; });
+            WaitFor(() => !(z_Current() is IXVOTRO.UI.CommonPages.DocumentItemPricePickerPage), "the item page again");
+            return lc_Price.Price;
+        }
+
         /// <summary>The hardware scanner reads a code: its broadcast reaches 005's receiver, as on the phone.</summary>
         public static void Scan(string u_Code)
         {

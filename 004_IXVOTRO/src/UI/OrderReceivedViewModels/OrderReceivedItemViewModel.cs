@@ -978,6 +978,8 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
             {
                 try
                 {
+                    // the price before discount is with VAT; the item keeps the VAT mode the user chose
+                    var tmp_VATMode = OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode;
                     if (OrderReceivedItem_Selected.ItemValues.IsUnitOther)
                     {
                         if (u_Msg.Value.Discount == decimal.Zero)
@@ -986,7 +988,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         }
                         else
                         {
-                            OrderReceivedItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode, true);
+                            OrderReceivedItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             OrderReceivedItem_Selected.ItemValues.Discount = u_Msg.Value.Discount;
                         }
                     }
@@ -998,10 +1000,11 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         }
                         else
                         {
-                            OrderReceivedItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode, true);
+                            OrderReceivedItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             OrderReceivedItem_Selected.ItemValues.Discount = u_Msg.Value.Discount;
                         }
                     }
+                    OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
 
                     OnPropertyChanged(nameof(Price));
                     OnPropertyChanged(nameof(PriceFormatted));

@@ -1210,6 +1210,9 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             {
                 try
                 {
+                    // The pre-discount value is a price with VAT; the line keeps the VAT mode the
+                    // user chose.
+                    DocumentItem.enm_Price_UserInput_VATMode tmp_VATMode = ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode;
                     if (ReleaseNoteItem_Selected.ItemValues.IsUnitOther)
                     {
                         // With an alternative unit, an undiscounted price is set in that unit. A
@@ -1219,7 +1222,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.Price, ReleaseNoteItem_Selected.ItemValues.UnitOther.Name, ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
                         else
                         {
-                            ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, ReleaseNoteItem_Selected.ItemValues.Unit, ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
+                            ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, ReleaseNoteItem_Selected.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             ReleaseNoteItem_Selected.ItemValues.Discount = u_Msg.Value.Discount;
                         }
                     }
@@ -1229,10 +1232,11 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.Price, ReleaseNoteItem_Selected.ItemValues.Unit, ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
                         else
                         {
-                            ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, ReleaseNoteItem_Selected.ItemValues.Unit, ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
+                            ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, ReleaseNoteItem_Selected.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             ReleaseNoteItem_Selected.ItemValues.Discount = u_Msg.Value.Discount;
                         }
                     }
+                    ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
 
                     OnPropertyChanged(nameof(Price));
                     OnPropertyChanged(nameof(PriceFormatted));

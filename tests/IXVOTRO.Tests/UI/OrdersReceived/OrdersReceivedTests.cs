@@ -1,5 +1,6 @@
 using System.Linq;
 using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
+using IXVOTRO.Resources.Language;
 using IXVOTRO.Tests.Core;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.UI.CommonViewModels.Popup;
@@ -351,6 +352,43 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             finally
             {
                 lc_Card.UnitOthers = null;
+            }
+        }
+
+        /// <summary>The screws in packages with the partner's discount (CoreServerFixture.DiscountedScrewsInPackages): a new
+        /// item of them on his order, its page opened in the package unit with the discounted price, the price given
+        /// without VAT. Returns the item page's view model; u_Undo puts the partner and the card back.</summary>
+        private OrderReceivedItemViewModel z_NewDiscountedItemWithoutVAT(out System.Action u_Undo)
+        {
+            u_Undo = prp_Fixture.DiscountedScrewsInPackages();
+            OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
+            CoreHost.Run(() => { lc_Order.SearchText_Popup = "8580000000101"; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
+            OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            Assert.Equal(("bal", 10m), (lc_Item.Unit, lc_Item.OrderReceivedItem_Selected.ItemValues.Discount));
+            // the price type picked, as the phone picks it
+            CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).Single(x => x.ItemsSource == lc_Item.PriceTypes).SelectedItem = AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT);
+            return lc_Item;
+        }
+
+        [Fact]
+        public void OrderItem_ADiscountedPricePickedWithoutVAT_InThePackageUnit_IsThePriceThePickerShowed()
+        {
+            OrderReceivedItemViewModel lc_Item = z_NewDiscountedItemWithoutVAT(out System.Action lc_Undo);
+            try
+            {
+                decimal lc_Picked = CoreHost.PickPrice(lc_Item.PriceSelectedCommand, 10m);
+                CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage && !lc_Item.IsRunning, "the item again");
+
+                // a package: 100 pieces at 10.00 less 10 %, shown without VAT as the picker showed it
+                var lc_Values = lc_Item.OrderReceivedItem_Selected.ItemValues;
+                CoreHost.WaitFor(() => lc_Item.Price == lc_Picked, "the picked price on the item");
+                Assert.Equal((10m, 900.00m), CoreHost.Run(() => (lc_Values.Discount, lc_Values.Price_WithVAT)));
+            }
+            finally
+            {
+                lc_Undo();
             }
         }
 

@@ -2,6 +2,7 @@ using System.Linq;
 using IXVOTRO.Tests.Core;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.Messages.HardwareScanner;
+using IXVOTRO.Resources.Language;
 using IXVOTRO.UI.CommonPages;
 using IXVOTRO.UI.CommonPages.Popup;
 using IXVOTRO.UI.CommonPages.SerialNumbers;
@@ -208,6 +209,48 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             finally
             {
                 lc_Card.UnitOthers = null;
+            }
+        }
+
+        /// <summary>The screws in packages with the partner's discount (CoreServerFixture.DiscountedScrewsInPackages): a new
+        /// note for him with a package of them, its page with the discounted price, the price given without VAT. Returns
+        /// the item page's view model; u_Undo puts the partner, the card and the price type back.</summary>
+        private ReleaseNoteItemViewModel z_DiscountedPackageWithoutVAT(out System.Action u_Undo)
+        {
+            System.Action lc_Undo = prp_Fixture.DiscountedScrewsInPackages();
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            var lc_Type = s_Engine.RunTimeData.ReleaseNoteItemFeatures.ItemSelectedPriceType;
+            u_Undo = () => { lc_Undo(); s_Engine.RunTimeData.ReleaseNoteItemFeatures.ItemSelectedPriceType = lc_Type; };
+
+            z_ChoosePartner(lc_Note, "Horák");
+            z_OpenItem(lc_Note, "8580000000101");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            // the unit and the price type picked, as the phone picks them
+            CoreHost.Run(() => z_Current().FindByName<Syncfusion.XForms.ComboBox.SfComboBox>("fro_combobox_Units").SelectedItem = "bal");
+            CoreHost.WaitFor(() => lc_Item.Unit == "bal" && !lc_Item.IsRunning, "the package unit");
+            CoreHost.Run(() => CoreHost.All<Syncfusion.XForms.ComboBox.SfComboBox>(z_Current()).Single(x => x.DataSource == lc_Item.PriceTypes).SelectedItem = AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT);
+            Assert.Equal(10m, lc_Item.ReleaseNoteItem_Selected.ItemValues.Discount);
+            return lc_Item;
+        }
+
+        [Fact]
+        public void ItemPage_ADiscountedPricePickedWithoutVAT_InThePackageUnit_IsThePriceThePickerShowed()
+        {
+            ReleaseNoteItemViewModel lc_Item = z_DiscountedPackageWithoutVAT(out System.Action lc_Undo);
+            try
+            {
+                decimal lc_Picked = CoreHost.PickPrice(lc_Item.PriceSelectedCommand, 10m);
+                CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage && !lc_Item.IsRunning, "the item again");
+
+                // a package: 100 pieces at 10.00 less 10 %, shown without VAT as the picker showed it
+                var lc_Values = lc_Item.ReleaseNoteItem_Selected.ItemValues;
+                CoreHost.WaitFor(() => lc_Item.Price == lc_Picked, "the picked price on the item");
+                Assert.Equal((10m, 900.00m), CoreHost.Run(() => (lc_Values.Discount, lc_Values.Price_WithVAT)));
+            }
+            finally
+            {
+                lc_Undo();
             }
         }
 
