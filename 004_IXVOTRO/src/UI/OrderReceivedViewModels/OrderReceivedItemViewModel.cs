@@ -863,6 +863,8 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                         z_SetOutputMode();
 
+                        // the prices before discount are set with VAT; the item keeps the VAT mode the user chose
+                        var tmp_VATMode = OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode;
                         if (_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index != -1)
                         {
                             if (PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount == decimal.Zero)
@@ -884,6 +886,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                                 OrderReceivedItem_Selected.ItemValues.Discount = tmp_Discount;
                             }
                         }
+                        OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
                         break;
                     case enm_ChangeValue_Type.Price:
                         break;

@@ -1058,7 +1058,9 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         
                         // A price picked earlier is re-applied in the new unit. A discounted pick
                         // is re-applied as its price before discount, in the base unit, in
-                        // with-VAT mode, and its discount is set separately.
+                        // with-VAT mode, and its discount is set separately. The item keeps the
+                        // VAT mode the user chose.
+                        enm_Price_UserInput_VATMode tmp_VATMode = ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode;
                         if (_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index != -1)
                         {
                             if (PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount == 0)
@@ -1075,6 +1077,7 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                             ReceiveNoteItem_Selected.ItemValues.PriceSET(ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_WithoutDiscount_Unit, Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             ReceiveNoteItem_Selected.ItemValues.Discount = tmp_Discount;
                         }
+                        ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
                         break;
                     case enm_ChangeValue_Type.VAT_Rate:
                         // The label is built as rate + " %". Removing "%" leaves e.g. "20 ", and

@@ -1030,6 +1030,9 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             // before the selected price is reapplied in that unit.
                             z_SetOutputMode(); 
                             
+                            // The pre-discount prices below are set with VAT; the line keeps the
+                            // VAT mode the user chose.
+                            DocumentItem.enm_Price_UserInput_VATMode tmp_VATMode = ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode;
                             if (_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index != -1)
                             {
                                 // A price without a discount is written directly in the new unit
@@ -1064,6 +1067,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
 
 								ReleaseNoteItem_Selected.ItemValues.Discount = tmp_Discount;
 							}
+                            ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
                         }
                         break;
 

@@ -392,6 +392,24 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             }
         }
 
+        [Fact]
+        public void OrderItem_UnitChangedWithADiscountedPriceWithoutVAT_ThePriceStaysWithoutVAT()
+        {
+            OrderReceivedItemViewModel lc_Item = z_NewDiscountedItemWithoutVAT(out System.Action lc_Undo);
+            try
+            {
+                var lc_Values = lc_Item.OrderReceivedItem_Selected.ItemValues;
+                // a package of 100 pieces at 10.00 less 10 %: 900.00, that is 731.71 without VAT, a piece 7.3171
+                CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = "ks");
+                CoreHost.WaitFor(() => lc_Item.Unit == "ks" && !lc_Item.IsRunning, "the unit taken");
+                Assert.Equal((10m, 900.00m, 7.3171m), CoreHost.Run(() => (lc_Values.Discount, lc_Values.Price_WithVAT, lc_Item.Price)));
+            }
+            finally
+            {
+                lc_Undo();
+            }
+        }
+
         /// <summary>Opens the order's shipping page and saves a new package of this type and weight there; returns the
         /// page's view model, and in u_Before how many packages it had.</summary>
         private static ShippingViewModel z_AddPackage(OrderReceivedViewModel u_Order, string u_Type, decimal u_Weight, out int u_Before)

@@ -177,6 +177,40 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             Assert.Equal(7, lc_Note.ReceiveNoteItemModel_List[0].Amount_Unit);
         }
 
+        /// <summary>A new note with 2 bal (the card's unit for receipts, given it) of 100 screws, 200 x 0.06 less 10 % a line
+        /// of its own (0.05 a piece), no price picked; returns the item page's view model.</summary>
+        private ReceiveNoteItemViewModel z_DiscountedPackagesWithNoPricePicked()
+        {
+            AppEngine.AppEngine lc_Engine = z_OpenReceiveNotes();
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000101"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the new item");
+            ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(2);
+            CoreHost.Run(() => { lc_Item.ReceiveNoteItem_Selected.ItemValues.Discount = 10; lc_Engine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index = -1; return true; });
+            return lc_Item;
+        }
+
+        [Fact]
+        public void Unit_ChangedOnADiscountedItemWithoutVAT_ThePriceStaysWithoutVAT()
+        {
+            OBERONServiceGen2.StockCard lc_Card = prp_Fixture.Server.Store.StockCards.First(x => x.IDNum == 101);
+            lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 3 } };
+            try
+            {
+                ReceiveNoteItemViewModel lc_Item = z_DiscountedPackagesWithNoPricePicked();
+                var lc_Values = lc_Item.ReceiveNoteItem_Selected.ItemValues;
+                // the price type picked as the phone picks it
+                CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).Single(x => x.ItemsSource == lc_Item.PriceTypes).SelectedItem = AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT);
+                // 10.00 with VAT, 8.13 without: a piece 0.0407
+                CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = "ks");
+                Assert.Equal(("ks", 10m, 10.00m, 0.0407m), CoreHost.Run(() => (lc_Item.Unit, lc_Values.Discount, lc_Values.Price_WithVAT, lc_Item.Price)));
+            }
+            finally
+            {
+                lc_Card.UnitOthers = null;
+            }
+        }
+
         [Fact]
         public void Unit_ChangedOnADiscountedItemWithNoPricePicked_KeepsItsDiscountAndLinePrice()
         {
@@ -184,14 +218,8 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
             lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 3 } };
             try
             {
-                AppEngine.AppEngine lc_Engine = z_OpenReceiveNotes();
-                ReceiveNoteViewModel lc_Note = z_NewNote();
-                CoreHost.Run(() => { lc_Note.SearchText_Popup = "8580000000101"; lc_Note.SearchNewStockCardCommand.Execute(null); return true; });
-                CoreHost.WaitFor(() => z_Current() is ReceiveNoteItemPage, "the new item");
-                // 2 bal (the card's unit for receipts) of 100 ks, 200 x 0.06 less 10 % a line of its own (0.05 a piece), no price picked
-                ReceiveNoteItemViewModel lc_Item = z_ItemWithAmount(2);
+                ReceiveNoteItemViewModel lc_Item = z_DiscountedPackagesWithNoPricePicked();
                 var lc_Values = lc_Item.ReceiveNoteItem_Selected.ItemValues;
-                CoreHost.Run(() => { lc_Values.Discount = 10; lc_Engine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index = -1; return true; });
                 foreach (string lc_Unit in new[] { "ks", "bal" })
                 {
                     CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = lc_Unit);

@@ -254,6 +254,24 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             }
         }
 
+        [Fact]
+        public void ItemPage_UnitChangedWithADiscountedPriceWithoutVAT_ThePriceStaysWithoutVAT()
+        {
+            ReleaseNoteItemViewModel lc_Item = z_DiscountedPackageWithoutVAT(out System.Action lc_Undo);
+            try
+            {
+                var lc_Values = lc_Item.ReleaseNoteItem_Selected.ItemValues;
+                // a package of 100 pieces at 10.00 less 10 %: 900.00, that is 731.71 without VAT, a piece 7.3171
+                CoreHost.Run(() => z_Current().FindByName<Syncfusion.XForms.ComboBox.SfComboBox>("fro_combobox_Units").SelectedItem = "ks");
+                CoreHost.WaitFor(() => lc_Item.Unit == "ks" && !lc_Item.IsRunning, "the unit taken");
+                Assert.Equal((10m, 900.00m, 7.3171m), CoreHost.Run(() => (lc_Values.Discount, lc_Values.Price_WithVAT, lc_Item.Price)));
+            }
+            finally
+            {
+                lc_Undo();
+            }
+        }
+
         private ReleaseNoteViewModel z_NewNote()
         {
             z_OpenReleaseNotes();
