@@ -892,8 +892,8 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         break;
                     case enm_ChangeValue_Type.VAT_Rate:
 
-                        byte tmp_VAT_Rate;
-                        tmp_VAT_Rate = Convert.ToByte(VATRate_Selected.ToString().Replace("%", ""));
+                        decimal tmp_VAT_Rate;
+                        tmp_VAT_Rate = Convert.ToDecimal(VATRate_Selected.ToString().Replace("%", ""));
 
                         if (OrderReceivedItem_Selected.ItemValues.VAT_Rate != tmp_VAT_Rate)
                         {

@@ -1080,11 +1080,10 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
                         break;
                     case enm_ChangeValue_Type.VAT_Rate:
-                        // The label is built as rate + " %". Removing "%" leaves e.g. "20 ", and
-                        // Convert.ToByte accepts the trailing space, giving 20. A rate that is not
-                        // a whole number 0–255 (e.g. "5.5 ") throws, the outer catch logs it, and
-                        // the item's VAT rate stays unchanged.
-                        byte tmp_VATRateValue = Convert.ToByte(VATRate_Selected.ToString().Replace("%", ""));
+                        // The label is built as rate + " %". Removing "%" leaves e.g. "20 " or
+                        // "5.5 ", and Convert.ToDecimal accepts the trailing space, giving 20 or
+                        // 5.5 as the rate list holds it.
+                        decimal tmp_VATRateValue = Convert.ToDecimal(VATRate_Selected.ToString().Replace("%", ""));
                         if (ReceiveNoteItem_Selected.ItemValues.VAT_Rate != tmp_VATRateValue)
                         {
                             // Auto calculation is switched on before the new rate is assigned, and

@@ -1074,10 +1074,9 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                     case enm_ChangeValue_Type.VAT_Rate:
                         {
                             // VAT labels are built as "<rate> %". Removing "%" leaves trailing
-                            // whitespace, which Convert.ToByte accepts, so "20 %" becomes 20. A
-                            // rate that is not a whole number from 0 to 255 throws and is logged
-                            // by the outer catch.
-                            Byte tmp_VATRate = Convert.ToByte(VATRate_Selected.ToString().Replace("%", ""));
+                            // whitespace, which Convert.ToDecimal accepts, so "20 %" becomes 20
+                            // and "5.5 %" becomes 5.5.
+                            Decimal tmp_VATRate = Convert.ToDecimal(VATRate_Selected.ToString().Replace("%", ""));
                             // An unchanged rate returns early so that reselecting the same rate
                             // does not reprice the line.
                             if (ReleaseNoteItem_Selected.ItemValues.VAT_Rate != tmp_VATRate)

@@ -301,6 +301,39 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.WaitFor(() => lc_Item.OrderReceivedItem_Selected.ItemValues.VAT_Rate == 5m && !lc_Item.IsRunning, "the rate on the item");
         }
 
+        /// <summary>A new order with the stock card of this code found for its new item; returns the item page's view model.</summary>
+        private OrderReceivedItemViewModel z_NewOrderItem(string u_Code)
+        {
+            OrdersReceivedViewModel lc_List = z_OpenList(false);
+            CoreHost.Run(() => { lc_List.NewOrderReceivedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the new order");
+            OrderReceivedViewModel lc_Order = z_VM<OrderReceivedViewModel>();
+            CoreHost.Run(() => { lc_Order.SearchText_Popup = u_Code; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
+            OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            return lc_Item;
+        }
+
+        [Fact]
+        public void OrderItem_AFractionalRateOfTheCompanyChosen_IsSetOnTheItem()
+        {
+            OBERONServiceGen2.CompanySettings lc_Company = prp_Fixture.Server.Store.CompanySettings;
+            lc_Company.VATRateReduced2 = 5.5m;
+            try
+            {
+                OrderReceivedItemViewModel lc_Item = z_NewOrderItem("8580000000102");
+                CoreHost.Run(() => { lc_Item.VATSelectionEnableCommand.Execute(null); return true; });
+                // the rate's segment tapped, as the phone taps it
+                CoreHost.Run(() => { CoreHost.All<Button>(CoreHost.All<Syncfusion.XForms.Buttons.SfSegmentedControl>(z_Current()).Single()).Single(x => x.Text == 5.5m + " %").Command.Execute(null); return true; });
+                CoreHost.WaitFor(() => lc_Item.OrderReceivedItem_Selected.ItemValues.VAT_Rate == 5.5m && !lc_Item.IsRunning, "the rate on the item");
+            }
+            finally
+            {
+                lc_Company.VATRateReduced2 = 5m;
+            }
+        }
+
         [Fact]
         public void OrderItem_AmountTyped_IsSavedWhileTheFieldKeepsTheFocus()
         {
@@ -326,14 +359,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 3 } };
             try
             {
-                OrdersReceivedViewModel lc_List = z_OpenList(false);
-                CoreHost.Run(() => { lc_List.NewOrderReceivedCommand.Execute(null); return true; });
-                CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the new order");
-                OrderReceivedViewModel lc_Order = z_VM<OrderReceivedViewModel>();
-                CoreHost.Run(() => { lc_Order.SearchText_Popup = "8580000000101"; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
-                CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
-                OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
-                CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+                OrderReceivedItemViewModel lc_Item = z_NewOrderItem("8580000000101");
                 CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = "ks");
                 CoreHost.WaitFor(() =>
                 {

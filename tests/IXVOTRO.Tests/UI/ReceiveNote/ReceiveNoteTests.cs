@@ -162,6 +162,26 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
+        public void VATRate_AFractionalRateOfTheCompany_ChosenOnTheItemPage_IsSavedWithTheItem()
+        {
+            OBERONServiceGen2.CompanySettings lc_Company = prp_Fixture.Server.Store.CompanySettings;
+            lc_Company.VATRateReduced2 = 5.5m;
+            try
+            {
+                string lc_Number = z_SavedWithItem(p =>
+                {
+                    ((ReceiveNoteItemViewModel)p.BindingContext).VATSelectionEnableCommand.Execute(null);
+                    CoreHost.All<Button>(p).Single(x => x.Text == 5.5m + " %").Command.Execute(null);
+                });
+                Assert.Equal(5.5m, Assert.Single(prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Number).Items).VatRate);
+            }
+            finally
+            {
+                lc_Company.VATRateReduced2 = 5m;
+            }
+        }
+
+        [Fact]
         public void Amount_TypedOnTheItemPage_IsSavedWhileTheFieldKeepsTheFocus()
         {
             z_OpenReceiveNotes();

@@ -163,8 +163,9 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             finally { lc_Settings.ReleaseNote_ExtendedItemLayout = false; }
         }
 
-        [Fact]
-        public void ItemPage_ARateChosen_IsSavedWithTheItem()
+        /// <summary>A new note with 2 nuts, the rate of the company's list chosen on the item page, as the phone taps its
+        /// segment, the item saved and the note sent; returns the rate of the line as the server got it.</summary>
+        private decimal z_RateChosenAndSent(decimal u_Rate)
         {
             ReleaseNoteViewModel lc_Note = z_NewNote();
             z_OpenItem(lc_Note, "8580000000102");
@@ -174,13 +175,34 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.Run(() =>
             {
                 lc_Item.VATSelectionEnableCommand.Execute(null);
-                CoreHost.All<Button>((Element)z_Current().FindByName("fro_Segment_DPHRate")).Single(x => x.Text == "5 %").Command.Execute(null);
+                CoreHost.All<Button>((Element)z_Current().FindByName("fro_Segment_DPHRate")).Single(x => x.Text == u_Rate + " %").Command.Execute(null);
                 return true;
             });
-            CoreHost.WaitFor(() => lc_Item.ReleaseNoteItem_Selected.ItemValues.VAT_Rate == 5 && !lc_Item.IsRunning, "the rate on the item");
+            CoreHost.WaitFor(() => lc_Item.ReleaseNoteItem_Selected.ItemValues.VAT_Rate == u_Rate && !lc_Item.IsRunning, "the rate on the item");
             CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1, "the item on the note");
-            Assert.Equal(5, Assert.Single(z_Send(lc_Note).Items).VatRate);
+            return Assert.Single(z_Send(lc_Note).Items).VatRate;
+        }
+
+        [Fact]
+        public void ItemPage_ARateChosen_IsSavedWithTheItem()
+        {
+            Assert.Equal(5, z_RateChosenAndSent(5));
+        }
+
+        [Fact]
+        public void ItemPage_AFractionalRateOfTheCompanyChosen_IsSavedWithTheItem()
+        {
+            OBERONServiceGen2.CompanySettings lc_Company = prp_Fixture.Server.Store.CompanySettings;
+            lc_Company.VATRateReduced2 = 5.5m;
+            try
+            {
+                Assert.Equal(5.5m, z_RateChosenAndSent(5.5m));
+            }
+            finally
+            {
+                lc_Company.VATRateReduced2 = 5m;
+            }
         }
 
         [Fact]
