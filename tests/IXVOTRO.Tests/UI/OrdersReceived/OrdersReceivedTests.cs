@@ -335,6 +335,22 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
         }
 
         [Fact]
+        public void Order_ALineWithAFractionalRate_IsOpenedWithThatRate()
+        {
+            var lc_Line = prp_Fixture.Server.Store.OrdersReceived.Single(x => x.Number == "OP202600001").Items.Single(x => x.Number == "000101");
+            lc_Line.VatRate = 5.5m;
+            try
+            {
+                OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
+                Assert.Equal(5.5m, lc_Order.OrderReceived_Selected.Items.Single(x => x.ItemValues.Number == "000101").ItemValues.VAT_Rate);
+            }
+            finally
+            {
+                lc_Line.VatRate = 23m;
+            }
+        }
+
+        [Fact]
         public void OrderItem_AmountTyped_IsSavedWhileTheFieldKeepsTheFocus()
         {
             OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");

@@ -182,6 +182,25 @@ namespace IXVOTRO.Tests.UI.ReceiveNote
         }
 
         [Fact]
+        public void SavedNote_ALineWithAFractionalRate_IsOpenedWithThatRate()
+        {
+            z_OpenReceiveNotes();
+            int lc_Before = prp_Fixture.Server.Store.ReceiveNotes.Count;
+            ReceiveNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000102", 5);
+            string lc_Number = z_SaveAndFindInList(lc_Note, lc_Before);
+            // the line's rate as OBERON keeps it
+            Assert.Single(prp_Fixture.Server.Store.ReceiveNotes.Single(x => x.Number == lc_Number).Items).VatRate = 5.5m;
+
+            ReceiveNotesViewModel lc_List = z_VM<ReceiveNotesViewModel>();
+            CoreHost.Run(() => { lc_List.ReceiveNoteSelectedCommand.Execute(lc_List.ReceiveNote_List.First(x => x.Document_Number == lc_Number)); return true; });
+            CoreHost.WaitFor(() => z_Current() is ReceiveNotePage, "the opened note");
+            ReceiveNoteViewModel lc_Opened = z_VM<ReceiveNoteViewModel>();
+            CoreHost.WaitFor(() => lc_Opened.ReceiveNoteItemModel_List.Count == 1, "its item");
+            Assert.Equal(5.5m, Assert.Single(lc_Opened.ReceiveNote_Selected.Items).ItemValues.VAT_Rate);
+        }
+
+        [Fact]
         public void Amount_TypedOnTheItemPage_IsSavedWhileTheFieldKeepsTheFocus()
         {
             z_OpenReceiveNotes();

@@ -386,6 +386,20 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
         }
 
         [Fact]
+        public void SavedNote_ALineWithAFractionalRate_IsOpenedWithThatRate()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000102", 2);
+            var lc_OnServer = z_Send(lc_Note);
+            // the line's rate as OBERON keeps it
+            Assert.Single(lc_OnServer.Items).VatRate = 5.5m;
+
+            ReleaseNoteViewModel lc_Opened = z_OpenFromList(lc_OnServer.Number);
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
+            Assert.Equal(5.5m, Assert.Single(lc_Opened.ReleaseNote_Selected.Items).ItemValues.VAT_Rate);
+        }
+
+        [Fact]
         public void SavedNote_Opened_ItemAddedByTheScanner_AnotherDeleted_SavedAgain()
         {
             ReleaseNoteViewModel lc_Note = z_NewNote();

@@ -100,9 +100,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_OrderReceived_Item.ItemValues.Name = u_Ws_OrderReceived_Item.Name;
                 urf_OrderReceived_Item.ItemValues.Notice = u_Ws_OrderReceived_Item.Notice;
                 urf_OrderReceived_Item.ItemValues.Unit = u_Ws_OrderReceived_Item.Unit;
-                // Convert.ToByte throws OverflowException for a rate outside 0 to 255, and the
-                // catch below then leaves the line only partly filled.
-                urf_OrderReceived_Item.ItemValues.VAT_Rate = Convert.ToByte(u_Ws_OrderReceived_Item.VatRate);
+                urf_OrderReceived_Item.ItemValues.VAT_Rate = u_Ws_OrderReceived_Item.VatRate;
 
                 // The other unit is taken only when it has a non-empty name and a non-zero
                 // coefficient; otherwise the line keeps just its base unit.

@@ -113,9 +113,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
                 urf_ReceiveNote_Item.ItemValues.Name = u_Ws_ReceiveNote_Item.Name;
                 urf_ReceiveNote_Item.ItemValues.Notice = u_Ws_ReceiveNote_Item.Notice;
                 urf_ReceiveNote_Item.ItemValues.Unit = u_Ws_ReceiveNote_Item.Unit;
-                // Convert.ToByte throws OverflowException for a VAT rate outside 0 to 255; the
-                // catch below then logs it and leaves the item partly filled.
-                urf_ReceiveNote_Item.ItemValues.VAT_Rate = Convert.ToByte(u_Ws_ReceiveNote_Item.VatRate);
+                urf_ReceiveNote_Item.ItemValues.VAT_Rate = u_Ws_ReceiveNote_Item.VatRate;
 
                 // An other unit is applied only when it is present, has a non-empty name and a
                 // nonzero coefficient, so a zero coefficient never reaches UnitOtherSET.

@@ -127,10 +127,7 @@ namespace IXVOTRO.AppEngine.AppEngineClasses.RunTimeDataClasses
 				urf_ReleaseNote_Item.ItemValues.Name = u_Ws_ReleaseNote_Item.Name;
 				urf_ReleaseNote_Item.ItemValues.Notice = u_Ws_ReleaseNote_Item.Notice;
 				urf_ReleaseNote_Item.ItemValues.Unit = u_Ws_ReleaseNote_Item.Unit;
-				// Convert.ToByte throws for rates outside 0 to 255 or with a fraction that rounds
-				// out of range; the whole conversion then stops here and only earlier fields are
-				// set.
-				urf_ReleaseNote_Item.ItemValues.VAT_Rate = Convert.ToByte(u_Ws_ReleaseNote_Item.VatRate);
+				urf_ReleaseNote_Item.ItemValues.VAT_Rate = u_Ws_ReleaseNote_Item.VatRate;
 
 				// Nastaví iné MJ ak je
 				if ((u_Ws_ReleaseNote_Item.UnitOther != null) &&
