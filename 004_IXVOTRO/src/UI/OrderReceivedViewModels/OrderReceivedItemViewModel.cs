@@ -863,6 +863,8 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
 
                         z_SetOutputMode();
 
+                        // the prices before discount are set with VAT; the item keeps the VAT mode the user chose
+                        var tmp_VATMode = OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode;
                         if (_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index != -1)
                         {
                             if (PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount == decimal.Zero)
@@ -884,13 +886,14 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                                 OrderReceivedItem_Selected.ItemValues.Discount = tmp_Discount;
                             }
                         }
+                        OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
                         break;
                     case enm_ChangeValue_Type.Price:
                         break;
                     case enm_ChangeValue_Type.VAT_Rate:
 
-                        byte tmp_VAT_Rate;
-                        tmp_VAT_Rate = Convert.ToByte(VATRate_Selected.ToString().Replace("%", ""));
+                        decimal tmp_VAT_Rate;
+                        tmp_VAT_Rate = Convert.ToDecimal(VATRate_Selected.ToString().Replace("%", ""));
 
                         if (OrderReceivedItem_Selected.ItemValues.VAT_Rate != tmp_VAT_Rate)
                         {
@@ -978,6 +981,8 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
             {
                 try
                 {
+                    // the price before discount is with VAT; the item keeps the VAT mode the user chose
+                    var tmp_VATMode = OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode;
                     if (OrderReceivedItem_Selected.ItemValues.IsUnitOther)
                     {
                         if (u_Msg.Value.Discount == decimal.Zero)
@@ -986,7 +991,7 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         }
                         else
                         {
-                            OrderReceivedItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode, true);
+                            OrderReceivedItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             OrderReceivedItem_Selected.ItemValues.Discount = u_Msg.Value.Discount;
                         }
                     }
@@ -998,10 +1003,11 @@ namespace IXVOTRO.UI.OrderReceivedViewModels
                         }
                         else
                         {
-                            OrderReceivedItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode, true);
+                            OrderReceivedItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, OrderReceivedItem_Selected.ItemValues.Unit, Solletia.OBERON.Shared.Common.Document.DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             OrderReceivedItem_Selected.ItemValues.Discount = u_Msg.Value.Discount;
                         }
                     }
+                    OrderReceivedItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
 
                     OnPropertyChanged(nameof(Price));
                     OnPropertyChanged(nameof(PriceFormatted));

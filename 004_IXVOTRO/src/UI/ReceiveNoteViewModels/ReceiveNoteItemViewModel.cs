@@ -1058,7 +1058,9 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                         
                         // A price picked earlier is re-applied in the new unit. A discounted pick
                         // is re-applied as its price before discount, in the base unit, in
-                        // with-VAT mode, and its discount is set separately.
+                        // with-VAT mode, and its discount is set separately. The item keeps the
+                        // VAT mode the user chose.
+                        enm_Price_UserInput_VATMode tmp_VATMode = ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode;
                         if (_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index != -1)
                         {
                             if (PriceEngine.Prices[_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index].Discount == 0)
@@ -1075,13 +1077,13 @@ namespace IXVOTRO.UI.ReceiveNoteViewModels
                             ReceiveNoteItem_Selected.ItemValues.PriceSET(ReceiveNoteItem_Selected.ItemValues.Price_WithVAT_WithoutDiscount_Unit, Unit, enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             ReceiveNoteItem_Selected.ItemValues.Discount = tmp_Discount;
                         }
+                        ReceiveNoteItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
                         break;
                     case enm_ChangeValue_Type.VAT_Rate:
-                        // The label is built as rate + " %". Removing "%" leaves e.g. "20 ", and
-                        // Convert.ToByte accepts the trailing space, giving 20. A rate that is not
-                        // a whole number 0–255 (e.g. "5.5 ") throws, the outer catch logs it, and
-                        // the item's VAT rate stays unchanged.
-                        byte tmp_VATRateValue = Convert.ToByte(VATRate_Selected.ToString().Replace("%", ""));
+                        // The label is built as rate + " %". Removing "%" leaves e.g. "20 " or
+                        // "5.5 ", and Convert.ToDecimal accepts the trailing space, giving 20 or
+                        // 5.5 as the rate list holds it.
+                        decimal tmp_VATRateValue = Convert.ToDecimal(VATRate_Selected.ToString().Replace("%", ""));
                         if (ReceiveNoteItem_Selected.ItemValues.VAT_Rate != tmp_VATRateValue)
                         {
                             // Auto calculation is switched on before the new rate is assigned, and

@@ -1030,6 +1030,9 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             // before the selected price is reapplied in that unit.
                             z_SetOutputMode(); 
                             
+                            // The pre-discount prices below are set with VAT; the line keeps the
+                            // VAT mode the user chose.
+                            DocumentItem.enm_Price_UserInput_VATMode tmp_VATMode = ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode;
                             if (_AppEngine.RunTimeData.DocumentItemPriceFeatures.PriceSelected_Index != -1)
                             {
                                 // A price without a discount is written directly in the new unit
@@ -1064,16 +1067,16 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
 
 								ReleaseNoteItem_Selected.ItemValues.Discount = tmp_Discount;
 							}
+                            ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
                         }
                         break;
 
                     case enm_ChangeValue_Type.VAT_Rate:
                         {
                             // VAT labels are built as "<rate> %". Removing "%" leaves trailing
-                            // whitespace, which Convert.ToByte accepts, so "20 %" becomes 20. A
-                            // rate that is not a whole number from 0 to 255 throws and is logged
-                            // by the outer catch.
-                            Byte tmp_VATRate = Convert.ToByte(VATRate_Selected.ToString().Replace("%", ""));
+                            // whitespace, which Convert.ToDecimal accepts, so "20 %" becomes 20
+                            // and "5.5 %" becomes 5.5.
+                            Decimal tmp_VATRate = Convert.ToDecimal(VATRate_Selected.ToString().Replace("%", ""));
                             // An unchanged rate returns early so that reselecting the same rate
                             // does not reprice the line.
                             if (ReleaseNoteItem_Selected.ItemValues.VAT_Rate != tmp_VATRate)
@@ -1210,6 +1213,9 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
             {
                 try
                 {
+                    // The pre-discount value is a price with VAT; the line keeps the VAT mode the
+                    // user chose.
+                    DocumentItem.enm_Price_UserInput_VATMode tmp_VATMode = ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode;
                     if (ReleaseNoteItem_Selected.ItemValues.IsUnitOther)
                     {
                         // With an alternative unit, an undiscounted price is set in that unit. A
@@ -1219,7 +1225,7 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.Price, ReleaseNoteItem_Selected.ItemValues.UnitOther.Name, ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
                         else
                         {
-                            ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, ReleaseNoteItem_Selected.ItemValues.Unit, ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
+                            ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, ReleaseNoteItem_Selected.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             ReleaseNoteItem_Selected.ItemValues.Discount = u_Msg.Value.Discount;
                         }
                     }
@@ -1229,10 +1235,11 @@ namespace IXVOTRO.UI.ReleaseNoteViewModels
                             ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.Price, ReleaseNoteItem_Selected.ItemValues.Unit, ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
                         else
                         {
-                            ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, ReleaseNoteItem_Selected.ItemValues.Unit, ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode, true);
+                            ReleaseNoteItem_Selected.ItemValues.PriceSET(u_Msg.Value.PriceBeforeDiscount, ReleaseNoteItem_Selected.ItemValues.Unit, DocumentItem.enm_Price_UserInput_VATMode.set_price_WithVAT, true);
                             ReleaseNoteItem_Selected.ItemValues.Discount = u_Msg.Value.Discount;
                         }
                     }
+                    ReleaseNoteItem_Selected.ItemValues._Price_UserInput_VATMode = tmp_VATMode;
 
                     OnPropertyChanged(nameof(Price));
                     OnPropertyChanged(nameof(PriceFormatted));

@@ -1,5 +1,6 @@
 using System.Linq;
 using IXVOTRO.Models.OrderReceived.OrderReceivedPage;
+using IXVOTRO.Resources.Language;
 using IXVOTRO.Tests.Core;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.UI.CommonViewModels.Popup;
@@ -323,6 +324,55 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             CoreHost.WaitFor(() => lc_Item.OrderReceivedItem_Selected.ItemValues.VAT_Rate == 5m && !lc_Item.IsRunning, "the rate on the item");
         }
 
+        /// <summary>A new order with the stock card of this code found for its new item; returns the item page's view model.</summary>
+        private OrderReceivedItemViewModel z_NewOrderItem(string u_Code)
+        {
+            OrdersReceivedViewModel lc_List = z_OpenList(false);
+            CoreHost.Run(() => { lc_List.NewOrderReceivedCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the new order");
+            OrderReceivedViewModel lc_Order = z_VM<OrderReceivedViewModel>();
+            CoreHost.Run(() => { lc_Order.SearchText_Popup = u_Code; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
+            OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            return lc_Item;
+        }
+
+        [Fact]
+        public void OrderItem_AFractionalRateOfTheCompanyChosen_IsSetOnTheItem()
+        {
+            OBERONServiceGen2.CompanySettings lc_Company = prp_Fixture.Server.Store.CompanySettings;
+            lc_Company.VATRateReduced2 = 5.5m;
+            try
+            {
+                OrderReceivedItemViewModel lc_Item = z_NewOrderItem("8580000000102");
+                CoreHost.Run(() => { lc_Item.VATSelectionEnableCommand.Execute(null); return true; });
+                // the rate's segment tapped, as the phone taps it
+                CoreHost.Run(() => { CoreHost.All<Button>(CoreHost.All<Syncfusion.XForms.Buttons.SfSegmentedControl>(z_Current()).Single()).Single(x => x.Text == 5.5m + " %").Command.Execute(null); return true; });
+                CoreHost.WaitFor(() => lc_Item.OrderReceivedItem_Selected.ItemValues.VAT_Rate == 5.5m && !lc_Item.IsRunning, "the rate on the item");
+            }
+            finally
+            {
+                lc_Company.VATRateReduced2 = 5m;
+            }
+        }
+
+        [Fact]
+        public void Order_ALineWithAFractionalRate_IsOpenedWithThatRate()
+        {
+            var lc_Line = prp_Fixture.Server.Store.OrdersReceived.Single(x => x.Number == "OP202600001").Items.Single(x => x.Number == "000101");
+            lc_Line.VatRate = 5.5m;
+            try
+            {
+                OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
+                Assert.Equal(5.5m, lc_Order.OrderReceived_Selected.Items.Single(x => x.ItemValues.Number == "000101").ItemValues.VAT_Rate);
+            }
+            finally
+            {
+                lc_Line.VatRate = 23m;
+            }
+        }
+
         [Fact]
         public void OrderItem_AmountTyped_IsSavedWhileTheFieldKeepsTheFocus()
         {
@@ -348,14 +398,7 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             lc_Card.UnitOthers = new[] { new OBERONServiceGen2.UnitInfo { UnitName = "bal", UnitCoeficient = 100, OnlyIntegerAmount = true, PackageMode = 0, UnitMovementType = 3 } };
             try
             {
-                OrdersReceivedViewModel lc_List = z_OpenList(false);
-                CoreHost.Run(() => { lc_List.NewOrderReceivedCommand.Execute(null); return true; });
-                CoreHost.WaitFor(() => z_Current() is OrderReceivedPage, "the new order");
-                OrderReceivedViewModel lc_Order = z_VM<OrderReceivedViewModel>();
-                CoreHost.Run(() => { lc_Order.SearchText_Popup = "8580000000101"; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
-                CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
-                OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
-                CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+                OrderReceivedItemViewModel lc_Item = z_NewOrderItem("8580000000101");
                 CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = "ks");
                 CoreHost.WaitFor(() =>
                 {
@@ -374,6 +417,61 @@ namespace IXVOTRO.Tests.UI.OrdersReceived
             finally
             {
                 lc_Card.UnitOthers = null;
+            }
+        }
+
+        /// <summary>The screws in packages with the partner's discount (CoreServerFixture.DiscountedScrewsInPackages): a new
+        /// item of them on his order, its page opened in the package unit with the discounted price, the price given
+        /// without VAT. Returns the item page's view model; u_Undo puts the partner and the card back.</summary>
+        private OrderReceivedItemViewModel z_NewDiscountedItemWithoutVAT(out System.Action u_Undo)
+        {
+            u_Undo = prp_Fixture.DiscountedScrewsInPackages();
+            OrderReceivedViewModel lc_Order = z_OpenOrder(z_OpenList(false), "OP202600001");
+            CoreHost.Run(() => { lc_Order.SearchText_Popup = "8580000000101"; lc_Order.SearchNewStockCardCommand.Execute(null); return true; });
+            CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage, "the new item");
+            OrderReceivedItemViewModel lc_Item = z_VM<OrderReceivedItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            Assert.Equal(("bal", 10m), (lc_Item.Unit, lc_Item.OrderReceivedItem_Selected.ItemValues.Discount));
+            // the price type picked, as the phone picks it
+            CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).Single(x => x.ItemsSource == lc_Item.PriceTypes).SelectedItem = AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT);
+            return lc_Item;
+        }
+
+        [Fact]
+        public void OrderItem_ADiscountedPricePickedWithoutVAT_InThePackageUnit_IsThePriceThePickerShowed()
+        {
+            OrderReceivedItemViewModel lc_Item = z_NewDiscountedItemWithoutVAT(out System.Action lc_Undo);
+            try
+            {
+                decimal lc_Picked = CoreHost.PickPrice(lc_Item.PriceSelectedCommand, 10m);
+                CoreHost.WaitFor(() => z_Current() is OrderReceivedItemPage && !lc_Item.IsRunning, "the item again");
+
+                // a package: 100 pieces at 10.00 less 10 %, shown without VAT as the picker showed it
+                var lc_Values = lc_Item.OrderReceivedItem_Selected.ItemValues;
+                CoreHost.WaitFor(() => lc_Item.Price == lc_Picked, "the picked price on the item");
+                Assert.Equal((10m, 900.00m), CoreHost.Run(() => (lc_Values.Discount, lc_Values.Price_WithVAT)));
+            }
+            finally
+            {
+                lc_Undo();
+            }
+        }
+
+        [Fact]
+        public void OrderItem_UnitChangedWithADiscountedPriceWithoutVAT_ThePriceStaysWithoutVAT()
+        {
+            OrderReceivedItemViewModel lc_Item = z_NewDiscountedItemWithoutVAT(out System.Action lc_Undo);
+            try
+            {
+                var lc_Values = lc_Item.OrderReceivedItem_Selected.ItemValues;
+                // a package of 100 pieces at 10.00 less 10 %: 900.00, that is 731.71 without VAT, a piece 7.3171
+                CoreHost.Run(() => CoreHost.All<Picker>(z_Current()).First().SelectedItem = "ks");
+                CoreHost.WaitFor(() => lc_Item.Unit == "ks" && !lc_Item.IsRunning, "the unit taken");
+                Assert.Equal((10m, 900.00m, 7.3171m), CoreHost.Run(() => (lc_Values.Discount, lc_Values.Price_WithVAT, lc_Item.Price)));
+            }
+            finally
+            {
+                lc_Undo();
             }
         }
 

@@ -2,6 +2,7 @@ using System.Linq;
 using IXVOTRO.Tests.Core;
 using CommunityToolkit.Mvvm.Messaging;
 using IXVOTRO.Messages.HardwareScanner;
+using IXVOTRO.Resources.Language;
 using IXVOTRO.UI.CommonPages;
 using IXVOTRO.UI.CommonPages.Popup;
 using IXVOTRO.UI.CommonPages.SerialNumbers;
@@ -192,8 +193,9 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             finally { lc_Settings.ReleaseNote_ExtendedItemLayout = false; }
         }
 
-        [Fact]
-        public void ItemPage_ARateChosen_IsSavedWithTheItem()
+        /// <summary>A new note with 2 nuts, the rate of the company's list chosen on the item page, as the phone taps its
+        /// segment, the item saved and the note sent; returns the rate of the line as the server got it.</summary>
+        private decimal z_RateChosenAndSent(decimal u_Rate)
         {
             ReleaseNoteViewModel lc_Note = z_NewNote();
             z_OpenItem(lc_Note, "8580000000102");
@@ -203,13 +205,34 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             CoreHost.Run(() =>
             {
                 lc_Item.VATSelectionEnableCommand.Execute(null);
-                CoreHost.All<Button>((Element)z_Current().FindByName("fro_Segment_DPHRate")).Single(x => x.Text == "5 %").Command.Execute(null);
+                CoreHost.All<Button>((Element)z_Current().FindByName("fro_Segment_DPHRate")).Single(x => x.Text == u_Rate + " %").Command.Execute(null);
                 return true;
             });
-            CoreHost.WaitFor(() => lc_Item.ReleaseNoteItem_Selected.ItemValues.VAT_Rate == 5 && !lc_Item.IsRunning, "the rate on the item");
+            CoreHost.WaitFor(() => lc_Item.ReleaseNoteItem_Selected.ItemValues.VAT_Rate == u_Rate && !lc_Item.IsRunning, "the rate on the item");
             CoreHost.Run(() => { lc_Item.SaveItemCommand.Execute(null); return true; });
             CoreHost.WaitFor(() => z_Current() is ReleaseNotePage && lc_Note.ReleaseNoteItemModel_List.Count == 1, "the item on the note");
-            Assert.Equal(5, Assert.Single(z_Send(lc_Note).Items).VatRate);
+            return Assert.Single(z_Send(lc_Note).Items).VatRate;
+        }
+
+        [Fact]
+        public void ItemPage_ARateChosen_IsSavedWithTheItem()
+        {
+            Assert.Equal(5, z_RateChosenAndSent(5));
+        }
+
+        [Fact]
+        public void ItemPage_AFractionalRateOfTheCompanyChosen_IsSavedWithTheItem()
+        {
+            OBERONServiceGen2.CompanySettings lc_Company = prp_Fixture.Server.Store.CompanySettings;
+            lc_Company.VATRateReduced2 = 5.5m;
+            try
+            {
+                Assert.Equal(5.5m, z_RateChosenAndSent(5.5m));
+            }
+            finally
+            {
+                lc_Company.VATRateReduced2 = 5m;
+            }
         }
 
         [Fact]
@@ -238,6 +261,66 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
             finally
             {
                 lc_Card.UnitOthers = null;
+            }
+        }
+
+        /// <summary>The screws in packages with the partner's discount (CoreServerFixture.DiscountedScrewsInPackages): a new
+        /// note for him with a package of them, its page with the discounted price, the price given without VAT. Returns
+        /// the item page's view model; u_Undo puts the partner, the card and the price type back.</summary>
+        private ReleaseNoteItemViewModel z_DiscountedPackageWithoutVAT(out System.Action u_Undo)
+        {
+            System.Action lc_Undo = prp_Fixture.DiscountedScrewsInPackages();
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            var lc_Type = s_Engine.RunTimeData.ReleaseNoteItemFeatures.ItemSelectedPriceType;
+            u_Undo = () => { lc_Undo(); s_Engine.RunTimeData.ReleaseNoteItemFeatures.ItemSelectedPriceType = lc_Type; };
+
+            z_ChoosePartner(lc_Note, "Horák");
+            z_OpenItem(lc_Note, "8580000000101");
+            ReleaseNoteItemViewModel lc_Item = z_VM<ReleaseNoteItemViewModel>();
+            CoreHost.WaitFor(() => !lc_Item.IsRunning, "the item page");
+            // the unit and the price type picked, as the phone picks them
+            CoreHost.Run(() => z_Current().FindByName<Syncfusion.XForms.ComboBox.SfComboBox>("fro_combobox_Units").SelectedItem = "bal");
+            CoreHost.WaitFor(() => lc_Item.Unit == "bal" && !lc_Item.IsRunning, "the package unit");
+            CoreHost.Run(() => CoreHost.All<Syncfusion.XForms.ComboBox.SfComboBox>(z_Current()).Single(x => x.DataSource == lc_Item.PriceTypes).SelectedItem = AppResources.lbl_ReleaseNote_PriceUnit_WithoutVAT);
+            Assert.Equal(10m, lc_Item.ReleaseNoteItem_Selected.ItemValues.Discount);
+            return lc_Item;
+        }
+
+        [Fact]
+        public void ItemPage_ADiscountedPricePickedWithoutVAT_InThePackageUnit_IsThePriceThePickerShowed()
+        {
+            ReleaseNoteItemViewModel lc_Item = z_DiscountedPackageWithoutVAT(out System.Action lc_Undo);
+            try
+            {
+                decimal lc_Picked = CoreHost.PickPrice(lc_Item.PriceSelectedCommand, 10m);
+                CoreHost.WaitFor(() => z_Current() is ReleaseNoteItemPage && !lc_Item.IsRunning, "the item again");
+
+                // a package: 100 pieces at 10.00 less 10 %, shown without VAT as the picker showed it
+                var lc_Values = lc_Item.ReleaseNoteItem_Selected.ItemValues;
+                CoreHost.WaitFor(() => lc_Item.Price == lc_Picked, "the picked price on the item");
+                Assert.Equal((10m, 900.00m), CoreHost.Run(() => (lc_Values.Discount, lc_Values.Price_WithVAT)));
+            }
+            finally
+            {
+                lc_Undo();
+            }
+        }
+
+        [Fact]
+        public void ItemPage_UnitChangedWithADiscountedPriceWithoutVAT_ThePriceStaysWithoutVAT()
+        {
+            ReleaseNoteItemViewModel lc_Item = z_DiscountedPackageWithoutVAT(out System.Action lc_Undo);
+            try
+            {
+                var lc_Values = lc_Item.ReleaseNoteItem_Selected.ItemValues;
+                // a package of 100 pieces at 10.00 less 10 %: 900.00, that is 731.71 without VAT, a piece 7.3171
+                CoreHost.Run(() => z_Current().FindByName<Syncfusion.XForms.ComboBox.SfComboBox>("fro_combobox_Units").SelectedItem = "ks");
+                CoreHost.WaitFor(() => lc_Item.Unit == "ks" && !lc_Item.IsRunning, "the unit taken");
+                Assert.Equal((10m, 900.00m, 7.3171m), CoreHost.Run(() => (lc_Values.Discount, lc_Values.Price_WithVAT, lc_Item.Price)));
+            }
+            finally
+            {
+                lc_Undo();
             }
         }
 
@@ -330,6 +413,20 @@ namespace IXVOTRO.Tests.UI.ReleaseNote
                 lc_Tap.Command.Execute(lc_Tap.CommandParameter);
                 return true;
             });
+        }
+
+        [Fact]
+        public void SavedNote_ALineWithAFractionalRate_IsOpenedWithThatRate()
+        {
+            ReleaseNoteViewModel lc_Note = z_NewNote();
+            z_AddItem(lc_Note, "8580000000102", 2);
+            var lc_OnServer = z_Send(lc_Note);
+            // the line's rate as OBERON keeps it
+            Assert.Single(lc_OnServer.Items).VatRate = 5.5m;
+
+            ReleaseNoteViewModel lc_Opened = z_OpenFromList(lc_OnServer.Number);
+            CoreHost.WaitFor(() => lc_Opened.ReleaseNoteItemModel_List.Count == 1, "its item");
+            Assert.Equal(5.5m, Assert.Single(lc_Opened.ReleaseNote_Selected.Items).ItemValues.VAT_Rate);
         }
 
         [Fact]
